@@ -1,0 +1,284 @@
+using System.Collections.Generic;
+using System.Xml.Serialization;
+
+namespace Bratadex.Http.ResponseData
+{
+    //================================================================
+    // マイナンバー提出対象者一覧情報（提出依頼書編集情報）
+    //================================================================
+    [XmlRoot(ElementName = "response")]
+    public class CMyNumberRequestEditRoot
+    {
+        private string m_strTitle = null;                               // タイトル
+        private string m_strPurpose = null;                             // 目的
+        private string m_strRequestStart = null;                        // 提出期間開始日時
+        private string m_strRequestEnd = null;                          // 提出期間終了日時
+        private string m_strComment = null;                             // コメント
+        /// <summary>
+        /// Null when the reply has no employees element.
+        /// </summary>
+        private CMyNumberRequestEditEmployees m_Employees = null;       // 提出対象者一覧情報ノード
+
+        //================================
+        // タイトル
+        //================================
+        [XmlElement("title")]
+        public string Title
+        {
+            get { return m_strTitle; }
+            set { m_strTitle = value; }
+        }
+
+        //================================
+        // 目的（空の場合は要素なし）
+        //================================
+        [XmlElement("purpose")]
+        public string Purpose
+        {
+            get { return m_strPurpose; }
+            set { m_strPurpose = value; }
+        }
+
+        //================================
+        // 提出依頼期間（開始）
+        //================================
+        [XmlElement("request_start")]
+        public string RequestStart
+        {
+            get { return m_strRequestStart; }
+            set { m_strRequestStart = value; }
+        }
+
+        //================================
+        // 提出依頼期間（終了）
+        //================================
+        [XmlElement("request_end")]
+        public string RequestEnd
+        {
+            get { return m_strRequestEnd; }
+            set { m_strRequestEnd = value; }
+        }
+
+        //================================
+        // 依頼メール本文（空の場合は要素なし）
+        //================================
+        [XmlElement("comment")]
+        public string Comment
+        {
+            get { return m_strComment; }
+            set { m_strComment = value; }
+        }
+
+        //================================
+        // 提出対象者一覧情報
+        //================================
+        [XmlElement("employees")]
+        public CMyNumberRequestEditEmployees Employees
+        {
+            get { return m_Employees; }
+            set { m_Employees = value; }
+        }
+
+        //================================
+        // マイナンバー提出者一覧情報
+        //   デバッグＵＩ表示用に値を文字列で返す
+        //================================
+        public override string ToString()
+        {
+            string strRet = null;
+
+            strRet += "response:\n";
+            strRet += string.Format("title: {0}\n", m_strTitle);
+            strRet += string.Format("purpose: {0}\n", m_strPurpose);
+            strRet += string.Format("request_start: {0}\n", m_strRequestStart);
+            strRet += string.Format("request_end: {0}\n", m_strRequestEnd);
+            strRet += string.Format("comment: {0}\n", m_strComment);
+            // Throws NullReferenceException when Employees or its employee list is null.
+            strRet += string.Format("employees:\n{0}", m_Employees.ToString());
+
+            return strRet;
+        }
+    }
+
+    //================================================================
+    // マイナンバー提出対象者一覧情報（複数）
+    //================================================================
+    public class CMyNumberRequestEditEmployees
+    {
+        private decimal m_nCount = 0;                                   // 一覧件数
+        /// <summary>
+        /// The serializer creates this only when at least one employee element is present.
+        /// </summary>
+        private List<CMyNumberRequestEditEmployee> m_lstEmployee = null;								// マイナンバー提出対象者情報（複数）
+
+        //==========================================
+        // 一覧件数
+        //==========================================
+        [XmlAttribute("count")]
+        public decimal Count
+        {
+            get { return m_nCount; }
+            set { m_nCount = value; }
+        }
+
+        //==========================================
+        // マイナンバー提出者情報（複数）
+        //==========================================
+        [XmlElement("employee")]
+        public List<CMyNumberRequestEditEmployee> Employee
+        {
+            get { return m_lstEmployee; }
+            set { m_lstEmployee = value; }
+        }
+
+        //==========================================
+        // マイナンバー提出対象者一覧情報（複数）
+        //   デバッグＵＩ表示用に値を文字列で返す
+        //==========================================
+        public override string ToString()
+        {
+            string strRet = null;
+
+            strRet += string.Format("count: {0}\n", m_nCount);
+
+            // Throws NullReferenceException when the list was never filled.
+            for (int inx = 0; inx < m_lstEmployee.Count; inx++)
+            {
+                CMyNumberRequestEditEmployee Employee = m_lstEmployee[inx];
+                strRet += Employee.ToString();
+            }
+
+            return strRet;
+        }
+    }
+
+    //================================================================
+    // マイナンバー提出対象者情報
+    //================================================================
+    public class CMyNumberRequestEditEmployee
+    {
+        private string m_strEmployeeId = null;			// 社員ＩＤ
+        /// <summary>
+        /// Defaults to 0 when control_type is missing.
+        /// </summary>
+        private int m_nControlType;                     // 社員識別
+        private string m_strControlNumber = null;	    // 管理番号
+        private string m_strDepartment = null;	        // 部署名
+        private string m_strLastName = null;		    // 姓
+        private string m_strFirstName = null;		    // 名
+        private string m_strLastNameKana = null;	    // 姓フリガナ
+        private string m_strFirstNameKana = null;	    // 名フリガナ
+        private string m_strEmail = null;		 	    // メールアドレス
+
+        //===========================================
+        // 社員ＩＤ
+        //===========================================
+        [XmlElement("employee_id")]
+        public string EmployeeId
+        {
+            get { return m_strEmployeeId; }
+            set { m_strEmployeeId = value; }
+        }
+
+        //===========================================
+        // 社員識別（１：ＩＤ保持／２：ＩＤ未保持）
+        //===========================================
+        [XmlElement("control_type")]
+        public int ControlType
+        {
+            get { return m_nControlType; }
+            set { m_nControlType = value; }
+        }
+
+        //===========================================
+        // 管理番号（社員番号、職種番号）
+        //===========================================
+        [XmlElement("control_number")]
+        public string ControlNumber
+        {
+            get { return m_strControlNumber; }
+            set { m_strControlNumber = value; }
+        }
+
+        //===========================================
+        // 部署名
+        //===========================================
+        [XmlElement("department")]
+        public string Department
+        {
+            get { return m_strDepartment; }
+            set { m_strDepartment = value; }
+        }
+
+        //===========================================
+        // 姓
+        //===========================================
+        [XmlElement("last_name")]
+        public string LastName
+        {
+            get { return m_strLastName; }
+            set { m_strLastName = value; }
+        }
+
+        //===========================================
+        // 名
+        //===========================================
+        [XmlElement("first_name")]
+        public string FirstName
+        {
+            get { return m_strFirstName; }
+            set { m_strFirstName = value; }
+        }
+
+        //===========================================
+        // 姓フリガナ
+        //===========================================
+        [XmlElement("last_name_kana")]
+        public string LastNameKana
+        {
+            get { return m_strLastNameKana; }
+            set { m_strLastNameKana = value; }
+        }
+
+        //===========================================
+        // 名フリガナ
+        //===========================================
+        [XmlElement("first_name_kana")]
+        public string FirstNameKana
+        {
+            get { return m_strFirstNameKana; }
+            set { m_strFirstNameKana = value; }
+        }
+
+        //===========================================
+        // メールアドレス
+        //===========================================
+        [XmlElement("email")]
+        public string Email
+        {
+            get { return m_strEmail; }
+            set { m_strEmail = value; }
+        }
+        //===========================================
+        // マイナンバー提出対象者一覧情報
+        //   デバッグＵＩ表示用に値を文字列で返す
+        //===========================================
+        public override string ToString()
+        {
+            string strRet = null;
+
+            strRet += "employee:\n";
+            strRet += string.Format("employee_id: {0}\n", m_strEmployeeId);
+            strRet += string.Format("control_type: {0}\n", m_nControlType);
+            strRet += string.Format("control_number: {0}\n", m_strControlNumber);
+            strRet += string.Format("department: {0}\n", m_strDepartment);
+            strRet += string.Format("last_name: {0}\n", m_strLastName);
+            strRet += string.Format("first_name: {0}\n", m_strFirstName);
+            strRet += string.Format("last_name_kana: {0}\n", m_strLastNameKana);
+            strRet += string.Format("first_name_kana: {0}\n", m_strFirstNameKana);
+            strRet += string.Format("email: {0}\n", m_strEmail);
+
+            return strRet;
+        }
+    }
+}

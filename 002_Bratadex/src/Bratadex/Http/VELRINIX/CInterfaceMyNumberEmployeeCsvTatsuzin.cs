@@ -1,0 +1,4 @@
+namespace Bratadex.Http.VELRINIX
+{
+
+}

@@ -38,7 +38,7 @@ namespace ComLib
 
             // アプリケーション ID キーを作成、
             // DLLSurrogate 値エントリを追加
-            using (RegistryKey rk = Registry.ClassesRoot.OpenSubKey(APP_ID, true))
+            using (RegistryKey rk = Registry.ClassesRoot.CreateSubKey(APP_ID))
             {
                 // システム既定の DLL サロゲート
                 using (RegistryKey sk = rk.CreateSubKey(Braces(appId)))

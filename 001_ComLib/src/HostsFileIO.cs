@@ -82,15 +82,15 @@ namespace ComLib
                     }
                     catch (Exception)
                     {
-                        // An error during writing is reported with the write open code, and an
-                        // error on open or close gets the write file code.
-                        return HostToolResults.HostErrWriteOpen;
+                        // A failure while writing gives a write file error; an open failure is
+                        // caught by the outer handler and reported as a write open error.
+                        return HostToolResults.HostErrWriteFile;
                     }
                 }
             }
             catch (Exception)
             {
-                return HostToolResults.HostErrWriteFile;
+                return HostToolResults.HostErrWriteOpen;
             }
 
             return HostToolResults.HostOk;

@@ -82,12 +82,12 @@ namespace Bratadex.Http.Thread
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.onRequestResultRetrievedEventHandler = (RequestResultRetrievedHandler)Delegate.Combine(this.onRequestResultRetrievedEventHandler, value);
+                this.onRequestResultRetrievedEventHandler = (RequestResultRetrievedHandler)System.Delegate.Combine(this.onRequestResultRetrievedEventHandler, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.onRequestResultRetrievedEventHandler = (RequestResultRetrievedHandler)Delegate.Remove(this.onRequestResultRetrievedEventHandler, value);
+                this.onRequestResultRetrievedEventHandler = (RequestResultRetrievedHandler)System.Delegate.Remove(this.onRequestResultRetrievedEventHandler, value);
             }
         }
 

@@ -10,7 +10,7 @@ namespace Bratadex.Http.Thread
     /// Event payload for a finished request; carries the result object and holds no resources of
     /// its own to release.
     /// </summary>
-    public class CRequestResultRetrievedEventArgs : EventArgs, IDisposable
+    public class CRequestResultRetrievedEventArgs : System.EventArgs, IDisposable
     {
         private CRequestResult m_RequestResult;
 
@@ -117,12 +117,12 @@ namespace Bratadex.Http.Thread
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.onRequestResultRetrievedEventHandler = (RequestResultRetrievedHandler)Delegate.Combine(this.onRequestResultRetrievedEventHandler, value);
+                this.onRequestResultRetrievedEventHandler = (RequestResultRetrievedHandler)System.Delegate.Combine(this.onRequestResultRetrievedEventHandler, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.onRequestResultRetrievedEventHandler = (RequestResultRetrievedHandler)Delegate.Remove(this.onRequestResultRetrievedEventHandler, value);
+                this.onRequestResultRetrievedEventHandler = (RequestResultRetrievedHandler)System.Delegate.Remove(this.onRequestResultRetrievedEventHandler, value);
             }
         }
 

@@ -274,12 +274,12 @@ namespace Bratadex.Http.VELRINIX
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.onAsyncRequestResultRetrievedEventHandler = (RequestResultRetrievedHandler)Delegate.Combine(this.onAsyncRequestResultRetrievedEventHandler, value);
+                this.onAsyncRequestResultRetrievedEventHandler = (RequestResultRetrievedHandler)System.Delegate.Combine(this.onAsyncRequestResultRetrievedEventHandler, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.onAsyncRequestResultRetrievedEventHandler = (RequestResultRetrievedHandler)Delegate.Remove(this.onAsyncRequestResultRetrievedEventHandler, value);
+                this.onAsyncRequestResultRetrievedEventHandler = (RequestResultRetrievedHandler)System.Delegate.Remove(this.onAsyncRequestResultRetrievedEventHandler, value);
             }
         }
 

@@ -102,7 +102,7 @@ namespace Bratadex.Http.VELRINIX
           if (RequestStatus.Success != m_RequestResult.RequestStatus && HttpStatusCode.RequestTimeout != (HttpStatusCode)m_RequestResult.ResponseStatusCode) {
             break;
           }
-          Thread.Sleep(m_nRetryWait);
+          System.Threading.Thread.Sleep(m_nRetryWait);
         }
         while ((++retry) < m_nRetryRequest);
       }

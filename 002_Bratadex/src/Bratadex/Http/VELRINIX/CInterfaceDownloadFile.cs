@@ -3,12 +3,8 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using Bratadex.Http;
-using Bratadex.Http.Data;
-using Bratadex.Http.Log;
 using System.IO;
-using Bratadex.Http.Request;
 using Bratadex.Http.ResponseData;
-using PgXLibCs;
 
 namespace Bratadex.Http.VELRINIX {
 	// ファイルデータダウンロード
@@ -167,7 +163,7 @@ namespace Bratadex.Http.VELRINIX {
 						File.Delete(m_strFilePath);
 					}
 					// リトライ間待機
-					Thread.Sleep(m_nRetryWait);
+					System.Threading.Thread.Sleep(m_nRetryWait);
 					// The wait also runs after the final attempt, before the result is returned.
 					nappCount++;
 				} while (nappCount < m_nRetryRequest);

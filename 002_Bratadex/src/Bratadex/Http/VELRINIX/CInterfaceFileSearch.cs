@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Bratadex.Http;
-using Bratadex.Http.Data;
-using Bratadex.Http.Log;
-using Bratadex.Http.Request;
 using Bratadex.Http.ResponseData;
-using PgXLibCs;
 
 namespace Bratadex.Http.VELRINIX {
 	// ファイル検索

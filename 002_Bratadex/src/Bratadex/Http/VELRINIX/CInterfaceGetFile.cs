@@ -1,9 +1,5 @@
 using Bratadex.Http;
-using Bratadex.Http.Data;
-using Bratadex.Http.Log;
-using Bratadex.Http.Request;
 using Bratadex.Http.ResponseData;
-using PgXLibCs;
 
 namespace Bratadex.Http.VELRINIX {
 	// ファイル状態取得

@@ -1,10 +1,6 @@
 using System;
 using Bratadex.Http;
-using Bratadex.Http.Data;
-using Bratadex.Http.Log;
-using Bratadex.Http.Request;
 using Bratadex.Http.ResponseData;
-using PgXLibCs;
 
 namespace Bratadex.Http.VELRINIX {
 	// フォルダ配下一覧取得

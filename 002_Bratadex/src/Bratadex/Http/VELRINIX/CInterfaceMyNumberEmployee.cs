@@ -1069,7 +1069,7 @@ namespace Bratadex.Http.VELRINIX
 					// Example: with a retry count of 3 the request runs at most three times and
 					// sleeps after each of the first two non-final failures, plus once more before
 					// the loop ends on the third.
-					Thread.Sleep(m_nRetryWait);
+					System.Threading.Thread.Sleep(m_nRetryWait);
 					nRetry++;
 					if (nRetry >= m_nRetryRequest)
 					{

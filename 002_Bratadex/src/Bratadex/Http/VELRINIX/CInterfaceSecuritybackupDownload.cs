@@ -208,7 +208,7 @@ namespace Bratadex.Http.VELRINIX
 					File.Delete(m_strFilePath);
 				}
 
-				Thread.Sleep(m_nRetryWait);
+				System.Threading.Thread.Sleep(m_nRetryWait);
 			}
 
 			return m_RequestResult;

@@ -109,7 +109,7 @@ namespace Bratadex.Http.VELRINIX
 					break;
 				}
 				// Waits m_nRetryWait before the next full attempt.
-				Thread.Sleep(m_nRetryWait);
+				System.Threading.Thread.Sleep(m_nRetryWait);
 				++nRetry;
 			}
 			while(nRetry < m_nRetryRequest);

@@ -761,6 +761,12 @@ namespace VELRINIX
         ///<returns>サーバのURL</returns>
         private string GetTransmissionServerName(bool ipV4)
         {
+            // 設定 (appSettings の ServerBaseAddress) があれば、そのアドレスで接続する
+            string szBaseAddress = System.Configuration.ConfigurationManager.AppSettings["ServerBaseAddress"];
+            if (!string.IsNullOrEmpty(szBaseAddress))
+            {
+                return szBaseAddress;
+            }
             string szHTTPHeader = 
                 "https://";
             string szServerName;

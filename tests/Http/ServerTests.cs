@@ -1,0 +1,140 @@
+using System;
+using System.Collections.Specialized;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Xml.Linq;
+using Bratadex.Http;
+using Bratadex.Http.ResponseData;
+using Bratadex.Http.VELRINIX;
+using Xunit;
+
+namespace Tests.Http
+{
+    // Starts the stand-in server (stubs/Server) on a free loopback port with a temp data folder,
+    // logs in and points the client at it, as the MyNumber menu handlers do with the server address.
+    public sealed class ServerFixture : IDisposable
+    {
+        public readonly string SessionId;
+        private readonly Process m_proc;
+        private readonly string m_dir;
+
+        public ServerFixture()
+        {
+            m_dir = Path.Combine(Path.GetTempPath(), "http-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(m_dir);
+            File.WriteAllText(Path.Combine(m_dir, "accounts.txt"), "user1\tpass1\tuser1@example.com\tUser1\t\n");
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(root, "stubs"))) root = Path.GetDirectoryName(root.TrimEnd('/', '\\'));
+            string exe = Path.Combine(root, "stubs", "Server", "bin", "Debug", "net48", "Server.exe");
+            m_proc = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" {port} \"{m_dir}\"")
+            { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
+            m_proc.StandardOutput.ReadLine(); // "listening on ..."
+            CInterface.Protocol = '1';
+            CInterface.DomainIpv4 = "http://127.0.0.1:" + port;
+            using (var wc = new WebClient())
+            {
+                byte[] r = wc.UploadValues(CInterface.DomainIpv4 + "/service/velrinix/login",
+                    new NameValueCollection { { "login_id", "user1" }, { "password", "pass1" } });
+                SessionId = XDocument.Parse(System.Text.Encoding.UTF8.GetString(r)).Root.Element("session_id").Value;
+            }
+        }
+
+        public void Dispose()
+        {
+            m_proc.StandardInput.Close();
+            if (!m_proc.WaitForExit(5000)) m_proc.Kill();
+            Directory.Delete(m_dir, true);
+        }
+    }
+
+    public class ServerTests : IClassFixture<ServerFixture>
+    {
+        private readonly ServerFixture m_server;
+
+        public ServerTests(ServerFixture server)
+        {
+            m_server = server;
+        }
+
+        private CFileFolderListRoot List(string parent)
+        {
+            return (CFileFolderListRoot)new CInterfaceGetFileFolderList { SessionId = m_server.SessionId, ParentFileId = parent }.SyncRequest().XmlData;
+        }
+
+        [Fact]
+        public void ListCallIsParsedIntoItsResponseClasses()
+        {
+            CRequestResult rr = new CInterfaceGetFileFolderList { SessionId = m_server.SessionId }.SyncRequest();
+            Assert.Equal(RequestStatus.Success, rr.RequestStatus);
+            Assert.Equal(200, rr.ResponseStatusCode);
+            // only the registered response headers are kept
+            Assert.Equal("3", rr.ResponseHeader["X-VELRINIX-Result-Count"]);
+            Assert.Null(rr.ResponseHeader["Content-Type"]);
+            CFileFolderListRoot root = Assert.IsType<CFileFolderListRoot>(rr.XmlData);
+            Assert.Equal(3, root.Folders.Count);
+            CFileFolderListFolder my = root.Folders.Folder.Single(f => f.FileType == "1");
+            Assert.Equal("マイフォルダ", my.FolderName);
+            Assert.StartsWith("//", my.FileIdPath);
+        }
+
+        [Fact]
+        public void FailedCallIsReadAsItsErrorCode()
+        {
+            var call = new CInterfaceGetFileFolderList { SessionId = m_server.SessionId, ParentFileId = "999999" };
+            CRequestResult rr = call.SyncRequest();
+            Assert.Equal(RequestStatus.Success, rr.RequestStatus);
+            Assert.Equal(404, rr.ResponseStatusCode);
+            Assert.Equal(1106, Module1.jtr(rr.ResponseHeader));
+            Assert.Equal(1106, EErrorResponse.GetVELRINIXErrorCode(rr.ResponseHeader));
+
+            call = new CInterfaceGetFileFolderList { SessionId = "no-such-session" };
+            rr = call.SyncRequest();
+            Assert.Equal(401, rr.ResponseStatusCode);
+            Assert.Equal(1005, Module1.jtr(rr.ResponseHeader));
+        }
+
+        [Fact]
+        public void FileSentInPiecesIsReadBackWhole()
+        {
+            string myFolder = List(null).Folders.Folder.Single(f => f.FileType == "1").FileId;
+            byte[] data = new byte[2 * 2097152 + 12345];
+            new Random(4).NextBytes(data);
+            string src = Path.GetTempFileName(), dst = Path.GetTempFileName();
+            try
+            {
+                File.WriteAllBytes(src, data);
+                var up = new CInterfaceUploadFile { SessionId = m_server.SessionId, ParentFileId = myFolder, FilePath = src };
+                CRequestResult rr = up.SyncRequest();
+                Assert.Equal(200, rr.ResponseStatusCode);
+                Assert.Equal(data.Length.ToString(), rr.ResponseHeader["X-VELRINIX-File-Size-Completion"]);
+                string fileId = Assert.IsType<CUploadFile>(rr.XmlData).FileId;
+
+                CFileFolderListFile listed = List(myFolder).Files.File.Single(f => f.FileId == fileId);
+                Assert.Equal(data.Length, listed.FileSize);
+
+                // into a file stream, piece by piece
+                var down = new CInterfaceDownloadFile { SessionId = m_server.SessionId, FileId = fileId, FilePath = dst, FileSize = (long)listed.FileSize };
+                rr = down.SyncRequest();
+                Assert.Equal(200, rr.ResponseStatusCode);
+                Assert.Equal(data, File.ReadAllBytes(dst));
+
+                // into the byte list, whole
+                down = new CInterfaceDownloadFile { SessionId = m_server.SessionId, FileId = fileId };
+                rr = down.SyncRequest();
+                Assert.Equal(data, rr.ByteData.ToArray());
+            }
+            finally
+            {
+                File.Delete(src);
+                File.Delete(dst);
+            }
+        }
+    }
+}

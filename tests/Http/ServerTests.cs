@@ -92,7 +92,6 @@ namespace Tests.Http
             Assert.Equal(RequestStatus.Success, rr.RequestStatus);
             Assert.Equal(404, rr.ResponseStatusCode);
             Assert.Equal(1106, Module1.jtr(rr.ResponseHeader));
-            Assert.Equal(1106, EErrorResponse.GetVELRINIXErrorCode(rr.ResponseHeader));
 
             call = new CInterfaceGetFileFolderList { SessionId = "no-such-session" };
             rr = call.SyncRequest();

@@ -176,6 +176,7 @@ namespace VelrinixServer
                 var p = Store.Find(parent, a, security ? new[] { "backup" } : Online);
                 if (!p.Folder) throw Missing("folder " + parent);
                 items = Store.Children(p.Id).Where(n => Store.Visible(n, a)).ToList();
+                if (p.Area == "sync" && p.Parent == 0) items = items.Union(Store.D.Nodes.Where(n => n.Sync != null && n.Sync.Members.Contains(a.Id))).ToList();
             }
             var r = Response(SortPage(q, Filter(q, items)));
             if (!security) r.AddFirst(X("parent_view_only", 0));

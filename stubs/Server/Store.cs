@@ -174,7 +174,7 @@ namespace VelrinixServer
             return n;
         }
 
-        /// <summary>The root folder of an area for the account, made on first use: My folder (type 1),
+        /// <summary>The root folder of an area for the account, made when the session is checked: My folder (type 1),
         /// group folder (2, shared), sync root (d), security area (8) with its manual-backup folder (3).</summary>
         public static Node Root(Account a, string area)
         {
@@ -184,8 +184,7 @@ namespace VelrinixServer
             var names = new Dictionary<string, string[]>
             {
                 ["my"] = new[] { "マイフォルダ", "1" }, ["group"] = new[] { "グループフォルダ", "2" },
-                ["sync"] = new[] { "契約者間同期フォルダ", "d" }, ["backup"] = new[] { "セキュリティフォルダ", "8" },
-                ["mynumber"] = new[] { "マイナンバー", "0" },
+                ["sync"] = new[] { "契約者間同期フォルダ", "d" }, ["backup"] = new[] { "セキュリティフォルダ", "8" }
             };
             r = Add(null, names[area][0], true, owner, names[area][1]);
             r.Area = area;

@@ -232,7 +232,8 @@ namespace VelrinixServer
             string name = Path.GetFileName(part.FileName.Replace('\\', '/'));
             if (name.Length == 0) throw Bad("file name");
             long total = q.Long("X-VELRINIX-File-Size", part.Data.Length), offset = q.Long("X-VELRINIX-File-Offset", 0);
-            string tmp = Path.Combine(Store.Dir, "blobs", "up-" + p.Id + "-" + Uri.EscapeDataString(q.A.Id + "-" + name).GetHashCode().ToString("x"));
+            string key = BitConverter.ToString(System.Security.Cryptography.MD5.Create().ComputeHash(System.Text.Encoding.UTF8.GetBytes(q.A.Id + "/" + name))).Replace("-", "");
+            string tmp = Path.Combine(Store.Dir, "blobs", "up-" + p.Id + "-" + key);
             long done;
             using (var f = new FileStream(tmp, offset == 0 ? FileMode.Create : FileMode.OpenOrCreate))
             {

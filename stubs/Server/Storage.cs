@@ -150,8 +150,7 @@ namespace VelrinixServer
             string kind = q.P("kind"), from = q.P("from_date_time"), to = q.P("to_date_time");
             return items.Where(n => kind == "file" ? !n.Folder : kind == "folder" ? n.Folder : kind == "photo" ? n.Image : true)
                 .Where(n => string.IsNullOrEmpty(from) || string.CompareOrdinal(n.Saved, from) >= 0)
-                .Where(n => string.IsNullOrEmpty(to) || string.CompareOrdinal(n.Saved, to) <= 0)
-                .Where(n => q.P("secret_disable") != "1" || !n.Hidden);
+                .Where(n => string.IsNullOrEmpty(to) || string.CompareOrdinal(n.Saved, to) <= 0);
         }
 
         /// <summary>Sorts by sort_by (name, extension, modified_time, save_time), folders first, then pages.</summary>
@@ -170,10 +169,11 @@ namespace VelrinixServer
             IEnumerable<Node> items;
             if (string.IsNullOrEmpty(parent))
                 items = security ? (a.Admin ? Store.Accounts() : new List<Account> { a }).Select(x => Store.Root(x, "backup")).ToList()
-                    : new[] { Store.Root(a, "my"), Store.Root(a, "group") }.Concat(q.P("sync_root_disable") == "1" ? new Node[0] : new[] { Store.Root(a, "sync") }).ToList();
+                    : new[] { Store.Root(a, "my"), Store.Root(a, "group") }.Concat(q.P("sync_root_disable") == "1" ? new Node[0] : new[] { Store.Root(a, "sync") })
+                        .Concat(q.P("secret_disable") == "1" ? new Node[0] : Store.Children(Store.Root(a, "backup").Id).Where(n => n.Type == "3")).ToList();
             else
             {
-                var p = Store.Find(parent, a, security ? new[] { "backup" } : Online);
+                var p = Store.Find(parent, a, security ? new[] { "backup" } : Online.Concat(new[] { "backup" }).ToArray());
                 if (!p.Folder) throw Missing("folder " + parent);
                 items = Store.Children(p.Id).Where(n => Store.Visible(n, a)).ToList();
                 if (p.Area == "sync" && p.Parent == 0) items = items.Union(Store.D.Nodes.Where(n => n.Sync != null && n.Sync.Members.Contains(a.Id))).ToList();
@@ -196,6 +196,7 @@ namespace VelrinixServer
             {
                 var areas = q.All("target_folder[]").Where(t => t.Length > 0).ToList();
                 if (areas.Count == 0) areas = q.P("sync_root_disable") == "1" ? new List<string> { "my", "group" } : Online.ToList();
+                if (q.P("secret_disable") == "1") areas.Remove("backup");
                 scope = Store.D.Nodes.Where(n => n.Parent != 0 && areas.Contains(n.Area) && (n.Area == "backup" ? n.Owner == a.Id : Store.Visible(n, a)));
             }
             string k = kw.ToLowerInvariant();
@@ -214,7 +215,6 @@ namespace VelrinixServer
             if (n == null)
             {
                 n = Store.Add(p, name, true, q.A.Id);
-                n.Hidden = q.P("hidden_flg") == "1";
                 n.Modified = q.P("mtime") ?? n.Modified;
                 n.Tags = q.All("tag[]").Where(t => !string.IsNullOrEmpty(t)).Distinct().ToList();
                 Store.UseTags(q.A, n.Tags);

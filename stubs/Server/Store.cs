@@ -49,7 +49,7 @@ namespace VelrinixServer
     {
         [XmlAttribute] public long Id, Parent, Size;
         [XmlAttribute] public string Owner, Area, Name, Type, Saved, Modified;
-        [XmlAttribute] public bool Folder, Hidden;
+        [XmlAttribute] public bool Folder;
         public List<string> Tags = new List<string>();
         public List<Gen> Gens = new List<Gen>();
         public AutoDel Ad;

@@ -13,7 +13,11 @@
 //     contracted), 1231 not contracted otherwise (the account), 9006 fee unpaid (403).
 //   POST /service/velrinix/logout   header X-VELRINIX-Session-id; ends the session; 200 <response/>.
 // Every other call except question/list needs a valid session: 401 with 1005 otherwise; an account
-// whose fee is unpaid gets 9006 on every call (forced logout). Not found / parent gone: 404 with 1106.
+// whose fee is unpaid gets 9006 on every call (forced logout). Not found / parent gone: 404 with 1106;
+// bad or missing parameter: 400 with 1001; a folder that exists (exists_flg=0): 409 with 1135.
+// Uploads: the piece is the multipart part that has a filename; other parts are fields (tag[]).
+// The online root list holds My folder (file_type 1), group folder (2), sync root (d) and, unless
+// secret_disable=1, the manual-backup folder (3) of the security area, whose root has type 8.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

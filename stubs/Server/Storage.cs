@@ -13,7 +13,11 @@
 //     contracted), 1231 not contracted otherwise (the account), 9006 fee unpaid (403).
 //   POST /service/velrinix/logout   header X-VELRINIX-Session-id; ends the session; 200 <response/>.
 // Every other call except question/list needs a valid session: 401 with 1005 otherwise; an account
-// whose fee is unpaid gets 9006 on every call (forced logout). Not found / parent gone: 404 with 1106.
+// whose fee is unpaid gets 9006 on every call (forced logout). Not found / parent gone: 404 with 1106;
+// bad or missing parameter: 400 with 1001; a folder that exists (exists_flg=0): 409 with 1135.
+// Uploads: the piece is the multipart part that has a filename; other parts are fields (tag[]).
+// The online root list holds My folder (file_type 1), group folder (2), sync root (d) and, unless
+// secret_disable=1, the manual-backup folder (3) of the security area, whose root has type 8.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -150,8 +154,7 @@ namespace VelrinixServer
             string kind = q.P("kind"), from = q.P("from_date_time"), to = q.P("to_date_time");
             return items.Where(n => kind == "file" ? !n.Folder : kind == "folder" ? n.Folder : kind == "photo" ? n.Image : true)
                 .Where(n => string.IsNullOrEmpty(from) || string.CompareOrdinal(n.Saved, from) >= 0)
-                .Where(n => string.IsNullOrEmpty(to) || string.CompareOrdinal(n.Saved, to) <= 0)
-                .Where(n => q.P("secret_disable") != "1" || !n.Hidden);
+                .Where(n => string.IsNullOrEmpty(to) || string.CompareOrdinal(n.Saved, to) <= 0);
         }
 
         /// <summary>Sorts by sort_by (name, extension, modified_time, save_time), folders first, then pages.</summary>
@@ -170,12 +173,14 @@ namespace VelrinixServer
             IEnumerable<Node> items;
             if (string.IsNullOrEmpty(parent))
                 items = security ? (a.Admin ? Store.Accounts() : new List<Account> { a }).Select(x => Store.Root(x, "backup")).ToList()
-                    : new[] { Store.Root(a, "my"), Store.Root(a, "group") }.Concat(q.P("sync_root_disable") == "1" ? new Node[0] : new[] { Store.Root(a, "sync") }).ToList();
+                    : new[] { Store.Root(a, "my"), Store.Root(a, "group") }.Concat(q.P("sync_root_disable") == "1" ? new Node[0] : new[] { Store.Root(a, "sync") })
+                        .Concat(q.P("secret_disable") == "1" ? new Node[0] : Store.Children(Store.Root(a, "backup").Id).Where(n => n.Type == "3")).ToList();
             else
             {
-                var p = Store.Find(parent, a, security ? new[] { "backup" } : Online);
+                var p = Store.Find(parent, a, security ? new[] { "backup" } : Online.Concat(new[] { "backup" }).ToArray());
                 if (!p.Folder) throw Missing("folder " + parent);
                 items = Store.Children(p.Id).Where(n => Store.Visible(n, a)).ToList();
+                if (p.Area == "sync" && p.Parent == 0) items = items.Union(Store.D.Nodes.Where(n => n.Sync != null && n.Sync.Members.Contains(a.Id))).ToList();
             }
             var r = Response(SortPage(q, Filter(q, items)));
             if (!security) r.AddFirst(X("parent_view_only", 0));
@@ -195,6 +200,7 @@ namespace VelrinixServer
             {
                 var areas = q.All("target_folder[]").Where(t => t.Length > 0).ToList();
                 if (areas.Count == 0) areas = q.P("sync_root_disable") == "1" ? new List<string> { "my", "group" } : Online.ToList();
+                if (q.P("secret_disable") == "1") areas.Remove("backup");
                 scope = Store.D.Nodes.Where(n => n.Parent != 0 && areas.Contains(n.Area) && (n.Area == "backup" ? n.Owner == a.Id : Store.Visible(n, a)));
             }
             string k = kw.ToLowerInvariant();
@@ -213,7 +219,6 @@ namespace VelrinixServer
             if (n == null)
             {
                 n = Store.Add(p, name, true, q.A.Id);
-                n.Hidden = q.P("hidden_flg") == "1";
                 n.Modified = q.P("mtime") ?? n.Modified;
                 n.Tags = q.All("tag[]").Where(t => !string.IsNullOrEmpty(t)).Distinct().ToList();
                 Store.UseTags(q.A, n.Tags);
@@ -231,7 +236,8 @@ namespace VelrinixServer
             string name = Path.GetFileName(part.FileName.Replace('\\', '/'));
             if (name.Length == 0) throw Bad("file name");
             long total = q.Long("X-VELRINIX-File-Size", part.Data.Length), offset = q.Long("X-VELRINIX-File-Offset", 0);
-            string tmp = Path.Combine(Store.Dir, "blobs", "up-" + p.Id + "-" + Uri.EscapeDataString(q.A.Id + "-" + name).GetHashCode().ToString("x"));
+            string key = BitConverter.ToString(System.Security.Cryptography.MD5.Create().ComputeHash(System.Text.Encoding.UTF8.GetBytes(q.A.Id + "/" + name))).Replace("-", "");
+            string tmp = Path.Combine(Store.Dir, "blobs", "up-" + p.Id + "-" + key);
             long done;
             using (var f = new FileStream(tmp, offset == 0 ? FileMode.Create : FileMode.OpenOrCreate))
             {

@@ -71,7 +71,7 @@ namespace Tests.Http
         [Fact]
         public void ListCallIsParsedIntoItsResponseClasses()
         {
-            CRequestResult rr = new CInterfaceGetFileFolderList { SessionId = m_server.SessionId }.SyncRequest();
+            CRequestResult rr = new CInterfaceGetFileFolderList { SessionId = m_server.SessionId, SecretDisable = 1 }.SyncRequest();
             Assert.Equal(RequestStatus.Success, rr.RequestStatus);
             Assert.Equal(200, rr.ResponseStatusCode);
             // only the registered response headers are kept

@@ -176,7 +176,7 @@ namespace VELRINIX
                     // The tag screen opens only when the widget setting is '1' and the target's
                     // tag-adding flag is not '5'. Otherwise the upload starts directly with no
                     // tags.
-                    if ('1' == m_p_cWidgetSettings.TagEditScreenFlag && '5' != fbsdat.JsGetTagAddingFlag(pFileListFileData))
+                    if ('1' == m_p_cWidgetSettings->getIsPopUp() && '5' != fbsdat.JsGetTagAddingFlag(pFileListFileData))
                     {
                         // TAGチェック処理へ
                         openTagInputScreen(m_aryFilePathOnClipboard, pFileListFileData, (int)UploadType.PASTE);

@@ -558,7 +558,7 @@ namespace VELRINIX
             else
             {
                 // アップロード時の設定を確認
-                if ('2' == this.m_p_cWidgetSettings.TagSetting)
+                if ('2' == this.m_p_cWidgetSettings->getIsPopUp())
                 {
                     this.chkNoDialog.Checked = true;
                 }

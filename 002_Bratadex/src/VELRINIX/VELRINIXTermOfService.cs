@@ -350,7 +350,7 @@ namespace VELRINIX
             {
                 // An empty login id with pad set to '0' routes to form 37; otherwise the form
                 // closes with no next form.
-                if ((new string(m_p_cLoginData.sLoginId) == "") && (m_p_cLoginData.pad == (byte)'0'))
+                if ((new string(m_p_cLoginData->sLoginId) == "") && (m_p_cLoginData->pad == (byte)'0'))
 					this.closeSelf(true, 37); 
                 else this.closeSelf(true);
             }

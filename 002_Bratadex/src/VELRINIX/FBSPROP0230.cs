@@ -200,49 +200,38 @@ public partial class FBSPROP0230 : VELRINIXExForm
     }
   }
 
-  [DllImport("ExtLib.dll", EntryPoint = "new")]
-  private static unsafe extern void*
-    NativeNew(uint size);
+  private static unsafe void*
+    NativeNew(uint size) => Module1.@new(size);
 
-  [DllImport("ExtLib.dll", EntryPoint = "delete")]
-  private static unsafe extern void
-    NativeDelete(void* pointer);
+  private static unsafe void
+    NativeDelete(void* pointer) => Module1.delete(pointer);
 
-  [DllImport("ExtLib.dll", EntryPoint = "idf")]
-  private static unsafe extern FileData*
-    ConstructFileData(void* memory);
+  private static unsafe FileData*
+    ConstructFileData(void* memory) => Module1.idf(memory);
 
-  [DllImport("ExtLib.dll", EntryPoint = "ihj")]
-  private static unsafe extern FileData*
-    AssignFileData(FileData* destination, FileData* source);
+  private static unsafe FileData*
+    AssignFileData(FileData* destination, FileData* source) => Module1.ihj(destination, source);
 
-  [DllImport("ExtLib.dll", EntryPoint = "ihr")]
-  private static unsafe extern FileList*
-    ConstructFileList(void* memory);
+  private static unsafe FileList*
+    ConstructFileList(void* memory) => Module1.ihr(memory);
 
-  [DllImport("ExtLib.dll", EntryPoint = "iig")]
-  private static unsafe extern FileList*
-    AssignFileList(FileList* destination, FileList* source);
+  private static unsafe FileList*
+    AssignFileList(FileList* destination, FileList* source) => Module1.iig(destination, source);
 
-  [DllImport("ExtLib.dll", EntryPoint = "iht")]
-  private static unsafe extern int
-    GetFileListCount(FileList* fileList);
+  private static unsafe int
+    GetFileListCount(FileList* fileList) => Module1.iht(fileList);
 
-  [DllImport("ExtLib.dll", EntryPoint = "ihv")]
-  private static unsafe extern FileData*
-    GetFileListItem(FileList* fileList, int index);
+  private static unsafe FileData*
+    GetFileListItem(FileList* fileList, int index) => Module1.ihv(fileList, index);
 
-  [DllImport("ExtLib.dll", EntryPoint = "ikx")]
-  private static unsafe extern sbyte*
-    GetLoginDataKey(LoginData* loginData);
+  private static unsafe char*
+    GetLoginDataKey(LoginData* loginData) => Module1.ikx(loginData);
 
-  [DllImport("ExtLib.dll", EntryPoint = "idk")]
-  private static unsafe extern sbyte*
-    GetFileDataKey(FileData* fileData);
+  private static unsafe char*
+    GetFileDataKey(FileData* fileData) => Module1.idk(fileData);
 
-  [DllImport("kernel32.dll")]
-  private static extern void
-    Sleep(uint dwMilliseconds);
+  private static void
+    Sleep(uint dwMilliseconds) => Module1.Sleep(dwMilliseconds);
   /// <summary>
   /// 画面の情報設定を行う（ログインユーザ連携1）
   /// </summary>

@@ -140,7 +140,7 @@ namespace VELRINIX
         }
 
         // イベント：メニュークリック>貼り付け
-        public void tmiPaste_Click(object sender, EventArgs e)
+        public unsafe void tmiPaste_Click(object sender, EventArgs e)
         {
             int sRet;
             IntPtr pFileListFileData = new IntPtr(0);

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace VELRINIX
 {
-    public partial class VELRINIXTagInputForm : VELRINIXExForm
+    public unsafe partial class VELRINIXTagInputForm : VELRINIXExForm
     {
         /// <summary>
         /// Designer container, released at the end of releaseMembers; it may be null if the
@@ -40,7 +40,7 @@ namespace VELRINIX
         /// </summary>
         private int m_iMode;                    // 処理モード
         private string[] m_a_sPathList;         // パスリスト
-        private FileData m_p_cFileData;          // アップロード対象ファイル情報
+        private FileData* m_p_cFileData;          // アップロード対象ファイル情報
         /// <summary>
         /// Holds clones rather than the caller's objects, so later edits to the source tree or list
         /// do not change what is passed on.
@@ -95,7 +95,7 @@ namespace VELRINIX
 
             if (null != this.m_p_cFileData)
             {
-                this.m_p_cFileData = null;
+                Module1.idg(this.m_p_cFileData); Module1.delete(this.m_p_cFileData); this.m_p_cFileData = null;
             }
 
             if (null != this.m_items)
@@ -142,7 +142,7 @@ namespace VELRINIX
         //　　引数　　：　なし
         //　　戻り値　：　アップロード対象ファイル情報
         //　　備考　　：　
-        public FileData getFileData()
+        public FileData* getFileData()
         {
             return this.m_p_cFileData;
         }
@@ -247,22 +247,22 @@ namespace VELRINIX
         //　　　FileData p_cFileData     ：　アップロード対象ファイル情報
         //　　戻り値　：　なし
         //　　備考　　：　
-        public void setFileData(FileData p_cFileData)
+        public void setFileData(FileData* p_cFileData)
         {
             // Only a copy is stored, through FileData.setFileData, so the caller's instance is
             // never held; a null argument clears the field.
             if (null != this.m_p_cFileData)
             {
-                this.m_p_cFileData = null;
+                Module1.idg(this.m_p_cFileData); Module1.delete(this.m_p_cFileData); this.m_p_cFileData = null;
             }
 
             if (null != p_cFileData)
             {
-                FileData M_p_cFileData = new FileData();
+                FileData* M_p_cFileData = Module1.idf(Module1.@new((uint)sizeof(FileData)));
                 this.m_p_cFileData = M_p_cFileData;
                 if (null != M_p_cFileData)
                 {
-                    this.m_p_cFileData.setFileData(p_cFileData);
+                    this.m_p_cFileData->setFileData(p_cFileData);
                 }
             }
         }
@@ -595,7 +595,7 @@ namespace VELRINIX
         {
             // A new TagList is built on each click, even when an existing select form is only
             // activated and does not receive it.
-            TagList M_p_cTagList = new TagList();
+            TagList* M_p_cTagList = (TagList*)Module1.@new((uint)sizeof(TagList));
             this.setTagList(M_p_cTagList);
 
             VELRINIXTagSelectForm p_cTagSelectScreen = this.m_p_cTagSelectScreen;

@@ -313,7 +313,7 @@ namespace VELRINIX
             }
         }
 
-        private void bwAgreement_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        private unsafe void bwAgreement_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             if (this.IsDisposed)
             {

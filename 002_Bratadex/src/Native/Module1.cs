@@ -204,22 +204,29 @@ public static unsafe partial class Module1
         return dir;
     }
 
-    /// <summary>Writes one record: a "name=value" line for every field of the struct.</summary>
+    /// <summary>Writes one record: a "name=value" line for every field of the struct (pointers other than the leading strings are skipped).</summary>
     internal static void write<T>(StringBuilder sb, T* p) where T : unmanaged
     {
         object o = *p;
-        foreach (FieldInfo f in typeof(T).GetFields())
+        FieldInfo[] fs = typeof(T).GetFields();
+        for (int i = 0; i < fs.Length; i++)
         {
-            if (f.IsStatic || f.IsLiteral) continue;
-            object v = f.GetValue(o);
+            FieldInfo f = fs[i];
             string s;
-            if (f.FieldType == typeof(char*)) s = str((char*)Pointer.Unbox(v));
-            else if (f.FieldType.IsPointer) continue;
-            else if (f.FieldType == typeof(char)) s = (char)v == '\0' ? "" : v.ToString();
-            else s = Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture);
+            if (leading(fs, i)) s = str(((char**)p)[i]);
+            else if (f.FieldType.IsPointer || f.IsStatic || f.IsLiteral) continue;
+            else if (f.FieldType == typeof(char)) s = (char)f.GetValue(o) == '\0' ? "" : f.GetValue(o).ToString();
+            else s = Convert.ToString(f.GetValue(o), System.Globalization.CultureInfo.InvariantCulture);
             if (s != null) sb.Append(f.Name).Append('=').Append(s.Replace("\\", "\\\\").Replace("\n", "\\n").Replace("\r", "\\r")).Append('\n');
         }
         sb.Append('\n');
+    }
+
+    /// <summary>Whether fields 0..i are all char*: the owned strings every struct keeps first, at pointer-sized offsets.</summary>
+    static bool leading(FieldInfo[] fs, int i)
+    {
+        for (int k = 0; k <= i; k++) if (fs[k].FieldType != typeof(char*)) return false;
+        return true;
     }
 
     /// <summary>Reads the records written by write: one dictionary per blank-line separated block.</summary>
@@ -247,23 +254,21 @@ public static unsafe partial class Module1
         return sb.ToString();
     }
 
-    /// <summary>Fills a struct (already cleared) from one record.</summary>
+    /// <summary>Fills a struct from one record (fields the record does not name are kept).</summary>
     internal static void read<T>(Dictionary<string, string> rec, T* p) where T : unmanaged
     {
-        object o = *p;
-        foreach (FieldInfo f in typeof(T).GetFields())
+        FieldInfo[] fs = typeof(T).GetFields();
+        for (int i = 0; i < fs.Length; i++)
         {
-            if (f.IsStatic || f.IsLiteral || !rec.TryGetValue(f.Name, out string s)) continue;
-            if (f.FieldType == typeof(char*))
-            {
-                delete(Pointer.Unbox(f.GetValue(o)));
-                f.SetValue(o, Pointer.Box(dup(s), typeof(char*)));
-            }
-            else if (f.FieldType.IsPointer) continue;
-            else if (f.FieldType == typeof(char)) f.SetValue(o, s.Length == 0 ? '\0' : s[0]);
-            else f.SetValue(o, Convert.ChangeType(s, f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+            FieldInfo f = fs[i];
+            if (!rec.TryGetValue(f.Name, out string s) || f.IsStatic || f.IsLiteral) continue;
+            if (leading(fs, i)) { set(ref ((char**)p)[i], s); continue; }
+            if (f.FieldType.IsPointer) continue;
+            object o = *p;
+            f.SetValue(o, f.FieldType == typeof(char) ? (object)(s.Length == 0 ? '\0' : s[0])
+                : Convert.ChangeType(s, f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+            *p = (T)o;
         }
-        *p = (T)o;
     }
 
     /// <summary>Writes text to a file in the data folder through a temporary file. 0 or ERR_FILE.</summary>

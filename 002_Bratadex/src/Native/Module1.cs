@@ -14,8 +14,9 @@ using System.Windows.Forms;
 /// </summary>
 public static unsafe partial class Module1
 {
+    /// <summary>The current connect mode, mirrored from ConnectSettings.m_chConnectDivide.</summary>
     public static char gbq;
-    public static char g_cInternetProtocol;
+    public static char g_cInternetProtocol { get => gbq; set => gbq = value; }
     public static int g_dwSecuritySpaceFolderListThreadId;
 
     /// <summary>Error code returned when a settings or history file cannot be written or read.</summary>
@@ -141,35 +142,53 @@ public static unsafe partial class Module1
 
     //============================ GDI (System.Drawing) ============================
     /// <summary>A device context: the bitmap selected into it, or the Graphics it wraps.</summary>
-    sealed class Dc { public Bitmap bmp; public void* hbmp; public Graphics g; }
+    sealed class Dc { public void* hbmp; public Bitmap bmp; public Graphics g; }
+    // The bitmap behind each HBITMAP handed to SelectObject, so drawing through one DC is seen by the next.
+    static readonly Dictionary<IntPtr, Bitmap> s_cBitmaps = new Dictionary<IntPtr, Bitmap>();
+
+    static Bitmap bitmap(void* hbmp)
+    {
+        lock (s_cBitmaps)
+        {
+            if (!s_cBitmaps.TryGetValue((IntPtr)hbmp, out Bitmap b)) s_cBitmaps[(IntPtr)hbmp] = b = Image.FromHbitmap((IntPtr)hbmp);
+            return b;
+        }
+    }
 
     public static HDC__* GetDC(int hwnd) => (HDC__*)handle(new Dc { bmp = new Bitmap(1, 1) });
     public static HDC__* CreateCompatibleDC(HDC__* hdc) => (HDC__*)handle(new Dc());
+    /// <summary>Wraps a Graphics (e.g. a control's Paint graphics) as a device context to draw on.</summary>
+    public static HDC__* FromGraphics(Graphics g) => (HDC__*)handle(new Dc { g = g });
     public static void* SelectObject(HDC__* hdc, void* hbmp)
     {
         Dc dc = (Dc)target(hdc);
         void* old = dc.hbmp;
         dc.hbmp = hbmp;
-        dc.bmp = hbmp == null ? null : Image.FromHbitmap((IntPtr)hbmp);
+        dc.bmp = hbmp == null ? null : bitmap(hbmp);
         return old;
     }
     public static void* SelectObject(HDC__* hdc, HBITMAP__* hbmp) => SelectObject(hdc, (void*)hbmp);
     public static int StretchBlt(HDC__* dst, int x, int y, int w, int h, HDC__* src, int sx, int sy, int sw, int sh, uint rop)
     {
-        Dc s = (Dc)target(src), d = dst == null ? null : target(dst) as Dc;
-        if (s?.bmp == null || d == null) return 0;
+        Dc s = (Dc)target(src), d = (Dc)target(dst);
+        if (s?.bmp == null || d == null || (d.g == null && d.bmp == null)) return 0;
         using (Graphics g = d.g == null ? Graphics.FromImage(d.bmp) : null)
             (g ?? d.g).DrawImage(s.bmp, new Rectangle(x, y, w, h), new Rectangle(sx, sy, sw, sh), GraphicsUnit.Pixel);
         return 1;
     }
     public static int BitBlt(HDC__* dst, int x, int y, int w, int h, HDC__* src, int sx, int sy, uint rop)
         => StretchBlt(dst, x, y, w, h, src, sx, sy, w, h, rop);
-    /// <summary>Wraps a Graphics (e.g. a control's Paint graphics) as a device context to draw on.</summary>
-    public static HDC__* FromGraphics(Graphics g) => (HDC__*)handle(new Dc { g = g });
     public static void DeleteDC(HDC__* hdc) => CloseHandle(hdc);
     public static void ReleaseDC(int hwnd, HDC__* hdc) => CloseHandle(hdc);
     public static void ReleaseDC(object hwnd, HDC__* hdc) => CloseHandle(hdc);
-    public static void DeleteObject(HBITMAP__* hbmp) { if (hbmp != null) Image.FromHbitmap((IntPtr)hbmp).Dispose(); }
+    public static void DeleteObject(HBITMAP__* hbmp)
+    {
+        lock (s_cBitmaps)
+        {
+            if (s_cBitmaps.TryGetValue((IntPtr)hbmp, out Bitmap b)) b.Dispose();
+            s_cBitmaps.Remove((IntPtr)hbmp);
+        }
+    }
 
     //============================ messages, flags ============================
     /// <summary>Message text for a code. The project shows hidden messages as their code.</summary>

@@ -131,7 +131,12 @@ public static unsafe partial class Module1
         try { return ((Mutex)target(h)).WaitOne() ? 0 : 1; }
         catch (AbandonedMutexException) { return 0; }
     }
-    public static void ReleaseMutex(void* h) => ((Mutex)target(h))?.ReleaseMutex();
+    /// <summary>Releases a mutex this thread holds; like Win32, releasing one not held does nothing.</summary>
+    public static void ReleaseMutex(void* h)
+    {
+        try { ((Mutex)target(h))?.ReleaseMutex(); }
+        catch (ApplicationException) { }
+    }
     public static void CloseHandle(void* h)
     {
         if (h == null) return;
@@ -290,15 +295,20 @@ public static unsafe partial class Module1
         }
     }
 
+    static readonly object s_cFileLock = new object();
+
     /// <summary>Writes text to a file in the data folder through a temporary file. 0 or ERR_FILE.</summary>
     internal static int saveFile(string account, string name, string text)
     {
         try
         {
             string file = Path.Combine(DataFolder(account), name);
-            File.WriteAllText(file + ".tmp", text, Encoding.UTF8);
-            if (File.Exists(file)) File.Delete(file);
-            File.Move(file + ".tmp", file);
+            lock (s_cFileLock)
+            {
+                File.WriteAllText(file + ".tmp", text, Encoding.UTF8);
+                if (File.Exists(file)) File.Delete(file);
+                File.Move(file + ".tmp", file);
+            }
             return 0;
         }
         catch (Exception) { return ERR_FILE; }

@@ -157,13 +157,13 @@ public unsafe struct BackupFileList
     }
 }
 
-/// <summary>The upload session of an auto-backup run: account and connection slots (a handle; fits 8 bytes).</summary>
+/// <summary>The upload session of an auto-backup run: its account and number of parallel connections (a handle; fits 8 bytes).</summary>
 public unsafe struct AutoBackupInfo
 {
     public IntPtr m_hInfo;
 
-    sealed class Info { public string account; public System.Threading.SemaphoreSlim slots; }
-    Info info => (Info)GCHandle.FromIntPtr(m_hInfo).Target;
+    public sealed class Info { public string m_sAccountId; public int m_iConnectionCount; }
+    public Info info => (Info)GCHandle.FromIntPtr(m_hInfo).Target;
 
     public AutoBackupInfo* Construct()
     {
@@ -175,17 +175,15 @@ public unsafe struct AutoBackupInfo
     public int Init(char* accountId, int connectionCount)
     {
         if (accountId == null || *accountId == '\0') return 9005;
-        Release();
-        info.account = new string(accountId);
-        info.slots = new System.Threading.SemaphoreSlim(Math.Max(1, connectionCount));
+        info.m_sAccountId = new string(accountId);
+        info.m_iConnectionCount = Math.Max(1, connectionCount);
         return 0;
     }
 
     public void Release()
     {
-        info.slots?.Dispose();
-        info.slots = null;
-        info.account = null;
+        info.m_sAccountId = null;
+        info.m_iConnectionCount = 0;
     }
 
     public void Reset() => Release();

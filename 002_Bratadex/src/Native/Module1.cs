@@ -213,8 +213,9 @@ public static unsafe partial class Module1
     public static void kbx(bool b) => s_bAutoLogin = b;
     public static bool kbw() => s_bAutoLogin;
 
-    /// <summary>Communication failures (server unreachable, timeouts) as opposed to server answers.</summary>
-    public static bool isCommunicationError(int rc) => rc == 9001 || rc == 9002 || rc == 9009 || rc == 9010;
+    /// <summary>Error code of a failed connection (server unreachable, timeout), as opposed to a server answer.</summary>
+    public const int ERR_COMMUNICATION = 9001;
+    public static bool isCommunicationError(int rc) => rc == ERR_COMMUNICATION;
 
     public static void clearclipboard() => Clipboard.Clear();
 

@@ -217,3 +217,9 @@ public static unsafe class FileDataAccessor
     public static bool GetPreviewSupportFile(FileData* p) => p->m_bPreviewSupportFile;
     public static bool GetAutoDeletePropriety(FileData* p) => p->m_bAutoDeletePropriety;
 }
+
+public static unsafe class FBSPBX
+{
+    /// <summary>The node is in the hidden locker, i.e. the security-space tree.</summary>
+    public static bool PBX_ATTR_IS_HIDDEN_LOCKER(FileData* p) => Module1.ihl(p);
+}

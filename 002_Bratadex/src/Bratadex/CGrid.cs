@@ -476,7 +476,7 @@ namespace Bratadex
         }
 
         // #REQ0169
-        public void GridRow_OnMouseHover(object sender, EventArgs e)
+        public void GridRow_OnMouseHover(object sender, System.EventArgs e)
         {
             if (MouseHover != null)
             {
@@ -485,7 +485,7 @@ namespace Bratadex
         }
 
         // #REQ0169
-        public void GridRow_OnMouseLeave(object sender, EventArgs e)
+        public void GridRow_OnMouseLeave(object sender, System.EventArgs e)
         {
             if (MouseLeave != null)
             {

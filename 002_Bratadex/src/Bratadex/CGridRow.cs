@@ -431,7 +431,7 @@ namespace Bratadex
         #region Event
         public event EventHandler MouseHover;
         
-        protected void raise_MouseHover(object sender, EventArgs e)
+        protected void raise_MouseHover(object sender, System.EventArgs e)
         {
             // The delegate is copied to a local first, so a handler removed between the null check
             // and the call does not cause a null dereference.
@@ -441,26 +441,26 @@ namespace Bratadex
 
         public event EventHandler MouseLeave;
 
-        protected void raise_MouseLeave(object sender, EventArgs e)
+        protected void raise_MouseLeave(object sender, System.EventArgs e)
         {
             EventHandler eh = MouseLeave;
             if (eh != null) eh(sender, e);
         }
 
         // --------
-        private void GridCell_OnMouseHover(object sender, EventArgs e)
+        private void GridCell_OnMouseHover(object sender, System.EventArgs e)
         {
             EventHandler eh = MouseHover;
             if (eh != null) eh(sender, e);
         }
 
-        private void GridCell_OnMouseLeave(object sender, EventArgs e)
+        private void GridCell_OnMouseLeave(object sender, System.EventArgs e)
         {
             EventHandler eh = MouseLeave;
             if (eh != null) eh(sender, e);
         }
 
-        public void OnCellClicked(object sender, EventArgs e)
+        public void OnCellClicked(object sender, System.EventArgs e)
         {
             // Row commands always pass this row as sender, not the control that was clicked, so
             // handlers tell the source apart by the command value.
@@ -470,7 +470,7 @@ namespace Bratadex
             if (eh != null) eh(this, ev);
         }
 
-        public void OnCheckedChanged(object sender, EventArgs e)
+        public void OnCheckedChanged(object sender, System.EventArgs e)
         {
             // The sender is assumed to be a CheckBox; any other sender gives null here and an
             // exception on the next line.
@@ -489,7 +489,7 @@ namespace Bratadex
             if (eh != null) eh(this, ev);
         }
 
-        public void OnOpenClicked(object sender, EventArgs e)
+        public void OnOpenClicked(object sender, System.EventArgs e)
         {
             CGridRowCommandedEventArgs ev = new CGridRowCommandedEventArgs(this, GridRowCommand.Open);
 
@@ -498,7 +498,7 @@ namespace Bratadex
 
         }
 
-        public void OnResetClicked(object sender, EventArgs e)
+        public void OnResetClicked(object sender, System.EventArgs e)
         {
             CGridRowCommandedEventArgs ev = new CGridRowCommandedEventArgs(this, GridRowCommand.Reset);
 
@@ -506,7 +506,7 @@ namespace Bratadex
             if (eh != null) eh(this, ev);
         }
 
-        public void OnXClicked(object sender, EventArgs e)
+        public void OnXClicked(object sender, System.EventArgs e)
         {
             CGridRowCommandedEventArgs ev = new CGridRowCommandedEventArgs(this, GridRowCommand.X);
 
@@ -514,7 +514,7 @@ namespace Bratadex
             if (eh != null) eh(this, ev);
         }
 
-        public void OnDetailClicked(object sender, EventArgs e)
+        public void OnDetailClicked(object sender, System.EventArgs e)
         {
             CGridRowCommandedEventArgs ev = new CGridRowCommandedEventArgs(this, GridRowCommand.Detail);
 
@@ -522,7 +522,7 @@ namespace Bratadex
             if (eh != null) eh(this, ev);
         }
 
-        public void OnEditClicked(object sender, EventArgs e)
+        public void OnEditClicked(object sender, System.EventArgs e)
         {
             CGridRowCommandedEventArgs ev = new CGridRowCommandedEventArgs(this, GridRowCommand.Edit);
 
@@ -530,7 +530,7 @@ namespace Bratadex
             if (eh != null) eh(this, ev);
         }
 
-        public void OnDeleteClicked(object sender, EventArgs e)
+        public void OnDeleteClicked(object sender, System.EventArgs e)
         {
             CGridRowCommandedEventArgs ev = new CGridRowCommandedEventArgs(this, GridRowCommand.Delete);
 
@@ -538,7 +538,7 @@ namespace Bratadex
             if (eh != null) eh(this, ev);
         }
 
-        public void OnCancelClicked(object sender, EventArgs e)
+        public void OnCancelClicked(object sender, System.EventArgs e)
         {
             CGridRowCommandedEventArgs ev = new CGridRowCommandedEventArgs(this, GridRowCommand.Cancel);
 

@@ -5,7 +5,7 @@ namespace Bratadex
     /// <summary>
     /// Dispose releases nothing; the row is only referenced and is never disposed here.
     /// </summary>
-    public class CGridRowLayoutedEventArgs : EventArgs, IDisposable
+    public class CGridRowLayoutedEventArgs : System.EventArgs, IDisposable
     {
         private CGridRow m_rowLayouted;   // レイアウトされた行
 
@@ -55,7 +55,7 @@ namespace Bratadex
     /// Carries the row together with the command applied to it; both can be replaced after
     /// construction.
     /// </summary>
-    public class CGridRowCommandedEventArgs : EventArgs, IDisposable
+    public class CGridRowCommandedEventArgs : System.EventArgs, IDisposable
     {
         private CGridRow m_rowCommanded;        // コマンドがかけられた行
         private GridRowCommand m_enumCommand;

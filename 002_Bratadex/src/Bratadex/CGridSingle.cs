@@ -467,7 +467,7 @@ namespace Bratadex
       nRowHeight              = m_Grid.RowHeight;
       m_Grid.RowsSwapping(m_cyHScroll + 1, nVirtualTop, nRowIndex);
     }
-    protected void Application_OnIdle(object sender, EventArgs e)
+    protected void Application_OnIdle(object sender, System.EventArgs e)
     {
       Form      frmParentContainer  = m_ctrlParentContainer.FindForm();
       if (frmParentContainer == null)

@@ -576,7 +576,7 @@ protected void OnMouseWheel(Object sender, MouseEventArgs e)
 /// Applicationのアイドルイベント
 /// </summary>
 //--------------------------------------------------------------
-protected void Application_OnIdle(Object sender, EventArgs e)
+protected void Application_OnIdle(Object sender, System.EventArgs e)
 {
 	Control ctrlActive;
 	// This runs on every idle pass, so it must stay cheap; it does nothing while the parent form

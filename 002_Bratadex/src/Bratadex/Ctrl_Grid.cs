@@ -436,7 +436,7 @@ namespace Bratadex
 		/// Passes on the inner control as sender, not this wrapper, so handlers can tell which cell
 		/// fired.
 		/// </summary>
-		private void Ctrl_OnMouseHover(object sender, EventArgs e)
+		private void Ctrl_OnMouseHover(object sender, System.EventArgs e)
 		{
 			// With no subscriber the event is simply dropped.
 			if (MouseHover != null)
@@ -445,7 +445,7 @@ namespace Bratadex
 			}
 		}
 
-		private void Ctrl_OnMouseLeave(object sender, EventArgs e)
+		private void Ctrl_OnMouseLeave(object sender, System.EventArgs e)
 		{
 			if (MouseLeave != null)
 			{

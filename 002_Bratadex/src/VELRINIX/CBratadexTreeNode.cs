@@ -7,7 +7,6 @@ using Bratadex.Http;
 using Bratadex.VELRINIX;
 using Bratadex.Http.VELRINIX;
 using Bratadex.Http.ResponseData;
-using Bratadex.Win32;
 
 namespace VELRINIX
 {

@@ -1,7 +1,5 @@
 using SHDocVw;
 using System.Windows.Forms;
-using Bratadex.Ctrl.GDI;
-using Bratadex.INIFile;
 using Bratadex.Http;
 
 namespace VELRINIX

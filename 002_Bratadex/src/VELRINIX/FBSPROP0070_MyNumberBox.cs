@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;																	// Debug.Write()とか
 using System.Windows.Forms;
 using Bratadex;
-using Bratadex.Entity.VELRINIX;						// Enum定義用
 using Bratadex.EventArgs;																		// Eventクラスを使用するため
 using Bratadex.Delegate;																			// デリゲートを使用するため
 using Bratadex.Message;																			// メッセージを使用するため

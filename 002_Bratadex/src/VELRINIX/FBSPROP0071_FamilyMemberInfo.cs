@@ -4,11 +4,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Bratadex;
-using Bratadex.Sys;
 using Bratadex.Ctrl;
 using Bratadex.Data;
 using Bratadex.Message;
-using Bratadex.Common;
 using Bratadex.Delegate;
 using Bratadex.EventArgs;
 

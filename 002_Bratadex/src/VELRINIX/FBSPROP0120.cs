@@ -7,7 +7,6 @@ using System.Threading;
 using System.Diagnostics;
 using System.Windows.Forms.Design;
 using Bratadex;
-using Bratadex.Ini;
 using Bratadex.VELRINIX;
 using Bratadex.Data;
 

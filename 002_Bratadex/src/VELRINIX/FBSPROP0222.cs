@@ -5,17 +5,11 @@ using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using Bratadex;
 using Bratadex.Http.VELRINIX;
-using Bratadex.INIFile;
-using Bratadex.DownloadFile;
 using Bratadex.Message;
-using Bratadex.CatchException;
 using Bratadex.Http.Thread;
-using Bratadex.Http.ThreadEx;
 using Bratadex.Http;
 using Microsoft.Win32;
 using Bratadex.Delegate;
-using Bratadex.Ctrl.GDI;
-using Bratadex.Ctrl.MSHTML;
 using SHDocVw;
 using Bratadex.EventArgs;
 

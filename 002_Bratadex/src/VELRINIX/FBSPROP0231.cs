@@ -17,8 +17,6 @@ using Bratadex.VELRINIX;
 using Bratadex.FolderFileListData;
 using Bratadex.Ctrl;
 using Bratadex.Data;
-using Bratadex.Inf;
-using Bratadex.Enc;
 using Bratadex.Http;
 
 namespace VELRINIX

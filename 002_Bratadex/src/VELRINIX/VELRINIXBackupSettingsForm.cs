@@ -169,9 +169,9 @@ namespace VELRINIX {
             this.bwFileDetail = new System.ComponentModel.BackgroundWorker();
             this.tmrCheckAutobackup = new System.Windows.Forms.Timer(this.components);
             this.btnBackupOnOff = new System.Windows.Forms.Button();
-            this.btnChangeBackupTiming = new VELRINIXEx.VELRINIXImageButton();
+            this.btnChangeBackupTiming = new VELRINIXImageButton();
             this.btnHideFileBackupYesNo = new System.Windows.Forms.Button();
-            this.btnChangeToFolder = new VELRINIXEx.VELRINIXImageButton();
+            this.btnChangeToFolder = new VELRINIXImageButton();
             this.btnBackupSettings = new System.Windows.Forms.Button();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.pictureBox3 = new System.Windows.Forms.PictureBox();

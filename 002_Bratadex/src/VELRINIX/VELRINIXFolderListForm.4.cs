@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using System.Linq;
 
-using ExtLib;
 
 namespace VELRINIX
 {

@@ -4,9 +4,7 @@ using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using AxSHDocVw;
 using SHDocVw;
-using VELRINIXCmn;
 
 namespace VELRINIX
 {

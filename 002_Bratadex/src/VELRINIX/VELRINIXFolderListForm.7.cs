@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.ComponentModel;
-using FileLevelTrigger;
 using System.Runtime.InteropServices;
 
 namespace VELRINIX

@@ -3,24 +3,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Threading;
 using System.ComponentModel;
-using ExtLib.Control;
-using VELRINIX.Admin._20161226;
-using VELRINIX.AutoDelete;
-using VELRINIX.Control;
 using VELRINIX.FONTRIS;
-using VELRINIX.FONTRIS.Admin._20161226;
-using VELRINIX.History;
-using VELRINIX.LOGOFF;
-using ExtLib.CsvFile;
-using VELRINIX.Min2.SettingsNodeList;
-using VELRINIX.Min2.SettingsNodeObject;
-using VELRINIX.SearchCondition;
-using VELRINIX.Utility;
 using VELRINIX.MyNumberManager;
-using VELRINIX.MyNumberManager.AuthManager;
-using VELRINIX.MyNumberManager.InfoManager;
 using System.Data.OleDb;
-using VELRINIX.FBWW001WebServices;
 
 namespace VELRINIX
 {

@@ -6,7 +6,6 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Bratadex.VELRINIXData;
-using Bratadex.BaseForm;
 
 namespace VELRINIX
 {

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Collections;
 using System.ComponentModel;
 
-using ExtLib;
 
 using SHDocVw;
 
@@ -164,11 +163,11 @@ namespace VELRINIX
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(VELRINIXOfficeSaveDestSpecForm));
 			this.pictureBox1 = new System.Windows.Forms.PictureBox();
-			this.btnNext = new ExtLib.VELRINIXImageButton();
-			this.lblTitle = new ExtLib.VELRINIXLabel();
-			this.btnSaveDestBatchSpec = new ExtLib.VELRINIXImageButton();
-			this.btnBack = new ExtLib.VELRINIXImageButton();
-			this.lblMessage1 = new ExtLib.VELRINIXLabel();
+			this.btnNext = new VELRINIXImageButton();
+			this.lblTitle = new VELRINIXLabel();
+			this.btnSaveDestBatchSpec = new VELRINIXImageButton();
+			this.btnBack = new VELRINIXImageButton();
+			this.lblMessage1 = new VELRINIXLabel();
 			this.pnlOfficeFileList = new System.Windows.Forms.Panel();
 			((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
 			this.SuspendLayout();
@@ -344,7 +343,7 @@ namespace VELRINIX
 		private void btnEachSaveDestSpec_Click(object sender, System.EventArgs e)
 		{
 			// ボタンのパラメータの一意IDを取得
-			string sUniqueId = (string)((ExtLib.VELRINIXImageButton)sender).getParam1();
+			string sUniqueId = (string)((VELRINIXImageButton)sender).getParam1();
 
 			openOfficeFolderSelectionScreen(sUniqueId);
 

@@ -5,8 +5,6 @@ using System.ComponentModel;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
-using Declare;
-using Common;
 using VELRINIX;
 
 namespace VELRINIX

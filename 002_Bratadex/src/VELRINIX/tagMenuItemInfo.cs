@@ -2,8 +2,6 @@ using System;
 using Microsoft.Win32;
 using System.Windows.Forms;
 using VELRINIX;
-using ExtLib;
-using FenviRio.Properties;
 
 namespace VELRINIX
 {

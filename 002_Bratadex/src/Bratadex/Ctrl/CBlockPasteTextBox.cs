@@ -30,11 +30,11 @@ namespace Bratadex.Ctrl {
             // marks the key as handled.
             if ((key & Keys.Control) != 0 && (key & Keys.KeyCode) == Keys.V) {
                 //Paste Event
-                raise_OnPasteKeyPressed(this, new EventArgs());
+                raise_OnPasteKeyPressed(this, new System.EventArgs());
                 return true; //ペースト禁止
             } else if ((key & Keys.Shift) != 0 && (key & Keys.KeyCode) == Keys.Insert) {
                 //Paste Event
-                raise_OnPasteKeyPressed(this, new EventArgs());
+                raise_OnPasteKeyPressed(this, new System.EventArgs());
                 return true; //ペースト禁止
             }
             // All other keys keep their usual handling.
@@ -49,7 +49,7 @@ namespace Bratadex.Ctrl {
 
         // イベントを起こす//
 
-        protected void raise_OnPasteKeyPressed(Object sender, EventArgs e) {
+        protected void raise_OnPasteKeyPressed(Object sender, System.EventArgs e) {
             EventHandler eh = OnPasteKeyPressed;
             if (eh != null)
                 eh(sender, e);

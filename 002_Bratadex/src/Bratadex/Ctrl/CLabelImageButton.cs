@@ -4,9 +4,6 @@ using System.Drawing;
 
 using SHDocVw; // ダウンロード機能をコールするために利用
 
-using o = Bratadex.ObjectUtils;
-using s = Bratadex.StringUtils;
-using p = Bratadex.PathUtils;
 
 namespace Bratadex.Ctrl
 {
@@ -99,7 +96,7 @@ namespace Bratadex.Ctrl
         /// </summary>
         /// <param name="sender">イベント発生オブジェクト</param>
         /// <param name="e">イベント引数</param>
-        private void OnMouseEnter(object sender, EventArgs e)
+        private void OnMouseEnter(object sender, System.EventArgs e)
         {
             // If no hover image was set, the label shows no image while the pointer is over it.
             this.Image = m_imgHover;
@@ -110,7 +107,7 @@ namespace Bratadex.Ctrl
         /// </summary>
         /// <param name="sender">イベント発生オブジェクト</param>
         /// <param name="e">イベント引数</param>
-        private void OnMouseLeave(object sender, EventArgs e)
+        private void OnMouseLeave(object sender, System.EventArgs e)
         {
             this.Image = m_imgNormal;
         }

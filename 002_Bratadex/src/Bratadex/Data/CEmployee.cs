@@ -388,7 +388,7 @@ namespace Bratadex.Data
             get => 
                 this.m_bChecked;
             set => 
-                (this.m_bChecked = value);
+                this.m_bChecked = value;
         }
 
         public int ControlType
@@ -396,7 +396,7 @@ namespace Bratadex.Data
             get => 
                 this.m_nControlType;
             set => 
-                (this.m_nControlType = value);
+                this.m_nControlType = value;
         }
 
         public string ControlNumber
@@ -404,7 +404,7 @@ namespace Bratadex.Data
             get => 
                 this.m_strControlNumber;
             set => 
-                (this.m_strControlNumber = value);
+                this.m_strControlNumber = value;
         }
 
         public string Department
@@ -412,7 +412,7 @@ namespace Bratadex.Data
             get => 
                 this.m_strDepartment;
             set => 
-                (this.m_strDepartment = value);
+                this.m_strDepartment = value;
         }
 
         public string LastName
@@ -420,7 +420,7 @@ namespace Bratadex.Data
             get => 
                 this.m_strLastName;
             set => 
-                (this.m_strLastName = value);
+                this.m_strLastName = value;
         }
 
         public string FirstName
@@ -428,7 +428,7 @@ namespace Bratadex.Data
             get => 
                 this.m_strFirstName;
             set => 
-                (this.m_strFirstName = value);
+                this.m_strFirstName = value;
         }
 
         public string LastNameKana
@@ -436,7 +436,7 @@ namespace Bratadex.Data
             get => 
                 this.m_strLastNameKana;
             set => 
-                (this.m_strLastNameKana = value);
+                this.m_strLastNameKana = value;
         }
 
         public string FirstNameKana
@@ -444,7 +444,7 @@ namespace Bratadex.Data
             get => 
                 this.m_strFirstNameKana;
             set => 
-                (this.m_strFirstNameKana = value);
+                this.m_strFirstNameKana = value;
         }
 
         public string MyNumber
@@ -452,7 +452,7 @@ namespace Bratadex.Data
             get => 
                 this.m_strMyNumber;
             set => 
-                (this.m_strMyNumber = value);
+                this.m_strMyNumber = value;
         }
 
         public string NewMyNumber
@@ -460,7 +460,7 @@ namespace Bratadex.Data
             get => 
                 this.m_strNewMyNumber;
             set => 
-                (this.m_strNewMyNumber = value);
+                this.m_strNewMyNumber = value;
         }
 
         public bool MyNumberDirty
@@ -468,7 +468,7 @@ namespace Bratadex.Data
             get => 
                 this.m_bMyNumberDirty;
             set => 
-                (this.m_bMyNumberDirty = value);
+                this.m_bMyNumberDirty = value;
         }
 
         public string Email
@@ -476,7 +476,7 @@ namespace Bratadex.Data
             get => 
                 this.m_strEmail;
             set => 
-                (this.m_strEmail = value);
+                this.m_strEmail = value;
         }
 
         public string Address
@@ -484,7 +484,7 @@ namespace Bratadex.Data
             get => 
                 this.m_strAddress;
             set => 
-                (this.m_strAddress = value);
+                this.m_strAddress = value;
         }
 
         public string Birthday
@@ -492,7 +492,7 @@ namespace Bratadex.Data
             get => 
                 this.m_strBirthday;
             set => 
-                (this.m_strBirthday = value);
+                this.m_strBirthday = value;
         }
 
         public string EmployeeLastName
@@ -500,7 +500,7 @@ namespace Bratadex.Data
             get => 
                 this.m_strEmployeeLastName;
             set => 
-                (this.m_strEmployeeLastName = value);
+                this.m_strEmployeeLastName = value;
         }
 
         public string EmployeeFirstName
@@ -508,7 +508,7 @@ namespace Bratadex.Data
             get => 
                 this.m_strEmployeeFirstName;
             set => 
-                (this.m_strEmployeeFirstName = value);
+                this.m_strEmployeeFirstName = value;
         }
 
         public string RemandDate
@@ -516,7 +516,7 @@ namespace Bratadex.Data
             get => 
                 this.m_strRemandDate;
             set => 
-                (this.m_strRemandDate = value);
+                this.m_strRemandDate = value;
         }
 
         public string RemandComment
@@ -524,7 +524,7 @@ namespace Bratadex.Data
             get => 
                 this.m_strRemandComment;
             set => 
-                (this.m_strRemandComment = value);
+                this.m_strRemandComment = value;
         }
 
         public CEmployeeFile MyNumberFile
@@ -532,7 +532,7 @@ namespace Bratadex.Data
             get => 
                 this.m_MyNumberFile;
             set => 
-                (this.m_MyNumberFile = value);
+                this.m_MyNumberFile = value;
         }
 
         public List<CEmployeeFile> IdentityFileList
@@ -540,7 +540,7 @@ namespace Bratadex.Data
             get => 
                 this.m_lstIdentityFile;
             set => 
-                (this.m_lstIdentityFile = value);
+                this.m_lstIdentityFile = value;
         }
 
         public List<CEmployeeRelationFile> RelationFileList
@@ -548,7 +548,7 @@ namespace Bratadex.Data
             get => 
                 this.m_lstRelationFile;
             set => 
-                (this.m_lstRelationFile = value);
+                this.m_lstRelationFile = value;
         }
 
         public List<CEmployeeFamily> Families
@@ -556,7 +556,7 @@ namespace Bratadex.Data
             get => 
                 this.m_lstFamily;
             set => 
-                (this.m_lstFamily = value);
+                this.m_lstFamily = value;
         }
 
         public string EmployeeId
@@ -564,7 +564,7 @@ namespace Bratadex.Data
             get => 
                 this.m_strEmployeeId;
             set => 
-                (this.m_strEmployeeId = value);
+                this.m_strEmployeeId = value;
         }
 
         public string FamilyId
@@ -572,7 +572,7 @@ namespace Bratadex.Data
             get => 
                 this.m_strFamilyId;
             set => 
-                (this.m_strFamilyId = value);
+                this.m_strFamilyId = value;
         }
 
         public int ControlKind
@@ -580,7 +580,7 @@ namespace Bratadex.Data
             get => 
                 this.m_nControlKind;
             set => 
-                (this.m_nControlKind = value);
+                this.m_nControlKind = value;
         }
 
         public string ControlEmployeeId
@@ -588,7 +588,7 @@ namespace Bratadex.Data
             get => 
                 this.m_strControlEmployeeId;
             set => 
-                (this.m_strControlEmployeeId = value);
+                this.m_strControlEmployeeId = value;
         }
 
         public int MyNumberStatus
@@ -596,7 +596,7 @@ namespace Bratadex.Data
             get => 
                 this.m_nMyNumberStatus;
             set => 
-                (this.m_nMyNumberStatus = value);
+                this.m_nMyNumberStatus = value;
         }
 
         public string MyNumberDate
@@ -604,7 +604,7 @@ namespace Bratadex.Data
             get => 
                 this.m_strMyNumberDate;
             set => 
-                (this.m_strMyNumberDate = value);
+                this.m_strMyNumberDate = value;
         }
 
         public int MyNumberFileRegistered
@@ -612,7 +612,7 @@ namespace Bratadex.Data
             get => 
                 this.m_nMyNumberFileRegistered;
             set => 
-                (this.m_nMyNumberFileRegistered = value);
+                this.m_nMyNumberFileRegistered = value;
         }
 
         public int IdentityFileRegistered
@@ -620,7 +620,7 @@ namespace Bratadex.Data
             get => 
                 this.m_nIdentityFileRegistered;
             set => 
-                (this.m_nIdentityFileRegistered = value);
+                this.m_nIdentityFileRegistered = value;
         }
     }
 }

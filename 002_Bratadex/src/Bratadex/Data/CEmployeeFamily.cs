@@ -58,7 +58,7 @@ namespace Bratadex.Data
                     m_MyNumberFile.PreviewSupportFile = (xmlFile.PreviewSupportFile != 0);
                     // The local path is only known after download, so it is left null here.
                     m_MyNumberFile.FilePath = null;				                    // ファイルパスはここでは未設定
-                    m_MyNumberFile.SourceLocation = VELRINIX.SourceLocation.MyNumber;    // データ取得先にマイナポータルAPIを設定
+                    m_MyNumberFile.SourceLocation = global::VELRINIX.SourceLocation.MyNumber;    // データ取得先にマイナポータルAPIを設定
                 }
 
 
@@ -86,7 +86,7 @@ namespace Bratadex.Data
                             cFile.FileId = xmlFile.FileId;
                             cFile.PreviewSupportFile = (xmlFile.PreviewSupportFile != 0);
                             cFile.FilePath = null;				                        // ファイルパスはここでは未設定
-                            cFile.SourceLocation = VELRINIX.SourceLocation.MyNumber;         // データ取得先にマイナポータルAPIを設定
+                            cFile.SourceLocation = global::VELRINIX.SourceLocation.MyNumber;         // データ取得先にマイナポータルAPIを設定
 
                             m_lstIdentityFile.Add(cFile);
 

@@ -44,7 +44,7 @@ namespace Bratadex.EventArgs
             get => 
                 this.m_nErrorCode;
             set => 
-                (this.m_nErrorCode = value);
+                this.m_nErrorCode = value;
         }
 
         public string Param
@@ -52,7 +52,7 @@ namespace Bratadex.EventArgs
             get => 
                 this.m_strParam;
             set => 
-                (this.m_strParam = value);
+                this.m_strParam = value;
         }
     }
 }

@@ -49,7 +49,7 @@ namespace Bratadex.EventArgs
             get => 
                 this.m_strFilePath;
             set => 
-                (this.m_strFilePath = value);
+                this.m_strFilePath = value;
         }
 
         public string FileId
@@ -57,7 +57,7 @@ namespace Bratadex.EventArgs
             get => 
                 this.m_strFileId;
             set => 
-                (this.m_strFileId = value);
+                this.m_strFileId = value;
         }
 
         public bool Folder
@@ -66,7 +66,7 @@ namespace Bratadex.EventArgs
             get => 
                 this.m_bFolder;
             set => 
-                (this.m_bFolder = value);
+                this.m_bFolder = value;
         }
 
         public bool PreviewSupport
@@ -75,7 +75,7 @@ namespace Bratadex.EventArgs
             get => 
                 this.m_bPreviewSupport;
             set => 
-                (this.m_bPreviewSupport = value);
+                this.m_bPreviewSupport = value;
         }
     }
 }

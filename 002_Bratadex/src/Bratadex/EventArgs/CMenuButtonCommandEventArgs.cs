@@ -38,7 +38,7 @@ namespace Bratadex.EventArgs
             get => 
                 this.m_enumCommandTarget;
             set => 
-                (this.m_enumCommandTarget = value);
+                this.m_enumCommandTarget = value;
         }
     }
 }

@@ -49,7 +49,7 @@ namespace Bratadex.EventArgs
             get => 
                 this.m_nOldCurrPage;
             set => 
-                (this.m_nOldCurrPage = value);
+                this.m_nOldCurrPage = value;
         }
 
         public int OldLastPage
@@ -57,7 +57,7 @@ namespace Bratadex.EventArgs
             get => 
                 this.m_nOldLastPage;
             set => 
-                (this.m_nOldLastPage = value);
+                this.m_nOldLastPage = value;
         }
 
         public int NewCurrPage
@@ -65,7 +65,7 @@ namespace Bratadex.EventArgs
             get => 
                 this.m_nNewCurrPage;
             set => 
-                (this.m_nNewCurrPage = value);
+                this.m_nNewCurrPage = value;
         }
 
         public int NewLastPage
@@ -73,7 +73,7 @@ namespace Bratadex.EventArgs
             get => 
                 this.m_nNewLastPage;
             set => 
-                (this.m_nNewLastPage = value);
+                this.m_nNewLastPage = value;
         }
     }
 }

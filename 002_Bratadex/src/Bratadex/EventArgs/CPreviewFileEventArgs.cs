@@ -32,7 +32,7 @@ namespace Bratadex.EventArgs
             get => 
                 this.m_strFilePath;
             set => 
-                (this.m_strFilePath = value);
+                this.m_strFilePath = value;
         }
 
         public string FileId
@@ -40,7 +40,7 @@ namespace Bratadex.EventArgs
             get => 
                 this.m_strFileId;
             set => 
-                (this.m_strFileId = value);
+                this.m_strFileId = value;
         }
 
         public SourceLocation SourceLocation
@@ -48,7 +48,7 @@ namespace Bratadex.EventArgs
             get => 
                 this.m_enumSourceLocation;
             set => 
-                (this.m_enumSourceLocation = value);
+                this.m_enumSourceLocation = value;
         }
 
         public bool IsPreviewFile
@@ -56,7 +56,7 @@ namespace Bratadex.EventArgs
             get => 
                 this.m_bIsPreviewFile;
             set => 
-                (this.m_bIsPreviewFile = value);
+                this.m_bIsPreviewFile = value;
         }
     }
 }

@@ -40,7 +40,7 @@ namespace Bratadex.EventArgs
             get => 
                 this.m_queryEmployee;
             set => 
-                (this.m_queryEmployee = value);
+                this.m_queryEmployee = value;
         }
     }
 }

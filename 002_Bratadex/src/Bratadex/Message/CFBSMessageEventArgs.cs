@@ -7,7 +7,7 @@ namespace Bratadex.Message
     /// Event data for a program message: the code plus the source file and line it came from and
     /// its parameters.
     /// </summary>
-    public class CFBSMessageEventArgs : EventArgs, IDisposable
+    public class CFBSMessageEventArgs : System.EventArgs, IDisposable
     {
         /// <summary>
         /// メッセージコードが発行されたソースのファイルパス

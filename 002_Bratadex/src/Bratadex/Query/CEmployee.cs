@@ -33,7 +33,7 @@ namespace Bratadex.Query
             get => 
                 this.m_nControlType;
             set => 
-                (this.m_nControlType = value);
+                this.m_nControlType = value;
         }
 
         public string ControlNumber
@@ -41,7 +41,7 @@ namespace Bratadex.Query
             get => 
                 this.m_strControlNumber;
             set => 
-                (this.m_strControlNumber = value);
+                this.m_strControlNumber = value;
         }
 
         public string Department
@@ -49,7 +49,7 @@ namespace Bratadex.Query
             get => 
                 this.m_strDepartment;
             set => 
-                (this.m_strDepartment = value);
+                this.m_strDepartment = value;
         }
 
         public string LastName
@@ -57,7 +57,7 @@ namespace Bratadex.Query
             get => 
                 this.m_strLastName;
             set => 
-                (this.m_strLastName = value);
+                this.m_strLastName = value;
         }
 
         public string FirstName
@@ -65,7 +65,7 @@ namespace Bratadex.Query
             get => 
                 this.m_strFirstName;
             set => 
-                (this.m_strFirstName = value);
+                this.m_strFirstName = value;
         }
 
         public string LastNameKana
@@ -73,7 +73,7 @@ namespace Bratadex.Query
             get => 
                 this.m_strLastNameKana;
             set => 
-                (this.m_strLastNameKana = value);
+                this.m_strLastNameKana = value;
         }
 
         public string FirstNameKana
@@ -81,7 +81,7 @@ namespace Bratadex.Query
             get => 
                 this.m_strFirstNameKana;
             set => 
-                (this.m_strFirstNameKana = value);
+                this.m_strFirstNameKana = value;
         }
 
         public string Address
@@ -89,7 +89,7 @@ namespace Bratadex.Query
             get => 
                 this.m_strAddress;
             set => 
-                (this.m_strAddress = value);
+                this.m_strAddress = value;
         }
 
         public int MyNumberStatus
@@ -97,7 +97,7 @@ namespace Bratadex.Query
             get => 
                 this.m_nMyNumberStatus;
             set => 
-                (this.m_nMyNumberStatus = value);
+                this.m_nMyNumberStatus = value;
         }
 
         public int MyNumberFile
@@ -105,7 +105,7 @@ namespace Bratadex.Query
             get => 
                 this.m_nMyNumberFile;
             set => 
-                (this.m_nMyNumberFile = value);
+                this.m_nMyNumberFile = value;
         }
 
         public int IdentityFile
@@ -113,7 +113,7 @@ namespace Bratadex.Query
             get => 
                 this.m_nIdentityFile;
             set => 
-                (this.m_nIdentityFile = value);
+                this.m_nIdentityFile = value;
         }
 
         public string MyNumberDateFrom
@@ -121,7 +121,7 @@ namespace Bratadex.Query
             get => 
                 this.m_strMyNumberDateFrom;
             set => 
-                (this.m_strMyNumberDateFrom = value);
+                this.m_strMyNumberDateFrom = value;
         }
 
         public string MyNumberDateTo
@@ -129,7 +129,7 @@ namespace Bratadex.Query
             get => 
                 this.m_strMyNumberDateTo;
             set => 
-                (this.m_strMyNumberDateTo = value);
+                this.m_strMyNumberDateTo = value;
         }
     }
 }

@@ -8,8 +8,6 @@ using System.Windows.Forms;
 
 using Bratadex.VELRINIX;
 using Bratadex.Http;
-using Bratadex.Win32;
-using Bratadex.Collections;
 using Bratadex.Http.VELRINIX;
 using Bratadex.Http.ResponseData;
 using System.ComponentModel;

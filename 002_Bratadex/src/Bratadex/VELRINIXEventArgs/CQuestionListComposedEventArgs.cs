@@ -9,7 +9,7 @@ namespace Bratadex.VELRINIXEventArgs {
     /// Carries the result of the question-list fetch to subscribers: a result code and the list,
     /// which stays null when the fetch did not succeed.
     /// </summary>
-    public class CQuestionListComposedEventArgs : EventArgs, IDisposable {
+    public class CQuestionListComposedEventArgs : System.EventArgs, IDisposable {
 
         private int m_nRC;
         private List<CQuestion> m_lstQuestion;

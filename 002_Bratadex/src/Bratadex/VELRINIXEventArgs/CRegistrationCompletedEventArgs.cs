@@ -8,7 +8,7 @@ namespace Bratadex.VELRINIXEventArgs {
     /// Carries the registration result code and the same CRegistration object that was sent, not a
     /// copy.
     /// </summary>
-    public class CRegistrationCompletedEventArgs : EventArgs, IDisposable {
+    public class CRegistrationCompletedEventArgs : System.EventArgs, IDisposable {
 
         private int m_nRC;
         private CRegistration m_Registration;

@@ -427,7 +427,7 @@ namespace VELRINIX
 				// the first identity file, AddIdentityFile stacks every later box below the last
 				// entry, and SetConnectSettings passes credentials to every entry.
 				m_lstIdentityFile.Add(fibIdentityFile);
-				rfbRelationFile.SetEditable(Editable: false);
+				rfbRelationFile.SetEditable(bEditable: false);
 				flag = true;
 			}
 			finally

@@ -301,7 +301,7 @@ namespace VELRINIX
 				// This must happen after InitializeComponent creates fibIdentityFile, or the list
 				// would hold null.
 				m_lstIdentityFile.Add(fibIdentityFile);
-				rfbRelationFile.SetEditable(Editable: false);
+				rfbRelationFile.SetEditable(bEditable: false);
 				initialized = true;
 			}
 			finally

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
-using System.Windows.Forms.VisualStyles;
 
 namespace VELRINIX
 {

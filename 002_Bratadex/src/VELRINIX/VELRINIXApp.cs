@@ -10,6 +10,7 @@ using System.Threading;
 using VELRINIXCmd;
 
 using SHDocVw;
+using DalbeNo;
 
 namespace VELRINIX
 {

@@ -3,7 +3,6 @@ namespace VELRINIX {
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
-    using VELRINIXEx;
     using System.Threading;
     using System.Runtime.InteropServices;
     using System.Runtime.ExceptionServices;

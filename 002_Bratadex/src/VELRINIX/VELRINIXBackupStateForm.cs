@@ -292,9 +292,9 @@ namespace VELRINIX
             this.btnListPrev.FlatAppearance.BorderSize = ((int)(global::System.Convert.ToInt32 (0)));
             this.btnListPrev.FlatStyle = ((global::System.Windows.Forms.FlatStyle)(global::System.Windows.Forms.FlatStyle.Flat));
             this.btnListPrev.Image = (((global::System.Drawing.Image)((global::System.ComponentModel.ComponentResourceManager)(resources)).GetObject ("btnListPrev.Image")));
-            this.btnListPrev.ImageHover = ((global::System.Drawing.Image)(null));
-            this.btnListPrev.ImageInvalid = ((global::System.Drawing.Image)(null));
-            this.btnListPrev.ImageNormal = ((global::System.Drawing.Image)(null));
+            this.btnListPrev.ImageHover = null;
+            this.btnListPrev.ImageInvalid = null;
+            this.btnListPrev.ImageNormal = null;
             this.btnListPrev.Location = (new global::System.Drawing.Point (575, 479));
             this.btnListPrev.Margin = (new global::System.Windows.Forms.Padding (global::System.Convert.ToInt32 (0)));
             this.btnListPrev.Name = ("btnListPrev");
@@ -310,9 +310,9 @@ namespace VELRINIX
             this.btnListNext.FlatAppearance.BorderSize = ((int)(global::System.Convert.ToInt32 (0)));
             this.btnListNext.FlatStyle = ((global::System.Windows.Forms.FlatStyle)(global::System.Windows.Forms.FlatStyle.Flat));
             this.btnListNext.Image = (((global::System.Drawing.Image)((global::System.ComponentModel.ComponentResourceManager)(resources)).GetObject ("btnListNext.Image")));
-            this.btnListNext.ImageHover = ((global::System.Drawing.Image)(null));
-            this.btnListNext.ImageInvalid = ((global::System.Drawing.Image)(null));
-            this.btnListNext.ImageNormal = ((global::System.Drawing.Image)(null));
+            this.btnListNext.ImageHover = null;
+            this.btnListNext.ImageInvalid = null;
+            this.btnListNext.ImageNormal = null;
             this.btnListNext.Location = (new global::System.Drawing.Point (729, 479));
             this.btnListNext.Margin = (new global::System.Windows.Forms.Padding (global::System.Convert.ToInt32 (0)));
             this.btnListNext.Name = ("btnListNext");

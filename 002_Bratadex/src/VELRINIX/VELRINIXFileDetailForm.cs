@@ -8,7 +8,7 @@ using System.Media;
 
 namespace VELRINIX
 {
-    public partial class VELRINIXFileDetailForm : VELRINIXExForm
+    public unsafe partial class VELRINIXFileDetailForm : VELRINIXExForm
     {
         private VELRINIXLabel lblFileNameValue;
         private PictureBox picShareBadge;

@@ -8,6 +8,7 @@ using Bratadex;
 using Bratadex.VELRINIX;
 using Bratadex.Http.VELRINIX;
 using VELRINIX;
+using DalbeNo;
 
 namespace VELRINIX
 {

@@ -8,7 +8,7 @@ using SHDocVw;
 
 namespace VELRINIX
 {
-    public partial class VELRINIXFolderListForm : VELRINIXFolderListInvoke, IAsyncExecState 
+    public unsafe partial class VELRINIXFolderListForm : VELRINIXFolderListInvoke, IAsyncExecState 
     {
         // イベント：メニュークリック>表示、ポップアップ
         public void cmsRightClickMenu_Opening(object sender, System.ComponentModel.CancelEventArgs e)

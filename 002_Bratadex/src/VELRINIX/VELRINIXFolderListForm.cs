@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 
 using WINDOWS_WLANEX_VIEWDATA = System.Byte;
+using DalbeNo;
 
 namespace VELRINIX
 {

@@ -616,7 +616,7 @@ namespace VELRINIX
 			// Nothing happens unless the ID, password and captcha text are all non-empty.
 			if (0 < txtLoginId.Text.Length && 0 < txtLoginPass.Text.Length && 0 < txtCaptchaText.Text.Length)
 			{
-				dispProcessingScreen("ログイン中", isInterruptible: false);
+				dispProcessingScreen("ログイン中", bControlBox: false);
 				// Only the two IPv6 line modes, '2' and '5', run the IPv6 settings check first.
 				// Its completion handler starts the login only when the check succeeds and is not
 				// cancelled. Every other mode logs in straight away.
@@ -661,11 +661,11 @@ namespace VELRINIX
 					// A login flag and status of '0' together select form 36.
 					if (global::Module1.getLoginFlag(m_p_cLoginData) == '0' && global::Module1.getLoginStatus(m_p_cLoginData) == '0')
 					{
-						closeSelf(parentClose: true, 36);
+						closeSelf(bParentClose: true, 36);
 					}
 					else if (new string(global::Module1.getLoginName(m_p_cLoginData)) == "" && global::Module1.getLoginStatus(m_p_cLoginData) == '0')
 					{
-						closeSelf(parentClose: true, 37);
+						closeSelf(bParentClose: true, 37);
 					}
 				}
 				else if (4005 == rC)
@@ -705,7 +705,7 @@ namespace VELRINIX
 					}
 					else if (9006 == rC || 1132 == rC || 1133 == rC)
 					{
-						closeSelf(parentClose: true, 5);
+						closeSelf(bParentClose: true, 5);
 					}
 					else if (1230 == rC)
 					{
@@ -721,7 +721,7 @@ namespace VELRINIX
 							global::Module1.setInternetProtocol(m_p_cConnectSettings, '2');
 							global::Module1.saveConnectSettings(m_p_cConnectSettings);
 						}
-						closeSelf(parentClose: true, 5);
+						closeSelf(bParentClose: true, 5);
 					}
 					else if (1231 == rC)
 					{
@@ -743,16 +743,16 @@ namespace VELRINIX
 					char* connectValue = global::Module1.getConnectSettingsValue(m_p_cConnectSettings);
 					if (null != connectValue && '\0' != *connectValue)
 					{
-						closeSelf(parentClose: true);
+						closeSelf(bParentClose: true);
 					}
 					else
 					{
-						closeSelf(parentClose: true, 16);
+						closeSelf(bParentClose: true, 16);
 					}
 				}
 				else
 				{
-					closeSelf(parentClose: true);
+					closeSelf(bParentClose: true);
 				}
 			}
 			// These run on every path that does not return early, including after closeSelf, so
@@ -781,15 +781,15 @@ namespace VELRINIX
 					}
 					if (9006 == num)
 					{
-						closeSelf(parentClose: true, 5);
+						closeSelf(bParentClose: true, 5);
 					}
 					else if (1132 == num)
 					{
-						closeSelf(parentClose: true, 5);
+						closeSelf(bParentClose: true, 5);
 					}
 					else if (1133 == num)
 					{
-						closeSelf(parentClose: true, 5);
+						closeSelf(bParentClose: true, 5);
 					}
 				}
 				else if (!e.Cancelled)
@@ -822,15 +822,15 @@ namespace VELRINIX
 				}
 				if (9006 == num)
 				{
-					closeSelf(parentClose: true, 5);
+					closeSelf(bParentClose: true, 5);
 				}
 				else if (1132 == num)
 				{
-					closeSelf(parentClose: true, 5);
+					closeSelf(bParentClose: true, 5);
 				}
 				else if (1133 == num)
 				{
-					closeSelf(parentClose: true, 5);
+					closeSelf(bParentClose: true, 5);
 				}
 				// Only the failure and cancel paths hide the overlay here. On success it stays up
 				// while asyncLogin runs, and the login completion handler hides it.
@@ -891,15 +891,15 @@ namespace VELRINIX
 			}
 			if (9006 == num)
 			{
-				closeSelf(parentClose: true, 5);
+				closeSelf(bParentClose: true, 5);
 			}
 			else if (1132 == num)
 			{
-				closeSelf(parentClose: true, 5);
+				closeSelf(bParentClose: true, 5);
 			}
 			else if (1133 == num)
 			{
-				closeSelf(parentClose: true, 5);
+				closeSelf(bParentClose: true, 5);
 			}
 		}
 
@@ -969,11 +969,11 @@ namespace VELRINIX
 					// the parent closes as well.
 					if (0 != m_p_cIpv6SettingsForm.getOpenFormId())
 					{
-						closeSelf(parentClose: false, m_p_cIpv6SettingsForm.getOpenFormId());
+						closeSelf(bParentClose: false, m_p_cIpv6SettingsForm.getOpenFormId());
 					}
 					else
 					{
-						closeSelf(parentClose: true);
+						closeSelf(bParentClose: true);
 					}
 				}
 				else
@@ -1016,18 +1016,18 @@ namespace VELRINIX
 				{
 					if (0 != m_p_cLoginLockForm.getOpenFormId())
 					{
-						closeSelf(parentClose: false, m_p_cLoginLockForm.getOpenFormId());
+						closeSelf(bParentClose: false, m_p_cLoginLockForm.getOpenFormId());
 					}
 					else
 					{
-						closeSelf(parentClose: true);
+						closeSelf(bParentClose: true);
 					}
 				}
 				else
 				{
 					// A lock form that closes without asking its parent to close still ends this
 					// form with form id 5.
-					closeSelf(parentClose: true, 5);
+					closeSelf(bParentClose: true, 5);
 				}
 				if (null != m_p_cLoginLockForm)
 				{
@@ -1081,7 +1081,7 @@ namespace VELRINIX
 				}
 				if (9006 == num || 1132 == num || 1133 == num)
 				{
-					closeSelf(parentClose: true, 5);
+					closeSelf(bParentClose: true, 5);
 				}
 			}
 			else

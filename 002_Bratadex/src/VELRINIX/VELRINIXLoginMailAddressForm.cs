@@ -69,8 +69,8 @@ namespace VELRINIX
 			this.txtMailAddressConfirmation = new Bratadex.Ctrl.CBlockPasteTextBox();
 			this.lblMailAddressConfirmationComment = new Label();
 			this.bwMailaddress = new BackgroundWorker();
-			this.picBack.BeginInit();
-			this.picRequired.BeginInit();
+			((System.ComponentModel.ISupportInitialize)this.picBack).BeginInit();
+			((System.ComponentModel.ISupportInitialize)this.picRequired).BeginInit();
 			this.SuspendLayout();
 			this.picBack.Image = (Image)componentResourceManager.GetObject("picBack.Image");
 			this.picBack.Location = new Point(24, 128);
@@ -184,8 +184,8 @@ namespace VELRINIX
 			this.FormClosing += new FormClosingEventHandler(this.VELRINIXLoginMailAddressForm_FormClosing);
 			this.Load += new EventHandler(this.VELRINIXLoginMailAddressForm_Load);
 			this.Shown += new EventHandler(this.VELRINIXLoginMailAddressForm_Shown);
-			this.picBack.EndInit();
-			this.picRequired.EndInit();
+			((System.ComponentModel.ISupportInitialize)this.picBack).EndInit();
+			((System.ComponentModel.ISupportInitialize)this.picRequired).EndInit();
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}

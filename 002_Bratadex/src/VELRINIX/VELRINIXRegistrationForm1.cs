@@ -3,13 +3,14 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Reflection;
+using DalbeNo;
 
 namespace VELRINIX
 {
     /*
      * VELRINIXRegistrationForm1
      */
-    public partial class VELRINIXRegistrationForm1 : VELRINIXExForm
+    public unsafe partial class VELRINIXRegistrationForm1 : VELRINIXExForm
     {
         /// <summary>
         /// First registration step: shows a notice in a browser, takes consent and hands shared

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Reflection;
 using System.Drawing;
 using System.Runtime.ExceptionServices;
+using DalbeNo;
 
 /**
  * 登録情報入力画面(PRO版新規登録２)

@@ -3,13 +3,14 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Reflection;
+using DalbeNo;
 
 namespace VELRINIX
 {
     /*
      * VELRINIXTermOfService
      */
-    public partial class VELRINIXTermOfService : VELRINIXExForm
+    public unsafe partial class VELRINIXTermOfService : VELRINIXExForm
     {
         /// <summary>
         /// Form that shows the service terms and, once the consent box is ticked, records the

@@ -21,10 +21,10 @@ namespace VELRINIX
 				this.m_p_sToFolderId = null;
 				this.m_p_cFromFolderInputForm = null;
 				this.m_iFormGroup = 1;
-				this.btnNext.ImageNormal = (Image)new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("imgButtonNext.png"));
-				this.btnNext.ImageHover = (Image)new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("imgButtonNextOver.png"));
-				this.btnSkip.ImageNormal = (Image)new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("imgButtonSkip.png"));
-				this.btnSkip.ImageHover = (Image)new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("imgButtonSkipOver.png"));
+				this.btnNext.ImageNormal = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("imgButtonNext.png"));
+				this.btnNext.ImageHover = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("imgButtonNextOver.png"));
+				this.btnSkip.ImageNormal = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("imgButtonSkip.png"));
+				this.btnSkip.ImageHover = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("imgButtonSkipOver.png"));
 			}
 			catch
 			{

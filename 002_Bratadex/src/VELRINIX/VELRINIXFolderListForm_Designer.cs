@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Threading;
 using System.ComponentModel;
-using VELRINIX.FONTRIS;
-using VELRINIX.MyNumberManager;
 using System.Data.OleDb;
 
 namespace VELRINIX

@@ -1,0 +1,97 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+using Bratadex;
+using VELRINIX;
+using Xunit;
+
+namespace Tests.Common
+{
+    public class CommonTests
+    {
+        // Runs action; every message box it opens is read (Mono's MessageBoxForm keeps its text in
+        // msgbox_text) and answered with Cancel, which closes any of the box kinds.
+        static List<string> CaptureMessageBoxes(Action action)
+        {
+            List<string> texts = new List<string>();
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms)
+                    {
+                        if (f.GetType().Name != "MessageBoxForm" || !f.Visible) continue;
+                        texts.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                        f.DialogResult = DialogResult.Cancel;
+                        break;
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return texts;
+        }
+
+        [Fact]
+        public void MyNumberCheckDigit()
+        {
+            Assert.True(Module1.IsValidMyNumber("123456789018"));
+            Assert.False(Module1.IsValidMyNumber("123456789019"));
+            Assert.True(Module1.IsValidMyNumber("000000000000"));   // remainder 0 gives check digit 0
+            Assert.True(Module1.IsValidMyNumber("000000000060"));   // 6 x 2 = 12, remainder 1 gives check digit 0
+            Assert.False(Module1.IsValidMyNumber("12345678901"));
+        }
+
+        [Fact]
+        public void MailAddressRule()
+        {
+            Assert.True(Module1.jsm("taro.yamada@example.com", true));
+            Assert.False(Module1.jsm("taro.yamada", true));
+            Assert.True(Module1.IsValidMailAddress("", true));
+            Assert.False(Module1.IsValidMailAddress("", false));
+        }
+
+        [Fact]
+        public void StatusAndErrorCodeMapToMessageCode()
+        {
+            Assert.Equal(VELRINIXMessageCode.NONE, Module1.jta(200, 0));
+            Assert.Equal(VELRINIXMessageCode.NONE, Module1.jta(404, 1106));
+            Assert.Equal(VELRINIXMessageCode.MEPCZ903, Module1.jta(409, 146));
+            Assert.False(CErrorHelper.CheckApiErrorCode(404, 1106));
+        }
+
+        [Fact]
+        public void PageNumberEntryIsCheckedAndAnErrorShowsItsCode()
+        {
+            using (Form form = new Form())
+            {
+                FBSPROP0050_Page page = new FBSPROP0050_Page();
+                form.Controls.Add(page);
+                form.Show();
+                TextBox txtCurrPage = (TextBox)typeof(FBSPROP0050_Page).GetField("txtCurrPage", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
+                KeyEventArgs enter = new KeyEventArgs(Keys.Return);
+
+                txtCurrPage.Text = "12";
+                Assert.Empty(CaptureMessageBoxes(() => page.txtCurrPage_OnKeyDown(txtCurrPage, enter)));
+                Assert.Equal(12, page.CurrPage);
+
+                txtCurrPage.Text = "1a";
+                Assert.Equal(new[] { "1142" }, CaptureMessageBoxes(() => page.txtCurrPage_OnKeyDown(txtCurrPage, enter)));
+                Assert.Equal("12", txtCurrPage.Text);
+                Assert.Equal(12, page.CurrPage);
+            }
+        }
+
+        [Fact]
+        public void MessageCodeBoxShowsCodeAndArgumentsAndConfirmReturnsTheAnswer()
+        {
+            List<string> texts = CaptureMessageBoxes(() => Module1.jso(VELRINIXMessageCode.MEPCP102, new List<string> { "住所", "200" }));
+            Assert.Equal(new[] { "MEPCP102 (住所, 200)" }, texts);
+            bool answer = true;
+            texts = CaptureMessageBoxes(() => answer = Module1.jsp(VELRINIXMessageCode.MWPCP119, null));
+            Assert.Equal(new[] { "MWPCP119" }, texts);
+            Assert.False(answer);
+        }
+    }
+}

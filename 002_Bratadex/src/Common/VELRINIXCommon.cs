@@ -10,7 +10,7 @@ namespace VELRINIX
     /// <para>画面共通処理 (メッセージ表示、戻り値の定数)</para>
     /// <para>メッセージ本文は公開されていないため、メッセージボックスには番号を表示する</para>
     /// </summary>
-    public static unsafe class VELRINIXCommon
+    public static unsafe partial class VELRINIXCommon
     {
         public const int OK = 0;
         public const int VELRINIX_RC_OK = 0;

@@ -149,7 +149,15 @@ namespace VELRINIX
     {
         public static void show(MID id, IWin32Window owner)
         {
-            VELRINIXCommon.Show(owner, string.Format("{0} ({1})", id, (int)id), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            VELRINIXCommon.Show(owner, id.ToString(), MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
+    }
+
+    /// <summary>
+    /// <para>文字列リソース (本文は非公開のため、リソース名を表示する)</para>
+    /// </summary>
+    public static class R
+    {
+        public const string S2_P3014 = "S2_P3014";
     }
 }

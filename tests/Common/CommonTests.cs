@@ -2,9 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Threading;
 using Bratadex;
 using VELRINIX;
+using VELRINIXCmd;
 using Xunit;
+using Timer = System.Windows.Forms.Timer;
 
 namespace Tests.Common
 {
@@ -92,6 +95,35 @@ namespace Tests.Common
             texts = CaptureMessageBoxes(() => answer = Module1.jsp(VELRINIXMessageCode.MWPCP119, null));
             Assert.Equal(new[] { "MWPCP119" }, texts);
             Assert.False(answer);
+        }
+
+        class Command : ICommand
+        {
+            public int Thread;
+            public Exception Error;
+            public void execute() { Thread = System.Threading.Thread.CurrentThread.ManagedThreadId; if (null != Error) throw Error; }
+        }
+
+        [Fact]
+        public void CommandRunsOffTheUiThreadAndReportsBackOnIt()
+        {
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            int ui = System.Threading.Thread.CurrentThread.ManagedThreadId, progressThread = 0, errorThread = 0;
+            CommandManager.getInst().setup();
+            try
+            {
+                Command ok = new Command(), bad = new Command { Error = new InvalidOperationException() };
+                new SynchronizedExecutor(ok, (c, o, perc) => { progressThread = System.Threading.Thread.CurrentThread.ManagedThreadId; return true; }, null).execute();
+                new SynchronizedExecutor(bad, (c, o, perc) => true, (c, o, ex) => { errorThread = ex == bad.Error ? System.Threading.Thread.CurrentThread.ManagedThreadId : -1; return true; }).execute();
+                for (int i = 0; i < 200 && (0 == progressThread || 0 == errorThread); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+                Assert.NotEqual(ui, ok.Thread);
+                Assert.Equal(ui, progressThread);
+                Assert.Equal(ui, errorThread);
+            }
+            finally
+            {
+                CommandManager.getInst().tearDown();
+            }
         }
     }
 }

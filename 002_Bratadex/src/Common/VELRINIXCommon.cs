@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace VELRINIX
@@ -10,7 +9,7 @@ namespace VELRINIX
     /// <para>画面共通処理 (メッセージ表示、戻り値の定数)</para>
     /// <para>メッセージ本文は公開されていないため、メッセージボックスには番号を表示する</para>
     /// </summary>
-    public static unsafe partial class VELRINIXCommon
+    public static partial class VELRINIXCommon
     {
         public const int OK = 0;
         public const int VELRINIX_RC_OK = 0;
@@ -29,8 +28,6 @@ namespace VELRINIX
         /// <para>画面ID</para>
         /// </summary>
         public enum ScreenID { SCREEN_ID_PROP0045 }
-
-        private static readonly Dictionary<int, IntPtr> m_dicMessage = new Dictionary<int, IntPtr>();
 
         /// <summary>
         /// <para>メッセージボックスを表示する (タイトルはダイアログタイトル)</para>
@@ -56,7 +53,7 @@ namespace VELRINIX
         /// </summary>
         public static void displayError(int nCode)
         {
-            Show(null, new string(loadMessage(nCode)), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            Show(null, nCode.ToString(), MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         /// <summary>
@@ -81,31 +78,6 @@ namespace VELRINIX
         public static void displayInfo(string strMessage)
         {
             Show(null, strMessage, MessageBoxButtons.OK, MessageBoxIcon.Information);
-        }
-
-        /// <summary>
-        /// <para>メッセージ番号の文字列を取得する (本文の代わりに番号。解放不要)</para>
-        /// </summary>
-        public static char* loadMessage(int nCode)
-        {
-            lock (m_dicMessage)
-            {
-                IntPtr p;
-                if (!m_dicMessage.TryGetValue(nCode, out p))
-                {
-                    p = Marshal.StringToHGlobalUni(nCode.ToString());
-                    m_dicMessage[nCode] = p;
-                }
-                return (char*)p;
-            }
-        }
-
-        /// <summary>
-        /// <para>メッセージ番号の文字列を取得する (loadMessage)</para>
-        /// </summary>
-        public static char* getMessageUtf(int nCode)
-        {
-            return loadMessage(nCode);
         }
 
         /// <summary>

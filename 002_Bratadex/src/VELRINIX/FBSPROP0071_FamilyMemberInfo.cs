@@ -4,11 +4,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Bratadex;
-using Bratadex.Sys;
 using Bratadex.Ctrl;
 using Bratadex.Data;
 using Bratadex.Message;
-using Bratadex.Common;
 using Bratadex.Delegate;
 using Bratadex.EventArgs;
 
@@ -303,7 +301,7 @@ namespace VELRINIX
 				// This must happen after InitializeComponent creates fibIdentityFile, or the list
 				// would hold null.
 				m_lstIdentityFile.Add(fibIdentityFile);
-				rfbRelationFile.SetEditable(Editable: false);
+				rfbRelationFile.SetEditable(bEditable: false);
 				initialized = true;
 			}
 			finally

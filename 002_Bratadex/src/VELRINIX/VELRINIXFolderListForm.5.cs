@@ -4,13 +4,11 @@ using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using AxSHDocVw;
 using SHDocVw;
-using VELRINIXCmn;
 
 namespace VELRINIX
 {
-    public partial class VELRINIXFolderListForm : VELRINIXFolderListInvoke, IAsyncExecState 
+    public unsafe partial class VELRINIXFolderListForm : VELRINIXFolderListInvoke, IAsyncExecState 
     {
         // イベント：メニュークリック>表示、ポップアップ
         public void cmsRightClickMenu_Opening(object sender, System.ComponentModel.CancelEventArgs e)

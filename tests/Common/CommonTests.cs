@@ -97,6 +97,23 @@ namespace Tests.Common
             Assert.False(answer);
         }
 
+        // VELRINIXBackupState2Form reports a failed upload as status 5 with the uploader's error
+        // status character ('5' for a communication error); 0 clears the label.
+        [Fact]
+        public void StatusLabelShowsStateAndFailureReason()
+        {
+            using (VELRINIXStatusLabel lbl = new VELRINIXStatusLabel(120, 30))
+            {
+                Control text = lbl.Controls["lblStatusName"];
+                lbl.setStatus(1);
+                Assert.Equal("実行中", text.Text);
+                lbl.setStatus((char)5, '5');
+                Assert.Equal("未完了\r\n(通信エラー)", text.Text);
+                lbl.setStatus(0);
+                Assert.Equal("", text.Text);
+            }
+        }
+
         class Command : ICommand
         {
             public int Thread;

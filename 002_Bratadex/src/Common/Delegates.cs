@@ -24,3 +24,11 @@ namespace Bratadex.Message
 {
     public delegate void VELRINIXMessageHandler(object sender, CFBSMessageEventArgs e);
 }
+
+namespace Bratadex.VELRINIXEventHandler
+{
+    using Bratadex.VELRINIXEventArgs;
+
+    public delegate void QuestionListComposedHandler(object sender, CQuestionListComposedEventArgs e);
+    public delegate void RegistrationCompletedHandler(object sender, CRegistrationCompletedEventArgs e);
+}

@@ -68,6 +68,30 @@ namespace VELRINIX
     /// <para>メッセージID (Messages.show)</para>
     /// </summary>
     public enum MID { NO_ERR = 0, FOLDER_OPERATION_FAILURE }
+
+    /// <summary>
+    /// <para>FBSPROP0230 の一覧の用途 (Upper はファイル登録: 単一選択)</para>
+    /// </summary>
+    public enum ListViewItemFor { Upper }
+
+    /// <summary>
+    /// <para>管理区分 (0 = 従業員)</para>
+    /// </summary>
+    public enum ControlType { Employee }
+
+    /// <summary>
+    /// <para>個人番号取得の ID 種別 (1 = 従業員 ID)</para>
+    /// </summary>
+    public enum IdType { ByEmployeeId = 1 }
+
+    /// <summary>
+    /// <para>利用登録のエラーコード (値はコードそのもの)</para>
+    /// </summary>
+    public enum VELRINIXExCode
+    {
+        OK = 0, E_1132 = 1132, E_1133 = 1133, E_3306 = 3306, E_3310 = 3310,
+        E_9001 = 9001, E_9003 = 9003, E_9004 = 9004, E_9005 = 9005, E_9006 = 9006,
+    }
 }
 
 /// <summary>

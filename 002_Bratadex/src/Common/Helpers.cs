@@ -21,6 +21,25 @@ namespace VELRINIX
     }
 
     /// <summary>
+    /// <para>状態ラベル (VELRINIXStatusLabel) のリソース ID</para>
+    /// <para>状態は setStatus の判定順に 1～8 (0 = 表示なし、1 = 実行中: VELRINIXBackupSettingsForm、5 = 未完了: VELRINIXBackupState2Form)</para>
+    /// <para>結果コードは AAutoBackupUploader のエラー状態文字 ('1'～'7'、'9')</para>
+    /// <para>文字色の値を示すファイルはないため、色は素の値</para>
+    /// </summary>
+    public static class FBSRESID
+    {
+        public const int LBLSTATUS_RUNNING = 1, LBLSTATUS_UPLOADING = 2, LBLSTATUS_RESTORING = 3, LBLSTATUS_FINISHED = 4,
+            LBLSTATUS_UNFINISHED = 5, LBLSTATUS_WAITING = 6, LBLSTATUS_GUIDETOORIGINAL = 7, LBLSTATUS_UNEXECUTED = 8;
+        public const int RESULTCODE_CANCEL = '1', RESULTCODE_NOMEMORY = '2', RESULTCODE_PROHIBITION = '3', RESULTCODE_PERMISSION = '4',
+            RESULTCODE_CONNECTION = '5', RESULTCODE_ALLOCATION = '6', RESULTCODE_CONFIG = '7', RESULTCODE_ABORTING = '9';
+        public const int ACT_RUNNING_R = 0, ACT_RUNNING_G = 0, ACT_RUNNING_B = 255;
+        public const int ACT_FINISHED_R = 0, ACT_FINISHED_G = 0, ACT_FINISHED_B = 0;
+        public const int ACT_UNFINISHED_R = 255, ACT_UNFINISHED_G = 0, ACT_UNFINISHED_B = 0;
+        public const int ACT_WAITING_R = 0, ACT_WAITING_G = 0, ACT_WAITING_B = 0;
+        public const int ACT_UNEXECUTED_R = 128, ACT_UNEXECUTED_G = 128, ACT_UNEXECUTED_B = 128;
+    }
+
+    /// <summary>
     /// <para>FBSPROP0070_FileImageBox のエラー処理</para>
     /// </summary>
     public static partial class CErrorHelper

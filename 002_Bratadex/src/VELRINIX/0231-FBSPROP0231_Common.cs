@@ -92,6 +92,8 @@ namespace VELRINIX
         }
     }
 
+    public delegate void FBSPROP0231_GetManualbackupFolderEventHandler(object sender, FBSPROP0231_GetManualbackupFolderEventArgs e);
+
     /// <summary>
     /// 「手動バックアップフォルダ取得」関連イベント引数クラス
     /// </summary>

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace VELRINIX
 {
-    public partial class FBSPROP0021 : VELRINIXExForm
+    public unsafe partial class FBSPROP0021 : VELRINIXExForm
     {
         private string m_strSessionId;
         private string m_strTerminalAuthId;

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace VELRINIX
 {
-    public partial class FBSPROP0030 : VELRINIXExForm
+    public unsafe partial class FBSPROP0030 : VELRINIXExForm
     {
         private VELRINIXExForm m_frm0050;
         private VELRINIXExForm m_frm0090;

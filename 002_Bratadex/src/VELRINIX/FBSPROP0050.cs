@@ -15,7 +15,7 @@ using Bratadex.Http.VELRINIX;
 
 namespace VELRINIX
 {
-	public partial class FBSPROP0050 : VELRINIXExForm
+	public unsafe partial class FBSPROP0050 : VELRINIXExForm
 	{
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool Show1(string strSessionId, string strTerminalAuthId, VELRINIXExForm frmBackTo)

@@ -394,7 +394,7 @@ namespace VELRINIX
 			// 
 			this.fibMyNumberFile.BackColor = System.Drawing.Color.Transparent;
 			this.fibMyNumberFile.Dirty = false;
-			this.fibMyNumberFile.DispType = Bratadex.VELRINIX.DispType.Show;
+			this.fibMyNumberFile.DispType = VELRINIX.DispType.Show;
 			this.fibMyNumberFile.DispVisible = false;
 			this.fibMyNumberFile.ExpandVisible = false;
 			this.fibMyNumberFile.FileId = null;
@@ -416,7 +416,7 @@ namespace VELRINIX
 			// 
 			this.fibIdentityFile.BackColor = System.Drawing.Color.Transparent;
 			this.fibIdentityFile.Dirty = false;
-			this.fibIdentityFile.DispType = Bratadex.VELRINIX.DispType.Show;
+			this.fibIdentityFile.DispType = VELRINIX.DispType.Show;
 			this.fibIdentityFile.DispVisible = false;
 			this.fibIdentityFile.ExpandVisible = false;
 			this.fibIdentityFile.FileId = null;

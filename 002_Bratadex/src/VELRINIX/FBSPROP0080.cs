@@ -204,7 +204,7 @@ namespace VELRINIX
 			this.EmployeeInfo.AutoScroll = true;
 			this.EmployeeInfo.BackColor = System.Drawing.Color.White;
 			this.EmployeeInfo.Location = new System.Drawing.Point(72, 145);
-			this.EmployeeInfo.Mode = Bratadex.FileImageBoxMode.DeleteConfirmation;
+			this.EmployeeInfo.Mode = VELRINIX.FileImageBoxMode.DeleteConfirmation;
 			this.EmployeeInfo.Name = "EmployeeInfo";
 			this.EmployeeInfo.Size = new System.Drawing.Size(800, 380);
 			this.EmployeeInfo.TabIndex = 5;

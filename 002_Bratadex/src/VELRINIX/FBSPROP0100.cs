@@ -16,7 +16,7 @@ using VELRINIX;
 
 namespace VELRINIX
 {
-	public partial class FBSPROP0100 : VELRINIXExForm
+	public unsafe partial class FBSPROP0100 : VELRINIXExForm
 	{
 		private string m_strSessionId;
 		private string m_strTerminalAuthId;

@@ -17,7 +17,7 @@ namespace VELRINIX
     using System.Threading;
     using System.Windows.Forms;
 
-    public partial class FBSPROP0110 : VELRINIXExForm
+    public unsafe partial class FBSPROP0110 : VELRINIXExForm
     {
         private string m_strSessionId;
         private string m_strTerminalAuthId;

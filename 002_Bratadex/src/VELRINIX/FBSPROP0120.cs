@@ -15,7 +15,7 @@ namespace VELRINIX
 	/// <summary>
 	/// 収集依頼新規作成画面
 	/// </summary>
-	public partial class FBSPROP0120 : VELRINIXExForm
+	public unsafe partial class FBSPROP0120 : VELRINIXExForm
 	{
 		/// <summary>
 		/// セッションIDを格納

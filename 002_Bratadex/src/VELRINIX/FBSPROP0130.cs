@@ -2,7 +2,7 @@ using Bratadex.Data;
 using System;
 namespace VELRINIX
 {
-	public partial class FBSPROP0130 : VELRINIXExForm
+	public unsafe partial class FBSPROP0130 : VELRINIXExForm
 	{
 		private string m_strSessionId;
 		private string m_strTerminalAuthId;

@@ -551,6 +551,8 @@ namespace VELRINIX
 		private unsafe FileList *m_pAutobackupfolderList;
 	};
 
+	public delegate void FBSPROP0230_GetFoldersEventHandler(object sender, FBSPROP0230_GetFoldersEventArgs e);
+
 	/// <summary>
 	/// Param and Data hold native memory that is released only through their Dispose methods.
 	/// </summary>

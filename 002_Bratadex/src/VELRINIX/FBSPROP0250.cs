@@ -1,6 +1,6 @@
 namespace VELRINIX
 {
-	public partial class FBSPROP0250 : VELRINIXExForm
+	public unsafe partial class FBSPROP0250 : VELRINIXExForm
 	{
 		#region "定数定義"
 

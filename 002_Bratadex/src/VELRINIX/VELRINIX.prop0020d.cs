@@ -14,7 +14,7 @@ using Bratadex.Data;
 
 namespace VELRINIX
 {
-    public partial class FBSPROP0020 : VELRINIXExForm
+    public unsafe partial class FBSPROP0020 : VELRINIXExForm
     {
 		private string m_strSessionId; // ログインセッションID
 		private string m_strTerminalAuthId; // 端末認証キー

@@ -78,7 +78,7 @@ namespace VELRINIX
         unsafe public static ConnectSettings* m_p_cConnectSettings;
         unsafe public ActiveTime* m_p_cActiveTime;
         unsafe public static ClientData* m_p_cClientData;
-        unsafe public bool* m_p_bForceLogout;
+        unsafe public byte* m_p_bForceLogout;
         unsafe public bool* m_p_bWidgetUploadCancelDialogFlg;
         unsafe public HistoryList* m_p_cBackupHistoryList;
         unsafe public HistoryList* m_p_cRestoreHistoryList;
@@ -612,7 +612,7 @@ namespace VELRINIX
             if ( e.Error != null )
             {
                 int iRet = System.Convert.ToInt32( e.Error.Message );
-                if ( 9006 != iRet || !( *m_p_bForceLogout ) )
+                if ( 9006 != iRet || 0 == *m_p_bForceLogout )
                 {
                     VELRINIXCommon.displayError( iRet );
                     if( 9006 != iRet )
@@ -677,7 +677,7 @@ namespace VELRINIX
 
         unsafe public void tmrForceLogout_Tick( object sender, EventArgs e )
         {
-            if ( null != m_p_bForceLogout && (*m_p_bForceLogout) )
+            if ( null != m_p_bForceLogout && 0 != *m_p_bForceLogout )
             {
                 afterLogout();
                 openForm( 51 );

@@ -18,7 +18,7 @@ namespace VELRINIX
 		private NoticeSettings* m_p_cNoticeSettings;
 		private ConnectSettings* m_p_cConnectSettings;
 		private ClientData* m_p_cClientData;
-		private bool* m_p_bForceLogout;
+		private byte* m_p_bForceLogout;
 		private HistoryList* m_p_cBackupHistoryList;
 		private LoginData* m_p_cLoginData;
 		private ArrayList m_p_cBackupState2FormList;
@@ -179,12 +179,12 @@ namespace VELRINIX
 		return m_p_cClientData;
 		}
 
-		public void setForceLogout(bool* p_bForceLogout)
+		public void setForceLogout(byte* p_bForceLogout)
 		{
 			m_p_bForceLogout=p_bForceLogout;
 		}
 
-		public bool* getForceLogout()
+		public byte* getForceLogout()
 		{
 			return m_p_bForceLogout;
 		}

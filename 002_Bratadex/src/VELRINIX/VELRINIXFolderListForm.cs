@@ -76,7 +76,7 @@ namespace VELRINIX
                 {
                     // ブラウザ連携履歴のクリアに失敗したが、強制ログアウトフラグが有効の場合
                     if ((9006 == s32Ret) &&
-                        (false != *m_p_bForceLogout))
+                        (0 != *m_p_bForceLogout))
                     {
                         // 処理なし
                     }

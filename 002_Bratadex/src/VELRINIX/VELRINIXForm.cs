@@ -36,7 +36,7 @@ namespace VELRINIX
         public unsafe ConnectSettings* m_p_cConnectSettings;
         public unsafe ActiveTime* m_p_cActiveTime;
         public unsafe ClientData* m_p_cClientData;
-        public unsafe bool* m_p_bForceLogout;
+        public unsafe byte* m_p_bForceLogout;
         public unsafe HistoryList* m_p_cBackupHistoryList;
         public unsafe HistoryList* m_p_cRestoreHistoryList;
         public unsafe HistoryList* m_p_cDeleteHistoryList;
@@ -728,7 +728,7 @@ namespace VELRINIX
         * 引数：	p_bForceLogout：強制ログアウトフラグ
         * 返値：	なし
         */
-        unsafe public void setForceLogout(bool* p_bForceLogout)
+        unsafe public void setForceLogout(byte* p_bForceLogout)
         {
             m_p_bForceLogout = p_bForceLogout;
         }
@@ -738,7 +738,7 @@ namespace VELRINIX
         * 引数：	なし
         * 返値：	強制ログアウトフラグ
         */
-        unsafe public bool* getForceLogout()
+        unsafe public byte* getForceLogout()
         {
             return m_p_bForceLogout;
         }

@@ -688,7 +688,7 @@ namespace VELRINIX
 					// Code 1138 never shows a message here. Code 9006 shows none while the shared
 					// force-logout flag is set. Every other non-zero code is shown before the
 					// branching below.
-					if (1138 != rC && (9006 != rC || !*m_p_bForceLogout))
+					if (1138 != rC && (9006 != rC || 0 == *m_p_bForceLogout))
 					{
 						VELRINIXCommon.displayError(rC);
 					}
@@ -775,7 +775,7 @@ namespace VELRINIX
 					// The worker reports failures by throwing with the numeric error code as the
 					// exception message. A non-numeric message would make ToInt32 throw here.
 					int num = System.Convert.ToInt32(e.Error.Message);
-					if (9006 != num || !*m_p_bForceLogout)
+					if (9006 != num || 0 == *m_p_bForceLogout)
 					{
 						VELRINIXCommon.displayError(num);
 					}
@@ -816,7 +816,7 @@ namespace VELRINIX
 				// Same convention as the image-auth worker: the exception message holds the error
 				// code.
 				int num = System.Convert.ToInt32(e.Error.Message);
-				if (9006 != num || !*m_p_bForceLogout)
+				if (9006 != num || 0 == *m_p_bForceLogout)
 				{
 					VELRINIXCommon.displayError(num);
 				}
@@ -885,7 +885,7 @@ namespace VELRINIX
 			}
 			// Same error rule as the workers: 9006 is silent under forced logout, and 9006, 1132
 			// and 1133 close the form with form id 5.
-			if (9006 != num || !*m_p_bForceLogout)
+			if (9006 != num || 0 == *m_p_bForceLogout)
 			{
 				VELRINIXCommon.displayError(num);
 			}
@@ -1075,7 +1075,7 @@ namespace VELRINIX
 			int num = global::Module1.saveConnectSettings(m_p_cConnectSettings);
 			if (0 != num)
 			{
-				if (9006 != num || !*m_p_bForceLogout)
+				if (9006 != num || 0 == *m_p_bForceLogout)
 				{
 					VELRINIXCommon.displayError(num);
 				}

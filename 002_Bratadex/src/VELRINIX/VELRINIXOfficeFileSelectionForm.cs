@@ -575,7 +575,7 @@ namespace VELRINIX
                         // m_p_bForceLogout is a pointer shared with the other screens and is read
                         // here without a null check. It must therefore be valid for as long as
                         // this form can receive the completed event.
-                        if (*this.m_p_bForceLogout)
+                        if (0 != *this.m_p_bForceLogout)
                         {
                             this.closeSelf(true, 5);
                         }

@@ -600,7 +600,7 @@ namespace VELRINIX
 
                 case (int)VELRINIXExCode.E_9006:
                     //強制ログアウト
-                    if (!*m_p_bForceLogout)
+                    if (0 == *m_p_bForceLogout)
                     {
                         VELRINIXCommon.displayError(rc);
                     }

@@ -24,7 +24,7 @@ namespace VELRINIX
 		unsafe private NoticeSettings*      m_p_cNoticeSettings;
 		unsafe private ConnectSettings*		m_p_cConnectSettings;
 		unsafe private ClientData*			m_p_cClientData;
-		unsafe private bool*				m_p_bForceLogout;
+		unsafe private byte*				m_p_bForceLogout;
 		unsafe private HistoryList*			m_p_cRestoreHistoryList;
 
 		// Windows 変数
@@ -231,12 +231,12 @@ namespace VELRINIX
 			return this.m_p_cClientData;
 		}
 
-		unsafe public void setForceLogout(bool* p_bForceLogout)
+		unsafe public void setForceLogout(byte* p_bForceLogout)
 		{
 			// ログアウト強制
 			this.m_p_bForceLogout = p_bForceLogout;
 		}
-		unsafe public bool* getForceLogout()
+		unsafe public byte* getForceLogout()
 		{
 			// ログアウト強制
 			return this.m_p_bForceLogout;

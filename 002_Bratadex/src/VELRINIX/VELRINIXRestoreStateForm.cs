@@ -620,7 +620,7 @@ namespace VELRINIX
                 // after the message, and any other code only shows the message and keeps the
                 // screen open.
                 if (9006 != iJob ||
-                    false == *m_p_bForceLogout)
+                    0 == *m_p_bForceLogout)
                 {
                     VELRINIXCommon.displayError(iJob);
                     //強制ログアウト以外はエラー内容に応じて処理を続ける
@@ -749,7 +749,7 @@ namespace VELRINIX
                     }
                 }
                 if (9006 != iJob ||
-                    false == *m_p_bForceLogout)
+                    0 == *m_p_bForceLogout)
                 {
                     VELRINIXCommon.displayError(iJob);
                     //強制ログアウト以外はエラー内容に応じて処理を続ける
@@ -1078,7 +1078,7 @@ namespace VELRINIX
                     }
                 }
                 if (9006 != iJob ||
-                    false == *m_p_bForceLogout)
+                    0 == *m_p_bForceLogout)
                 {
                     VELRINIXCommon.displayError(iJob);
                     //強制ログアウト以外はエラー内容に応じて処理を続ける

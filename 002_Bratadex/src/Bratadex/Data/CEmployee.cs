@@ -9,6 +9,9 @@ namespace Bratadex.Data
     /// </summary>
     public class CEmployee
     {
+        /// <summary>管理区分 (0 = 従業員、1 = 個人事業主)</summary>
+        public enum EN_ControlType { a_nControlType1, a_nControlType2 }
+
         private bool m_bChecked;
         private int m_nControlType;
         private string m_strControlNumber;

@@ -105,6 +105,25 @@ partial class AutoBackupUploadManager : IDisposable
         GC.SuppressFinalize(this);
     }
 
+    /// <summary>
+    /// Frees the file list and the updater built in the constructor; a second call does nothing.
+    /// </summary>
+    private unsafe void DeleteObject()
+    {
+        if (null != this.m_pBackupFileList)
+        {
+            Module1.BackupFileList__deleteAll(this.m_pBackupFileList);
+            Marshal.FreeHGlobal((IntPtr)this.m_pBackupFileList);
+            this.m_pBackupFileList = null;
+        }
+        if (null != this.m_pUpdator)
+        {
+            GCHandle.FromIntPtr(this.m_pUpdator->m_hInfo).Free();
+            Marshal.FreeHGlobal((IntPtr)this.m_pUpdator);
+            this.m_pUpdator = null;
+        }
+    }
+
     public unsafe void EndUpdate()
     {
         this.m_pUpdator->Release();

@@ -71,6 +71,39 @@ public partial class CBratadexMemDC : System.IDisposable
     }
 
     /// <summary>
+    /// Builds the memory DC with a bitmap of the given size selected into it, cleared with the
+    /// background brush. Returns 0 when a step fails, with what was made released again.
+    /// </summary>
+    public unsafe int CreateDCW(System.Drawing.Size sizeDC)
+    {
+        m_hOrgDC = Module1.GetDC(0);
+        m_hMemDC = Module1.CreateCompatibleDC(m_hOrgDC);
+        m_hMemBitmap = Module1.CreateCompatibleBitmap(m_hOrgDC, sizeDC.Width, sizeDC.Height);
+        if (m_hOrgDC == null || m_hMemDC == null || m_hMemBitmap == null)
+        {
+            DestroyDC();
+            return 0;
+        }
+
+        m_hOldBitmap = (HBITMAP__*)Module1.SelectObject(m_hMemDC, m_hMemBitmap);
+        m_sizeMemDC = sizeDC;
+        return ClearDC();
+    }
+
+    /// <summary>
+    /// Fills the whole buffer with the background brush (a stock brush index).
+    /// </summary>
+    public unsafe int ClearDC()
+    {
+        if (DcIsCreated() == 0)
+        {
+            return 0;
+        }
+
+        return Module1.FillRect(m_hMemDC, new System.Drawing.Rectangle(0, 0, m_sizeMemDC.Width, m_sizeMemDC.Height), m_nBackColorBrush);
+    }
+
+    /// <summary>
     /// Returns 0 if contents already exist, so it cannot replace a loaded manager; the manager is
     /// kept even if loading fails.
     /// </summary>

@@ -183,6 +183,26 @@ public static unsafe partial class Module1
     }
     public static int BitBlt(HDC__* dst, int x, int y, int w, int h, HDC__* src, int sx, int sy, uint rop)
         => StretchBlt(dst, x, y, w, h, src, sx, sy, w, h, rop);
+    public static HBITMAP__* CreateCompatibleBitmap(HDC__* hdc, int w, int h)
+    {
+        if (w <= 0 || h <= 0) return null;
+        Bitmap b = new Bitmap(w, h);
+        IntPtr hbmp = b.GetHbitmap();
+        lock (s_cBitmaps) s_cBitmaps[hbmp] = b;
+        return (HBITMAP__*)hbmp;
+    }
+    // The stock brushes by GetStockObject index: white, light gray, gray, dark gray, black (5, the null brush, paints nothing).
+    static readonly Color[] s_cStockBrushes = { Color.White, Color.FromArgb(192, 192, 192), Color.FromArgb(128, 128, 128), Color.FromArgb(64, 64, 64), Color.Black };
+    public static int FillRect(HDC__* hdc, Rectangle rc, int stockBrush)
+    {
+        Dc d = (Dc)target(hdc);
+        if (d == null || (d.g == null && d.bmp == null) || stockBrush < 0 || stockBrush > 5) return 0;
+        if (stockBrush == 5) return 1;
+        using (Graphics g = d.g == null ? Graphics.FromImage(d.bmp) : null)
+        using (SolidBrush br = new SolidBrush(s_cStockBrushes[stockBrush]))
+            (g ?? d.g).FillRectangle(br, rc);
+        return 1;
+    }
     public static void DeleteDC(HDC__* hdc) => CloseHandle(hdc);
     public static void ReleaseDC(int hwnd, HDC__* hdc) => CloseHandle(hdc);
     public static void ReleaseDC(object hwnd, HDC__* hdc) => CloseHandle(hdc);

@@ -544,6 +544,16 @@ namespace VELRINIX
         }
 
         /*
+        * ログイン情報を設定する
+        * 引数：	p_cLoginData：ログイン情報
+        * 返値：	なし
+        */
+        unsafe public void setLoginData(LoginData* p_cLoginData)
+        {
+            m_p_cLoginData = p_cLoginData;
+        }
+
+        /*
         * ログイン情報設定情報を設定する
         * 引数：	p_cLoginSettings：ログイン情報設定情報
         * 返値：	なし

@@ -164,7 +164,7 @@ public partial class CBratadexMemDC : System.IDisposable
         }
 
         // The Graphics object is never disposed here.
-        var dstGraphics = System.Drawing.Graphics.FromHdc((System.IntPtr)m_hMemDC);
+        var dstGraphics = Module1.FromHdc(m_hMemDC);
         var memDCRc = new System.Drawing.Rectangle(0, 0, m_sizeMemDC.Width, m_sizeMemDC.Height);
         dstGraphics.FillRectangle(System.Drawing.Brushes.Black, memDCRc);
         return m_ImageManager.Draw(dstGraphics, memDCRc) != 0 ? 1 : 0;
@@ -241,12 +241,12 @@ public partial class CBratadexMemDC : System.IDisposable
 
     public unsafe System.Drawing.Graphics CreateGraphics()
     {
-        return System.Drawing.Graphics.FromHdc((System.IntPtr)m_hMemDC);
+        return Module1.FromHdc(m_hMemDC);
     }
 
     public unsafe System.Drawing.Image CreateImage()
     {
-        return System.Drawing.Image.FromHbitmap((System.IntPtr)m_hMemBitmap);
+        return Module1.FromHbitmap(m_hMemBitmap);
     }
 
     protected virtual void Dispose(bool disposing)

@@ -164,6 +164,14 @@ public static unsafe partial class Module1
     public static HDC__* CreateCompatibleDC(HDC__* hdc) => (HDC__*)handle(new Dc());
     /// <summary>Wraps a Graphics (e.g. a control's Paint graphics) as a device context to draw on.</summary>
     public static HDC__* FromGraphics(Graphics g) => (HDC__*)handle(new Dc { g = g });
+    /// <summary>A Graphics drawing on what the device context holds (its selected bitmap, or the Graphics it wraps).</summary>
+    public static Graphics FromHdc(HDC__* hdc)
+    {
+        Dc d = (Dc)target(hdc);
+        return d.g ?? Graphics.FromImage(d.bmp);
+    }
+    /// <summary>A copy of the bitmap behind the handle, as drawn so far.</summary>
+    public static Image FromHbitmap(HBITMAP__* hbmp) => (Image)bitmap(hbmp).Clone();
     public static void* SelectObject(HDC__* hdc, void* hbmp)
     {
         Dc dc = (Dc)target(hdc);

@@ -1,0 +1,27 @@
+using System.Drawing;
+using Xunit;
+
+namespace Tests.Core
+{
+    public class MemDCTests
+    {
+        /// <summary>The preview strip: the memory DC is built, cleared, drawn by the image manager and shown as an image.</summary>
+        [Fact]
+        public void ThumbnailBufferIsDrawnAndShown()
+        {
+            var dc = new CBratadexMemDC();
+            Assert.Equal(1, dc.CreateDCW(new Size(200, 100)));
+            Assert.Equal(1, dc.CreateContents());
+            var img = new Bitmap(60, 60);
+            using (var g = Graphics.FromImage(img)) g.Clear(Color.Red);
+            Assert.Equal(1, dc.AddImage(img));
+            Assert.Equal(1, dc.DrawContents());
+            var shown = (Bitmap)dc.CreateImage();
+            Assert.Equal(new Size(200, 100), shown.Size);
+            Assert.Equal(Color.Black.ToArgb(), shown.GetPixel(199, 0).ToArgb());
+            Assert.True(shown.GetPixel(30, 40).R > 100 && shown.GetPixel(30, 40).G == 0);
+            dc.Dispose();
+            Assert.Equal(0, dc.DcIsCreated());
+        }
+    }
+}

@@ -164,6 +164,14 @@ public static unsafe partial class Module1
     public static HDC__* CreateCompatibleDC(HDC__* hdc) => (HDC__*)handle(new Dc());
     /// <summary>Wraps a Graphics (e.g. a control's Paint graphics) as a device context to draw on.</summary>
     public static HDC__* FromGraphics(Graphics g) => (HDC__*)handle(new Dc { g = g });
+    /// <summary>A Graphics drawing on what the device context holds (its selected bitmap, or the Graphics it wraps).</summary>
+    public static Graphics FromHdc(HDC__* hdc)
+    {
+        Dc d = (Dc)target(hdc);
+        return d.g ?? Graphics.FromImage(d.bmp);
+    }
+    /// <summary>A copy of the bitmap behind the handle, as drawn so far.</summary>
+    public static Image FromHbitmap(HBITMAP__* hbmp) => (Image)bitmap(hbmp).Clone();
     public static void* SelectObject(HDC__* hdc, void* hbmp)
     {
         Dc dc = (Dc)target(hdc);
@@ -183,6 +191,26 @@ public static unsafe partial class Module1
     }
     public static int BitBlt(HDC__* dst, int x, int y, int w, int h, HDC__* src, int sx, int sy, uint rop)
         => StretchBlt(dst, x, y, w, h, src, sx, sy, w, h, rop);
+    public static HBITMAP__* CreateCompatibleBitmap(HDC__* hdc, int w, int h)
+    {
+        if (w <= 0 || h <= 0) return null;
+        Bitmap b = new Bitmap(w, h);
+        IntPtr hbmp = b.GetHbitmap();
+        lock (s_cBitmaps) s_cBitmaps[hbmp] = b;
+        return (HBITMAP__*)hbmp;
+    }
+    // The stock brushes by GetStockObject index: white, light gray, gray, dark gray, black (5, the null brush, paints nothing).
+    static readonly Color[] s_cStockBrushes = { Color.White, Color.FromArgb(192, 192, 192), Color.FromArgb(128, 128, 128), Color.FromArgb(64, 64, 64), Color.Black };
+    public static int FillRect(HDC__* hdc, Rectangle rc, int stockBrush)
+    {
+        Dc d = (Dc)target(hdc);
+        if (d == null || (d.g == null && d.bmp == null) || stockBrush < 0 || stockBrush > 5) return 0;
+        if (stockBrush == 5) return 1;
+        using (Graphics g = d.g == null ? Graphics.FromImage(d.bmp) : null)
+        using (SolidBrush br = new SolidBrush(s_cStockBrushes[stockBrush]))
+            (g ?? d.g).FillRectangle(br, rc);
+        return 1;
+    }
     public static void DeleteDC(HDC__* hdc) => CloseHandle(hdc);
     public static void ReleaseDC(int hwnd, HDC__* hdc) => CloseHandle(hdc);
     public static void ReleaseDC(object hwnd, HDC__* hdc) => CloseHandle(hdc);

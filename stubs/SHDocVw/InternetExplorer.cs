@@ -1,10 +1,20 @@
-// Stand-in for the SHDocVw interop assembly (Internet Explorer's automation interface, from
-// ieframe.dll). Internet Explorer cannot be had under Mono/Linux; this declares only the member
-// the client reads, so the code that handles an IE window compiles. No IE is started by it.
+// Stand-in for the SHDocVw interop assembly (Internet Explorer's automation object, from
+// ieframe.dll). Internet Explorer is a host program that cannot be had under Mono/Linux, so this
+// declares only the members the client calls. Navigate records the address; no browser window is
+// opened, so no page is ever loaded and DocumentComplete is never raised.
 namespace SHDocVw
 {
-    public interface InternetExplorer
+    public delegate void DWebBrowserEvents2_DocumentCompleteEventHandler(object pDisp, ref object URL);
+
+    public class InternetExplorer
     {
-        string LocationURL { get; }
+        public event DWebBrowserEvents2_DocumentCompleteEventHandler DocumentComplete;
+        public string LocationURL { get; private set; }
+        public bool Visible { get; set; }
+
+        public void Navigate(string URL)
+        {
+            LocationURL = URL;
+        }
     }
 }

@@ -142,5 +142,25 @@ namespace Tests.Common
                 CommandManager.getInst().tearDown();
             }
         }
+
+        class BusyForm : VELRINIXForm
+        {
+            public void Busy() { dispProcessingScreen("", false); }
+            public void Done() { hideProcessingScreen(); }
+        }
+
+        [Fact]
+        public void BusyOverlayCoversTheFormUntilHidden()
+        {
+            using (BusyForm form = new BusyForm())
+            {
+                form.Busy();
+                Assert.False(form.ControlBox);
+                Assert.Equal("m_p_pnlProcessingScreen", form.Controls[0].Name);
+                form.Done();
+                Assert.True(form.ControlBox);
+                Assert.Empty(form.Controls);
+            }
+        }
     }
 }

@@ -111,6 +111,19 @@ namespace VELRINIX
     }
 
     /// <summary>
+    /// <para>契約の機能グループ</para>
+    /// </summary>
+    public static class FunctionGroup
+    {
+        /// <summary>
+        /// <para>マイナンバー機能グループが有効か否か</para>
+        /// <para>No reply that the client reads carries the contract's function groups, so the group
+        /// is never enabled here: the contract check stays in force.</para>
+        /// </summary>
+        public static bool IsMyNumberFunctionEnabled() { return false; }
+    }
+
+    /// <summary>
     /// <para>一覧の行背景色 (偶数行、奇数行)</para>
     /// </summary>
     public static class ListviewExtensions

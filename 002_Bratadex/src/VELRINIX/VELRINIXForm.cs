@@ -1064,6 +1064,14 @@ namespace VELRINIX
             }
         }
 
+        private void bwLaunchIe_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            InternetExplorer ie = new InternetExplorer();
+            ie.DocumentComplete += new DWebBrowserEvents2_DocumentCompleteEventHandler(setIeElementValue);
+            ie.Visible = true;
+            ie.Navigate(m_p_sIeUrl);
+        }
+
         private void bwLaunchIe_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
         }

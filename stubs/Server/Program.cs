@@ -71,6 +71,15 @@ namespace VelrinixServer
             Routes.Add((method, new Regex("^" + Regex.Replace(pattern, @"\{\w+\}", "([^/]*)") + "$"), h, session));
         }
 
+        // Each part of the client adds the calls its jobs make in a file of its own.
+        static partial void RegisterStart();
+        static partial void RegisterBackup();
+        static partial void RegisterBrowser();
+        static partial void RegisterAutoDelete();
+        static partial void RegisterNotices();
+        static partial void RegisterMyNumberScreens();
+        static partial void RegisterOffice();
+
         public static Fail Bad(string what) => new Fail(400, 1001, "invalid parameter: " + what);
         public static Fail Missing(string what) => new Fail(404, 1106, "not found: " + what);
 
@@ -85,6 +94,7 @@ namespace VelrinixServer
             RegisterStorage();
             RegisterMyNumber();
             RegisterOther();
+            RegisterStart(); RegisterBackup(); RegisterBrowser(); RegisterAutoDelete(); RegisterNotices(); RegisterMyNumberScreens(); RegisterOffice();
             var listener = new HttpListener();
             listener.Prefixes.Add($"http://127.0.0.1:{port}/");
             listener.Start();

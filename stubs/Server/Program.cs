@@ -79,6 +79,7 @@ namespace VelrinixServer
         static partial void RegisterNotices();
         static partial void RegisterMyNumberScreens();
         static partial void RegisterOffice();
+        static partial void RegisterDialogs(); RegisterDialogs();
 
         public static Fail Bad(string what) => new Fail(400, 1001, "invalid parameter: " + what);
         public static Fail Missing(string what) => new Fail(404, 1106, "not found: " + what);
@@ -94,7 +95,7 @@ namespace VelrinixServer
             RegisterStorage();
             RegisterMyNumber();
             RegisterOther();
-            RegisterStart(); RegisterBackup(); RegisterBrowser(); RegisterAutoDelete(); RegisterNotices(); RegisterMyNumberScreens(); RegisterOffice();
+            RegisterStart(); RegisterBackup(); RegisterBrowser(); RegisterAutoDelete(); RegisterNotices(); RegisterMyNumberScreens(); RegisterOffice(); RegisterDialogs();
             var listener = new HttpListener();
             listener.Prefixes.Add($"http://127.0.0.1:{port}/");
             listener.Start();

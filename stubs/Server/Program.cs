@@ -79,7 +79,7 @@ namespace VelrinixServer
         static partial void RegisterNotices();
         static partial void RegisterMyNumberScreens();
         static partial void RegisterOffice();
-        static partial void RegisterDialogs(); RegisterDialogs();
+        static partial void RegisterDialogs();
 
         public static Fail Bad(string what) => new Fail(400, 1001, "invalid parameter: " + what);
         public static Fail Missing(string what) => new Fail(404, 1106, "not found: " + what);

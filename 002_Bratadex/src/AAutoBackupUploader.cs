@@ -8,7 +8,7 @@ using System.IO;
 /// from the last setBackupSettings call. The dictionary key is (hierarchy index, upload state), so
 /// any state change must keep the dictionary entry in step.
 /// </summary>
-abstract class AAutoBackupUploader : IDisposable
+abstract partial class AAutoBackupUploader : IDisposable
 {
     protected static unsafe char* m_pa_chSessionId;
     protected static unsafe ConnectSettings* m_p_cConnectSettings;

@@ -2,6 +2,7 @@
 
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Windows.Forms;
 
 /// <summary>
@@ -32,6 +33,25 @@ class AutoBackupDirUploader : AAutoBackupUploader
             this.Dispose( true );
             throw;
         }
+    }
+
+    /// <summary>
+    /// Creates the folder on the server under its parent (an existing folder of that name is used
+    /// as it is) and keeps its ID for the children.
+    /// </summary>
+    protected override unsafe int UploadSub(BackgroundWorker pbgWorker, DoWorkEventArgs e)
+    {
+        Bratadex.Http.VELRINIX.CInterfaceCreateFolder oCreate = new Bratadex.Http.VELRINIX.CInterfaceCreateFolder();
+        oCreate.FileId = GetParentFileID();
+        oCreate.SessionId = new string(m_pa_chSessionId);
+        oCreate.FolderName = new string(m_pBackupFileData->m_sFileName);
+        oCreate.ExistsFlg = 1;
+        Bratadex.Http.CRequestResult rr = oCreate.SyncRequest();
+        int rc = ResultCode(rr);
+        if (0 != rc)
+            return rc;
+        Module1.set(ref m_pBackupFileData->m_sFolderFileId, ((Bratadex.Http.ResponseData.CCreateFolder)rr.XmlData).FileId);
+        return 0;
     }
 
     public void AddChild(AAutoBackupUploader oChild)

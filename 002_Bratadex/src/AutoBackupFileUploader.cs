@@ -2,6 +2,7 @@
 
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 
@@ -94,6 +95,32 @@ class AutoBackupFileUploader : AAutoBackupUploader
             Module1.hzs(pAData, true);
             Module1.hzu(pAData, curStat);
         }
+    }
+
+    /// <summary>
+    /// Uploads the file into its parent folder on the server (in pieces of 2 MiB, as the HTTP layer
+    /// sends them) and tells the screen the bytes sent.
+    /// </summary>
+    protected override unsafe int UploadSub(BackgroundWorker pbgWorker, DoWorkEventArgs e)
+    {
+        if (null != m_pObserver && m_pObserver.IsCanceled())
+            return 9003;
+        Bratadex.Http.VELRINIX.CInterfaceUploadFile oUpload = new Bratadex.Http.VELRINIX.CInterfaceUploadFile();
+        oUpload.ParentFileId = GetParentFileID();
+        oUpload.FilePath = new string(m_pBackupFileData->GetClientAbsolutePath());
+        oUpload.SessionId = new string(m_pa_chSessionId);
+        Bratadex.Http.CRequestResult rr = oUpload.SyncRequest();
+        int rc = ResultCode(rr);
+        if (Bratadex.Http.RequestStatus.InvalidArgment == rr.RequestStatus)
+            rc = 1030;
+        if (0 != rc)
+            return rc;
+        Bratadex.Http.ResponseData.CUploadFile oFile = rr.XmlData as Bratadex.Http.ResponseData.CUploadFile;
+        if (null != oFile)
+            Module1.set(ref m_pBackupFileData->m_sFolderFileId, oFile.FileId);
+        if (null != m_pObserver)
+            m_pObserver.AddUploadedDataSize((uint)m_pBackupFileData->m_llFileSize);
+        return 0;
     }
 
     protected override void setTargetSub(bool serverFileExistsCheckFlg)

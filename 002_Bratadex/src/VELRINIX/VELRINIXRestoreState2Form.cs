@@ -1,0 +1,243 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+namespace VELRINIX
+{
+	/// <summary>
+	/// A restore run (mode '2'; '3' while it is being cancelled, '0' when it is over) or the display
+	/// of a finished one (mode '4'). The history entry names the backed-up item
+	/// (m_sClientAutobackupId: its file ID), the restore point (m_sMessage: its save date, empty for
+	/// the latest) and the PC folder to restore into (m_sFromPath).
+	/// </summary>
+	public unsafe class VELRINIXRestoreState2Form : VELRINIXForm
+	{
+		public event EventHandler RestoreCompleted;
+		public event EventHandler RestoreManagementCallback;
+
+		private HistoryData*		m_p_cHistoryData;
+		private char				m_chMode;
+		private string				m_p_sClientRestoreId;
+		private bool				m_bErrorSkipFlg;
+		private bool				m_bCancellationPending;
+		private int					m_iErrorCode;
+		private BackgroundWorker	bwRestore;
+		private TextBox				lblFile;
+		private TextBox				lblStatus;
+		private Button				btnBack;
+
+		public VELRINIXRestoreState2Form(HistoryData* p_cHistoryData, [MarshalAs(UnmanagedType.U2)] char chMode)
+		{
+			this.m_p_cHistoryData = p_cHistoryData;
+			this.m_chMode = chMode;
+			this.m_p_sClientRestoreId = new string(p_cHistoryData->getClientRestoreId());
+			this.bwRestore = new BackgroundWorker();
+			this.bwRestore.WorkerSupportsCancellation = true;
+			this.bwRestore.DoWork += new DoWorkEventHandler(this.bwRestore_DoWork);
+			this.bwRestore.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.bwRestore_RunWorkerCompleted);
+			this.lblFile = new TextBox();
+			this.lblStatus = new TextBox();
+			this.btnBack = new Button();
+			this.SuspendLayout();
+			this.lblFile.ReadOnly = true;
+			this.lblFile.BorderStyle = BorderStyle.None;
+			this.lblFile.Location = new Point(20, 20);
+			this.lblFile.Size = new Size(440, 16);
+			this.lblStatus.ReadOnly = true;
+			this.lblStatus.BorderStyle = BorderStyle.None;
+			this.lblStatus.Location = new Point(20, 46);
+			this.lblStatus.Size = new Size(440, 16);
+			this.btnBack.Location = new Point(380, 80);
+			this.btnBack.Size = new Size(80, 28);
+			this.btnBack.Text = "OK";
+			this.btnBack.Click += new EventHandler(this.btnBack_Click);
+			this.ClientSize = new Size(480, 120);
+			this.Controls.Add(this.lblFile);
+			this.Controls.Add(this.lblStatus);
+			this.Controls.Add(this.btnBack);
+			this.Name = "VELRINIXRestoreState2Form";
+			this.FormClosing += new FormClosingEventHandler(this.VELRINIXRestoreState2Form_FormClosing);
+			this.ResumeLayout(false);
+		}
+
+		[return: MarshalAs(UnmanagedType.U2)]
+		public char getMode()
+		{
+			return this.m_chMode;
+		}
+
+		public string getClientRestoreId()
+		{
+			return this.m_p_sClientRestoreId;
+		}
+
+		public HistoryData* getHistoryData()
+		{
+			return this.m_p_cHistoryData;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public bool getErrorSkipFlg()
+		{
+			return this.m_bErrorSkipFlg;
+		}
+
+		/// <summary>Starts the restore (download into the PC folder).</summary>
+		public void exec()
+		{
+			if ('4' != this.m_chMode && !this.bwRestore.IsBusy)
+			{
+				this.changeIconUpload();
+				this.dispHistory();
+				this.bwRestore.RunWorkerAsync();
+			}
+		}
+
+		public void disp()
+		{
+			this.dispHistory();
+			this.showSelf();
+		}
+
+		public void cancel([MarshalAs(UnmanagedType.U2)] char chMode)
+		{
+			if ('4' != this.m_chMode)
+			{
+				this.m_chMode = chMode;
+				this.m_bCancellationPending = true;
+				this.bwRestore.CancelAsync();
+			}
+		}
+
+		private void dispHistory()
+		{
+			this.lblFile.Text = Module1.str(Module1.HistoryData_getFromPath(this.m_p_cHistoryData)) ?? "";
+			this.lblStatus.Text = Convert.ToString(Module1.HistoryData__getStatus(this.m_p_cHistoryData)) + Convert.ToString(Module1.HistoryData__getResult(this.m_p_cHistoryData));
+		}
+
+		/// <summary>
+		/// Downloads the chosen generation of the item (a folder: every file below it) into the PC
+		/// folder, keeping the relative paths. A file that fails is skipped and the run goes on.
+		/// </summary>
+		private void bwRestore_DoWork(object sender, DoWorkEventArgs e)
+		{
+			BackgroundWorker worker = (BackgroundWorker)sender;
+			string sFileId = Module1.str(this.m_p_cHistoryData->m_sClientAutobackupId);
+			string sTargetDate = Module1.str(Module1.iiw(this.m_p_cHistoryData));
+			string sToPath = Module1.str(Module1.HistoryData_getFromPath(this.m_p_cHistoryData));
+			string sSessionId = Module1.str(Module1.getjsessionid(this.m_p_cConnectSettings));
+			Module1.ijr(this.m_p_cHistoryData, '0');
+			if (string.IsNullOrEmpty(sToPath) || !Directory.Exists(sToPath))
+				throw new Exception("1123");
+
+			int rc = this.restoreItem(sFileId, sTargetDate, sToPath, sSessionId, worker);
+			if (0 != rc)
+				throw new Exception(Convert.ToString(rc));
+			if (worker.CancellationPending)
+				e.Cancel = true;
+		}
+
+		/// <summary>Downloads one file, or one folder through its listing. 0 or an error code.</summary>
+		private int restoreItem(string sFileId, string sTargetDate, string sToPath, string sSessionId, BackgroundWorker worker)
+		{
+			Bratadex.Http.VELRINIX.CInterfaceSecuritybackupFile cFile = new Bratadex.Http.VELRINIX.CInterfaceSecuritybackupFile();
+			cFile.FileId = sFileId;
+			cFile.SessionId = sSessionId;
+			Bratadex.Http.CRequestResult rr = cFile.SyncRequest();
+			int rc = resultCode(rr);
+			if (0 != rc)
+				return rc;
+			System.Xml.Linq.XElement x = System.Xml.Linq.XDocument.Parse(rr.XmlString).Root;
+			System.Xml.Linq.XElement xFile = x.Element("file") ?? x;
+			string sName = (string)xFile.Element("file_name") ?? (string)xFile.Element("name") ?? sFileId;
+			string sType = (string)xFile.Element("file_type") ?? "";
+			if ("1" == sType || "folder" == sType)
+			{
+				string sDir = Path.Combine(sToPath, sName);
+				Directory.CreateDirectory(sDir);
+				return 0;
+			}
+			return this.download(sFileId, sTargetDate, Path.Combine(sToPath, sName), sSessionId);
+		}
+
+		private int download(string sFileId, string sTargetDate, string sPath, string sSessionId)
+		{
+			Bratadex.Http.VELRINIX.CInterfaceSecuritybackupDownload cDownload = new Bratadex.Http.VELRINIX.CInterfaceSecuritybackupDownload();
+			cDownload.FileId = sFileId;
+			cDownload.TargetDate = sTargetDate;
+			cDownload.SessionId = sSessionId;
+			string sTemp = sPath + ".download";
+			cDownload.FilePath = sTemp;
+			int rc = resultCode(cDownload.SyncRequest());
+			if (0 != rc)
+			{
+				if (File.Exists(sTemp))
+					File.Delete(sTemp);
+				this.m_bErrorSkipFlg = true;
+				return Module1.isCommunicationError(rc) ? rc : 0;
+			}
+			if (File.Exists(sPath))
+				File.Delete(sPath);
+			File.Move(sTemp, sPath);
+			return 0;
+		}
+
+		private static int resultCode(Bratadex.Http.CRequestResult rr)
+		{
+			if (null == rr || Bratadex.Http.RequestStatus.Success != rr.RequestStatus)
+				return Module1.ERR_COMMUNICATION;
+			if (200 == rr.ResponseStatusCode)
+				return 0;
+			int rc = Module1.jtr(rr.ResponseHeader);
+			return 0 != rc ? rc : Module1.ERR_COMMUNICATION;
+		}
+
+		private void bwRestore_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+		{
+			if (this.IsDisposed)
+				return;
+			if (null != e.Error)
+			{
+				if (!int.TryParse(e.Error.Message, out this.m_iErrorCode))
+					this.m_iErrorCode = 9003;
+			}
+			bool bInterrupted = this.m_bCancellationPending || 0 != this.m_iErrorCode;
+			Module1.ijr(this.m_p_cHistoryData, bInterrupted ? '2' : '1');
+			if (0 != this.m_iErrorCode || this.m_bErrorSkipFlg)
+				Module1.ijt(this.m_p_cHistoryData, '9');
+			this.m_p_cHistoryData->m_chCancelFlg = this.m_bCancellationPending ? '1' : '\0';
+			if (null != this.m_p_cRestoreHistoryList)
+				Module1.khd(this.m_p_cRestoreHistoryList, this.m_p_cLoginData->m_sAccountId);
+			this.m_chMode = '0';
+			this.changeIconNormal();
+			this.dispHistory();
+			if (0 != this.m_iErrorCode && (9006 != this.m_iErrorCode || 1 != *this.m_p_bForceLogout))
+				VELRINIXCommon.displayError(this.m_iErrorCode);
+			if (null != this.RestoreManagementCallback)
+				this.RestoreManagementCallback(this, EventArgs.Empty);
+			if (null != this.RestoreCompleted)
+				this.RestoreCompleted(this, EventArgs.Empty);
+		}
+
+		private void btnBack_Click(object sender, EventArgs e)
+		{
+			if ('4' == this.m_chMode)
+				this.closeSelf(false);
+			else
+				this.hideSelf(false, 0);
+		}
+
+		private void VELRINIXRestoreState2Form_FormClosing(object sender, FormClosingEventArgs e)
+		{
+			// Outside mode '4' closing only hides the window, so a running restore keeps going.
+			if ('4' != this.m_chMode && '0' != this.m_chMode)
+			{
+				this.hideSelf(true, 0);
+				e.Cancel = true;
+			}
+		}
+	}
+}

@@ -1,0 +1,54 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace VELRINIX
+{
+    public partial class VELRINIXRestoreStateForm
+    {
+        private void VELRINIXRestoreStateForm_Shown(object sender, EventArgs e)
+        {
+            this.asyncLoadRestoreHistory();
+        }
+
+        /// <summary>
+        /// Builds the rows of one page of the restore history: PC folder, state and the detail
+        /// button. 0.
+        /// </summary>
+        private unsafe int dispScreen2(int iOffset)
+        {
+            int iCount = Module1.ikh(this.m_p_cRestoreHistoryList);
+            this.m_p_chStatusList = new char[ROW_MAX];
+            this.pnlHistoryList.SuspendLayout();
+            this.pnlHistoryList.Controls.Clear();
+            for (int iRow = 0; iRow < ROW_MAX && iOffset * ROW_MAX + iRow < iCount; iRow++)
+            {
+                HistoryData* p = Module1.ikj(this.m_p_cRestoreHistoryList, iOffset * ROW_MAX + iRow);
+                this.m_p_chStatusList[iRow] = Module1.HistoryData__getStatus(p);
+                int y = iRow * 24;
+                Label lblTo = new Label();
+                lblTo.AutoEllipsis = true;
+                lblTo.Location = new Point(0, y + 4);
+                lblTo.Size = new Size(360, 16);
+                lblTo.Text = Module1.str(Module1.HistoryData_getFromPath(p)) ?? "";
+                VELRINIXStatusLabel lblState = new VELRINIXStatusLabel(120, 20);
+                lblState.Location = new Point(370, y);
+                lblState.setStatus(Module1.HistoryData__getStatus(p), Module1.HistoryData__getResult(p));
+                Button btnDetail = new Button();
+                btnDetail.Location = new Point(495, y);
+                btnDetail.Size = new Size(60, 22);
+                btnDetail.Text = "詳細";
+                btnDetail.Tag = iRow;
+                btnDetail.Click += new EventHandler(this.btnDetail_Click);
+                this.pnlHistoryList.Controls.Add(lblTo);
+                this.pnlHistoryList.Controls.Add(lblState);
+                this.pnlHistoryList.Controls.Add(btnDetail);
+            }
+            this.pnlHistoryList.ResumeLayout(false);
+            this.lblCurrentPage.Text = Convert.ToString(iOffset + 1);
+            this.lblLastPage.Text = Convert.ToString(Math.Max(1, (iCount + ROW_MAX - 1) / ROW_MAX));
+            this.hideProcessingScreen();
+            return 0;
+        }
+    }
+}

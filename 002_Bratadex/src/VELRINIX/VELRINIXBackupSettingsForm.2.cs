@@ -26,7 +26,7 @@ namespace VELRINIX
                 int rc = Module1.jtr(rr.ResponseHeader);
                 return 0 != rc ? rc : Module1.ERR_COMMUNICATION;
             }
-            System.Xml.Linq.XElement x = System.Xml.Linq.XDocument.Parse(rr.XmlString).Root;
+            System.Xml.Linq.XElement x = System.Xml.Linq.XDocument.Parse(rr.XmlString.TrimStart((char)0xFEFF)).Root;
             System.Xml.Linq.XElement xFile = x.Element("file") ?? x;
             if (null == p_cFileData)
                 p_cFileData = Module1.idf(Module1.@new((uint)sizeof(FileData)));

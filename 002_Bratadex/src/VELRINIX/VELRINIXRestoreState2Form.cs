@@ -150,14 +150,35 @@ namespace VELRINIX
 			int rc = resultCode(rr);
 			if (0 != rc)
 				return rc;
-			System.Xml.Linq.XElement x = System.Xml.Linq.XDocument.Parse(rr.XmlString).Root;
+			System.Xml.Linq.XElement x = System.Xml.Linq.XDocument.Parse(rr.XmlString.TrimStart((char)0xFEFF)).Root;
 			System.Xml.Linq.XElement xFile = x.Element("file") ?? x;
 			string sName = (string)xFile.Element("file_name") ?? (string)xFile.Element("name") ?? sFileId;
-			string sType = (string)xFile.Element("file_type") ?? "";
-			if ("1" == sType || "folder" == sType)
+			if ("1" == (string)xFile.Element("folder_flg"))
 			{
+				// A folder: its tree is made again below the PC folder and every file downloaded.
 				string sDir = Path.Combine(sToPath, sName);
 				Directory.CreateDirectory(sDir);
+				Bratadex.Http.VELRINIX.CInterfaceGetSecurityRelativePathList cPaths = new Bratadex.Http.VELRINIX.CInterfaceGetSecurityRelativePathList();
+				cPaths.FileId = sFileId;
+				cPaths.SessionId = sSessionId;
+				rr = cPaths.SyncRequest();
+				rc = resultCode(rr);
+				if (0 != rc)
+					return rc;
+				foreach (Tuple<string, string, bool> oEntry in cPaths.GetEntries(rr))
+				{
+					if (worker.CancellationPending)
+						return 0;
+					string sPath = Path.Combine(sDir, oEntry.Item1.Replace('/', Path.DirectorySeparatorChar));
+					if (oEntry.Item3)
+					{
+						Directory.CreateDirectory(sPath);
+						continue;
+					}
+					rc = this.download(oEntry.Item2, sTargetDate, sPath, sSessionId);
+					if (0 != rc)
+						return rc;
+				}
 				return 0;
 			}
 			return this.download(sFileId, sTargetDate, Path.Combine(sToPath, sName), sSessionId);

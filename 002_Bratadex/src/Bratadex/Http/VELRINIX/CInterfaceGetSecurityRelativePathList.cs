@@ -37,11 +37,23 @@ namespace Bratadex.Http.VELRINIX
 		{
 			List<String> lstPath = new List<String>();
 			if (String.IsNullOrEmpty(rr.XmlString)) return lstPath;
-			foreach (XElement x in XDocument.Parse(rr.XmlString).Root.Elements("path"))
+			foreach (XElement x in XDocument.Parse(rr.XmlString.TrimStart((char)0xFEFF)).Root.Elements("path"))
 			{
 				lstPath.Add(x.Value);
 			}
 			return lstPath;
+		}
+
+		/// <summary>The entries of a reply: relative path, file ID and whether it is a folder.</summary>
+		public List<Tuple<String, String, Boolean>> GetEntries(CRequestResult rr)
+		{
+			List<Tuple<String, String, Boolean>> lstEntry = new List<Tuple<String, String, Boolean>>();
+			if (String.IsNullOrEmpty(rr.XmlString)) return lstEntry;
+			foreach (XElement x in XDocument.Parse(rr.XmlString.TrimStart((char)0xFEFF)).Root.Elements("path"))
+			{
+				lstEntry.Add(Tuple.Create(x.Value, (String)x.Attribute("file_id"), "1" == (String)x.Attribute("folder_flg")));
+			}
+			return lstEntry;
 		}
 
 		protected override Boolean OnRequest()

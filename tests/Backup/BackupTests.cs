@@ -1,0 +1,196 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Threading;
+using System.Windows.Forms;
+using Bratadex.Http;
+using Bratadex.Http.ResponseData;
+using Bratadex.Http.VELRINIX;
+using Tests.Http;
+using VELRINIX;
+using Xunit;
+
+namespace Tests.Backup
+{
+    // The auto-backup run and the restore through the program's own windows (not shown) against
+    // stubs/Server: a PC folder with files and a subfolder is backed up into a destination folder of
+    // the backup area; the run's detail (BackupDetail_<id>.txt) tells each file's state.
+    public unsafe class BackupTests : IClassFixture<ServerFixture>, IDisposable
+    {
+        private readonly ServerFixture m_server;
+        private readonly string m_sPcDir;
+        private readonly string m_sAccountId = "backup-test-" + Guid.NewGuid().ToString("N");
+        private readonly string m_sBackupId = "20260101000000000";
+        private readonly LoginData* m_pLogin;
+        private readonly ConnectSettings* m_pConnect;
+        private readonly BackupSettings* m_pSettings;
+        private readonly HistoryList* m_pHistoryList;
+        private readonly byte* m_pForceLogout;
+        private readonly string m_sToFolderId;
+
+        private static char* S(string s) => (char*)Marshal.StringToHGlobalUni(s);
+
+        public BackupTests(ServerFixture server)
+        {
+            m_server = server;
+            m_sPcDir = Path.Combine(Path.GetTempPath(), "backup-pc-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(m_sPcDir, "sub"));
+            File.WriteAllText(Path.Combine(m_sPcDir, "a.txt"), "first file");
+            File.WriteAllBytes(Path.Combine(m_sPcDir, "sub", "b.bin"), Enumerable.Range(0, 3 * 1024 * 1024).Select(i => (byte)(i * 7)).ToArray());
+            string root = ((CUploadFolder)new CInterfaceUploadFolder { SessionId = server.SessionId, TargetFolder = FolderType.Backup }.SyncRequest().XmlData).FileId;
+            m_sToFolderId = ((CCreateFolder)new CInterfaceCreateFolder { FileId = root, SessionId = server.SessionId, FolderName = "PC-" + Guid.NewGuid().ToString("N") }.SyncRequest().XmlData).FileId;
+
+            m_pLogin = (LoginData*)Module1.@new((uint)sizeof(LoginData));
+            m_pLogin->m_sAccountId = S(m_sAccountId);
+            m_pConnect = (ConnectSettings*)Module1.@new((uint)sizeof(ConnectSettings));
+            m_pConnect->m_sJSessionId = S(server.SessionId);
+            BackupFolderData f = default(BackupFolderData);
+            f.m_sClientAutobackupId = S(m_sBackupId);
+            f.m_sFromPath = S(m_sPcDir);
+            f.m_sToFolderId = S(m_sToFolderId);
+            m_pSettings = (BackupSettings*)Module1.@new((uint)sizeof(BackupSettings));
+            BackupSettings.addFolder(m_pSettings, &f);
+            m_pHistoryList = (HistoryList*)Module1.@new((uint)sizeof(HistoryList));
+            m_pForceLogout = (byte*)Module1.@new(8);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(m_sPcDir, true);
+            string dir = Module1.DataFolder(m_sAccountId);
+            Directory.Delete(dir, true);
+        }
+
+        private HistoryData* History()
+        {
+            if (0 < Module1.ikh(m_pHistoryList)) return Module1.ikj(m_pHistoryList, 0);
+            HistoryData h = default(HistoryData);
+            h.m_sClientAutobackupId = S(m_sBackupId);
+            h.m_chKind = '1';
+            h.m_chStatus = '4';
+            return HistoryList.add(m_pHistoryList, &h);
+        }
+
+        // One run "now" ('2'): the state window runs it hidden; returns it after BackupCompleted.
+        private VELRINIXBackupState2Form Run(Action<VELRINIXBackupState2Form> whileRunning = null)
+        {
+            var done = new ManualResetEvent(false);
+            var form = new VELRINIXBackupState2Form(History(), '2');
+            form.setLoginData(m_pLogin);
+            form.setConnectSettings(m_pConnect);
+            form.setBackupSettings(m_pSettings);
+            form.setBackupHistoryList(m_pHistoryList);
+            form.setForceLogout(m_pForceLogout);
+            form.setNotifyIcon(new NotifyIcon());
+            form.BackupCompleted += delegate { done.Set(); };
+            form.exec();
+            whileRunning?.Invoke(form);
+            Assert.True(done.WaitOne(60000), "the run did not end");
+            return form;
+        }
+
+        // relative path -> (status at completion, error status), from the run's saved detail
+        private Dictionary<string, string> Detail()
+        {
+            var list = ((BackupFileList*)Module1.@new(64))->Construct();
+            Assert.Equal(0, Module1.BackupFileList__load(list, m_sAccountId, m_sBackupId));
+            var d = new Dictionary<string, string>();
+            for (int i = 0; i < Module1.BackupFileList__getCount(list); i++)
+            {
+                BackupFileData* p = Module1.BackupFileList__getAt(list, i);
+                d[new string(p->GetUploadRelativePath())] = "" + (char)p->GetStatusAtComplete() + p->GetErrorStatus();
+            }
+            return d;
+        }
+
+        private List<Tuple<string, string, bool>> ServerTree()
+        {
+            var c = new CInterfaceGetSecurityRelativePathList { FileId = m_sToFolderId, SessionId = m_server.SessionId };
+            return c.GetEntries(c.SyncRequest());
+        }
+
+        [Fact]
+        public void BackupUploadsTheTreeSkipsUnchangedFilesAndRestoresAFile()
+        {
+            Run();
+            Assert.Equal(new[] { "a.txt", "sub", "sub/b.bin" }, ServerTree().Select(x => x.Item1).OrderBy(x => x).ToArray());
+            Assert.Equal("10", Detail()["sub/b.bin"]);
+            Assert.Equal('1', Module1.HistoryData__getStatus(History()));
+
+            // second run: the changed file goes again, the unchanged one is skipped ('3')
+            File.WriteAllText(Path.Combine(m_sPcDir, "a.txt"), "changed");
+            File.SetLastWriteTimeUtc(Path.Combine(m_sPcDir, "a.txt"), DateTime.UtcNow.AddMinutes(5));
+            Run();
+            var detail = Detail();
+            Assert.Equal("10", detail["a.txt"]);
+            Assert.Equal("30", detail["sub/b.bin"]);
+            Assert.Equal("40", detail["sub"]);
+
+            // restore the backed-up big file into another PC folder, byte for byte
+            string sTo = Path.Combine(m_sPcDir, "restored");
+            Directory.CreateDirectory(sTo);
+            HistoryData h = default(HistoryData);
+            h.m_sClientRestoreId = S("r1");
+            h.m_sClientAutobackupId = S(ServerTree().First(x => x.Item1 == "sub/b.bin").Item2);
+            h.m_sMessage = S("");
+            h.m_sFromPath = S(sTo);
+            var restoreList = (HistoryList*)Module1.@new((uint)sizeof(HistoryList));
+            var done = new ManualResetEvent(false);
+            var restore = new VELRINIXRestoreState2Form(HistoryList.add(restoreList, &h), '2');
+            restore.setLoginData(m_pLogin);
+            restore.setConnectSettings(m_pConnect);
+            restore.setRestoreHistoryList(restoreList);
+            restore.setForceLogout(m_pForceLogout);
+            restore.setNotifyIcon(new NotifyIcon());
+            restore.RestoreCompleted += delegate { done.Set(); };
+            restore.exec();
+            Assert.True(done.WaitOne(60000));
+            Assert.Equal(File.ReadAllBytes(Path.Combine(m_sPcDir, "sub", "b.bin")), File.ReadAllBytes(Path.Combine(sTo, "b.bin")));
+            Assert.False(restore.getErrorSkipFlg());
+        }
+
+        [Fact]
+        public void AFolderGoneOnTheServerIsCreatedAgainBeforeItsFiles()
+        {
+            Run();
+            // the previous run's detail now names a folder ID the server does not know (1106)
+            var list = ((BackupFileList*)Module1.@new(64))->Construct();
+            Module1.BackupFileList__load(list, m_sAccountId, m_sBackupId);
+            for (int i = 0; i < Module1.BackupFileList__getCount(list); i++)
+            {
+                BackupFileData* p = Module1.BackupFileList__getAt(list, i);
+                if (new string(p->GetUploadRelativePath()) == "sub") p->m_sFolderFileId = S("999999");
+            }
+            fixed (char* a = m_sAccountId) fixed (char* id = m_sBackupId) list->EndUpdate(a, id);
+            File.WriteAllText(Path.Combine(m_sPcDir, "sub", "b.bin"), "changed");
+            File.SetLastWriteTimeUtc(Path.Combine(m_sPcDir, "sub", "b.bin"), DateTime.UtcNow.AddMinutes(5));
+
+            VELRINIXBackupState2Form form = Run();
+            Assert.False(form.getErrorSkipFlg());
+            Assert.Equal("10", Detail()["sub"]);
+            Assert.Equal("10", Detail()["sub/b.bin"]);
+        }
+
+        [Fact]
+        public void AFileThatFailsIsSkippedAndTheRunGoesOn()
+        {
+            // the destination is gone: every upload answers 1106 and is recorded as failed
+            BackupFolderData* f = Module1.jzv(m_pSettings, 0);
+            f->m_sToFolderId = S("999998");
+            VELRINIXBackupState2Form form = Run();
+            Assert.True(form.getErrorSkipFlg());
+            Assert.Equal('9', Module1.HistoryData__getResult(History()));
+            Assert.All(Detail().Values, v => Assert.Equal('2', v[0]));
+        }
+
+        [Fact]
+        public void ACancelledRunIsRecordedAsInterrupted()
+        {
+            VELRINIXBackupState2Form form = Run(f => f.cancel('3'));
+            Assert.Equal('2', Module1.HistoryData__getStatus(History()));
+            Assert.Equal('1', History()->m_chCancelFlg);
+        }
+    }
+}

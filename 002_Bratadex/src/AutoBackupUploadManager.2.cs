@@ -24,8 +24,9 @@ partial class AutoBackupUploadManager
                 for (int i = 0; i < Module1.BackupFileList__getCount(pPrevious); i++)
                 {
                     BackupFileData* p = Module1.BackupFileList__getAt(pPrevious, i);
-                    // The state compared with is the one the previous run ended with.
-                    p->m_chStatus = (char)p->GetStatusAtComplete();
+                    // The state compared with is the one the previous run ended with; a file it found
+                    // unchanged ('3') counts as backed up ('4').
+                    p->m_chStatus = '3' == p->GetStatusAtComplete() ? '4' : (char)p->GetStatusAtComplete();
                     oPrevious[Module1.str(p->GetUploadRelativePath()) ?? ""] = new CBratadexBackupFileDataAttribute(p);
                 }
             }

@@ -28,13 +28,13 @@ namespace VELRINIX
 			}
 		}
 
-		/// <summary>The index of the window running (not displaying, mode '4') the backup of that ID, or -1.</summary>
+		/// <summary>The index of the window running the backup of that ID (not one that only displays, mode '4', or has ended, '0'), or -1.</summary>
 		private int searchExecIdx(char* pa_chClientAutobackupId)
 		{
 			string sId = new string(pa_chClientAutobackupId);
 			for (int intIdx = 0; intIdx < m_p_cBackupState2FormList.Count; intIdx++) {
 				VELRINIXBackupState2Form objForm = (VELRINIXBackupState2Form)m_p_cBackupState2FormList[intIdx];
-				if ('4' != objForm.getMode() && sId == objForm.getClientAutobackupId()) {
+				if ('4' != objForm.getMode() && '0' != objForm.getMode() && sId == objForm.getClientAutobackupId()) {
 					return intIdx;
 				}
 			}

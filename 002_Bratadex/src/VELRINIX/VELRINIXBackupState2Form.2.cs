@@ -16,6 +16,8 @@ namespace VELRINIX
     {
         /// <summary>Rows of the file list a page.</summary>
         const int PAGE_ROWS = 100;
+        /// <summary>The UI thread's context (the window is made there), on which the uploader threads are started.</summary>
+        SynchronizationContext m_oUiContext;
 
         public unsafe VELRINIXBackupState2Form(HistoryData* p_cHistoryData, char chMode)
         {
@@ -28,6 +30,7 @@ namespace VELRINIX
             this.m_hConnectSettingsMutex = Module1.CreateMutex("VELRINIXConnectSettings");
             this.m_hBackupSettingsMutex = Module1.CreateMutex("VELRINIXBackupSettings");
             this.m_oBackupManager = new AutoBackupUploadManager();
+            this.m_oUiContext = SynchronizationContext.Current;
             this.Disposed += delegate { this.m_oBackupManager.Dispose(); };
         }
 
@@ -111,7 +114,10 @@ namespace VELRINIX
             {
                 this.m_oUploaderThread.Add(oUploader);
             }
-            this.Invoke(new MethodInvoker(delegate { oUploader.RunWorkerAsync(); }));
+            if (null != this.m_oUiContext)
+                this.m_oUiContext.Send(delegate { oUploader.RunWorkerAsync(); }, null);
+            else
+                oUploader.RunWorkerAsync();
             oUploader.GetCompleteEvent().WaitOne();
 
             oManager.EndUpdate();
@@ -234,7 +240,6 @@ namespace VELRINIX
                 if (0 != rc)
                     throw new Exception(Convert.ToString(rc));
             }
-            ((BackgroundWorker)sender).ReportProgress(0, new object[] { -2, DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss") });
         }
 
         /// <summary>
@@ -263,6 +268,8 @@ namespace VELRINIX
                 this.BackupCompleted(this, EventArgs.Empty);
             if (this.Visible)
                 dispFileList();
+            else
+                this.Dispose();
         }
         #endregion
 

@@ -28,13 +28,13 @@ namespace VELRINIX
 			}
 		}
 
-		/// <summary>The index of the window running (not displaying, mode '4') the restore of that ID, or -1.</summary>
+		/// <summary>The index of the window running the restore of that ID (not one that only displays, mode '4', or has ended, '0'), or -1.</summary>
 		unsafe private int searchExecIdx(char* pa_chClientRestoreId)
 		{
 			string sId = new string(pa_chClientRestoreId);
 			for (int i = 0; i < this.m_p_cRestoreState2FormList.Count; i++) {
 				VELRINIXRestoreState2Form cForm = (VELRINIXRestoreState2Form)this.m_p_cRestoreState2FormList[i];
-				if ('4' != cForm.getMode() && sId == cForm.getClientRestoreId()) {
+				if ('4' != cForm.getMode() && '0' != cForm.getMode() && sId == cForm.getClientRestoreId()) {
 					return i;
 				}
 			}

@@ -241,6 +241,8 @@ namespace VELRINIX
 				this.RestoreManagementCallback(this, EventArgs.Empty);
 			if (null != this.RestoreCompleted)
 				this.RestoreCompleted(this, EventArgs.Empty);
+			if (!this.Visible)
+				this.Dispose();
 		}
 
 		private void btnBack_Click(object sender, EventArgs e)

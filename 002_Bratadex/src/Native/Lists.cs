@@ -64,14 +64,18 @@ public unsafe struct TagList
 /// <summary>One notice from the server.</summary>
 public unsafe struct NoticeData
 {
-    internal const int NS = 4;
-    public char* m_sNoticeId, m_sMessage, m_sTransition, m_sSharePage;
+    internal const int NS = 5;
+    public char* m_sNoticeId, m_sMessage, m_sTransition, m_sSharePage, m_sInstaller;
     /// <summary>'1': a notice that runs out (m_iRemain days left).</summary>
     public char m_chType;
     public int m_iRemain;
     /// <summary>The notice offers a "don't show again" box.</summary>
     public bool m_bChecked;
+    /// <summary>An update notice: it offers to download and run the installer m_sInstaller names.</summary>
+    public bool m_bUpdate;
 
+    public static bool IsUpdate(NoticeData* p) => p->m_bUpdate;
+    public static char* getInstaller(NoticeData* p) => p->m_sInstaller;
     public static char* getMessage(NoticeData* p) => p->m_sMessage;
     public static char* getITransition(NoticeData* p) => p->m_sTransition;
     public static char* getGIT_share(NoticeData* p) => p->m_sSharePage;

@@ -1,0 +1,208 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Runtime.Serialization;
+using System.Threading.Tasks;
+using System.Xml.Linq;
+using Bratadex.Http.VELRINIX;
+using Xunit;
+
+namespace Tests.Notices
+{
+    // The stand-in server with a notices file: n0 (read this session), n1 (a banner, pages, the
+    // "show next time" box) and n2 (an update notice naming setup.exe).
+    public sealed class NoticeServer : IDisposable
+    {
+        public readonly string Dir, SessionId;
+        public readonly byte[] Installer = Enumerable.Range(0, 5000).Select(i => (byte)(i * 7)).ToArray();
+        private readonly Process m_proc;
+
+        public NoticeServer()
+        {
+            Dir = Path.Combine(Path.GetTempPath(), "notice-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Dir);
+            File.WriteAllText(Path.Combine(Dir, "accounts.txt"), "user1\tpass1\tuser1@example.com\tUser1\t\n");
+            File.WriteAllText(Path.Combine(Dir, "notices.txt"),
+                "n0\told\n" +
+                "n1\tline1\\nline2\tbanner.png\thttps://example.com/plan\thttps://example.com/share\t0\t\t1\t1\t3\n" +
+                "n2\tnew version\t\t\t\t1\tsetup.exe\t0\n");
+            File.WriteAllBytes(Path.Combine(Dir, "setup.exe"), Installer);
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(root, "stubs"))) root = Path.GetDirectoryName(root.TrimEnd('/', '\\'));
+            string exe = Path.Combine(root, "stubs", "Server", "bin", "Debug", "net48", "Server.exe");
+            m_proc = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" {port} \"{Dir}\"")
+            { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
+            m_proc.StandardOutput.ReadLine();
+            CInterface.Protocol = '1';
+            CInterface.DomainIpv4 = "http://127.0.0.1:" + port;
+            using (var wc = new WebClient())
+            {
+                byte[] r = wc.UploadValues(CInterface.DomainIpv4 + "/service/velrinix/login",
+                    new NameValueCollection { { "login_id", "user1" }, { "password", "pass1" } });
+                SessionId = XDocument.Parse(System.Text.Encoding.UTF8.GetString(r)).Root.Element("session_id").Value;
+            }
+        }
+
+        public void Dispose()
+        {
+            m_proc.StandardInput.Close();
+            if (!m_proc.WaitForExit(5000)) m_proc.Kill();
+            Directory.Delete(Dir, true);
+        }
+    }
+
+    public unsafe class NoticeTests : IClassFixture<NoticeServer>, IDisposable
+    {
+        static readonly Type App = typeof(VELRINIX.VELRINIXNoticeForm).Assembly.GetType("VELRINIX.VELRINIXApp");
+        readonly NoticeServer m_server;
+        readonly string m_sOldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+        readonly string m_sDir = Path.Combine(Path.GetTempPath(), "noticetest_" + Guid.NewGuid().ToString("N"));
+
+        public NoticeTests(NoticeServer server)
+        {
+            m_server = server;
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_sDir);
+        }
+
+        public void Dispose()
+        {
+            App.GetField("m_p_cConnectSettings").SetValue(null, Pointer.Box(null, typeof(ConnectSettings*)));
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_sOldConfig);
+            if (Directory.Exists(m_sDir)) Directory.Delete(m_sDir, true);
+        }
+
+        static char* Str(string s) => (char*)Marshal.StringToHGlobalUni(s);
+
+        // The App's workers, on an App whose start (login screen, tray) is not run.
+        object NewApp()
+        {
+            var c = (ConnectSettings*)Module1.@new((uint)sizeof(ConnectSettings));
+            Module1._setjsessionid(c, Str(m_server.SessionId));
+            App.GetField("m_p_cConnectSettings").SetValue(null, Pointer.Box(c, typeof(ConnectSettings*)));
+            return FormatterServices.GetUninitializedObject(App);
+        }
+
+        static DoWorkEventArgs Run(object app, string worker, object arg)
+        {
+            var e = new DoWorkEventArgs(arg);
+            App.GetMethod(worker).Invoke(app, new object[] { new BackgroundWorker { WorkerSupportsCancellation = true }, e });
+            return e;
+        }
+
+        [Fact]
+        public void UnreadNoticesAreFetchedAndAnUpdateNoticeDownloadsItsInstaller()
+        {
+            object app = NewApp();
+            var e = Run(app, "bwNotice_DoWork", new object[] { m_server.SessionId, new HashSet<string> { "n0" } });
+            var list = (NoticeList*)(IntPtr)e.Result;
+            Assert.Equal(2, LibWrapper.ipv(list));
+            NoticeData* n1 = LibWrapper.ipx(list, 0), n2 = LibWrapper.ipx(list, 1);
+            Assert.Equal("n1", new string(LibWrapper.imr(n1)));
+            Assert.Equal("line1\nline2", new string(NoticeData.getMessage(n1)));
+            Assert.Equal("https://example.com/share", new string(NoticeData.getGIT_share(n1)));
+            Assert.True(NoticeData.IsChecked(n1));
+            Assert.Equal('1', LibWrapper.imt(n1));
+            Assert.Equal(3, LibWrapper.inj(n1));
+            Assert.False(NoticeData.IsUpdate(n1));
+            Assert.True(NoticeData.IsUpdate(n2));
+            Assert.False(NoticeData.IsChecked(n2));
+
+            // The update: the installer the notice names, byte for byte.
+            string path = Path.Combine(m_sDir, "setup.exe");
+            Directory.CreateDirectory(m_sDir);
+            App.GetField("m_pa_chInstallerDownloadUrl").SetValue(app, Pointer.Box(Str("notice/n2/installer"), typeof(char*)));
+            App.GetField("m_pa_chInstallerPath").SetValue(app, Pointer.Box(Str(path), typeof(char*)));
+            Run(app, "bwUpdate_DoWork", null);
+            Assert.Equal(m_server.Installer, File.ReadAllBytes(path));
+            LibWrapper.ipu(list);
+            LibWrapper.delete(list);
+        }
+
+        [Fact]
+        public void AMissingInstallerFailsWithTheServersCode()
+        {
+            object app = NewApp();
+            App.GetField("m_pa_chInstallerDownloadUrl").SetValue(app, Pointer.Box(Str("notice/n1/installer"), typeof(char*)));
+            App.GetField("m_pa_chInstallerPath").SetValue(app, Pointer.Box(Str(Path.Combine(m_sDir, "x")), typeof(char*)));
+            var ex = Assert.Throws<TargetInvocationException>(() => Run(app, "bwUpdate_DoWork", null));
+            Assert.Equal("1106", ex.InnerException.Message);
+        }
+
+        [Fact]
+        public void ANoticeSetNotToShowAgainStaysSuppressedAfterARestart()
+        {
+            var d = (NoticeData*)Module1.@new((uint)sizeof(NoticeData));
+            char* id = Str("n1");
+            d->m_sNoticeId = id;
+            NoticeData.setIsDisplayMessageNext(d, false);
+            // A new run reads HiddenNotices.txt again.
+            Assert.True(LibWrapper.iqc(null, id));
+            NoticeData.setIsDisplayMessageNext(d, true);
+            Assert.False(LibWrapper.iqc(null, id));
+        }
+
+        [Fact]
+        public void OnlyHttpAndHttpsPagesReachTheBrowser()
+        {
+            MethodInfo open = typeof(VELRINIX.VELRINIXNoticeForm).GetMethod("openWebPage", BindingFlags.NonPublic | BindingFlags.Static);
+            // Other schemes and relative addresses return before Process.Start (which, under Mono
+            // with no browser, throws for anything it is given).
+            foreach (string url in new[] { "file:///nonexistent/x", "javascript:alert(1)", "ftp://example.com/x", "notice/n1", "" })
+            {
+                open.Invoke(null, new object[] { url });
+            }
+            var ex = Assert.Throws<TargetInvocationException>(() => open.Invoke(null, new object[] { "http://example.invalid/plan" }));
+            Assert.IsType<Win32Exception>(ex.InnerException);
+        }
+
+        [Fact]
+        public void TheExportZipsTheSettingsFilesAndABusyExportRefusesASecond()
+        {
+            Assert.Equal(0, LibWrapper.kid());
+            string data = Module1.DataFolder();
+            File.WriteAllText(Path.Combine(data, "NoticeSettings.txt"), "m_bDispExpiredNotice=True\n");
+            Directory.CreateDirectory(Path.Combine(data, "acc1"));
+            File.WriteAllText(Path.Combine(data, "acc1", "BackupHistory.txt"), "h\n");
+            // A pipe holds the worker inside the export until the test writes to it.
+            string fifo = Path.Combine(data, "hold.log");
+            Process.Start(new ProcessStartInfo("mkfifo", "\"" + fifo + "\"") { UseShellExecute = false }).WaitForExit();
+            string outDir = Path.Combine(m_sDir, "out");
+            Directory.CreateDirectory(outDir);
+
+            var zip = new DalbeNo.CBratadexZipThread();
+            const BindingFlags Own = BindingFlags.NonPublic | BindingFlags.Instance;
+            var bw = (BackgroundWorker)typeof(DalbeNo.CBratadexZipThread).GetField("m_bw", Own).GetValue(zip);
+            // The result box is a modal dialog: the test reads the zip instead.
+            bw.RunWorkerCompleted -= (RunWorkerCompletedEventHandler)Delegate.CreateDelegate(typeof(RunWorkerCompletedEventHandler), zip,
+                typeof(DalbeNo.CBratadexZipThread).GetMethod("OnRunWorkerCompleted", Own));
+            bw.RunWorkerAsync(new object[] { outDir });
+            // The callers show 3002 on IsBusy; Run itself starts nothing while busy.
+            Assert.True(zip.IsBusy());
+            Assert.False(zip.Run(null));
+            Assert.True(Task.Run(() => File.WriteAllText(fifo, "log")).Wait(10000));
+            for (int i = 0; i < 200 && zip.IsBusy(); i++) System.Threading.Thread.Sleep(50);
+
+            string file = Assert.Single(Directory.GetFiles(outDir, "*.zip"));
+            using (ZipArchive z = new ZipArchive(File.OpenRead(file)))
+            {
+                var names = z.Entries.Select(x => x.FullName).ToList();
+                Assert.Contains("NoticeSettings.txt", names);
+                Assert.Contains("acc1/BackupHistory.txt", names);
+                using (var r = new StreamReader(z.GetEntry("hold.log").Open())) Assert.Equal("log", r.ReadToEnd());
+            }
+        }
+    }
+}

@@ -155,8 +155,8 @@ namespace VelrinixServer
             {
                 var j = Store.D.CsvJobs.LastOrDefault(x => x.Owner == q.A.Id && x.SaveFileId != null) ?? throw Missing("csv");
                 var f = Store.Get(long.Parse(j.SaveFileId)) ?? throw Missing("csv");
-                var data = File.ReadAllBytes(Store.Blob(f.Id));
-                return new Bin { Data = data, Type = "text/csv", FileSize = data.Length };
+                var data = Zip(j.FileName, File.ReadAllBytes(Store.Blob(f.Id)));
+                return new Bin { Data = data, Type = "application/zip", FileSize = data.Length };
             });
 
             // --- address book ---
@@ -198,6 +198,17 @@ namespace VelrinixServer
             });
         }
 
+        /// <summary>A zip holding one file.</summary>
+        static byte[] Zip(string name, byte[] data)
+        {
+            using (var ms = new MemoryStream())
+            {
+                using (var z = new System.IO.Compression.ZipArchive(ms, System.IO.Compression.ZipArchiveMode.Create, true))
+                using (var s = z.CreateEntry(name).Open()) s.Write(data, 0, data.Length);
+                return ms.ToArray();
+            }
+        }
+
         static string KanaRow(string furigana)
         {
             if (string.IsNullOrEmpty(furigana)) return "other";
@@ -226,7 +237,7 @@ namespace VelrinixServer
             s.Message = q.P("message") ?? "";
             s.Updated = Store.Now();
             var members = q.All("account_id[]").Where(id => (Store.Account(id) ?? throw Missing("account " + id)) != null).Distinct().ToList();
-            s.Unread = s.Unread.Union(members.Except(s.Members)).Where(m => m != q.A.Id).ToList();
+            s.Unread = s.Unread.Union(new[] { n.Owner }.Concat(members)).Where(m => m != q.A.Id).Distinct().ToList();
             s.Members = new[] { n.Owner }.Concat(members).Distinct().ToList();
         }
 

@@ -898,13 +898,13 @@ namespace VELRINIX
         }
 
         // イベント：メニュークリック>同期編集
-        public void tmiSyncEdit_Click(object sender, EventArgs e)
+        public unsafe void tmiSyncEdit_Click(object sender, EventArgs e)
         {
             VELRINIXListViewItem fbslvSelectedItem;
 
             fbslvSelectedItem = getSelectedListViewItem(this.lvFileList);
             // Needs a selected item that carries file data. If either is missing, nothing happens.
-            if ((null == fbslvSelectedItem) || (IntPtr.Zero == fbslvSelectedItem.getFileData()))
+            if ((null == fbslvSelectedItem) || (IntPtr.Zero == (IntPtr)fbslvSelectedItem.getFileData()))
             {
                 return;
             }
@@ -912,9 +912,9 @@ namespace VELRINIX
         }
 
         // イベント：メニュークリック>同期削除
-        public void tmiSyncDelete_Click(object sender, EventArgs e)
+        public unsafe void tmiSyncDelete_Click(object sender, EventArgs e)
         {
-            IntPtr pSelectedFilesFileData = getSelectedFileData(this.lvFileList);
+            IntPtr pSelectedFilesFileData = (IntPtr)getSelectedFileData(this.lvFileList);
 
             // With no file data for the selection, nothing is deleted.
             if (IntPtr.Zero == pSelectedFilesFileData)
@@ -925,12 +925,12 @@ namespace VELRINIX
         }
 
         // イベント：メニュークリック>同期詳細
-        public void tmiSyncDetail_Click(object sender, EventArgs e)
+        public unsafe void tmiSyncDetail_Click(object sender, EventArgs e)
         {
             VELRINIXListViewItem fbslvSelectedItem;
 
             fbslvSelectedItem = getSelectedListViewItem(this.lvFileList);
-            if ((null == fbslvSelectedItem) || (IntPtr.Zero == fbslvSelectedItem.getFileData()))
+            if ((null == fbslvSelectedItem) || (IntPtr.Zero == (IntPtr)fbslvSelectedItem.getFileData()))
             {
                 return;
             }

@@ -1,0 +1,336 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Bratadex.Http.VELRINIX;
+using VELRINIXCmd;
+
+namespace VELRINIX
+{
+    /// <summary>
+    /// フォルダ一覧: 共有フォルダの作成・編集・削除・詳細、自動削除の設定と通知メールの設定
+    /// </summary>
+    public partial class VELRINIXFolderListForm
+    {
+        // 共有フォルダの削除中フラグ
+        private bool m_bSyncFolderDeleting;
+
+        /// <summary>
+        /// 共有フォルダを作成する (作成後、親フォルダの下にツリーとリストへ加える)
+        /// </summary>
+        public unsafe void addSyncFolder(FileData* pParentFileData)
+        {
+            string strFolderName, strMessage;
+            int iLimitCapacity;
+            decimal dUsedCapacity;
+            List<string> lstAccountId;
+            using (VELRINIXSyncFolderInputForm frm = new VELRINIXSyncFolderInputForm(CmdUtil.SessionId()))
+            {
+                if (DialogResult.OK != frm.ShowDialog(this))
+                {
+                    return;
+                }
+                strFolderName = frm.FolderName;
+                iLimitCapacity = frm.LimitCapacity;
+                dUsedCapacity = frm.UsedCapacity;
+                lstAccountId = frm.AccountId;
+                strMessage = frm.Message;
+            }
+            FileDetailCmd cmd = new FileDetailCmd(strSessionId =>
+            {
+                CInterfaceSyncCreateFolder api = new CInterfaceSyncCreateFolder();
+                api.SessionId = strSessionId;
+                api.FolderName = strFolderName;
+                api.LimitCapacity = iLimitCapacity;
+                api.UsedCapacity = dUsedCapacity;
+                api.AccountId = lstAccountId;
+                api.Message = strMessage;
+                return (string)CmdUtil.Request(api).Element("file").Element("file_id");
+            });
+            IntPtr pParent = (IntPtr)pParentFileData;
+            (new SynchronizedExecutor(cmd, (command, param, perc) => OnSyncFolderAdded(command, pParent, perc), new OnAPIError(OnSyncFolderAddErr))).execute();
+        }
+
+        // フォルダ作成 作成後
+        private unsafe bool OnSyncFolderAdded(ICommand command, object param, double perc)
+        {
+            FileDetailCmd cmd = (FileDetailCmd)command;
+            if (null != cmd.PFileData)
+            {
+                addFileDataToTreeList((FileData*)(IntPtr)param, cmd.PFileData);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// リストビューに項目を加える (表示は UpdateTreeList と同じ: 名前はツールチップと6列目)
+        /// </summary>
+        private unsafe int addListViewItem(VELRINIXListView listView, FileData* p_cFileData)
+        {
+            String fileName = new String(FileData.getFileName(p_cFileData));
+            VELRINIXListViewItem item = new VELRINIXListViewItem();
+            item.Text = "　\n　";
+            item.ToolTipText = fileName;
+            while (item.SubItems.Count < 6)
+            {
+                item.SubItems.Add("");
+            }
+            item.SubItems[5].Text = fileName;
+            item.ImageKey = "dir_sync_owner";
+            item.setFileData(p_cFileData);
+            listView.Items.Add(item);
+            return (int)MID.NO_ERR;
+        }
+
+        /// <summary>
+        /// 共有フォルダの名前・容量・メンバーを変更する (変更後、ツリーとリストを更新する)
+        /// </summary>
+        /// <param name="item">対象のリスト項目</param>
+        /// <param name="bInput">入力画面を表示する</param>
+        public unsafe void editSyncFolder(VELRINIXListViewItem item, bool bInput)
+        {
+            FileData* pData = item.getFileData();
+            string strFileId = Module1.str(Module1.idm(pData));
+            string strSessionId = CmdUtil.SessionId();
+            XElement file;
+            try
+            {
+                CInterfaceSyncGetFolderDetail detail = new CInterfaceSyncGetFolderDetail();
+                detail.SessionId = strSessionId;
+                detail.FileId = strFileId;
+                file = CmdUtil.Request(detail).Element("file");
+            }
+            catch (Exception ex)
+            {
+                ProcessError(Convert.ToInt32(ex.Message));
+                return;
+            }
+            string strFolderName, strMessage;
+            int iLimitCapacity;
+            decimal dUsedCapacity;
+            List<string> lstAccountId;
+            using (VELRINIXSyncFolderInputForm frm = new VELRINIXSyncFolderInputForm(strSessionId))
+            {
+                frm.setFolder(file);
+                if (bInput && DialogResult.OK != frm.ShowDialog(this))
+                {
+                    return;
+                }
+                strFolderName = frm.FolderName;
+                iLimitCapacity = frm.LimitCapacity;
+                dUsedCapacity = frm.UsedCapacity;
+                lstAccountId = frm.AccountId;
+                strMessage = frm.Message;
+            }
+            EditSyncParam sync = new EditSyncParam(item, Module1.str(Module1.ido(pData)));
+            FileDetailCmd cmd = new FileDetailCmd(sid =>
+            {
+                CInterfaceSyncEditFolder api = new CInterfaceSyncEditFolder();
+                api.SessionId = sid;
+                api.FileId = strFileId;
+                api.FolderName = strFolderName;
+                api.LimitCapacity = iLimitCapacity;
+                api.UsedCapacity = dUsedCapacity;
+                api.AccountId = lstAccountId;
+                api.Message = strMessage;
+                CmdUtil.Request(api);
+                return strFileId;
+            });
+            (new SynchronizedExecutor(cmd, (command, param, perc) => OnSyncFolderChanged(command, sync, perc),
+                (command, param, ex) => OnSyncFolderChangeErr(command, sync, ex))).execute();
+        }
+
+        /// <summary>
+        /// 共有フォルダを削除する (作成者) か、共有から抜ける (メンバー)
+        /// </summary>
+        /// <param name="pFileData">対象フォルダの FileData*</param>
+        /// <param name="bConfirm">実行前に確認する</param>
+        public unsafe void deleteSyncFolder(IntPtr pFileData, bool bConfirm)
+        {
+            FileData* pData = (FileData*)pFileData;
+            string strFileId = Module1.str(Module1.idm(pData));
+            if (bConfirm && !VELRINIXCommon.displayWarningConfirm(Module1.str(Module1.idy(pData))))
+            {
+                return;
+            }
+            bool bOwner = Module1.str(Module1.idk(pData)) == Module1.str(CEnvironment.GetAccountId(m_p_cLoginData));
+            // 一覧の項目は削除で破棄されるため、削除後に使う情報を複製しておく
+            FileData* pCopy = Module1.ihj(Module1.idf(Module1.@new((uint)sizeof(FileData))), pData);
+            IntPtr pTarget = (IntPtr)pCopy;
+            FileDetailCmd cmd = new FileDetailCmd(sid =>
+            {
+                if (bOwner)
+                {
+                    CInterfaceSyncDeleteFolder api = new CInterfaceSyncDeleteFolder();
+                    api.SessionId = sid;
+                    api.FileId = strFileId;
+                    CmdUtil.Request(api);
+                }
+                else
+                {
+                    CInterfaceSyncWithdrawal api = new CInterfaceSyncWithdrawal();
+                    api.SessionId = sid;
+                    api.FileId = strFileId;
+                    CmdUtil.Request(api);
+                }
+                return null;
+            });
+            SetSyncFolderDeleting(true);
+            (new SynchronizedExecutor(cmd, (command, param, perc) => OnSyncFolderDeleted(command, pTarget, perc),
+                (command, param, ex) => { OnSyncFolderDelErr(command, pTarget, ex); freeFileData(pTarget); return true; })).execute();
+        }
+
+        // 自動同期フォルダ削除 削除後
+        private unsafe bool OnSyncFolderDeleted(ICommand command, object param, double perc)
+        {
+            SetSyncFolderDeleting(false);
+            deleteSyncTreeListItem((FileData*)(IntPtr)param);
+            freeFileData((IntPtr)param);
+            return true;
+        }
+
+        private unsafe void freeFileData(IntPtr p)
+        {
+            Module1.idg((FileData*)p);
+            Module1.delete((void*)p);
+        }
+
+        /// <summary>
+        /// 共有フォルダの削除中の状態を設定する (削除中はツリーとリストを操作できない)
+        /// </summary>
+        private void SetSyncFolderDeleting(bool bDeleting)
+        {
+            m_bSyncFolderDeleting = bDeleting;
+            setTreeListEnable(!bDeleting);
+        }
+
+        /// <summary>
+        /// 共有フォルダの詳細と共有履歴を表示する
+        /// </summary>
+        public unsafe void showSyncFolderDetail(VELRINIXListViewItem item)
+        {
+            XElement file, history;
+            try
+            {
+                CInterfaceSyncGetFolderDetail detail = new CInterfaceSyncGetFolderDetail();
+                detail.SessionId = CmdUtil.SessionId();
+                detail.FileId = Module1.str(Module1.idm(item.getFileData()));
+                file = CmdUtil.Request(detail).Element("file");
+                CInterfaceSyncGetHistoryList list = new CInterfaceSyncGetHistoryList();
+                list.SessionId = detail.SessionId;
+                history = CmdUtil.Request(list);
+            }
+            catch (Exception ex)
+            {
+                ProcessError(Convert.ToInt32(ex.Message));
+                return;
+            }
+            using (VELRINIXSyncFolderDetailForm frm = new VELRINIXSyncFolderDetailForm(file, history))
+            {
+                frm.ShowDialog(this);
+            }
+        }
+
+        // イベント：メニュークリック>自動削除設定
+        public unsafe void tmiAutoDelete_Click(object sender, EventArgs e)
+        {
+            List<string> lstFileId = new List<string>();
+            foreach (ListViewItem lvi in lvFileList.SelectedItems)
+            {
+                VELRINIXListViewItem item = lvi as VELRINIXListViewItem;
+                if (null != item && null != item.getFileData())
+                {
+                    lstFileId.Add(Module1.str(Module1.idm(item.getFileData())));
+                }
+            }
+            if (0 == lstFileId.Count)
+            {
+                return;
+            }
+            string strSessionId = CmdUtil.SessionId();
+            using (VELRINIXAutoDeleteSettingForm frm = new VELRINIXAutoDeleteSettingForm())
+            {
+                try
+                {
+                    // 現在の設定 (先頭の設定済み項目) を表示する
+                    CInterfaceAutoDeleteDetail detail = new CInterfaceAutoDeleteDetail();
+                    detail.SessionId = strSessionId;
+                    detail.FileIdList = lstFileId;
+                    XElement res = CmdUtil.Request(detail);
+                    foreach (XElement x in res.Elements("folders").Elements("folder").Concat(res.Elements("files").Elements("file")))
+                    {
+                        if ("1" == (string)x.Element("auto_delete"))
+                        {
+                            frm.AutoDelete = 1;
+                            frm.CountStartDateSet = ("1" == (string)x.Element("count_start_date_set")) ? 1 : 0;
+                            frm.CountStartDate = (string)x.Element("count_start_date");
+                            frm.RetentionPeriodUnit = ("1" == (string)x.Element("retention_period_unit")) ? 1 : 0;
+                            frm.RetentionPeriod = Convert.ToInt32((string)x.Element("retention_period"));
+                            break;
+                        }
+                    }
+                    if (DialogResult.OK != frm.ShowDialog(this))
+                    {
+                        return;
+                    }
+                    CInterfaceAutoDeleteSetting api = new CInterfaceAutoDeleteSetting();
+                    api.SessionId = strSessionId;
+                    api.FileIdList = lstFileId;
+                    api.AutoDelete = frm.AutoDelete;
+                    api.AutoDeleteWarning = frm.AutoDeleteWarning;
+                    api.CountStartDateSet = frm.CountStartDateSet;
+                    api.CountStartDate = frm.CountStartDate;
+                    api.RetentionPeriodUnit = frm.RetentionPeriodUnit;
+                    api.RetentionPeriod = frm.RetentionPeriod;
+                    CmdUtil.Request(api);
+                }
+                catch (Exception ex)
+                {
+                    ProcessError(Convert.ToInt32(ex.Message));
+                    return;
+                }
+            }
+            // 自動削除バッジを表示し直す
+            reloadFileList();
+        }
+
+        /// <summary>
+        /// 自動削除の事前通知メールの設定画面を表示する (現在の設定を表示し、OKで保存する)
+        /// </summary>
+        public void ShowAutoDelMailSetForm()
+        {
+            string strSessionId = CmdUtil.SessionId();
+            using (VELRINIXAutoDeleteMailSetForm frm = new VELRINIXAutoDeleteMailSetForm())
+            {
+                try
+                {
+                    CInterfaceAutoDeleteMailUserList list = new CInterfaceAutoDeleteMailUserList();
+                    list.SessionId = strSessionId;
+                    list.Limit = 100;
+                    XElement res = CmdUtil.Request(list);
+                    frm.Notification = ("1" == (string)res.Element("notification")) ? 1 : 0;
+                    List<string> lstAddress = new List<string>();
+                    foreach (XElement user in res.Elements("users").Elements("user"))
+                    {
+                        lstAddress.Add((string)user.Element("email"));
+                    }
+                    frm.AddressList = lstAddress;
+                    if (DialogResult.OK != frm.ShowDialog(this))
+                    {
+                        return;
+                    }
+                    CInterfaceAutoDeleteMail api = new CInterfaceAutoDeleteMail();
+                    api.SessionId = strSessionId;
+                    api.Notification = frm.Notification;
+                    api.AddressList = frm.AddressList;
+                    CmdUtil.Request(api);
+                }
+                catch (Exception ex)
+                {
+                    ProcessError(Convert.ToInt32(ex.Message));
+                }
+            }
+        }
+    }
+}

@@ -9,7 +9,7 @@ namespace VELRINIXCmd
     /// <summary>
     /// <para>コマンド共通: セッションID、API結果のエラーコード、応答XMLのファイル情報</para>
     /// </summary>
-    internal static unsafe class CmdUtil
+    public static unsafe class CmdUtil
     {
         /// <summary>
         /// <para>ログイン中のセッションID (接続設定の jsessionid)</para>

@@ -1,0 +1,189 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Xml.Linq;
+using Bratadex.Http.VELRINIX;
+using VELRINIX;
+using VELRINIXCmd;
+using Xunit;
+
+namespace Tests.AutoDelete
+{
+    // The stand-in server with two accounts, both logged in. The commands read the session from the
+    // App's connection settings, as they do after login.
+    public sealed class TwoAccountServer : IDisposable
+    {
+        public readonly string Session1, Session2, Domain;
+        private readonly Process m_proc;
+        private readonly string m_dir;
+
+        public TwoAccountServer()
+        {
+            m_dir = Path.Combine(Path.GetTempPath(), "autodel-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(m_dir);
+            File.WriteAllText(Path.Combine(m_dir, "accounts.txt"), "u1\tp1\tu1@example.com\tU1\t\nu2\tp2\tu2@example.com\tU2\t\n");
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(root, "stubs"))) root = Path.GetDirectoryName(root.TrimEnd('/', '\\'));
+            string exe = Path.Combine(root, "stubs", "Server", "bin", "Debug", "net48", "Server.exe");
+            m_proc = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" {port} \"{m_dir}\"")
+            { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
+            m_proc.StandardOutput.ReadLine();
+            CInterface.Protocol = '1';
+            CInterface.DomainIpv4 = Domain = "http://127.0.0.1:" + port;
+            Session1 = Login("u1", "p1");
+            Session2 = Login("u2", "p2");
+        }
+
+        private string Login(string id, string pw)
+        {
+            using (var wc = new WebClient())
+            {
+                byte[] r = wc.UploadValues(Domain + "/service/velrinix/login", new NameValueCollection { { "login_id", id }, { "password", pw } });
+                return XDocument.Parse(System.Text.Encoding.UTF8.GetString(r)).Root.Element("session_id").Value;
+            }
+        }
+
+        /// <summary>Makes the commands run as this session (the login job keeps it in the connect settings).</summary>
+        public unsafe void Use(string sid)
+        {
+            ConnectSettings* p = (ConnectSettings*)Module1.@new((uint)sizeof(ConnectSettings));
+            fixed (char* s = sid) Module1._setjsessionid(p, s);
+            typeof(ICommand).Assembly.GetType("VELRINIX.VELRINIXApp").GetField("m_p_cConnectSettings", BindingFlags.Public | BindingFlags.Static)
+                .SetValue(null, Pointer.Box(p, typeof(ConnectSettings*)));
+        }
+
+        /// <summary>A raw call of the service (for the steps other parts' screens make).</summary>
+        public XElement Call(string sid, string method, string path, string file = null)
+        {
+            using (var wc = new WebClient())
+            {
+                wc.Headers["X-VELRINIX-Session-id"] = sid;
+                string url = Domain + "/service/velrinix/" + path;
+                byte[] r = file != null ? wc.UploadFile(url, file) : method == "GET" ? wc.DownloadData(url) : wc.UploadValues(url, method, new NameValueCollection());
+                return XElement.Parse(System.Text.Encoding.UTF8.GetString(r));
+            }
+        }
+
+        public void Dispose()
+        {
+            m_proc.StandardInput.Close();
+            if (!m_proc.WaitForExit(5000)) m_proc.Kill();
+            Directory.Delete(m_dir, true);
+        }
+    }
+
+    public class AutoDeleteTests : IClassFixture<TwoAccountServer>
+    {
+        private readonly TwoAccountServer m_srv;
+
+        public AutoDeleteTests(TwoAccountServer srv)
+        {
+            m_srv = srv;
+        }
+
+        private static List<string> Notices()
+        {
+            var cmd = new SyncFolderNoticeCmd(null);
+            cmd.execute();
+            return cmd.Folders.Select(f => f.file_id).ToList();
+        }
+
+        [Fact]
+        public unsafe void SharedFolderIsCreatedWithAMemberWhoSeesItsChangesOnce()
+        {
+            m_srv.Use(m_srv.Session1);
+            string member = VELRINIXSyncFolderInputForm.checkMember(m_srv.Session1, "u2", "u2@example.com");
+            var create = new FileDetailCmd(sid =>
+            {
+                var api = new CInterfaceSyncCreateFolder { SessionId = sid, FolderName = "shared", AccountId = new List<string> { member } };
+                return (string)VELRINIXCmd.CmdUtil.Request(api).Element("file").Element("file_id");
+            });
+            create.execute();
+            Assert.Equal(0, create.ReturnCode);
+            Assert.Equal("shared", new string(create.PFileData->m_sName));
+            string id = new string(create.PFileData->fileId);
+
+            // the member's polling reports the new folder; the mark is cleared once read
+            m_srv.Use(m_srv.Session2);
+            Assert.Contains(id, Notices());
+            Assert.DoesNotContain(id, Notices());
+
+            // a rename by the creator is seen again by the member, not by the creator
+            m_srv.Use(m_srv.Session1);
+            var edit = new FileDetailCmd(sid =>
+            {
+                VELRINIXCmd.CmdUtil.Request(new CInterfaceSyncEditFolder { SessionId = sid, FileId = id, FolderName = "renamed", AccountId = new List<string> { member } });
+                return id;
+            });
+            edit.execute();
+            Assert.Equal("renamed", new string(edit.PFileData->m_sName));
+            Assert.DoesNotContain(id, Notices());
+            m_srv.Use(m_srv.Session2);
+            Assert.Contains(id, Notices());
+        }
+
+        [Fact]
+        public void UnknownMemberIsRefusedWithItsCode()
+        {
+            var ex = Assert.Throws<Exception>(() => VELRINIXSyncFolderInputForm.checkMember(m_srv.Session1, "nobody", "nobody@example.com"));
+            Assert.Equal("1106", ex.Message);
+        }
+
+        [Fact]
+        public unsafe void FailedFolderCommandKeepsTheCodeForTheErrorHandler()
+        {
+            m_srv.Use(m_srv.Session2);
+            // an unknown folder: the code reaches ProcessError through ReturnCode
+            var cmd = new FileDetailCmd(sid =>
+            {
+                VELRINIXCmd.CmdUtil.Request(new CInterfaceSyncDeleteFolder { SessionId = sid, FileId = "999999" });
+                return null;
+            });
+            Assert.ThrowsAny<Exception>(() => cmd.execute());
+            Assert.Equal(1106, cmd.ReturnCode);
+            Assert.True(null == cmd.PFileData);
+        }
+
+        [Fact]
+        public void DueFilesAreDeletedReportedOnceAndListedInTheCsvUntilThen()
+        {
+            string root = (string)m_srv.Call(m_srv.Session1, "GET", "folder/list").Descendants("folder").First(f => (string)f.Element("file_type") == "1").Element("file_id");
+            string path = Path.Combine(Path.GetTempPath(), "autodel-" + Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllText(path, "x");
+            string due = (string)m_srv.Call(m_srv.Session1, "POST", "folder/" + root + "/upload", path).Element("file_id");
+            string kept = (string)m_srv.Call(m_srv.Session1, "POST", "folder/" + root + "/upload", path).Element("file_id");
+            File.Delete(path);
+            Assert.Equal(200, new CInterfaceAutoDeleteSetting { SessionId = m_srv.Session1, FileIdList = new List<string> { due }, AutoDelete = 1,
+                CountStartDateSet = 1, CountStartDate = "2020/01/01", RetentionPeriodUnit = 1, RetentionPeriod = 1 }.SyncRequest().ResponseStatusCode);
+            Assert.Equal(200, new CInterfaceAutoDeleteSetting { SessionId = m_srv.Session1, FileIdList = new List<string> { kept }, AutoDelete = 1,
+                RetentionPeriodUnit = 1, RetentionPeriod = 30 }.SyncRequest().ResponseStatusCode);
+
+            // the list saved to the PC is a zip holding the CSV of both settings
+            m_srv.Use(m_srv.Session1);
+            string zip = Path.Combine(Path.GetTempPath(), "autodelinfo-" + Guid.NewGuid().ToString("N") + ".zip");
+            new VELRINIXAutoDeleteListForm.AutoDelListCsvCmd(root, zip).execute();
+            using (var z = ZipFile.OpenRead(zip))
+            using (var r = new StreamReader(z.Entries.Single().Open()))
+                Assert.Equal(3, r.ReadToEnd().Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).Length);
+            File.Delete(zip);
+
+            var notice = new AutoDelListNoticeCmd(null);
+            notice.execute();
+            Assert.Equal(1, notice.DeletedCount);
+            var again = new AutoDelListNoticeCmd(null);
+            again.execute();
+            Assert.Equal(0, again.DeletedCount);
+        }
+    }
+}

@@ -164,6 +164,9 @@ public unsafe struct WindowSettings
 /// <summary>Office integration settings ("OfficeSettings.txt").</summary>
 public unsafe struct OfficeSettings
 {
+    /// <summary>The Office reminder is not shown again (its "don't show again" was chosen).</summary>
+    public bool m_bReminderOff;
+    public static int save(OfficeSettings* p) => Module1.saveSettings(p);
     public static int load(OfficeSettings* p) => Module1.loadSettings(p, 0, null);
 }
 

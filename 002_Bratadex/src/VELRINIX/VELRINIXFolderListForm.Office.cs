@@ -21,6 +21,9 @@ namespace VELRINIX
         /// <summary>The edit session the edit worker opened last (read by openBrowser on the UI thread).</summary>
         private string m_sOfficeEditSessionId;
 
+        /// <summary>Set when the form closes, for the loop that ends the Office files.</summary>
+        private bool m_bEndOfficeFileCancellationPending;
+
         ////////////////////////////////////////////////////////////////////////
         /// <summary>
         /// MS Office Onlineファイル編集 (引数: ファイルID, 編集種別 "0" 原本 "1" コピー "2" 再編集)

@@ -171,6 +171,34 @@ namespace VELRINIX
             return bLockFileExists;
         }
 
+        /// <summary>フォルダの下のフォルダを p_cFileList に入れる (保存先フォルダ選択画面のツリー)</summary>
+        public void getFolderList(FileData* p_cParentFileData, FileList* p_cFileList)
+        {
+            string strParent = Module1.str(Module1.idm(p_cParentFileData));
+            XElement res = request(RequestMethod.GET, (Module1.ihl(p_cParentFileData) ? "securitybackup/" : "") + "folder/" + strParent + "/list");
+            Module1.ihs(p_cFileList);
+            XElement folders = res.Element("folders");
+            if (null == folders)
+            {
+                return;
+            }
+            foreach (XElement f in folders.Elements("folder"))
+            {
+                FileData cFileData;
+                FileData* p = &cFileData;
+                Module1.idf(p);
+                p->fileId = Module1.dup((string)f.Element("file_id"));
+                p->m_sName = Module1.dup((string)f.Element("folder_name") ?? (string)f.Element("file_name"));
+                p->m_sFilePath = Module1.dup((string)f.Element("file_path"));
+                p->m_sFileIdPath = Module1.dup((string)f.Element("file_id_path"));
+                p->m_chFileType = ((string)f.Element("file_type") ?? "0")[0];
+                p->m_bSecuritySpace = Module1.ihl(p_cParentFileData);
+                p->m_pParent = p_cParentFileData;
+                Module1.ihu(p_cFileList, p);
+                Module1.idg(p);
+            }
+        }
+
         /// <summary>編集済みファイルをフォルダに書き戻す</summary>
         public void updateFile(string p_sEditSessionId, string p_sFolderId)
         {

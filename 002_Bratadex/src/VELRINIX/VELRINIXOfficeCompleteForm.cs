@@ -44,10 +44,10 @@ namespace VELRINIX
 
         }
 
-        /// <summary>true: some files were still being edited in the browser (the lock), shown by its code.</summary>
+        /// <summary>true: some files were still being edited in the browser (the lock): shown with the lists' "*" mark.</summary>
         public void setDispError(bool bDispError)
         {
-            lblMessage.Text = bDispError ? "1199" : "";
+            lblMessage.Text = bDispError ? "*" : "";
         }
 
         private void btnClose_Click(object sender, EventArgs e)

@@ -140,7 +140,7 @@ namespace VELRINIX
 				m_p_cBackupStateScreen = null;
 				m_p_cNoticeSettingsScreen = null;
 				m_p_cOtherSettingsScreen = null;
-				m_pa_htPreviewScreenList = null;
+				m_pa_htPreviewScreenList = new Hashtable();
 				m_p_cRestoreSettings2Screen = null;
 				m_p_cGenerationDownloadSettingsScreen = null;
 				m_p_cRestoreStateScreen = null;
@@ -149,8 +149,8 @@ namespace VELRINIX
 				m_p_cCreateFolderScreen = null;
 				m_p_cDeleteConfirmScreen = null;
 				m_p_cCopySettingsScreen = null;
-				m_pa_htPropertyScreenList = null;
-				m_pa_htDownloadingScreenList = null;
+				m_pa_htPropertyScreenList = new Hashtable();
+				m_pa_htDownloadingScreenList = new Hashtable();
 				m_p_cOfficeReminderScreen = null;
 				m_p_cOfficeNewScreen = null;
 				m_p_cBrowserList = null;
@@ -2224,6 +2224,14 @@ namespace VELRINIX
 			return 0;
 		}
 
+		/// <summary>
+		/// 移動 (切り取り・貼り付け、ドラッグ＆ドロップ) の開始。CBratadexMove / CBratadexDragDropMove が呼ぶ。
+		/// </summary>
+		public virtual unsafe int asyncMove(object[] items, FileData* p_cToFileData, int iFromControl, int iToControl)
+		{
+			return 0;
+		}
+
 		public virtual unsafe int asyncDelete(object[] items,
 									   FileData* p_cParentFileData,
 									   int iFromControl)
@@ -2850,11 +2858,64 @@ namespace VELRINIX
 
 		public int openAdvancedSearchScreen()
 		{
+			if (null == m_p_cAdvancedSearchScreen)
+			{
+				m_p_cAdvancedSearchScreen = new VELRINIXAdvancedSearchForm();
+				m_p_cAdvancedSearchScreen.FormClosed += new FormClosedEventHandler(closedAdvancedSearchScreen);
+
+				if (0 == m_pointLocation.X && 0 == m_pointLocation.Y)
+				{
+					System.Drawing.Point point = new System.Drawing.Point(Location.X + (Size.Width - m_p_cAdvancedSearchScreen.Size.Width) / 2,Location.Y + (Size.Height - m_p_cAdvancedSearchScreen.Size.Height) / 2);
+					m_p_cAdvancedSearchScreen.setLocation(point);
+				}
+				else
+				{
+					m_p_cAdvancedSearchScreen.setLocation(m_pointLocation);
+				}
+
+				m_p_cAdvancedSearchScreen.setLoginData(m_p_cLoginData);
+				m_p_cAdvancedSearchScreen.setLoginSettings(m_p_cLoginSettings);
+				m_p_cAdvancedSearchScreen.setBackupSettings(m_p_cBackupSettings);
+				m_p_cAdvancedSearchScreen.setWidgetSettings(m_p_cWidgetSettings);
+				m_p_cAdvancedSearchScreen.setNoticeSettings(m_p_cNoticeSettings);
+				m_p_cAdvancedSearchScreen.setConnectSettings(m_p_cConnectSettings);
+				m_p_cAdvancedSearchScreen.setActiveTime(m_p_cActiveTime);
+				m_p_cAdvancedSearchScreen.setClientData(m_p_cClientData);
+				m_p_cAdvancedSearchScreen.setForceLogout(m_p_bForceLogout);
+				m_p_cAdvancedSearchScreen.setBackupHistoryList(m_p_cBackupHistoryList);
+				m_p_cAdvancedSearchScreen.setRestoreHistoryList(m_p_cRestoreHistoryList);
+				m_p_cAdvancedSearchScreen.setDeleteHistoryList(m_p_cDeleteHistoryList);
+				m_p_cAdvancedSearchScreen.setBackupManagement(m_p_cBackupManagement);
+				m_p_cAdvancedSearchScreen.setRestoreManagement(m_p_cRestoreManagement);
+				m_p_cAdvancedSearchScreen.setTmrBackup(tmrBackup);
+
+				// 作成画面を表示する
+				m_p_cAdvancedSearchScreen.showSelf();
+			}
+
+			// 既に表示されている場合は、アクティブにする
+			else
+			{
+				m_p_cAdvancedSearchScreen.activateSelf();
+			}
+
 			return 0;
 		}
 
 		public int closeAdvancedSearchScreen()
 		{
+			if (null != m_p_cAdvancedSearchScreen)
+			{
+				m_p_cAdvancedSearchScreen.FormClosed -= new FormClosedEventHandler(closedAdvancedSearchScreen);
+				m_p_cAdvancedSearchScreen.closeSelf();
+
+				if (null != m_p_cAdvancedSearchScreen)
+				{
+					m_p_cAdvancedSearchScreen.Dispose();
+					m_p_cAdvancedSearchScreen = null;
+				}
+			}
+
 			return 0;
 		}
 
@@ -3166,6 +3227,90 @@ namespace VELRINIX
 			iRetCode = openPreviewScreen(items);
 
 			return (iRetCode);
+		}
+
+		/// <summary>
+		/// Opens one window per item, keyed by its file ID; a file already shown is only activated.
+		/// A file the server can preview opens the preview window (pages), any other the file detail
+		/// window (image and tags).
+		/// </summary>
+		public unsafe int openPreviewScreen(object[] items)
+		{
+			int i;
+			string sScreenKey;
+			FileData* p_cFileData;
+			VELRINIXExForm cScreen;
+
+			if (null == items)
+			{
+				return 0;
+			}
+
+			for (i = 0; i < items.Length; i++)
+			{
+				if (null == items[i])
+				{
+					continue;
+				}
+				p_cFileData = ((VELRINIXListViewItem)items[i]).getFileData();
+				sScreenKey = new string(Module1.getFileId_FileData(p_cFileData));
+
+				// ハッシュテーブルにファイルIDが存在する場合は、アクティブにする
+				if (m_pa_htPreviewScreenList.ContainsKey(sScreenKey))
+				{
+					((VELRINIXExForm)m_pa_htPreviewScreenList[sScreenKey]).activateSelf();
+					continue;
+				}
+
+				if (FileDataAccessor.GetPreviewSupportFile(p_cFileData))
+				{
+					VELRINIXPreviewForm cPreviewScreen = new VELRINIXPreviewForm();
+					cPreviewScreen.setScreenKey(sScreenKey);
+					cPreviewScreen.setItem(items[i]);
+					cScreen = cPreviewScreen;
+				}
+				else
+				{
+					VELRINIXFileDetailForm cFileDetailScreen = new VELRINIXFileDetailForm();
+					cFileDetailScreen.setScreenKey(sScreenKey);
+					cFileDetailScreen.setItem(items[i]);
+					cScreen = cFileDetailScreen;
+				}
+				cScreen.FormClosed += new FormClosedEventHandler(closedPreviewScreen);
+
+				if (0 == m_pointLocation.X && 0 == m_pointLocation.Y)
+				{
+					System.Drawing.Point point = new System.Drawing.Point(Location.X + (Size.Width - cScreen.Size.Width) / 2,Location.Y + (Size.Height - cScreen.Size.Height) / 2);
+					cScreen.setLocation(point);
+				}
+				else
+				{
+					cScreen.setLocation(m_pointLocation);
+				}
+
+				cScreen.setLoginData(m_p_cLoginData);
+				cScreen.setLoginSettings(m_p_cLoginSettings);
+				cScreen.setBackupSettings(m_p_cBackupSettings);
+				cScreen.setWidgetSettings(m_p_cWidgetSettings);
+				cScreen.setNoticeSettings(m_p_cNoticeSettings);
+				cScreen.setConnectSettings(m_p_cConnectSettings);
+				cScreen.setActiveTime(m_p_cActiveTime);
+				cScreen.setClientData(m_p_cClientData);
+				cScreen.setForceLogout(m_p_bForceLogout);
+				cScreen.setBackupHistoryList(m_p_cBackupHistoryList);
+				cScreen.setRestoreHistoryList(m_p_cRestoreHistoryList);
+				cScreen.setDeleteHistoryList(m_p_cDeleteHistoryList);
+				cScreen.setBackupManagement(m_p_cBackupManagement);
+				cScreen.setRestoreManagement(m_p_cRestoreManagement);
+				cScreen.setTmrBackup(tmrBackup);
+
+				// 作成画面を表示する
+				cScreen.showSelf();
+
+				m_pa_htPreviewScreenList[sScreenKey] = cScreen;
+			}
+
+			return 0;
 		}
 
 		/// <summary>

@@ -11,7 +11,7 @@ using System.Runtime.ExceptionServices;
 /// このクラスはサムネイルのメイン表示となるパネルコントロールクラスです。 <br />
 /// This class is thumbnail panel control.
 /// </remarks>
-class CBratadexPreviewThumbnail : Panel
+partial class CBratadexPreviewThumbnail : Panel
 {
   #region Member Variables
 

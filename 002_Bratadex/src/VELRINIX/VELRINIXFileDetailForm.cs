@@ -606,7 +606,7 @@ namespace VELRINIX
                 // title, because a NUL in the caption text can cut it off early. This line runs
                 // only when dispScreen returned 0, and it assumes m_item was set through setItem
                 // to an VELRINIXListViewItem; if it was not, the cast fails.
-                this.Text = this.Text + "　" + System.Text.RegularExpressions.Regex.Replace(((VELRINIXListViewItem)m_item).getFileData(), "\0", "");
+                this.Text = this.Text + "　" + System.Text.RegularExpressions.Regex.Replace(new String(Module1.getFileName_FileData(((VELRINIXListViewItem)m_item).getFileData())), "\0", "");
             }
         }
 
@@ -780,6 +780,192 @@ namespace VELRINIX
                     {
                         //他に関しては特に処理なし。
                     }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Fills the fixed fields from the item's file data: name, path, save time, type, size,
+        /// auto-delete date and the badges.
+        /// </summary>
+        private int dispScreen()
+        {
+            FileData* p_cFileData = ((VELRINIXListViewItem)m_item).getFileData();
+
+            lblFileNameValue.Text = new String(Module1.getFileName_FileData(p_cFileData));
+            lblFilePathValue.Text = (null == Module1.getFilePath_FileData(p_cFileData)) ? "" : new String(Module1.getFilePath_FileData(p_cFileData));
+            lblSaveTime.Text = (null == FileDataAccessor.GetSaveTime(p_cFileData)) ? "" : new String(FileDataAccessor.GetSaveTime(p_cFileData));
+            lblFileType.Text = (null == FileDataAccessor.GetExtension(p_cFileData)) ? "" : new String(FileDataAccessor.GetExtension(p_cFileData));
+            lblFileSize.Text = String.Format("{0:#,0}", FileDataAccessor.GetFileSize(p_cFileData));
+            char* pAutoDeleteDate = FileDataAccessor.GetAutoDeleteDate(p_cFileData);
+            if (null != pAutoDeleteDate && '\0' != *pAutoDeleteDate)
+            {
+                lblAutoDeleteDate.Text = new String(pAutoDeleteDate);
+                lblAutoDeleteDate.Visible = true;
+                lblAutoDeleteDateTitle.Visible = true;
+            }
+            picShareBadge.Visible = (0 != FileDataAccessor.GetShareStatus(p_cFileData));
+            picAutoDeleteBadge.Visible = Module1.ifh(p_cFileData);
+            picViewOnlyBadge.Visible = FileDataAccessor.GetViewOnly(p_cFileData);
+
+            return 0;
+        }
+
+        /// <summary>
+        /// The file's preview image from its preview URL, or null when the file has none. A failed
+        /// request throws with its error code as the message.
+        /// </summary>
+        private byte[] loadImage(FileData* p_cFileData)
+        {
+            char* pPreviewUrl = FileDataAccessor.GetPreviewUrl(p_cFileData);
+            if (null == pPreviewUrl || '\0' == *pPreviewUrl)
+            {
+                return null;
+            }
+            Bratadex.Http.VELRINIX.CInterfaceThumbUrlDownload cDownload = new Bratadex.Http.VELRINIX.CInterfaceThumbUrlDownload();
+            cDownload.ThumbUrl = new String(pPreviewUrl);
+            cDownload.SessionId = new String(Module1.getjsessionid(m_p_cConnectSettings));
+            Bratadex.Http.CRequestResult rr = cDownload.SyncRequest();
+            throwRequestError(rr);
+            return (null == rr.ByteData) ? null : rr.ByteData.ToArray();
+        }
+
+        /// <summary>
+        /// The file's tags from the server, separated by ",". A failed request throws with its
+        /// error code as the message.
+        /// </summary>
+        private String loadTag(FileData* p_cFileData)
+        {
+            System.Collections.Generic.List<String> lstTags = new System.Collections.Generic.List<String>();
+            String sFileId = new String(Module1.getFileId_FileData(p_cFileData));
+            String sSessionId = new String(Module1.getjsessionid(m_p_cConnectSettings));
+            if (Module1.ihl(p_cFileData))
+            {
+                Bratadex.Http.VELRINIX.CInterfaceGetSecuritybackupFileInfo cInfo = new Bratadex.Http.VELRINIX.CInterfaceGetSecuritybackupFileInfo();
+                cInfo.FileId = sFileId;
+                cInfo.SessionId = sSessionId;
+                Bratadex.Http.CRequestResult rr = cInfo.SyncRequest();
+                throwRequestError(rr);
+                Bratadex.Http.ResponseData.CSecuritybackupFileInfoRoot xmlData = (Bratadex.Http.ResponseData.CSecuritybackupFileInfoRoot)rr.XmlData;
+                if (null != xmlData.File && null != xmlData.File.Tags && null != xmlData.File.Tags.Tag)
+                {
+                    foreach (Bratadex.Http.ResponseData.CSecuritybackupFileInfoFileTag xmlTag in xmlData.File.Tags.Tag)
+                    {
+                        lstTags.Add(xmlTag.TagName);
+                    }
+                }
+            }
+            else
+            {
+                Bratadex.Http.VELRINIX.CInterfaceGetFileInfo cInfo = new Bratadex.Http.VELRINIX.CInterfaceGetFileInfo();
+                cInfo.FileId = sFileId;
+                cInfo.SessionId = sSessionId;
+                Bratadex.Http.CRequestResult rr = cInfo.SyncRequest();
+                throwRequestError(rr);
+                Bratadex.Http.ResponseData.CFileInfoRoot xmlData = (Bratadex.Http.ResponseData.CFileInfoRoot)rr.XmlData;
+                if (null != xmlData.File && null != xmlData.File.Tags && null != xmlData.File.Tags.Tag)
+                {
+                    foreach (Bratadex.Http.ResponseData.CFileInfoFileTag xmlTag in xmlData.File.Tags.Tag)
+                    {
+                        lstTags.Add(xmlTag.TagName);
+                    }
+                }
+            }
+            return String.Join(",", lstTags.ToArray());
+        }
+
+        private static void throwRequestError(Bratadex.Http.CRequestResult rr)
+        {
+            if (Bratadex.Http.RequestStatus.Success != rr.RequestStatus || 200 != rr.ResponseStatusCode)
+            {
+                int iError = Module1.jtr(rr.ResponseHeader);
+                throw new Exception(Convert.ToString(0 != iError ? iError : rr.ResponseStatusCode));
+            }
+        }
+
+        private void bwLoadImage_DoWork(object sender, DoWorkEventArgs e)
+        {
+            byte[] aryImage = loadImage(((VELRINIXListViewItem)m_item).getFileData());
+            if (bwLoadImage.CancellationPending)
+            {
+                e.Cancel = true;
+                return;
+            }
+            bwLoadImage.ReportProgress(0, new object[] { -2, aryImage });
+        }
+
+        private void bwLoadImage_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        {
+            dispLoaded(e);
+        }
+
+        private void bwLoadTag_DoWork(object sender, DoWorkEventArgs e)
+        {
+            String sTags = loadTag(((VELRINIXListViewItem)m_item).getFileData());
+            if (bwLoadTag.CancellationPending)
+            {
+                e.Cancel = true;
+                return;
+            }
+            bwLoadTag.ReportProgress(0, new object[] { -1, sTags });
+        }
+
+        private void bwLoadImageTag_DoWork(object sender, DoWorkEventArgs e)
+        {
+            FileData* p_cFileData = ((VELRINIXListViewItem)m_item).getFileData();
+            byte[] aryImage = loadImage(p_cFileData);
+            if (bwLoadImageTag.CancellationPending)
+            {
+                e.Cancel = true;
+                return;
+            }
+            bwLoadImageTag.ReportProgress(0, new object[] { -2, aryImage });
+            String sTags = loadTag(p_cFileData);
+            if (bwLoadImageTag.CancellationPending)
+            {
+                e.Cancel = true;
+                return;
+            }
+            bwLoadImageTag.ReportProgress(0, new object[] { -1, sTags });
+        }
+
+        private void bwLoadImageTag_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        {
+            dispLoaded(e);
+        }
+
+        /// <summary>
+        /// Shows a worker's report: -1 carries the tags, -2 the image bytes (null: no image).
+        /// </summary>
+        private void dispLoaded(ProgressChangedEventArgs e)
+        {
+            if (IsDisposed)
+            {
+                return;
+            }
+            object[] progress = (object[])e.UserState;
+            if (-1 == (int)progress[0])
+            {
+                dispTag((String)progress[1]);
+            }
+            else if (-2 == (int)progress[0])
+            {
+                byte[] aryImage = (byte[])progress[1];
+                if (null == aryImage)
+                {
+                    this.picImageLoading.Visible = false;
+                    this.lblImageLoading.Visible = false;
+                    return;
+                }
+                BinaryData cBinaryData = new BinaryData();
+                BinaryData.set(&cBinaryData, aryImage);
+                try
+                {
+                    dispImage(cBinaryData);
+                }
+                finally
+                {
+                    Module1.destructBinaryData(&cBinaryData);
                 }
             }
         }

@@ -2856,7 +2856,7 @@ namespace VELRINIX
 			bool bDisposed = this.IsDisposed;
 		}
 
-		public int openAdvancedSearchScreen()
+		public unsafe int openAdvancedSearchScreen()
 		{
 			if (null == m_p_cAdvancedSearchScreen)
 			{

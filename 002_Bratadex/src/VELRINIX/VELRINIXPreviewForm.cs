@@ -660,6 +660,165 @@ namespace VELRINIX
 			closeSelf(false);
 		}
 
+		/// <summary>
+		/// Starts the page download. The buttons and the page box stay disabled until the pages
+		/// arrive; the first page is shown as soon as it is in.
+		/// </summary>
+		private unsafe void VELRINIXPreviewForm_Load (object sender, System.EventArgs e)
+		{
+			int ii_iResult;
+
+			this.Text = this.Text + "　" + new String(global::Module1.getFileName_FileData(((VELRINIXListViewItem)m_item).getFileData()));
+
+			m_p_cPageList = (global::PageList*)global::Module1.@new((uint)sizeof(global::PageList));
+			m_p_cPageList->m_pPages = null;
+			m_p_cPageList->m_iCount = 0;
+			m_iCurrentPage = 1;
+
+			btnPreviewBack.Enabled = false;
+			btnPreviewForward.Enabled = false;
+			txtCurrentPage.Enabled = false;
+			pnlPreviewThumbnailList.InitImageList();
+
+			ii_iResult = dispPage(0);
+			if (0 == ii_iResult)
+			{
+				ii_iResult = asyncPreviewDownload();
+			}
+			if (0 != ii_iResult)
+			{
+				if ((9006 != ii_iResult) || (1 != *(byte*)m_p_bForceLogout))
+				{
+					VELRINIXCommon.displayError(ii_iResult);
+				}
+				if ((9006 == ii_iResult) || (1132 == ii_iResult) || (1133 == ii_iResult))
+				{
+					closeSelf(true, 5);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Downloads the preview pages batch by batch until the server reports no next page. Each
+		/// page is appended to the page list and to the thumbnails; progress -1 shows the first
+		/// page, -3 redraws the thumbnails and -2 enables the page buttons at the end. A failed
+		/// request throws with its error code as the message.
+		/// </summary>
+		private unsafe void bwPreviewDownload_DoWork (object sender, DoWorkEventArgs e)
+		{
+			int ii_iOffset = 0;
+			string sFileId = new String(global::Module1.getFileId_FileData(((VELRINIXListViewItem)m_item).getFileData()));
+			string sSessionId = new String(global::Module1.getjsessionid(m_p_cConnectSettings));
+
+			while (true)
+			{
+				if (bwPreviewDownload.CancellationPending)
+				{
+					e.Cancel = true;
+					return;
+				}
+				Bratadex.Http.VELRINIX.CInterfacePreviewDownload cPreview = new Bratadex.Http.VELRINIX.CInterfacePreviewDownload();
+				cPreview.FileId = sFileId;
+				cPreview.SessionId = sSessionId;
+				cPreview.Offset = ii_iOffset;
+				Bratadex.Http.CRequestResult rr = cPreview.SyncRequest();
+				if ((Bratadex.Http.RequestStatus.Success != rr.RequestStatus) || (200 != rr.ResponseStatusCode))
+				{
+					int ii_iError = global::Module1.jtr(rr.ResponseHeader);
+					throw new Exception(Convert.ToString(0 != ii_iError ? ii_iError : rr.ResponseStatusCode));
+				}
+				Bratadex.Http.ResponseData.CPreviewDownloadRoot xmlData = (Bratadex.Http.ResponseData.CPreviewDownloadRoot)rr.XmlData;
+				if ((null != xmlData.Pages) && (null != xmlData.Pages.Page))
+				{
+					foreach (Bratadex.Http.ResponseData.CPreviewDownloadPage xmlPage in xmlData.Pages.Page)
+					{
+						byte[] ia_bPage = (null == xmlPage.Preview || null == xmlPage.Preview.Data) ? new byte[0] : Convert.FromBase64String(xmlPage.Preview.Data);
+						addPage(ia_bPage);
+						fixed (byte* pData = ia_bPage)
+						{
+							pnlPreviewThumbnailList.AddImageListItem(pData, ia_bPage.Length);
+						}
+						ii_iOffset++;
+						if (1 == ii_iOffset)
+						{
+							bwPreviewDownload.ReportProgress(0, new object[] { -1 });
+						}
+					}
+				}
+				bwPreviewDownload.ReportProgress(0, new object[] { -3 });
+				if (0 == xmlData.NextPage)
+				{
+					break;
+				}
+				ii_iOffset = xmlData.NextPage - 1;
+			}
+			bwPreviewDownload.ReportProgress(0, new object[] { -2 });
+		}
+
+		/// <summary>
+		/// Appends a copy of the bytes as the last page. The new array is in place before the count
+		/// grows, so the window thread never reads past the pages it can see.
+		/// </summary>
+		private unsafe void addPage (byte[] ia_bPage)
+		{
+			int ii_iCount = m_p_cPageList->m_iCount;
+			BinaryData* pPages = (BinaryData*)global::Module1.@new((uint)((ii_iCount + 1) * sizeof(BinaryData)));
+			for (int i = 0; i < ii_iCount; i++)
+			{
+				pPages[i] = m_p_cPageList->m_pPages[i];
+			}
+			pPages[ii_iCount].m_pData = null;
+			pPages[ii_iCount].m_iSize = 0;
+			BinaryData.set(&pPages[ii_iCount], ia_bPage);
+			BinaryData* pOld = m_p_cPageList->m_pPages;
+			m_p_cPageList->m_pPages = pPages;
+			m_p_cPageList->m_iCount = ii_iCount + 1;
+			global::Module1.delete(pOld);
+		}
+
+		/// <summary>
+		/// Jumps to the page typed in the box. A number outside 1 to the last page, or no number,
+		/// puts the current page back in the box.
+		/// </summary>
+		private unsafe void jumpToEnteredPage ()
+		{
+			int ii_iPage;
+			int ii_iLen = global::Module1.irj(m_p_cPageList);
+
+			if ((false == int.TryParse(txtCurrentPage.Text, out ii_iPage)) || (1 > ii_iPage) || (ii_iLen < ii_iPage))
+			{
+				txtCurrentPage.Text = Convert.ToString(m_iCurrentPage);
+				txtCurrentPage.SelectAll();
+				return;
+			}
+			m_iCurrentPage = ii_iPage;
+			dispPreview();
+			dispPage(this.bwPreviewDownload.IsBusy ? 0 : ii_iLen);
+			if (this.pnlPreviewThumbnailList.SelectImage(m_iCurrentPage - 1) != 0)
+			{
+				this.pnlPreviewThumbnailList.SlideImageToFirst(m_iCurrentPage - 1);
+				if (this.pnlPreviewThumbnailList.RebuildMemImage() != 0)
+				{
+					this.pnlPreviewThumbnailList.GetCanvas().Refresh();
+				}
+			}
+			txtCurrentPage.SelectAll();
+		}
+
+		private void txtCurrentPage_KeyDown (object sender, KeyEventArgs e)
+		{
+			if (Keys.Enter == e.KeyCode)
+			{
+				e.SuppressKeyPress = true;
+				jumpToEnteredPage();
+			}
+		}
+
+		private void txtCurrentPage_LostFocus (object sender, System.EventArgs e)
+		{
+			jumpToEnteredPage();
+		}
+
 		private unsafe void txtCurrentPage_GotFocus (object sender, System.EventArgs e)
 		{
 			((TextBox)sender).SelectAll();

@@ -547,6 +547,135 @@ namespace VELRINIX
             return;
         }
 
+        /// <summary>
+        /// Fills the labels from the items: the names, the extension of a single file, its save
+        /// time and auto-delete date. The size stays blank until bwSize ends.
+        /// </summary>
+        unsafe private int dispScreen()
+        {
+            System.Collections.Generic.List<string> lstName = new System.Collections.Generic.List<string>();
+            for (int i = 0; i < m_items.Length; i++)
+            {
+                lstName.Add(new string(Module1.getFileName_FileData(((VELRINIXListViewItem)m_items[i]).getFileData())));
+            }
+            lblFileNameValue.Text = string.Join(", ", lstName.ToArray());
+
+            FileData* p_cFileData = ((VELRINIXListViewItem)m_items[0]).getFileData();
+            if (1 == m_items.Length)
+            {
+                lblFileType.Text = ('1' == Module1.getFileType_FileData(p_cFileData) || null == FileDataAccessor.GetExtension(p_cFileData)) ? "" : new string(FileDataAccessor.GetExtension(p_cFileData));
+                lblSaveTime.Text = (null == FileDataAccessor.GetSaveTime(p_cFileData)) ? "" : new string(FileDataAccessor.GetSaveTime(p_cFileData));
+                char* pAutoDeleteDate = FileDataAccessor.GetAutoDeleteDate(p_cFileData);
+                if (null != pAutoDeleteDate && '\0' != *pAutoDeleteDate)
+                {
+                    lblAutoDeleteDate.Text = new string(pAutoDeleteDate);
+                    lblAutoDeleteDate.Visible = true;
+                    lblAutoDeleteDateTitle.Visible = true;
+                }
+            }
+            else
+            {
+                lblFileType.Text = "";
+                lblSaveTime.Text = "";
+            }
+            lblFileSize.Text = "";
+            lblCalculating.Visible = true;
+            picCalculating.Visible = true;
+
+            return 0;
+        }
+
+        /// <summary>
+        /// Shows the total size and count that bwSize worked out; a cancelled run shows nothing.
+        /// </summary>
+        private int dispSize(bool bSizeEnd)
+        {
+            lblCalculating.Visible = false;
+            picCalculating.Visible = false;
+            if (bSizeEnd)
+            {
+                lblFileSize.Text = string.Format("{0:#,0} ({1})", m_llFileSize, m_iFileCount);
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// Sums the sizes of the items: a file's own size, and for a folder every file below it,
+        /// listed page by page from the server. A failure throws with its error code as the
+        /// message, which bwSize_RunWorkerCompleted reads.
+        /// </summary>
+        unsafe private void bwSize_DoWork(object sender, DoWorkEventArgs e)
+        {
+            long llFileSize = 0;
+            int iFileCount = 0;
+            string sSessionId = new string(Module1.getjsessionid(m_p_cConnectSettings));
+
+            for (int i = 0; i < m_items.Length; i++)
+            {
+                FileData* p_cFileData = ((VELRINIXListViewItem)m_items[i]).getFileData();
+                if ('1' == Module1.getFileType_FileData(p_cFileData))
+                {
+                    System.Collections.Generic.Stack<string> stFolder = new System.Collections.Generic.Stack<string>();
+                    stFolder.Push(new string(Module1.getFileId_FileData(p_cFileData)));
+                    while (0 < stFolder.Count)
+                    {
+                        string sFolderId = stFolder.Pop();
+                        int iOffset = 0;
+                        while (true)
+                        {
+                            if (bwSize.CancellationPending)
+                            {
+                                e.Cancel = true;
+                                return;
+                            }
+                            Bratadex.Http.VELRINIX.CInterfaceGetFileFolderList cList = new Bratadex.Http.VELRINIX.CInterfaceGetFileFolderList();
+                            cList.SessionId = sSessionId;
+                            cList.ParentFileId = sFolderId;
+                            cList.Offset = iOffset;
+                            Bratadex.Http.CRequestResult rr = cList.SyncRequest();
+                            if (Bratadex.Http.RequestStatus.Success != rr.RequestStatus || 200 != rr.ResponseStatusCode)
+                            {
+                                int iError = Module1.jtr(rr.ResponseHeader);
+                                throw new Exception(System.Convert.ToString(0 != iError ? iError : rr.ResponseStatusCode));
+                            }
+                            Bratadex.Http.ResponseData.CFileFolderListRoot xmlData = (Bratadex.Http.ResponseData.CFileFolderListRoot)rr.XmlData;
+                            int iGot = 0;
+                            if (null != xmlData.Folders && null != xmlData.Folders.Folder)
+                            {
+                                foreach (Bratadex.Http.ResponseData.CFileFolderListFolder xmlFolder in xmlData.Folders.Folder)
+                                {
+                                    stFolder.Push(xmlFolder.FileId);
+                                    iGot++;
+                                }
+                            }
+                            if (null != xmlData.Files && null != xmlData.Files.File)
+                            {
+                                foreach (Bratadex.Http.ResponseData.CFileFolderListFile xmlFile in xmlData.Files.File)
+                                {
+                                    llFileSize += (long)xmlFile.FileSize;
+                                    iFileCount++;
+                                    iGot++;
+                                }
+                            }
+                            if (100 > iGot)
+                            {
+                                break;
+                            }
+                            iOffset += iGot;
+                        }
+                    }
+                }
+                else
+                {
+                    llFileSize += FileDataAccessor.GetFileSize(p_cFileData);
+                    iFileCount++;
+                }
+            }
+
+            m_llFileSize = llFileSize;
+            m_iFileCount = iFileCount;
+        }
+
         [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected override void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
         {

@@ -624,6 +624,59 @@ namespace VELRINIX
             }
         }
 
+        /*[ btnUpload_Click ]*/
+        //　　機能　　：　入力したタグで実行する (アップロード時は「都度タグを設定しない」を設定に保存する)
+        private void btnUpload_Click(object sender, EventArgs e)
+        {
+            this.btnUpload.Enabled = false;
+            this.m_sTags = this.txtTag.Text;
+            if (VELRINIXTagInputForm.MODE_TAGEDIT != this.m_iMode)
+            {
+                Module1.kmo(this.m_p_cWidgetSettings, this.chkNoDialog.Checked ? '2' : '1');
+                Module1.kmr(this.m_p_cWidgetSettings);
+            }
+            this.m_bExecFlg = true;
+            this.closeSelf(false);
+        }
+
+        /*[ setTagList ]*/
+        //　　機能　　：　入力中のタグ (「,」区切り) をタグ選択画面の選択中リストに入れる
+        private void setTagList(TagList* p_cTagList)
+        {
+            foreach (string sTag in this.txtTag.Text.Split(','))
+            {
+                if (0 < sTag.Trim().Length)
+                {
+                    TagList.add(p_cTagList, sTag.Trim());
+                }
+            }
+        }
+
+        /*[ closedTagSelectForm ]*/
+        //　　機能　　：　タグ選択画面クローズ。追加した場合は選んだタグを入力欄に入れ、自身を再表示する
+        private void closedTagSelectForm(object sender, FormClosedEventArgs e)
+        {
+            VELRINIXTagSelectForm p_cTagSelectScreen = this.m_p_cTagSelectScreen;
+            if (this.IsDisposed || null == p_cTagSelectScreen)
+            {
+                return;
+            }
+            if ((true == p_cTagSelectScreen.getParentClose()) && (0 != p_cTagSelectScreen.getOpenFormId()))
+            {
+                this.closeSelf(true, p_cTagSelectScreen.getOpenFormId());
+            }
+            else
+            {
+                if (p_cTagSelectScreen.isAdded())
+                {
+                    this.txtTag.Text = p_cTagSelectScreen.getSelectedTags();
+                }
+                this.showSelf();
+            }
+            p_cTagSelectScreen.Dispose();
+            this.m_p_cTagSelectScreen = null;
+        }
+
         protected override void Dispose(bool disposing)
         {
             try

@@ -319,6 +319,54 @@ namespace VELRINIX
         #region バックグラウンド処理
     
         /// <summary>
+        /// タグ一覧をサーバーから取得します (エラー時はエラーコードを例外のメッセージにします)
+        /// </summary>
+        private void bwTag_DoWork( Object sender, DoWorkEventArgs e )
+        {
+            Bratadex.Http.VELRINIX.CInterfaceGetTag cGetTag = new Bratadex.Http.VELRINIX.CInterfaceGetTag();
+            cGetTag.SessionId = new String( Module1.getjsessionid( m_p_cConnectSettings ) );
+            Bratadex.Http.CRequestResult rr = cGetTag.SyncRequest();
+            if ( bwTag.CancellationPending )
+            {
+                e.Cancel = true;
+                return;
+            }
+            if ( Bratadex.Http.RequestStatus.Success != rr.RequestStatus || 200 != rr.ResponseStatusCode )
+            {
+                Int32 error = Module1.jtr( rr.ResponseHeader );
+                throw new Exception( Convert.ToString( 0 != error ? error : rr.ResponseStatusCode ) );
+            }
+            m_p_cTagList = (TagList*)Module1.@new( (UInt32)sizeof( TagList ) );
+            Bratadex.Http.ResponseData.CTagRoot xmlData = rr.XmlData as Bratadex.Http.ResponseData.CTagRoot;
+            if ( null != xmlData && null != xmlData.Tags && null != xmlData.Tags.Tag )
+            {
+                foreach ( Bratadex.Http.ResponseData.CTag xmlTag in xmlData.Tags.Tag )
+                {
+                    TagList.add( m_p_cTagList, xmlTag.TagId );
+                }
+            }
+        }
+
+        /// <summary>
+        /// チェックされているタグを「,」区切りで返します
+        /// </summary>
+        public String getSelectedTags()
+        {
+            System.Collections.Generic.List<String> lstTags = new System.Collections.Generic.List<String>();
+            if ( null != a_chkSelectList )
+            {
+                foreach ( CheckBox chk in a_chkSelectList )
+                {
+                    if ( null != chk && chk.Checked )
+                    {
+                        lstTags.Add( chk.Text );
+                    }
+                }
+            }
+            return String.Join( ",", lstTags.ToArray() );
+        }
+
+        /// <summary>
         /// 処理状況が変更されたとき発生するイベントを処理します
         /// </summary>
         /// <param name="sender"></param>

@@ -1751,6 +1751,75 @@ namespace VELRINIX
 		}
 
 		/// <summary>
+		/// Sets the file-list menu flags for the selected items (none: the blank area of the
+		/// folder). Copy, download and properties need real items; cut, delete, rename, tagging
+		/// and folder creation also need a folder that is not view-only; preview, rename and a
+		/// generation download take one item; paste needs something copied or cut (or PC files
+		/// on the clipboard); restore is for the backup area. The Office, auto-delete and sync
+		/// entries are left to their own checks.
+		/// </summary>
+		public unsafe void checkRightClickMenuEnabled(FileData* p_cParentFolderData, object[] items, S_RIGHT_CLICK_MENU_INFO* p_stRightClickMenuInfo, int iItemType)
+		{
+			int i;
+			int iCount = (null == items) ? 0 : items.Length;
+			bool bViewOnly = (null != p_cParentFolderData) && Module1.iff(p_cParentFolderData);
+			bool bSecuritySpace = (null != p_cParentFolderData) && Module1.ihl(p_cParentFolderData);
+			bool bAllFiles = true;
+			bool bAnyVirtual = false;
+			bool bHasSource = (null != m_a_oSourceFileList && 0 < m_a_oSourceFileList.Length) || VELRINIXCommonLib.JSCPB_FileExistOnClipboard();
+			FileData* p_cFileData;
+
+			*p_stRightClickMenuInfo = new S_RIGHT_CLICK_MENU_INFO();
+			for (i = 0; i < iCount; i++)
+			{
+				p_cFileData = (items[i] is VELRINIXTreeNode) ? ((VELRINIXTreeNode)items[i]).getFileData() : ((VELRINIXListViewItem)items[i]).getFileData();
+				if ('1' == Module1.getFileType_FileData(p_cFileData))
+				{
+					bAllFiles = false;
+				}
+				if (Module1.ifx(p_cFileData) || Module1.ifz(p_cFileData))
+				{
+					bAnyVirtual = true;
+				}
+				if (Module1.iff(p_cFileData))
+				{
+					bViewOnly = true;
+				}
+			}
+
+			p_stRightClickMenuInfo->bCopyShowFlg = 1;
+			p_stRightClickMenuInfo->bCutShowFlg = 1;
+			p_stRightClickMenuInfo->bPasteShowFlg = 1;
+			p_stRightClickMenuInfo->bPreviewShowFlg = 1;
+			p_stRightClickMenuInfo->bRenameShowFlg = 1;
+			p_stRightClickMenuInfo->bTagSettingShowFlg = 1;
+			p_stRightClickMenuInfo->bDeleteShowFlg = 1;
+			p_stRightClickMenuInfo->bDownloadShowFlg = 1;
+			p_stRightClickMenuInfo->bGenetationDownloadShowFlg = 1;
+			p_stRightClickMenuInfo->bPropertyShowFlg = 1;
+			p_stRightClickMenuInfo->bCreateFolderShowFlg = 1;
+			p_stRightClickMenuInfo->bRestoreShowFlg = (sbyte)(bSecuritySpace ? 1 : 0);
+
+			p_stRightClickMenuInfo->bCreateFolder = (sbyte)(bViewOnly ? 0 : 1);
+			if (0 == iCount)
+			{
+				p_stRightClickMenuInfo->bPaste = (sbyte)((bHasSource && !bViewOnly) ? 1 : 0);
+				return;
+			}
+			p_stRightClickMenuInfo->bCopy = (sbyte)(bAnyVirtual ? 0 : 1);
+			p_stRightClickMenuInfo->bCut = (sbyte)((bAnyVirtual || bViewOnly) ? 0 : 1);
+			p_stRightClickMenuInfo->bDelete = (sbyte)((bAnyVirtual || bViewOnly) ? 0 : 1);
+			p_stRightClickMenuInfo->bRename = (sbyte)((1 == iCount && !bAnyVirtual && !bViewOnly) ? 1 : 0);
+			p_stRightClickMenuInfo->bTagSetting = (sbyte)((bAllFiles && !bViewOnly) ? 1 : 0);
+			p_stRightClickMenuInfo->bPreview = (sbyte)((1 == iCount && bAllFiles) ? 1 : 0);
+			p_stRightClickMenuInfo->bDownload = (sbyte)(bAnyVirtual ? 0 : 1);
+			p_stRightClickMenuInfo->bGenetationDownload = (sbyte)((1 == iCount && bAllFiles) ? 1 : 0);
+			p_stRightClickMenuInfo->bProperty = 1;
+			p_stRightClickMenuInfo->bPaste = (sbyte)((1 == iCount && !bAllFiles && bHasSource && !bViewOnly) ? 1 : 0);
+			p_stRightClickMenuInfo->bRestore = (sbyte)((bSecuritySpace && 1 == iCount) ? 1 : 0);
+		}
+
+		/// <summary>
 		/// Keeps a browser-style history of at most 10 folder IDs. Adding after going back discards
 		/// the forward entries first. For example, with entries A B C D and the index on B, C and D
 		/// are dropped before the new ID is appended. When the list is full, the oldest entry is

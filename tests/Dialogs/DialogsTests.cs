@@ -57,8 +57,7 @@ namespace Tests.Dialogs
 
         private static void RunWorker(object form, string name)
         {
-            typeof(VELRINIXForm).Assembly.GetType(form.GetType().FullName)
-                .GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic)
+            form.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(form, new object[] { null, new DoWorkEventArgs(null) });
         }
 

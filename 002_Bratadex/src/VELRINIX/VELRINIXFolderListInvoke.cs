@@ -140,7 +140,7 @@ namespace VELRINIX
 				m_p_cBackupStateScreen = null;
 				m_p_cNoticeSettingsScreen = null;
 				m_p_cOtherSettingsScreen = null;
-				m_pa_htPreviewScreenList = new Hashtable();
+				m_pa_htPreviewScreenList = null;
 				m_p_cRestoreSettings2Screen = null;
 				m_p_cGenerationDownloadSettingsScreen = null;
 				m_p_cRestoreStateScreen = null;
@@ -149,8 +149,8 @@ namespace VELRINIX
 				m_p_cCreateFolderScreen = null;
 				m_p_cDeleteConfirmScreen = null;
 				m_p_cCopySettingsScreen = null;
-				m_pa_htPropertyScreenList = new Hashtable();
-				m_pa_htDownloadingScreenList = new Hashtable();
+				m_pa_htPropertyScreenList = null;
+				m_pa_htDownloadingScreenList = null;
 				m_p_cOfficeReminderScreen = null;
 				m_p_cOfficeNewScreen = null;
 				m_p_cBrowserList = null;

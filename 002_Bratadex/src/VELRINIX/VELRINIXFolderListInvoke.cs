@@ -1751,6 +1751,75 @@ namespace VELRINIX
 		}
 
 		/// <summary>
+		/// Sets the file-list menu flags for the selected items (none: the blank area of the
+		/// folder). Copy, download and properties need real items; cut, delete, rename, tagging
+		/// and folder creation also need a folder that is not view-only; preview, rename and a
+		/// generation download take one item; paste needs something copied or cut (or PC files
+		/// on the clipboard); restore is for the backup area. The Office, auto-delete and sync
+		/// entries are left to their own checks.
+		/// </summary>
+		public unsafe void checkRightClickMenuEnabled(FileData* p_cParentFolderData, object[] items, S_RIGHT_CLICK_MENU_INFO* p_stRightClickMenuInfo, int iItemType)
+		{
+			int i;
+			int iCount = (null == items) ? 0 : items.Length;
+			bool bViewOnly = (null != p_cParentFolderData) && Module1.iff(p_cParentFolderData);
+			bool bSecuritySpace = (null != p_cParentFolderData) && Module1.ihl(p_cParentFolderData);
+			bool bAllFiles = true;
+			bool bAnyVirtual = false;
+			bool bHasSource = (null != m_a_oSourceFileList && 0 < m_a_oSourceFileList.Length) || VELRINIXCommonLib.JSCPB_FileExistOnClipboard();
+			FileData* p_cFileData;
+
+			*p_stRightClickMenuInfo = new S_RIGHT_CLICK_MENU_INFO();
+			for (i = 0; i < iCount; i++)
+			{
+				p_cFileData = (items[i] is VELRINIXTreeNode) ? ((VELRINIXTreeNode)items[i]).getFileData() : ((VELRINIXListViewItem)items[i]).getFileData();
+				if ('1' == Module1.getFileType_FileData(p_cFileData))
+				{
+					bAllFiles = false;
+				}
+				if (Module1.ifx(p_cFileData) || Module1.ifz(p_cFileData))
+				{
+					bAnyVirtual = true;
+				}
+				if (Module1.iff(p_cFileData))
+				{
+					bViewOnly = true;
+				}
+			}
+
+			p_stRightClickMenuInfo->bCopyShowFlg = 1;
+			p_stRightClickMenuInfo->bCutShowFlg = 1;
+			p_stRightClickMenuInfo->bPasteShowFlg = 1;
+			p_stRightClickMenuInfo->bPreviewShowFlg = 1;
+			p_stRightClickMenuInfo->bRenameShowFlg = 1;
+			p_stRightClickMenuInfo->bTagSettingShowFlg = 1;
+			p_stRightClickMenuInfo->bDeleteShowFlg = 1;
+			p_stRightClickMenuInfo->bDownloadShowFlg = 1;
+			p_stRightClickMenuInfo->bGenetationDownloadShowFlg = 1;
+			p_stRightClickMenuInfo->bPropertyShowFlg = 1;
+			p_stRightClickMenuInfo->bCreateFolderShowFlg = 1;
+			p_stRightClickMenuInfo->bRestoreShowFlg = (sbyte)(bSecuritySpace ? 1 : 0);
+
+			p_stRightClickMenuInfo->bCreateFolder = (sbyte)(bViewOnly ? 0 : 1);
+			if (0 == iCount)
+			{
+				p_stRightClickMenuInfo->bPaste = (sbyte)((bHasSource && !bViewOnly) ? 1 : 0);
+				return;
+			}
+			p_stRightClickMenuInfo->bCopy = (sbyte)(bAnyVirtual ? 0 : 1);
+			p_stRightClickMenuInfo->bCut = (sbyte)((bAnyVirtual || bViewOnly) ? 0 : 1);
+			p_stRightClickMenuInfo->bDelete = (sbyte)((bAnyVirtual || bViewOnly) ? 0 : 1);
+			p_stRightClickMenuInfo->bRename = (sbyte)((1 == iCount && !bAnyVirtual && !bViewOnly) ? 1 : 0);
+			p_stRightClickMenuInfo->bTagSetting = (sbyte)((bAllFiles && !bViewOnly) ? 1 : 0);
+			p_stRightClickMenuInfo->bPreview = (sbyte)((1 == iCount && bAllFiles) ? 1 : 0);
+			p_stRightClickMenuInfo->bDownload = (sbyte)(bAnyVirtual ? 0 : 1);
+			p_stRightClickMenuInfo->bGenetationDownload = (sbyte)((1 == iCount && bAllFiles) ? 1 : 0);
+			p_stRightClickMenuInfo->bProperty = 1;
+			p_stRightClickMenuInfo->bPaste = (sbyte)((1 == iCount && !bAllFiles && bHasSource && !bViewOnly) ? 1 : 0);
+			p_stRightClickMenuInfo->bRestore = (sbyte)((bSecuritySpace && 1 == iCount) ? 1 : 0);
+		}
+
+		/// <summary>
 		/// Keeps a browser-style history of at most 10 folder IDs. Adding after going back discards
 		/// the forward entries first. For example, with entries A B C D and the index on B, C and D
 		/// are dropped before the new ID is appended. When the list is full, the oldest entry is
@@ -2220,6 +2289,14 @@ namespace VELRINIX
 		}
 
 		public virtual unsafe int asyncCopy(object[] dropItems, FileData* p_cToFileData, char chOverwriteFlg, int iFromControl, int iToControl, int iEndFlg, bool b_aRecursive)
+		{
+			return 0;
+		}
+
+		/// <summary>
+		/// 移動 (切り取り・貼り付け、ドラッグ＆ドロップ) の開始。CBratadexMove / CBratadexDragDropMove が呼ぶ。
+		/// </summary>
+		public virtual unsafe int asyncMove(object[] items, FileData* p_cToFileData, int iFromControl, int iToControl)
 		{
 			return 0;
 		}
@@ -2848,13 +2925,66 @@ namespace VELRINIX
 			bool bDisposed = this.IsDisposed;
 		}
 
-		public int openAdvancedSearchScreen()
+		public unsafe int openAdvancedSearchScreen()
 		{
+			if (null == m_p_cAdvancedSearchScreen)
+			{
+				m_p_cAdvancedSearchScreen = new VELRINIXAdvancedSearchForm();
+				m_p_cAdvancedSearchScreen.FormClosed += new FormClosedEventHandler(closedAdvancedSearchScreen);
+
+				if (0 == m_pointLocation.X && 0 == m_pointLocation.Y)
+				{
+					System.Drawing.Point point = new System.Drawing.Point(Location.X + (Size.Width - m_p_cAdvancedSearchScreen.Size.Width) / 2,Location.Y + (Size.Height - m_p_cAdvancedSearchScreen.Size.Height) / 2);
+					m_p_cAdvancedSearchScreen.setLocation(point);
+				}
+				else
+				{
+					m_p_cAdvancedSearchScreen.setLocation(m_pointLocation);
+				}
+
+				m_p_cAdvancedSearchScreen.setLoginData(m_p_cLoginData);
+				m_p_cAdvancedSearchScreen.setLoginSettings(m_p_cLoginSettings);
+				m_p_cAdvancedSearchScreen.setBackupSettings(m_p_cBackupSettings);
+				m_p_cAdvancedSearchScreen.setWidgetSettings(m_p_cWidgetSettings);
+				m_p_cAdvancedSearchScreen.setNoticeSettings(m_p_cNoticeSettings);
+				m_p_cAdvancedSearchScreen.setConnectSettings(m_p_cConnectSettings);
+				m_p_cAdvancedSearchScreen.setActiveTime(m_p_cActiveTime);
+				m_p_cAdvancedSearchScreen.setClientData(m_p_cClientData);
+				m_p_cAdvancedSearchScreen.setForceLogout(m_p_bForceLogout);
+				m_p_cAdvancedSearchScreen.setBackupHistoryList(m_p_cBackupHistoryList);
+				m_p_cAdvancedSearchScreen.setRestoreHistoryList(m_p_cRestoreHistoryList);
+				m_p_cAdvancedSearchScreen.setDeleteHistoryList(m_p_cDeleteHistoryList);
+				m_p_cAdvancedSearchScreen.setBackupManagement(m_p_cBackupManagement);
+				m_p_cAdvancedSearchScreen.setRestoreManagement(m_p_cRestoreManagement);
+				m_p_cAdvancedSearchScreen.setTmrBackup(tmrBackup);
+
+				// 作成画面を表示する
+				m_p_cAdvancedSearchScreen.showSelf();
+			}
+
+			// 既に表示されている場合は、アクティブにする
+			else
+			{
+				m_p_cAdvancedSearchScreen.activateSelf();
+			}
+
 			return 0;
 		}
 
 		public int closeAdvancedSearchScreen()
 		{
+			if (null != m_p_cAdvancedSearchScreen)
+			{
+				m_p_cAdvancedSearchScreen.FormClosed -= new FormClosedEventHandler(closedAdvancedSearchScreen);
+				m_p_cAdvancedSearchScreen.closeSelf();
+
+				if (null != m_p_cAdvancedSearchScreen)
+				{
+					m_p_cAdvancedSearchScreen.Dispose();
+					m_p_cAdvancedSearchScreen = null;
+				}
+			}
+
 			return 0;
 		}
 
@@ -3166,6 +3296,90 @@ namespace VELRINIX
 			iRetCode = openPreviewScreen(items);
 
 			return (iRetCode);
+		}
+
+		/// <summary>
+		/// Opens one window per item, keyed by its file ID; a file already shown is only activated.
+		/// A file the server can preview opens the preview window (pages), any other the file detail
+		/// window (image and tags).
+		/// </summary>
+		public unsafe int openPreviewScreen(object[] items)
+		{
+			int i;
+			string sScreenKey;
+			FileData* p_cFileData;
+			VELRINIXExForm cScreen;
+
+			if (null == items)
+			{
+				return 0;
+			}
+
+			for (i = 0; i < items.Length; i++)
+			{
+				if (null == items[i])
+				{
+					continue;
+				}
+				p_cFileData = ((VELRINIXListViewItem)items[i]).getFileData();
+				sScreenKey = new string(Module1.getFileId_FileData(p_cFileData));
+
+				// ハッシュテーブルにファイルIDが存在する場合は、アクティブにする
+				if (m_pa_htPreviewScreenList.ContainsKey(sScreenKey))
+				{
+					((VELRINIXExForm)m_pa_htPreviewScreenList[sScreenKey]).activateSelf();
+					continue;
+				}
+
+				if (FileDataAccessor.GetPreviewSupportFile(p_cFileData))
+				{
+					VELRINIXPreviewForm cPreviewScreen = new VELRINIXPreviewForm();
+					cPreviewScreen.setScreenKey(sScreenKey);
+					cPreviewScreen.setItem(items[i]);
+					cScreen = cPreviewScreen;
+				}
+				else
+				{
+					VELRINIXFileDetailForm cFileDetailScreen = new VELRINIXFileDetailForm();
+					cFileDetailScreen.setScreenKey(sScreenKey);
+					cFileDetailScreen.setItem(items[i]);
+					cScreen = cFileDetailScreen;
+				}
+				cScreen.FormClosed += new FormClosedEventHandler(closedPreviewScreen);
+
+				if (0 == m_pointLocation.X && 0 == m_pointLocation.Y)
+				{
+					System.Drawing.Point point = new System.Drawing.Point(Location.X + (Size.Width - cScreen.Size.Width) / 2,Location.Y + (Size.Height - cScreen.Size.Height) / 2);
+					cScreen.setLocation(point);
+				}
+				else
+				{
+					cScreen.setLocation(m_pointLocation);
+				}
+
+				cScreen.setLoginData(m_p_cLoginData);
+				cScreen.setLoginSettings(m_p_cLoginSettings);
+				cScreen.setBackupSettings(m_p_cBackupSettings);
+				cScreen.setWidgetSettings(m_p_cWidgetSettings);
+				cScreen.setNoticeSettings(m_p_cNoticeSettings);
+				cScreen.setConnectSettings(m_p_cConnectSettings);
+				cScreen.setActiveTime(m_p_cActiveTime);
+				cScreen.setClientData(m_p_cClientData);
+				cScreen.setForceLogout(m_p_bForceLogout);
+				cScreen.setBackupHistoryList(m_p_cBackupHistoryList);
+				cScreen.setRestoreHistoryList(m_p_cRestoreHistoryList);
+				cScreen.setDeleteHistoryList(m_p_cDeleteHistoryList);
+				cScreen.setBackupManagement(m_p_cBackupManagement);
+				cScreen.setRestoreManagement(m_p_cRestoreManagement);
+				cScreen.setTmrBackup(tmrBackup);
+
+				// 作成画面を表示する
+				cScreen.showSelf();
+
+				m_pa_htPreviewScreenList[sScreenKey] = cScreen;
+			}
+
+			return 0;
 		}
 
 		/// <summary>

@@ -22,6 +22,8 @@ namespace VELRINIX
 
         private readonly Char m_oAuthority;
 
+        public bool IsAdmin { get { return m_oAuthority == '0'; } }
+
         /// <summary>
         /// エラーコード
         /// </summary>

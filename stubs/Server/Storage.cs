@@ -90,6 +90,7 @@ namespace VelrinixServer
         static object Login(Req q)
         {
             var a = Store.Account(q.P("login_id") ?? "");
+            CheckImageAuth(q);
             if (a == null || a.Password != q.P("password")) throw new Fail(401, 1002, "wrong login ID or password");
             if (a.Has("locked")) throw new Fail(403, 1004, "account locked");
             if (a.Has("notcontracted"))

@@ -383,7 +383,8 @@ namespace VELRINIX
             int iOpenFormId = m_p_cTermOfService.getOpenFormId();
             m_p_cTermOfService.Dispose();
             m_p_cTermOfService = null;
-            if ( 37 == iOpenFormId )
+            // Agreed: the mail address next while the account has none.
+            if ( 37 == iOpenFormId || ( bParentClose && 0 == iOpenFormId && 0 == Module1.str( Module1.ild( m_p_cLoginData ) ).Length ) )
             {
                 openForm( 53 );
             }

@@ -37,14 +37,18 @@ namespace VELRINIX
         unsafe int makeClientData()
         {
             m_p_cClientData = ClientData.make( ( ClientData* )Module1.@new( ( uint )sizeof( ClientData ) ) );
-            // Every call before the folder list (login, registration, ...) goes out with these.
+            // Every call before the folder list (login, registration, ...) goes to this server:
+            // the ServerBaseAddress setting, else the service's host names.
+            string szBaseAddress = System.Configuration.ConfigurationManager.AppSettings[ "ServerBaseAddress" ];
+            CInterface.DomainIpv4 = string.IsNullOrEmpty( szBaseAddress ) ? "https://www.storage-v4.example" : szBaseAddress;
+            CInterface.DomainIpv6 = string.IsNullOrEmpty( szBaseAddress ) ? "https://www.storage-v6.example" : szBaseAddress;
             setInterfaceParam( m_p_cConnectSettings, m_p_cClientData );
             return 0;
         }
 
         /// <summary>
-        /// The shared parameters of every service call: user agent, the server (the ServerBaseAddress
-        /// setting, else the service's host names), the protocol and the proxy of the connect settings.
+        /// The shared parameters of every service call: the user agent, and the protocol and proxy of
+        /// the connect settings (taken again before each login, as the IPv6 settings may change them).
         /// </summary>
         unsafe public static void setInterfaceParam( ConnectSettings* pConnectSettings, ClientData* pClientData )
         {
@@ -54,9 +58,6 @@ namespace VELRINIX
                     new String( Module1.icx( pClientData ) ), "CALTEVEX east", "Windows",
                     new String( Module1.icz( pClientData ) ), Module1.idb( pClientData ), Module1.idd( pClientData ) );
             }
-            string szBaseAddress = System.Configuration.ConfigurationManager.AppSettings[ "ServerBaseAddress" ];
-            CInterface.DomainIpv4 = string.IsNullOrEmpty( szBaseAddress ) ? "https://www.storage-v4.example" : szBaseAddress;
-            CInterface.DomainIpv6 = string.IsNullOrEmpty( szBaseAddress ) ? "https://www.storage-v6.example" : szBaseAddress;
             if ( null != pConnectSettings )
             {
                 CInterface.Protocol = Module1.kdo( pConnectSettings );
@@ -81,6 +82,7 @@ namespace VELRINIX
         {
             m_p_bForceLogout = ( byte* )Module1.@new( sizeof( byte ) );
             *m_p_bForceLogout = 0;
+            CInterfaceAccount.ForceLogout = m_p_bForceLogout;
             return 0;
         }
 
@@ -299,6 +301,8 @@ namespace VELRINIX
             {
                 case 0:
                     {
+                        // A 9006 of an earlier, refused login does not log this one out.
+                        *m_p_bForceLogout = 0;
                         int iRet = makeAccountData();
                         if ( 0 != iRet )
                         {

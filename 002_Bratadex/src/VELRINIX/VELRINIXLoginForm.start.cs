@@ -68,7 +68,7 @@ namespace VELRINIX
         /// must first register (first login, or no mail address); otherwise the server's code.
         /// A typed login is saved for the automatic login of the next start.
         /// </summary>
-        internal static unsafe int login(ConnectSettings* pConnectSettings, ClientData* pClientData, LoginData* pLoginData,
+        public static unsafe int login(ConnectSettings* pConnectSettings, ClientData* pClientData, LoginData* pLoginData,
             LoginSettings* pLoginSettings, string sLoginId, string sPassword, string sImageAuthId, string sImageAuthCode,
             out int iAccountRemainingTime)
         {

@@ -72,7 +72,7 @@ namespace VELRINIX
         }
 
         /// <summary>Sends the key; on success the terminal-auth ID and the server are saved. 0 or the error code.</summary>
-        internal static unsafe int authenticate(ConnectSettings* pConnectSettings, string sKey)
+        public static unsafe int authenticate(ConnectSettings* pConnectSettings, string sKey)
         {
             CInterfaceAccount cAuth = new CInterfaceAccount("terminal_auth", RequestMethod.POST);
             cAuth.SessionId = Module1.str(Module1.getjsessionid(pConnectSettings));

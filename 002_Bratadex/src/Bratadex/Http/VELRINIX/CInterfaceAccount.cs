@@ -18,6 +18,9 @@ namespace Bratadex.Http.VELRINIX
 		public string SessionId;
 		public string TerminalAuthId;
 
+		/// <summary>The application's forced-logout flag (VELRINIXApp.m_p_bForceLogout): set on a 9006 reply.</summary>
+		public static unsafe byte* ForceLogout;
+
 		public CInterfaceAccount(string strUri, RequestMethod enumMethod) : base()
 		{
 			m_strUri = strUri;
@@ -69,6 +72,13 @@ namespace Bratadex.Http.VELRINIX
 				return Module1.ERR_COMMUNICATION;
 			}
 			int nRC = Module1.jtr(rr.ResponseHeader);
+			unsafe
+			{
+				if (9006 == nRC && null != ForceLogout)
+				{
+					*ForceLogout = 1;
+				}
+			}
 			if (nRC == 0 && rr.ResponseStatusCode != 200)
 			{
 				nRC = Module1.ERR_COMMUNICATION;

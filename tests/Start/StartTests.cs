@@ -1,0 +1,118 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Xml.Linq;
+using Bratadex.Http;
+using Bratadex.Http.VELRINIX;
+using VELRINIX;
+using Xunit;
+
+namespace Tests.Start
+{
+    // The start part's jobs through the program's own login, registration and terminal-key code,
+    // against the stand-in server with accounts of our own (one locked, one on its first login).
+    public sealed unsafe class StartTests : IDisposable
+    {
+        readonly Process m_proc;
+        readonly string m_dir, m_config;
+        readonly string m_sOldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+        readonly ConnectSettings* m_cs;
+        readonly ClientData* m_cd;
+        readonly LoginData* m_ld;
+        readonly LoginSettings* m_ls;
+
+        public StartTests()
+        {
+            m_dir = Path.Combine(Path.GetTempPath(), "start-tests-" + Guid.NewGuid().ToString("N"));
+            m_config = Path.Combine(m_dir, "config");
+            Directory.CreateDirectory(m_config);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_config);
+            File.WriteAllText(Path.Combine(m_dir, "accounts.txt"),
+                "alice\tpw1\talice@example.com\tAlice\tkey:K1\nbob\tpw2\tbob@example.com\tBob\tlocked\nnew1\tinit\t\tNew\tfirstlogin\n");
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(root, "stubs"))) root = Path.GetDirectoryName(root.TrimEnd('/', '\\'));
+            string exe = Path.Combine(root, "stubs", "Server", "bin", "Debug", "net48", "Server.exe");
+            m_proc = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" {port} \"{m_dir}\"")
+            { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
+            m_proc.StandardOutput.ReadLine();
+            CInterface.DomainIpv4 = CInterface.DomainIpv6 = "http://127.0.0.1:" + port;
+
+            m_cs = Module1._ctor0ConnectSettings((ConnectSettings*)Module1.@new((uint)sizeof(ConnectSettings)));
+            Module1.kdt(m_cs);
+            m_cd = ClientData.make((ClientData*)Module1.@new((uint)sizeof(ClientData)));
+            m_ld = Module1._ctor0LoginData((LoginData*)Module1.@new((uint)sizeof(LoginData)));
+            m_ls = (LoginSettings*)Module1.@new((uint)sizeof(LoginSettings));
+            Module1.kbx(false);
+        }
+
+        public void Dispose()
+        {
+            m_proc.StandardInput.Close();
+            if (!m_proc.WaitForExit(5000)) m_proc.Kill();
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_sOldConfig);
+            Directory.Delete(m_dir, true);
+        }
+
+        int Login(string id, string pw) => VELRINIXLoginForm.login(m_cs, m_cd, m_ld, m_ls, id, pw, null, null, out _);
+
+        [Fact]
+        public void LoginFillsTheLoginDataAndReachesTheRootFolders()
+        {
+            Assert.Equal(0, Login("alice", "pw1"));
+            Assert.Equal("alice", new string(m_ld->sLoginId));
+            Assert.Equal("alice@example.com", new string(Module1.ild(m_ld)));
+            // a typed login is saved for the automatic login of the next start
+            Assert.Contains("m_sLoginId=alice", File.ReadAllText(Path.Combine(m_config, "Bratadex", "LoginSettings.txt")));
+            var list = new CInterfaceAccount("folder/list", RequestMethod.GET) { SessionId = new string(Module1.getjsessionid(m_cs)) };
+            Assert.Equal(0, list.Call(out XElement x));
+            Assert.Contains(x.Descendants("folder"), f => CInterfaceAccount.Value(f, "file_type") == "1");
+        }
+
+        [Fact]
+        public void RefusalsAndFirstLoginComeBackAsTheCodesTheLoginScreenBranchesOn()
+        {
+            Assert.Equal(1004, Login("bob", "pw2"));
+            Assert.Equal(1002, Login("alice", "wrong"));
+            Assert.Equal(0, Module1.ild(m_ld) == null ? 0 : new string(Module1.ild(m_ld)).Length);
+            // first login: 3400 with the login flag '0', which leads to the ID registration (36)
+            Assert.Equal(3400, Login("new1", "init"));
+            Assert.Equal('0', Module1.ilf(m_ld));
+            Assert.Equal('0', Module1.ilh(m_ld));
+        }
+
+        [Fact]
+        public void RegistrationChangesTheLoginIdAndPassword()
+        {
+            Assert.Equal(3400, Login("new1", "init"));
+            Assert.Equal(0, Bratadex.VELRINIXSignup.CVelrinixSignup.RegistNewIdAndRefleshId(m_cs, m_cd, m_ld,
+                "newid01", "secret99", "n@example.com", "1", "a", "2", "b"));
+            Assert.Equal(1002, Login("new1", "init"));
+            Assert.Equal(0, Login("newid01", "secret99"));
+            Assert.Equal("n@example.com", new string(Module1.ild(m_ld)));
+            // an ID another account holds is refused
+            var e = Assert.Throws<Exception>(() => Bratadex.VELRINIXSignup.CVelrinixSignup.RegistNewIdAndRefleshId(m_cs, m_cd, m_ld,
+                "alice", "secret99", "n@example.com", "1", "a", "2", "b"));
+            Assert.Equal("1135", e.Message);
+        }
+
+        [Fact]
+        public void TerminalKeySavesTheIdSentInModeOneAndTheServer()
+        {
+            Assert.Equal(0, Login("alice", "pw1"));
+            Assert.Equal(1001, VELRINIXTerminalAuthKeyInputForm.authenticate(m_cs, "nokey"));
+            Assert.Equal(0, VELRINIXTerminalAuthKeyInputForm.authenticate(m_cs, "K1"));
+            string file = File.ReadAllText(Path.Combine(m_config, "Bratadex", "ConnectSettings.txt"));
+            Assert.Contains("m_sSequeceId=" + new string(m_cs->m_sSequeceId), file);
+            Assert.NotEqual("", new string(m_cs->m_sPrimaryServerName));
+            // the ID goes with the next login in mode 1
+            Assert.Equal(0, Login("alice", "pw1"));
+        }
+    }
+}

@@ -177,28 +177,29 @@ namespace VELRINIX
         // ------------------------------------------------------------------
         // Tray
         // ------------------------------------------------------------------
+        /// <summary>
+        /// The tray menu of the current state: history, auto-backup settings and logout while a user
+        /// is logged in (the forced-logout watch runs); about, the version, the log export and exit always.
+        /// </summary>
         public void makeTaskTrayMenu()
         {
+            bool bLoggedIn = this.tmrForceLogout.Enabled;
             this.cmsTaskTrayMenu.Items.Clear();
-            this.cmsTaskTrayMenu.Items.Add( this.tmiHistory );
-            this.cmsTaskTrayMenu.Items.Add( this.tmiSettings );
-            this.cmsTaskTrayMenu.Items.Add( new ToolStripSeparator() );
+            if ( bLoggedIn )
+            {
+                this.cmsTaskTrayMenu.Items.Add( this.tmiHistory );
+                this.cmsTaskTrayMenu.Items.Add( this.tmiSettings );
+                this.cmsTaskTrayMenu.Items.Add( new ToolStripSeparator() );
+            }
             this.cmsTaskTrayMenu.Items.Add( this.tmiAbout );
             this.cmsTaskTrayMenu.Items.Add( this.tsmVersion );
             this.cmsTaskTrayMenu.Items.Add( this.tsmCompressLogAndSettings );
             this.cmsTaskTrayMenu.Items.Add( new ToolStripSeparator() );
-            this.cmsTaskTrayMenu.Items.Add( this.tmiLogout );
+            if ( bLoggedIn )
+            {
+                this.cmsTaskTrayMenu.Items.Add( this.tmiLogout );
+            }
             this.cmsTaskTrayMenu.Items.Add( this.tsmExit );
-            // History, settings and logout need a logged-in user.
-            this.cmsTaskTrayMenu.Opening += new CancelEventHandler( this.cmsTaskTrayMenu_EnableItems );
-        }
-
-        unsafe void cmsTaskTrayMenu_EnableItems( object sender, CancelEventArgs e )
-        {
-            bool bLoggedIn = null != m_p_cFolderListScreen;
-            this.tmiHistory.Enabled = bLoggedIn;
-            this.tmiSettings.Enabled = bLoggedIn;
-            this.tmiLogout.Enabled = bLoggedIn;
         }
 
         public void tsmExit_Click( object sender, EventArgs e )
@@ -269,6 +270,8 @@ namespace VELRINIX
         {
             if ( null != tmrForceLogout ) tmrForceLogout.Enabled = false;
             if ( null != tmrBackup ) tmrBackup.Enabled = false;
+            // (The notice, shared-folder and auto-delete timers stop here too, by their parts.)
+            makeTaskTrayMenu();
             m_iExecBackupFolderIdx = -1;
             closeFolderListScreen();
             closeAllForm();
@@ -388,7 +391,7 @@ namespace VELRINIX
             m_p_cTermOfService.Dispose();
             m_p_cTermOfService = null;
             // Agreed: the mail address next while the account has none.
-            if ( 37 == iOpenFormId || ( bParentClose && 0 == iOpenFormId && 0 == Module1.str( Module1.ild( m_p_cLoginData ) ).Length ) )
+            if ( 37 == iOpenFormId || ( bParentClose && 0 == iOpenFormId && string.IsNullOrEmpty( Module1.str( Module1.ild( m_p_cLoginData ) ) ) ) )
             {
                 openForm( 53 );
             }
@@ -462,6 +465,7 @@ namespace VELRINIX
             tmrForceLogout.Enabled = true;
             tmrBackup.Interval = 60000;
             tmrBackup.Enabled = true;
+            makeTaskTrayMenu();
             if ( 19 == iOpenFormId )
             {
                 // The backup destination must be chosen again first.

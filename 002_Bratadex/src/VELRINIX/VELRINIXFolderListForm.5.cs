@@ -141,7 +141,7 @@ namespace VELRINIX
         public unsafe void tmiPaste_Click(object sender, EventArgs e)
         {
             int sRet;
-            IntPtr pFileListFileData = new IntPtr(0);
+            FileData* pFileListFileData = null;
 
             sRet = VELRINIXCommon.OK;
             // Clipboard内に、ファイルがある
@@ -904,7 +904,7 @@ namespace VELRINIX
 
             fbslvSelectedItem = getSelectedListViewItem(this.lvFileList);
             // Needs a selected item that carries file data. If either is missing, nothing happens.
-            if ((null == fbslvSelectedItem) || (IntPtr.Zero == fbslvSelectedItem.getFileData()))
+            if ((null == fbslvSelectedItem) || (null == fbslvSelectedItem.getFileData()))
             {
                 return;
             }
@@ -914,7 +914,7 @@ namespace VELRINIX
         // イベント：メニュークリック>同期削除
         public void tmiSyncDelete_Click(object sender, EventArgs e)
         {
-            IntPtr pSelectedFilesFileData = getSelectedFileData(this.lvFileList);
+            IntPtr pSelectedFilesFileData = (IntPtr)getSelectedFileData(this.lvFileList);
 
             // With no file data for the selection, nothing is deleted.
             if (IntPtr.Zero == pSelectedFilesFileData)
@@ -930,7 +930,7 @@ namespace VELRINIX
             VELRINIXListViewItem fbslvSelectedItem;
 
             fbslvSelectedItem = getSelectedListViewItem(this.lvFileList);
-            if ((null == fbslvSelectedItem) || (IntPtr.Zero == fbslvSelectedItem.getFileData()))
+            if ((null == fbslvSelectedItem) || (null == fbslvSelectedItem.getFileData()))
             {
                 return;
             }
@@ -1634,7 +1634,7 @@ namespace VELRINIX
             // When Office settings exist and need no authentication, the create screen opens
             // directly. Otherwise, the screen is opened with mode 1 so that authentication comes
             // first.
-            if (IntPtr.Zero != m_p_cOfficeSettings && !fbsdat.JsIsOfficeAuthRequired(m_p_cOfficeSettings))
+            if (null != m_p_cOfficeSettings && !fbsdat.JsIsOfficeAuthRequired(m_p_cOfficeSettings))
             {
                 openFormD(29, fbsdat.JsGetFileId(m_p_cFileListFileData));
             }
@@ -1647,7 +1647,7 @@ namespace VELRINIX
         // イベント：メニュークリック>Office>編集
         public void tmiOfficeEdit_Click(object sender, EventArgs e)
         {
-            if (IntPtr.Zero != m_p_cOfficeSettings && !fbsdat.JsIsOfficeAuthRequired(m_p_cOfficeSettings))
+            if (null != m_p_cOfficeSettings && !fbsdat.JsIsOfficeAuthRequired(m_p_cOfficeSettings))
             {
                 // Takes the first selected list item, so the menu must only be enabled with a
                 // selection. "0" edits the file in place.
@@ -1664,7 +1664,7 @@ namespace VELRINIX
         // イベント：メニュークリック>Office>コピーして編集
         public void tmiOfficeCopy_Click(object sender, EventArgs e)
         {
-            if (IntPtr.Zero != m_p_cOfficeSettings && !fbsdat.JsIsOfficeAuthRequired(m_p_cOfficeSettings))
+            if (null != m_p_cOfficeSettings && !fbsdat.JsIsOfficeAuthRequired(m_p_cOfficeSettings))
             {
                 // "1" requests copy-then-edit. The same first-selection precondition applies.
                 asyncOfficeFileEdit(fbsdat.JsGetFileId(((VELRINIXListViewItem)this.lvFileList.SelectedItems[0]).getFileData()), "1");
@@ -1678,7 +1678,7 @@ namespace VELRINIX
         // イベント：メニュークリック>Office>更新
         public void tmiOfficeUpdate_Click(object sender, EventArgs e)
         {
-            if (IntPtr.Zero != m_p_cOfficeSettings && !fbsdat.JsIsOfficeAuthRequired(m_p_cOfficeSettings))
+            if (null != m_p_cOfficeSettings && !fbsdat.JsIsOfficeAuthRequired(m_p_cOfficeSettings))
             {
                 openFormD(31);
             }

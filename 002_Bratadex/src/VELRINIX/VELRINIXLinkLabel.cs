@@ -7,7 +7,7 @@ namespace VELRINIX
 	/// <summary>
 	/// A link label that switches between a blue clickable look and a plain black look.
 	/// </summary>
-	public class VELRINIXLinkLabel : LinkLabel
+	public partial class VELRINIXLinkLabel : LinkLabel
 	{
 		private bool m_bLinkEnabled;
 		/// <summary>

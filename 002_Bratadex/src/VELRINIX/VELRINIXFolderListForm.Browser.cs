@@ -13,6 +13,9 @@ namespace VELRINIX
     {
         // 同期フォルダ削除中
         private bool m_bSyncFolderDeleting;
+        // 親画面から渡されなかったときに本画面で作ったバックアップフォルダ一覧
+        private FileList* m_p_cOwnManualbackupfolderList;
+        private FileList* m_p_cOwnAutobackupfolderList;
 
         public VELRINIXFolderListForm()
         {
@@ -68,11 +71,13 @@ namespace VELRINIX
                 components.Dispose();
                 components = null;
             }
-            FileList** lists = stackalloc FileList*[3];
+            FileList** lists = stackalloc FileList*[5];
             lists[0] = f_LowerCopyFolderList;
             lists[1] = f_LowerCopyFileList;
             lists[2] = f_LowerCopytoFolderList;
-            for (int i = 0; i < 3; i++)
+            lists[3] = m_p_cOwnManualbackupfolderList;
+            lists[4] = m_p_cOwnAutobackupfolderList;
+            for (int i = 0; i < 5; i++)
             {
                 if (null != lists[i])
                 {
@@ -83,6 +88,8 @@ namespace VELRINIX
             f_LowerCopyFolderList = null;
             f_LowerCopyFileList = null;
             f_LowerCopytoFolderList = null;
+            m_p_cOwnManualbackupfolderList = null;
+            m_p_cOwnAutobackupfolderList = null;
         }
 
         #region 画面表示

@@ -502,7 +502,7 @@ namespace VELRINIX
             {
                 worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bwOnlineStorageFolderList_RunWorkerCompleted);
             }
-            dispLoadingTreeIcon(treeNode, new EventHandler(tmrDispLoadingTreeIcon_Tick));
+            // 呼び出し元がローディングアイコンを表示している（完了時に戻す）
             worker.RunWorkerAsync(new object[] { treeNode, new string(treeNode.getFileData()->fileId), treeNode.getFileData()->m_bSecuritySpace, getSessionId() });
         }
 
@@ -669,11 +669,16 @@ namespace VELRINIX
                         Module1.delete(p_cChildren);
                     }
                 }
-                FileList* p_cTarget = bManual ? m_p_cManualbackupfolderList : m_p_cAutobackupfolderList;
-                if (null != p_cTarget)
+                // 一覧を持っていなければ作る（lnoで解放する）
+                if (bManual && null == m_p_cManualbackupfolderList)
                 {
-                    Module1.iig(p_cTarget, p_cFound);
+                    m_p_cManualbackupfolderList = m_p_cOwnManualbackupfolderList = newFileList();
                 }
+                if (!bManual && null == m_p_cAutobackupfolderList)
+                {
+                    m_p_cAutobackupfolderList = m_p_cOwnAutobackupfolderList = newFileList();
+                }
+                Module1.iig(bManual ? m_p_cManualbackupfolderList : m_p_cAutobackupfolderList, p_cFound);
                 lSelectMode = bManual ? 1 : 2;
                 bDispMode = true;
             }
@@ -731,7 +736,7 @@ namespace VELRINIX
             List<string> lstTag = new List<string>();
             if (!string.IsNullOrEmpty(sTags))
             {
-                foreach (string t in sTags.Split(new char[] { ',', ' ', '　' }, StringSplitOptions.RemoveEmptyEntries)) { lstTag.Add(t); }
+                foreach (string t in sTags.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries)) { if (0 < t.Trim().Length) { lstTag.Add(t.Trim()); } }
             }
             bwUpload.RunWorkerAsync(new object[] { a_sPathList, new string(p_cToFileData->fileId), lstTag, iToControl, getSessionId(), cloneArg(p_cToFileData) });
             return 0;
@@ -848,6 +853,7 @@ namespace VELRINIX
                     VELRINIXTreeNode node = VELRINIXTreeView.findNode(treeView.Nodes[0].Nodes, sPath);
                     if (null != node && !node.getChildDummyFlg() && node.IsExpanded)
                     {
+                        dispLoadingTreeIcon(node, new EventHandler(tmrDispLoadingTreeIcon_Tick));
                         if (treeView == trvOnlineStorage) { asyncOnlineStorageFolderList(node); } else { asyncSecuritySpaceFolderList(node); }
                     }
                     else if (null != node && !node.getChildDummyFlg())

@@ -1,0 +1,182 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Bratadex.Http;
+using Bratadex.Http.ResponseData;
+using Bratadex.Http.VELRINIX;
+using Tests.Http;
+using VELRINIX;
+using Xunit;
+
+namespace Tests.Browser
+{
+    /// <summary>The folder list's file operations against stubs/Server, through the client's own calls.</summary>
+    public class BrowserServerTests : IClassFixture<ServerFixture>
+    {
+        private readonly ServerFixture m_server;
+
+        public BrowserServerTests(ServerFixture server)
+        {
+            m_server = server;
+        }
+
+        private CFileFolderListRoot List(string parent) =>
+            (CFileFolderListRoot)new CInterfaceGetFileFolderList { SessionId = m_server.SessionId, ParentFileId = parent }.SyncRequest().XmlData;
+
+        private string MyFolder() => List(null).Folders.Folder.Single(f => f.FileType == "1").FileId;
+
+        private string NewFolder(string parent, string name) =>
+            ((CCreateFolder)new CInterfaceCreateFolder { SessionId = m_server.SessionId, FileId = parent, FolderName = name }.SyncRequest().XmlData).FileId;
+
+        private string Upload(string parent, string name, byte[] data)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                string src = Path.Combine(dir, name);
+                File.WriteAllBytes(src, data);
+                return ((CUploadFile)new CInterfaceUploadFile { SessionId = m_server.SessionId, ParentFileId = parent, FilePath = src }.SyncRequest().XmlData).FileId;
+            }
+            finally { Directory.Delete(dir, true); }
+        }
+
+        private CRequestResult Op(string id, string op, Action<CInterfaceFileOperation> set = null)
+        {
+            var c = new CInterfaceFileOperation { SessionId = m_server.SessionId, FileId = id, Operation = op };
+            set?.Invoke(c);
+            return c.SyncRequest();
+        }
+
+        private static int Code(CRequestResult rr) => 200 == rr.ResponseStatusCode ? 0 : Module1.jtr(rr.ResponseHeader);
+
+        [Fact]
+        public void FilesAreRenamedCopiedMovedTaggedDownloadedAndDeleted()
+        {
+            string root = NewFolder(MyFolder(), "job");
+            string folder = NewFolder(root, "docs");
+            byte[] a = { 1, 2, 3, 4 }, b = Enumerable.Range(0, 5000).Select(i => (byte)i).ToArray();
+            string fa = Upload(root, "a.txt", a), fb = Upload(root, "b.bin", b);
+            Assert.Equal(new[] { 4m, 5000m }, List(root).Files.File.OrderBy(f => f.FileName).Select(f => f.FileSize));
+
+            Assert.Equal(0, Code(Op(fa, "rename", c => c.FileName = "a2.txt")));
+            Assert.Equal(0, Code(Op(fa, "copy", c => { c.ToFolderId = folder; c.OverwriteFlg = "2"; c.Recursive = true; })));
+            Assert.Equal(0, Code(Op(fb, "move", c => c.ToFolderId = folder)));
+            Assert.Equal(new[] { "a2.txt", "b.bin" }, List(folder).Files.File.Select(f => f.FileName).OrderBy(n => n));
+            Assert.Equal(0, Code(Op(fb, "move", c => c.ToFolderId = root)));
+            Assert.Equal(0, Code(Op(fb, "tag", c => c.TagList = new System.Collections.Generic.List<string> { "red", "blue" })));
+            var file = ((CFileRoot)new CInterfaceGetFile { SessionId = m_server.SessionId, FileId = fb }.SyncRequest().XmlData).File;
+            Assert.Equal(new[] { "blue", "red" }, file.Tags.Tag.Select(t => t.TagName).OrderBy(t => t));
+
+            string dst = Path.GetTempFileName();
+            try
+            {
+                Assert.Equal(200, new CInterfaceDownloadFile { SessionId = m_server.SessionId, FileId = fb, FilePath = dst, FileSize = b.Length }.SyncRequest().ResponseStatusCode);
+                Assert.Equal(b, File.ReadAllBytes(dst));
+            }
+            finally { File.Delete(dst); }
+
+            var size = (CFileOperation)Op(root, "size").XmlData;
+            Assert.Equal(3, size.FileCount);
+            Assert.Equal(4 + 4 + 5000, size.FileSize);
+
+            Assert.Equal(0, Code(Op(fa, "delete")));
+            Assert.Equal(new[] { "b.bin" }, List(root).Files.File.Select(f => f.FileName));
+        }
+
+        [Fact]
+        public void SameNameCopyIsCheckedSkippedOrReplaced()
+        {
+            string root = NewFolder(MyFolder(), "same");
+            string to = NewFolder(root, "to");
+            string src = Upload(root, "x.txt", new byte[] { 1 });
+            Upload(to, "x.txt", new byte[] { 1, 2, 3 });
+
+            Assert.Equal(1210, Code(Op(src, "copy", c => { c.ToFolderId = to; c.OverwriteFlg = "3"; c.Check = true; })));
+            Assert.Equal(3m, List(to).Files.File.Single().FileSize);
+            Assert.Equal(0, Code(Op(src, "copy", c => { c.ToFolderId = to; c.OverwriteFlg = "1"; })));
+            Assert.Equal(3m, List(to).Files.File.Single().FileSize);
+            Assert.Equal(0, Code(Op(src, "copy", c => { c.ToFolderId = to; c.OverwriteFlg = "3"; })));
+            Assert.Equal(1m, List(to).Files.File.Single().FileSize);
+        }
+
+        [Fact]
+        public void FolderCopyTakesItsContentsOnlyWhenRecursive()
+        {
+            string root = NewFolder(MyFolder(), "rec");
+            string src = NewFolder(root, "src");
+            Upload(NewFolder(src, "sub"), "deep.txt", new byte[] { 9 });
+            string flat = NewFolder(root, "flat"), deep = NewFolder(root, "deep");
+
+            Assert.Equal(0, Code(Op(src, "copy", c => { c.ToFolderId = flat; c.OverwriteFlg = "2"; })));
+            Assert.Empty(List(List(flat).Folders.Folder.Single().FileId).Folders.Folder ?? new System.Collections.Generic.List<CFileFolderListFolder>());
+
+            Assert.Equal(0, Code(Op(src, "copy", c => { c.ToFolderId = deep; c.OverwriteFlg = "2"; c.Recursive = true; })));
+            string copiedSub = List(List(deep).Folders.Folder.Single().FileId).Folders.Folder.Single().FileId;
+            Assert.Equal("deep.txt", List(copiedSub).Files.File.Single().FileName);
+
+            // a folder cannot go into itself
+            Assert.Equal(1001, Code(Op(src, "move", c => c.ToFolderId = List(src).Folders.Folder.Single().FileId)));
+        }
+    }
+
+    /// <summary>The rules the folder list's trees and paging rest on.</summary>
+    public unsafe class BrowserRuleTests
+    {
+        static char* Str(string s) => (char*)Marshal.StringToHGlobalUni(s);
+
+        static FileData* Folder(string path, string name, bool security)
+        {
+            var p = Module1.idf(Module1.lwi((uint)sizeof(FileData)));
+            p->m_sFilePath = Str(path);
+            p->m_sName = Str(name);
+            p->m_chFileType = '1';
+            p->m_bSecuritySpace = security;
+            return p;
+        }
+
+        [Fact]
+        public void ClientPathIsTheTreeNodePath()
+        {
+            FileList* manual = Module1.ihr(Module1.lwi((uint)sizeof(FileList)));
+            FileList* auto = Module1.ihr(Module1.lwi((uint)sizeof(FileList)));
+            Module1.ihu(manual, Folder("//セキュリティフォルダ/【手動バックアップ】/利用者フォルダ(u01)", "利用者フォルダ(u01)", true));
+            Module1.ihu(auto, Folder("//セキュリティフォルダ/PC1", "PC1", true));
+
+            Assert.Equal("//マイフォルダ/a/b", VELRINIXCommon.convertFilePathToClientPath(Folder("//マイフォルダ/a/b", "b", false), null, auto, manual)[0]);
+            Assert.Equal("//手動バックアップ/利用者フォルダ(u01)/x",
+                VELRINIXCommon.convertFilePathToClientPath(Folder("//セキュリティフォルダ/【手動バックアップ】/利用者フォルダ(u01)/x", "x", true), null, auto, manual)[0]);
+            Assert.Equal("//自動バックアップ/PC1/d",
+                VELRINIXCommon.convertFilePathToClientPath(Folder("//セキュリティフォルダ/PC1/d", "d", true), null, auto, manual)[0]);
+
+            // the same path as the node's FullPath with the root's display name turned into "/"
+            var tree = new VELRINIXTreeView { PathSeparator = "/" };
+            var root = new TreeNode("セキュリティ領域（フォルダ）");
+            tree.Nodes.Add(root);
+            var node = root.Nodes.Add("手動バックアップ").Nodes.Add("利用者フォルダ(u01)").Nodes.Add("x");
+            Assert.Equal("//手動バックアップ/利用者フォルダ(u01)/x", System.Text.RegularExpressions.Regex.Replace(node.FullPath, "^セキュリティ領域（フォルダ）", "/"));
+        }
+
+        [Fact]
+        public void PageJumpTakesOnlyPagesInRange()
+        {
+            using (var form = new VELRINIXFolderListForm())
+            {
+                form.m_lLastPage = 3;
+                form.m_lCurrentPage = 1;
+                var txt = new TextBox { Text = "9" };
+                Assert.Equal(0, form.pageJump(txt));
+                Assert.Equal("1", txt.Text);
+                txt.Text = "x";
+                Assert.Equal(0, form.pageJump(txt));
+                Assert.Equal("1", txt.Text);
+                txt.Text = "2";
+                Assert.Equal(0, form.pageJump(txt));
+                Assert.Equal(2, form.m_lCurrentPage);
+                Assert.False(form.bwFileList.IsBusy);
+            }
+        }
+    }
+}

@@ -680,8 +680,13 @@ namespace VELRINIX
 
         public void lvFileList_ItemSelectionChanged(object sender, ListViewItemSelectionChangedEventArgs e)
         {
-            // 選択中の件数をステータスに表示する
-            lblStatus.Text = (0 < lvFileList.SelectedItems.Count) ? (lvFileList.SelectedItems.Count + "件選択") : "";
+            // 選択中の項目数とファイルサイズの合計をステータスに表示する（デザイナの「○○項目を選択　サイズ：○○」）
+            long llSize = 0;
+            foreach (ListViewItem item in lvFileList.SelectedItems)
+            {
+                llSize += ((VELRINIXListViewItem)item).getFileData()->m_llFileSize;
+            }
+            lblStatus.Text = (0 < lvFileList.SelectedItems.Count) ? (lvFileList.SelectedItems.Count + "項目を選択　サイズ：" + llSize.ToString("#,0")) : "";
         }
         #endregion
 

@@ -362,6 +362,7 @@ namespace VELRINIX
                     addListViewItem(lvFileList, Module1.ihv(p_cList, i));
                 }
                 lvFileList.EndUpdate();
+                lblStatus.Text = "";
                 dispBreadcrumb();
                 hideRetrieving(trvOnlineStorage, trvSecuritySpace, lvFileList, txtSearch, pnlSearch, scHeader, slcBody, slcFooter, pnlRetrieving);
 
@@ -388,7 +389,8 @@ namespace VELRINIX
             string sName = Module1.str(p_cFileData->m_sName) ?? "";
             item.Name = Module1.str(p_cFileData->fileId);
             item.Text = sName;
-            item.SubItems.Add(p_cFileData->m_bAutoDelete ? "自動削除" : "");
+            // 設定情報列はFileDataのマーク（共有・自動削除・閲覧制限…）を描画する
+            item.SubItems.Add("");
             item.SubItems.Add(bFolder ? "" : p_cFileData->m_llFileSize.ToString("#,0"));
             item.SubItems.Add(Module1.str(p_cFileData->m_sSaveTime) ?? "");
             item.SubItems.Add("");

@@ -141,7 +141,7 @@ namespace VELRINIX
         public unsafe void tmiPaste_Click(object sender, EventArgs e)
         {
             int sRet;
-            IntPtr pFileListFileData = new IntPtr(0);
+            FileData* pFileListFileData = null;
 
             sRet = VELRINIXCommon.OK;
             // Clipboard内に、ファイルがある
@@ -904,7 +904,7 @@ namespace VELRINIX
 
             fbslvSelectedItem = getSelectedListViewItem(this.lvFileList);
             // Needs a selected item that carries file data. If either is missing, nothing happens.
-            if ((null == fbslvSelectedItem) || (IntPtr.Zero == (IntPtr)fbslvSelectedItem.getFileData()))
+            if ((null == fbslvSelectedItem) || (null == fbslvSelectedItem.getFileData()))
             {
                 return;
             }
@@ -930,7 +930,7 @@ namespace VELRINIX
             VELRINIXListViewItem fbslvSelectedItem;
 
             fbslvSelectedItem = getSelectedListViewItem(this.lvFileList);
-            if ((null == fbslvSelectedItem) || (IntPtr.Zero == (IntPtr)fbslvSelectedItem.getFileData()))
+            if ((null == fbslvSelectedItem) || (null == fbslvSelectedItem.getFileData()))
             {
                 return;
             }

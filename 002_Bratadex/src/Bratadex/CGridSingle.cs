@@ -469,14 +469,14 @@ namespace Bratadex
     }
     protected void Application_OnIdle(object sender, System.EventArgs e)
     {
-      Form      frmParentContainer  = m_ctrlParentContainer.FindForm();
+      System.Windows.Forms.Form      frmParentContainer  = m_ctrlParentContainer.FindForm();
       if (frmParentContainer == null)
       {
         return;
       }
       // Focus is moved only while this grid's form is the active form, so it never steals focus
       // from another window.
-      if (Form.ActiveForm != frmParentContainer)
+      if (System.Windows.Forms.Form.ActiveForm != frmParentContainer)
       {
         return;
       }

@@ -581,11 +581,11 @@ protected void Application_OnIdle(Object sender, System.EventArgs e)
 	Control ctrlActive;
 	// This runs on every idle pass, so it must stay cheap; it does nothing while the parent form
 	// is not the active form.
-	Form clParentForm = m_ctrlParentContainer.FindForm();
+	System.Windows.Forms.Form clParentForm = m_ctrlParentContainer.FindForm();
 
 	if (clParentForm != null)
 	{
-		if (Form.ActiveForm == clParentForm)
+		if (System.Windows.Forms.Form.ActiveForm == clParentForm)
 		{
 			ctrlActive = clParentForm.ActiveControl;
 			// A ComboBox elsewhere on the form keeps focus while it is active, so an open

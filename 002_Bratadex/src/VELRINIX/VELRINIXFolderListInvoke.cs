@@ -18,7 +18,7 @@ using SHDocVw;
 
 namespace VELRINIX
 {
-	public class VELRINIXFolderListInvoke : VELRINIXExForm
+	public partial class VELRINIXFolderListInvoke : VELRINIXExForm
 	{
 		protected unsafe FileData* m_p_cVirtualManualbackupfolderData;
 		protected unsafe FileData* m_p_cVirtualAutobackupfolderData;

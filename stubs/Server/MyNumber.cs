@@ -318,8 +318,18 @@ namespace VelrinixServer
             return (u[1] == "2" ? e.Families.First(f => f.Id == u[0]) : (Person)e, e);
         }).ToList();
 
+        // The item ids of the client's manual layout (FBSPROP0240_Selector): the employee's own
+        // fields, and those of the family member a family row stands for.
+        static readonly Dictionary<string, Func<Person, Employee, string>> ClientCsvItems = new Dictionary<string, Func<Person, Employee, string>>
+        {
+            ["name"] = (p, e) => e.LastName + " " + e.FirstName, ["name_kana"] = (p, e) => e.LastNameKana + " " + e.FirstNameKana,
+            ["family_name"] = (p, e) => p == e ? "" : p.LastName + " " + p.FirstName, ["family_name_kana"] = (p, e) => p == e ? "" : p.LastNameKana + " " + p.FirstNameKana,
+            ["family_mynumber"] = (p, e) => p == e ? "" : p.MyNumber, ["family_birthday"] = (p, e) => p == e ? "" : p.Birthday,
+        };
+
         static string CsvValue(Person p, Employee e, string col)
         {
+            if (ClientCsvItems.ContainsKey(col) && !CsvColumns.Contains(col)) return ClientCsvItems[col](p, e);
             switch (col)
             {
                 case "control_number": return e.ControlNumber;
@@ -344,7 +354,7 @@ namespace VelrinixServer
             int type = q.Int("output_type", 0);
             string ids = type == 2 ? q.Need("data_id") : type >= 0 && type < 2 ? CsvLayouts[type] : throw Bad("output_type");
             if (type == 2) Store.Set(q.A, "csv_data_id", ids);
-            var cols = ids.Split(',').Select(i => int.TryParse(i, out int c) && c > 0 && c < CsvColumns.Length ? CsvColumns[c] : throw Bad("data_id")).ToArray();
+            var cols = ids.Split(',').Select(i => int.TryParse(i, out int c) && c > 0 && c < CsvColumns.Length ? CsvColumns[c] : ClientCsvItems.ContainsKey(i) || CsvColumns.Skip(1).Contains(i) ? i : throw Bad("data_id")).ToArray();
             var data = Csv(Users(q), cols, q.P("title_output") == "1");
             return new Bin { Data = data, Type = "text/csv", FileSize = data.Length };
         }

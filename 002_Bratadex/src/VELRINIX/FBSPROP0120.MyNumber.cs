@@ -11,7 +11,7 @@ namespace VELRINIX
 			dispProcessingScreen( "取得中", true );
 			m_GetDownload.SessionId = m_strSessionId;
 			m_GetDownload.TerminalAuthId = m_strTerminalAuthId;
-			m_GetDownload.ThumbUrl = "/service/velrinix/mynumber/request/purpose";
+			m_GetDownload.ThumbUrl = "/service/velrinix/mynumber/request/purpose/text";
 			m_GetDownload.AsyncRequest();
 			m_GetDownload.WaitForAsyncCompleted();
 		}

@@ -1,0 +1,140 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Xml.Linq;
+using Bratadex.Http;
+using Bratadex.Http.ResponseData;
+using Bratadex.Http.VELRINIX;
+using Xunit;
+
+namespace Tests.MyNumber
+{
+    // stubs/Server with an administrator who handles MyNumber data and a second account without
+    // the permission; the client points at it as the folder list's MyNumber menu handlers do.
+    public sealed class MyNumberServerFixture : IDisposable
+    {
+        public readonly string SessionId;
+        private readonly Process m_proc;
+        private readonly string m_dir;
+
+        public MyNumberServerFixture()
+        {
+            m_dir = Path.Combine(Path.GetTempPath(), "mynumber-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(m_dir);
+            File.WriteAllText(Path.Combine(m_dir, "accounts.txt"),
+                "admin1\tpass1\tadmin1@example.com\tAdmin\tadmin,mynumber\nuser2\tpass2\tuser2@example.com\tUser2\t\n");
+            File.WriteAllText(Path.Combine(m_dir, "purpose.txt"), "源泉徴収票作成事務\n");
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(root, "stubs"))) root = Path.GetDirectoryName(root.TrimEnd('/', '\\'));
+            string exe = Path.Combine(root, "stubs", "Server", "bin", "Debug", "net48", "Server.exe");
+            m_proc = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" {port} \"{m_dir}\"")
+            { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
+            m_proc.StandardOutput.ReadLine(); // "listening on ..."
+            CInterface.Protocol = '1';
+            CInterface.DomainIpv4 = "http://127.0.0.1:" + port;
+            using (var wc = new WebClient())
+            {
+                byte[] r = wc.UploadValues(CInterface.DomainIpv4 + "/service/velrinix/login",
+                    new NameValueCollection { { "login_id", "admin1" }, { "password", "pass1" } });
+                SessionId = XDocument.Parse(Encoding.UTF8.GetString(r)).Root.Element("session_id").Value;
+            }
+        }
+
+        public void Dispose()
+        {
+            m_proc.StandardInput.Close();
+            if (!m_proc.WaitForExit(5000)) m_proc.Kill();
+            Directory.Delete(m_dir, true);
+        }
+    }
+
+    public class MyNumberTests : IClassFixture<MyNumberServerFixture>
+    {
+        private readonly MyNumberServerFixture m_server;
+
+        public MyNumberTests(MyNumberServerFixture server)
+        {
+            m_server = server;
+        }
+
+        private CMyNumberUser User(string strLoginId)
+        {
+            var rr = new CInterfaceMyNumberGetAuthList { SessionId = m_server.SessionId }.SyncRequest();
+            return ((CMyNumberAuthListRoot)rr.XmlData).Users.User.Single(u => u.LoginId == strLoginId);
+        }
+
+        // Job 1: FBSPROP0021 sends the changed ticks; the list read again shows the permission.
+        [Fact]
+        public void PermissionIsGrantedAndRemoved()
+        {
+            Assert.Equal(0, User("user2").MyNumberAuth);
+            var set = new CInterfaceMyNumberSetAuth { SessionId = m_server.SessionId };
+            set.RegisterAuthSetting(User("user2").AccountId, MyNumberAuthSetting.Allocation);
+            Assert.Equal(200, set.SyncRequest().ResponseStatusCode);
+            Assert.Equal(1, User("user2").MyNumberAuth);
+
+            set = new CInterfaceMyNumberSetAuth { SessionId = m_server.SessionId };
+            set.RegisterAuthSetting(User("user2").AccountId, MyNumberAuthSetting.Release);
+            Assert.Equal(200, set.SyncRequest().ResponseStatusCode);
+            Assert.Equal(0, User("user2").MyNumberAuth);
+        }
+
+        // Job 11: FBSPROP0120 reads the purpose text, FBSPROP0121 creates the request, FBSPROP0140
+        // cancels it.
+        [Fact]
+        public void CollectionRequestIsCreatedWithThePurposeTextAndCancelled()
+        {
+            var purpose = new CInterfaceThumbUrlDownload { SessionId = m_server.SessionId, ThumbUrl = "/service/velrinix/mynumber/request/purpose/text" }.SyncRequest();
+            Assert.Equal(200, purpose.ResponseStatusCode);
+            string strPurpose = Encoding.UTF8.GetString(purpose.ByteData.ToArray()).Trim();
+            Assert.Equal("源泉徴収票作成事務", strPurpose);
+
+            var create = new CInterfaceMyNumberCreateEmployee
+            {
+                SessionId = m_server.SessionId, ControlType = 0, ControlNumber = "E100", LastName = "山田", FirstName = "太郎",
+                LastNameKana = "ヤマダ", FirstNameKana = "タロウ", Email = "taro@example.com",
+            };
+            Assert.Equal(200, create.SyncRequest().ResponseStatusCode);
+            var list = (CMyNumberEmployeeListRoot)new CInterfaceMyNumberGetEmployeeList { SessionId = m_server.SessionId }.SyncRequest().XmlData;
+            string strEmployeeId = list.Employees.Employee.Single(x => x.ControlNumber == "E100").EmployeeId;
+
+            var request = new CInterfaceMyNumberCreateRequest
+            {
+                SessionId = m_server.SessionId, Title = "年末調整", Purpose = strPurpose, EmployeeId = new List<string> { strEmployeeId },
+                RequestStart = DateTime.Today.ToString("yyyy/MM/dd"), RequestEnd = DateTime.Today.AddDays(7).ToString("yyyy/MM/dd"), Comment = "",
+            };
+            Assert.Equal(200, request.SyncRequest().ResponseStatusCode);
+            var requests = (CMyNumberRequestListRoot)new CInterfaceMyNumberGetRequestList { SessionId = m_server.SessionId }.SyncRequest().XmlData;
+            string strRequestId = requests.Requests.Request.Single(r => r.Title == "年末調整").RequestId;
+
+            Assert.Equal(200, new CInterfaceMyNumberDeleteRequest { SessionId = m_server.SessionId, RequestId = strRequestId }.SyncRequest().ResponseStatusCode);
+            var cancelled = (CMyNumberRequestRoot)new CInterfaceMyNumberGetRequest { SessionId = m_server.SessionId, RequestId = strRequestId }.SyncRequest().XmlData;
+            Assert.NotEqual(0, cancelled.Cancel);
+        }
+
+        // The folder list closes every MyNumber screen, hidden ones included, before it opens
+        // another group-A screen.
+        [Fact]
+        public void FormManagerClosesEveryMyNumberScreen()
+        {
+            var frmMenu = new VELRINIX.FBSPROP0040();
+            var frmDone = new VELRINIX.FBSPROP0022();
+            frmMenu.Show1("session", null, null);
+            frmDone.Show1("session", null, frmMenu);
+            frmMenu.Hide();
+            new Bratadex.Form.CMyNumberFormManager().CloseAll();
+            Assert.True(frmMenu.IsDisposed);
+            Assert.True(frmDone.IsDisposed);
+        }
+    }
+}

@@ -31,7 +31,7 @@ namespace Tests.Dialogs
         private string CreateFolder(string parent, string name)
         {
             Assert.Equal(200, new CInterfaceCreateFolder { SessionId = m_server.SessionId, FileId = parent, FolderName = name }.SyncRequest().ResponseStatusCode);
-            return List(parent).Folders.Folder.Single(f => f.FileName == name).FileId;
+            return List(parent).Folders.Folder.Single(f => f.FolderName == name).FileId;
         }
 
         private void Upload(string parent, int size)

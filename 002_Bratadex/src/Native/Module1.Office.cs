@@ -26,6 +26,4 @@ public static unsafe partial class fbsdat
 {
     /// <summary>The Office reminder is still to be shown (its "don't show again" was not chosen).</summary>
     public static bool JsIsOfficeAuthRequired(OfficeSettings* p) => !p->m_bReminderOff;
-
-    public static string JsGetFileId(FileData* p) => Module1.str(Module1.idm(p));
 }

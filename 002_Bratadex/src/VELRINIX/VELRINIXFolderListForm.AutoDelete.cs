@@ -13,9 +13,6 @@ namespace VELRINIX
     /// </summary>
     public partial class VELRINIXFolderListForm
     {
-        // 共有フォルダの削除中フラグ
-        private bool m_bSyncFolderDeleting;
-
         /// <summary>
         /// 共有フォルダを作成する (作成後、親フォルダの下にツリーとリストへ加える)
         /// </summary>
@@ -61,26 +58,6 @@ namespace VELRINIX
                 addFileDataToTreeList((FileData*)(IntPtr)param, cmd.PFileData);
             }
             return true;
-        }
-
-        /// <summary>
-        /// リストビューに項目を加える (表示は UpdateTreeList と同じ: 名前はツールチップと6列目)
-        /// </summary>
-        private unsafe int addListViewItem(VELRINIXListView listView, FileData* p_cFileData)
-        {
-            String fileName = new String(FileData.getFileName(p_cFileData));
-            VELRINIXListViewItem item = new VELRINIXListViewItem();
-            item.Text = "　\n　";
-            item.ToolTipText = fileName;
-            while (item.SubItems.Count < 6)
-            {
-                item.SubItems.Add("");
-            }
-            item.SubItems[5].Text = fileName;
-            item.ImageKey = "dir_sync_owner";
-            item.setFileData(p_cFileData);
-            listView.Items.Add(item);
-            return (int)MID.NO_ERR;
         }
 
         /// <summary>
@@ -194,15 +171,6 @@ namespace VELRINIX
         {
             Module1.idg((FileData*)p);
             Module1.delete((void*)p);
-        }
-
-        /// <summary>
-        /// 共有フォルダの削除中の状態を設定する (削除中はツリーとリストを操作できない)
-        /// </summary>
-        private void SetSyncFolderDeleting(bool bDeleting)
-        {
-            m_bSyncFolderDeleting = bDeleting;
-            setTreeListEnable(!bDeleting);
         }
 
         /// <summary>

@@ -21,8 +21,6 @@ namespace VELRINIX
         /// <summary>The edit session the edit worker opened last (read by openBrowser on the UI thread).</summary>
         private string m_sOfficeEditSessionId;
 
-        /// <summary>Set when the form closes, for the loop that ends the Office files.</summary>
-        private bool m_bEndOfficeFileCancellationPending;
 
         ////////////////////////////////////////////////////////////////////////
         /// <summary>

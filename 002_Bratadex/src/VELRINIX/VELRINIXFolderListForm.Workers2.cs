@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Bratadex.Http;
 using Bratadex.Http.VELRINIX;
 using Bratadex.Http.ResponseData;
+using System.Xml.Linq;
 
 namespace VELRINIX
 {
@@ -398,9 +399,14 @@ namespace VELRINIX
             {
                 return;
             }
-            CInterfaceLogout cLogout = new CInterfaceLogout();
+            CInterfaceAccount cLogout = new CInterfaceAccount("logout", RequestMethod.POST);
             cLogout.SessionId = sSessionId;
-            check(cLogout.SyncRequest());
+            XElement xReply;
+            int iRC = cLogout.Call(out xReply);
+            if (0 != iRC)
+            {
+                throw new Exception(Convert.ToString(iRC));
+            }
         }
 
         public override void asyncDispError(int iRC)

@@ -66,7 +66,6 @@ namespace Tests.Notices
 
     public unsafe class NoticeTests : IClassFixture<NoticeServer>, IDisposable
     {
-        static readonly Type App = typeof(VELRINIX.VELRINIXNoticeForm).Assembly.GetType("VELRINIX.VELRINIXApp");
         readonly NoticeServer m_server;
         readonly string m_sOldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
         readonly string m_sDir = Path.Combine(Path.GetTempPath(), "noticetest_" + Guid.NewGuid().ToString("N"));
@@ -79,7 +78,7 @@ namespace Tests.Notices
 
         public void Dispose()
         {
-            App.GetField("m_p_cConnectSettings").SetValue(null, Pointer.Box(null, typeof(ConnectSettings*)));
+            VELRINIX.VELRINIXApp.m_p_cConnectSettings = null;
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_sOldConfig);
             if (Directory.Exists(m_sDir)) Directory.Delete(m_sDir, true);
         }
@@ -87,26 +86,22 @@ namespace Tests.Notices
         static char* Str(string s) => (char*)Marshal.StringToHGlobalUni(s);
 
         // The App's workers, on an App whose start (login screen, tray) is not run.
-        object NewApp()
+        VELRINIX.VELRINIXApp NewApp()
         {
             var c = (ConnectSettings*)Module1.@new((uint)sizeof(ConnectSettings));
             Module1._setjsessionid(c, Str(m_server.SessionId));
-            App.GetField("m_p_cConnectSettings").SetValue(null, Pointer.Box(c, typeof(ConnectSettings*)));
-            return FormatterServices.GetUninitializedObject(App);
+            VELRINIX.VELRINIXApp.m_p_cConnectSettings = c;
+            return (VELRINIX.VELRINIXApp)FormatterServices.GetUninitializedObject(typeof(VELRINIX.VELRINIXApp));
         }
 
-        static DoWorkEventArgs Run(object app, string worker, object arg)
-        {
-            var e = new DoWorkEventArgs(arg);
-            App.GetMethod(worker).Invoke(app, new object[] { new BackgroundWorker { WorkerSupportsCancellation = true }, e });
-            return e;
-        }
+        static readonly BackgroundWorker Bw = new BackgroundWorker { WorkerSupportsCancellation = true };
 
         [Fact]
         public void UnreadNoticesAreFetchedAndAnUpdateNoticeDownloadsItsInstaller()
         {
-            object app = NewApp();
-            var e = Run(app, "bwNotice_DoWork", new object[] { m_server.SessionId, new HashSet<string> { "n0" } });
+            var app = NewApp();
+            var e = new DoWorkEventArgs(new object[] { m_server.SessionId, new HashSet<string> { "n0" } });
+            app.bwNotice_DoWork(Bw, e);
             var list = (NoticeList*)(IntPtr)e.Result;
             Assert.Equal(2, LibWrapper.ipv(list));
             NoticeData* n1 = LibWrapper.ipx(list, 0), n2 = LibWrapper.ipx(list, 1);
@@ -123,9 +118,9 @@ namespace Tests.Notices
             // The update: the installer the notice names, byte for byte.
             string path = Path.Combine(m_sDir, "setup.exe");
             Directory.CreateDirectory(m_sDir);
-            App.GetField("m_pa_chInstallerDownloadUrl").SetValue(app, Pointer.Box(Str("notice/n2/installer"), typeof(char*)));
-            App.GetField("m_pa_chInstallerPath").SetValue(app, Pointer.Box(Str(path), typeof(char*)));
-            Run(app, "bwUpdate_DoWork", null);
+            app.m_pa_chInstallerDownloadUrl = Str("notice/n2/installer");
+            app.m_pa_chInstallerPath = Str(path);
+            app.bwUpdate_DoWork(Bw, new DoWorkEventArgs(null));
             Assert.Equal(m_server.Installer, File.ReadAllBytes(path));
             LibWrapper.ipu(list);
             LibWrapper.delete(list);
@@ -134,11 +129,11 @@ namespace Tests.Notices
         [Fact]
         public void AMissingInstallerFailsWithTheServersCode()
         {
-            object app = NewApp();
-            App.GetField("m_pa_chInstallerDownloadUrl").SetValue(app, Pointer.Box(Str("notice/n1/installer"), typeof(char*)));
-            App.GetField("m_pa_chInstallerPath").SetValue(app, Pointer.Box(Str(Path.Combine(m_sDir, "x")), typeof(char*)));
-            var ex = Assert.Throws<TargetInvocationException>(() => Run(app, "bwUpdate_DoWork", null));
-            Assert.Equal("1106", ex.InnerException.Message);
+            var app = NewApp();
+            app.m_pa_chInstallerDownloadUrl = Str("notice/n1/installer");
+            app.m_pa_chInstallerPath = Str(Path.Combine(m_sDir, "x"));
+            var ex = Assert.Throws<Exception>(() => app.bwUpdate_DoWork(Bw, new DoWorkEventArgs(null)));
+            Assert.Equal("1106", ex.Message);
         }
 
         [Fact]

@@ -200,6 +200,9 @@ namespace VELRINIX
             searchDispNoticeForm();
         }
 
+        [System.Runtime.InteropServices.DllImport( "libc", SetLastError = true )]
+        static extern int chmod( string pathname, uint mode );
+
         /// <summary>
         /// インストーラーのダウンロード (m_pa_chInstallerDownloadUrl から m_pa_chInstallerPath へ)
         /// </summary>
@@ -224,6 +227,11 @@ namespace VELRINIX
             try
             {
                 File.WriteAllBytes( Module1.str( m_pa_chInstallerPath ), rr.ByteData.ToArray() );
+                // Under Mono a written file has no execute bit, which Process.Start needs to run the installer.
+                if ( PlatformID.Unix == Environment.OSVersion.Platform )
+                {
+                    chmod( Module1.str( m_pa_chInstallerPath ), 0x1ED ); // 0755
+                }
             }
             catch ( Exception )
             {

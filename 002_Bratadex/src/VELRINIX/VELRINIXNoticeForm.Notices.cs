@@ -85,7 +85,7 @@ namespace VELRINIX
             System.Windows.Forms.Button btn = new System.Windows.Forms.Button();
             btn.Name = sName;
             btn.Text = sText;
-            btn.Size = new System.Drawing.Size(("OK" == sText) ? 50 : 72, 24);
+            btn.Size = new System.Drawing.Size(Math.Max(50, TextRenderer.MeasureText(sText, btn.Font).Width + 16), 24);
             iRight -= btn.Width;
             btn.Location = new System.Drawing.Point(iRight, 222);
             iRight -= 4;

@@ -1685,7 +1685,7 @@ namespace VELRINIX
             else
             {
                 // Mode 3 sends the update through authentication first.
-                openFormD(31, 3);
+                openFormD(28, 3);
             }
         }
 

@@ -404,6 +404,7 @@ namespace VELRINIX
             stInfo.bCreateFolder = stInfo.bCreateFolderShowFlg = (sbyte)(bFolderShown && 0 == iSelected ? 1 : 0);
             stInfo.bRestore = stInfo.bRestoreShowFlg = (sbyte)(bOneFile && bSecurity ? 1 : 0);
             stInfo.bAutoDelete = stInfo.bAutoDeleteVisible = (sbyte)(0 < iSelected && !bRoot ? 1 : 0);
+            setOfficeRightClickMenu(&stInfo, bFolderShown, bSecurity, iSelected, bOneFile);
 
             setRightClickMenuEnabled_Sub(&stInfo);
             mii.setMenuState(&stInfo);

@@ -24,6 +24,25 @@ namespace VELRINIX
 
         ////////////////////////////////////////////////////////////////////////
         /// <summary>
+        /// 一覧の右クリックメニュー「MS Office Online」: オンラインストレージのフォルダを表示中に出す。
+        /// 新規作成は選択なし、編集とコピーして編集はファイル1つの選択 (開けるかはサーバが答える)、
+        /// 更新はいつでも。
+        /// </summary>
+        ////////////////////////////////////////////////////////////////////////
+        public unsafe void setOfficeRightClickMenu(S_RIGHT_CLICK_MENU_INFO* p_stInfo, bool bFolderShown, bool bSecurity, int iSelected, bool bOneFile)
+        {
+            sbyte bShow = (sbyte)(bFolderShown && !bSecurity ? 1 : 0);
+            p_stInfo->bOfficeMenu = p_stInfo->bOfficeShowFlg = bShow;
+            p_stInfo->bOfficeNewShowFlg = p_stInfo->bOfficeEditShowFlg = p_stInfo->bOfficeCopyShowFlg = p_stInfo->bOfficeUpdateShowFlg = bShow;
+            p_stInfo->bOfficeNew = (sbyte)(0 == iSelected ? bShow : 0);
+            p_stInfo->bOfficeEdit = p_stInfo->bOfficeCopy = (sbyte)(bOneFile ? bShow : 0);
+            p_stInfo->bOfficeUpdate = bShow;
+            // The designer hides the entry and its separator until this shows them.
+            tmiOffice.Visible = tssOffice.Visible = 0 != bShow;
+        }
+
+        ////////////////////////////////////////////////////////////////////////
+        /// <summary>
         /// MS Office Onlineファイル編集 (引数: ファイルID, 編集種別 "0" 原本 "1" コピー "2" 再編集)
         /// </summary>
         ////////////////////////////////////////////////////////////////////////

@@ -48,6 +48,7 @@ namespace VELRINIX
 					(null == p_cFileData->m_sFileIdPath ? "削除" : new string(p_cFileData->m_sFilePath));
 				lblRow.Location = new Point(0, i * 22);
 				lblRow.Size = new Size(480, 20);
+				lblRow.ForeColor = SystemColors.WindowText;
 				pnlOfficeFileList.Controls.Add(lblRow);
 			}
 		}

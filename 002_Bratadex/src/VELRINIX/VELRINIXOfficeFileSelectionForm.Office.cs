@@ -48,6 +48,7 @@ namespace VELRINIX
                 Panel pnlRow = new Panel();
                 pnlRow.Location = new Point(0, i * 24);
                 pnlRow.Size = new Size(480, 24);
+                pnlRow.ForeColor = SystemColors.WindowText;
                 Label lblName = new Label();
                 lblName.Text = (p_cFileData->m_bExclusion ? "* " : "") + new string(global::Module1.idy(p_cFileData));
                 lblName.Location = new Point(0, 4);

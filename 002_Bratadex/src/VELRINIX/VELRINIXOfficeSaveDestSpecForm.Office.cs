@@ -29,13 +29,16 @@ namespace VELRINIX
 				lblName.Text = new string(Module1.idy(p_cFileData));
 				lblName.Location = new Point(0, iRow * 48 + 4);
 				lblName.Size = new Size(340, 18);
+				lblName.ForeColor = SystemColors.WindowText;
 				Label lblDest = new Label();
 				lblDest.Location = new Point(0, iRow * 48 + 24);
 				lblDest.Size = new Size(340, 18);
+				lblDest.ForeColor = SystemColors.WindowText;
 				VELRINIXImageButton btnEachSaveDestSpec = new VELRINIXImageButton();
 				btnEachSaveDestSpec.Text = "保存先指定";
 				btnEachSaveDestSpec.Location = new Point(350, iRow * 48 + 4);
 				btnEachSaveDestSpec.Size = new Size(120, 36);
+				btnEachSaveDestSpec.ForeColor = SystemColors.WindowText;
 				btnEachSaveDestSpec.setParam1(sUniqueId);
 				btnEachSaveDestSpec.Click += new EventHandler(btnEachSaveDestSpec_Click);
 				pnlOfficeFileList.Controls.Add(lblName);

@@ -68,6 +68,7 @@ namespace Tests.Start
             Assert.Equal(0, Login("alice", "pw1"));
             Assert.Equal("alice", new string(m_ld->sLoginId));
             Assert.Equal("alice@example.com", new string(Module1.ild(m_ld)));
+            Assert.Equal((byte)'1', m_ld->getConnectUserType());  // a general user, as the menus read it
             // a typed login is saved for the automatic login of the next start
             Assert.Contains("m_sLoginId=alice", File.ReadAllText(Path.Combine(m_config, "Bratadex", "LoginSettings.txt")));
             var list = new CInterfaceAccount("folder/list", RequestMethod.GET) { SessionId = new string(Module1.getjsessionid(m_cs)) };

@@ -179,9 +179,10 @@ namespace VELRINIX
         // ------------------------------------------------------------------
         /// <summary>
         /// The tray menu of the current state: history, auto-backup settings and logout while a user
-        /// is logged in (the forced-logout watch runs); about, the version, the log export and exit always.
+        /// is logged in (the forced-logout watch runs), and for an administrator the auto-delete mail
+        /// notice settings, as in the folder list's menu; about, the version, the log export and exit always.
         /// </summary>
-        public void makeTaskTrayMenu()
+        unsafe public void makeTaskTrayMenu()
         {
             bool bLoggedIn = this.tmrForceLogout.Enabled;
             this.cmsTaskTrayMenu.Items.Clear();
@@ -189,6 +190,18 @@ namespace VELRINIX
             {
                 this.cmsTaskTrayMenu.Items.Add( this.tmiHistory );
                 this.cmsTaskTrayMenu.Items.Add( this.tmiSettings );
+                if ( null != m_p_cLoginData && '0' == m_p_cLoginData->getConnectUserType() )
+                {
+                    if ( null == this.tsmAutoDeleteMailSet )
+                    {
+                        this.tsmAutoDeleteMailSet = new ToolStripMenuItem();
+                        this.tsmAutoDeleteMailSet.Name = "tsmAutoDeleteMailSet";
+                        this.tsmAutoDeleteMailSet.Size = new System.Drawing.Size( 218, 22 );
+                        this.tsmAutoDeleteMailSet.Text = "自動削除事前メール通知設定";
+                        this.tsmAutoDeleteMailSet.Click += new System.EventHandler( this.tsmAutoDeleteMailSet_Click );
+                    }
+                    this.cmsTaskTrayMenu.Items.Add( this.tsmAutoDeleteMailSet );
+                }
                 this.cmsTaskTrayMenu.Items.Add( new ToolStripSeparator() );
             }
             this.cmsTaskTrayMenu.Items.Add( this.tmiAbout );
@@ -268,9 +281,10 @@ namespace VELRINIX
         /// <summary>Back to the state before login: timers stopped, screens closed, session and saved login cleared.</summary>
         unsafe public void afterLogout()
         {
+            stopNotice();
+            stopSyncNoticeTimers();
             if ( null != tmrForceLogout ) tmrForceLogout.Enabled = false;
             if ( null != tmrBackup ) tmrBackup.Enabled = false;
-            // (The notice, shared-folder and auto-delete timers stop here too, by their parts.)
             makeTaskTrayMenu();
             m_iExecBackupFolderIdx = -1;
             closeFolderListScreen();
@@ -459,8 +473,8 @@ namespace VELRINIX
             {
                 return;
             }
-            // Logged in: the forced-logout watch and the auto-backup timer run from here on.
-            // (The notice, shared-folder and auto-delete timers are started here too, by their parts.)
+            // Logged in: the forced-logout watch, the auto-backup timer, the notices and the
+            // shared-folder and auto-delete notices run from here on.
             tmrForceLogout.Interval = 1000;
             tmrForceLogout.Enabled = true;
             tmrBackup.Interval = 60000;
@@ -475,6 +489,8 @@ namespace VELRINIX
             {
                 openFolderListScreen( null, null, false );
             }
+            startNotice();
+            startSyncNoticeTimers();
         }
 
         unsafe public void closedFolderListScreen( object sender, FormClosedEventArgs e )

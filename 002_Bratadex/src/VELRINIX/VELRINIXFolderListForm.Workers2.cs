@@ -407,6 +407,8 @@ namespace VELRINIX
             {
                 throw new Exception(Convert.ToString(iRC));
             }
+            // Released: the login ID is empty, so the close that follows is not cancelled.
+            Module1.ikt(m_p_cLoginData);
         }
 
         public override void asyncDispError(int iRC)

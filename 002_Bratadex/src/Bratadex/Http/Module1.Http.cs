@@ -84,6 +84,14 @@ public static unsafe partial class Module1
             {
                 ReadResponse(rp, rr, res);
             }
+            // 9006 (fee unpaid) on any call sets the application's forced-logout flag
+            unsafe
+            {
+                if (9006 == jtr(rr.ResponseHeader) && null != Bratadex.Http.VELRINIX.CInterfaceAccount.ForceLogout)
+                {
+                    *Bratadex.Http.VELRINIX.CInterfaceAccount.ForceLogout = 1;
+                }
+            }
         }
         catch (WebException ex) when (WebExceptionStatus.TrustFailure == ex.Status)
         {

@@ -115,5 +115,24 @@ namespace Tests.Start
             // the ID goes with the next login in mode 1
             Assert.Equal(0, Login("alice", "pw1"));
         }
+
+        [Fact]
+        public void MailChecksReportLengthThenFormatThenConfirmation()
+        {
+            using (var f = new VELRINIXLoginMailAddressForm())
+            {
+                var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                Func<string, string, int> check = (a, b) =>
+                {
+                    ((System.Windows.Forms.TextBox)typeof(VELRINIXLoginMailAddressForm).GetField("txtMailAddress", flags).GetValue(f)).Text = a;
+                    ((System.Windows.Forms.TextBox)typeof(VELRINIXLoginMailAddressForm).GetField("txtMailAddressConfirmation", flags).GetValue(f)).Text = b;
+                    return (int)typeof(VELRINIXLoginMailAddressForm).GetMethod("checkInputValue", flags).Invoke(f, null);
+                };
+                Assert.Equal(3308, check("", ""));
+                Assert.Equal(3309, check("no-at-sign", "no-at-sign"));
+                Assert.Equal(3311, check("a@example.com", "A@example.com"));
+                Assert.Equal(0, check("a@example.com", "a@example.com"));
+            }
+        }
     }
 }

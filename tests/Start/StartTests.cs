@@ -68,6 +68,7 @@ namespace Tests.Start
             Assert.Equal(0, Login("alice", "pw1"));
             Assert.Equal("alice", new string(m_ld->sLoginId));
             Assert.Equal("alice@example.com", new string(Module1.ild(m_ld)));
+            Assert.Equal((byte)'1', m_ld->getConnectUserType());  // a general user, as the menus read it
             // a typed login is saved for the automatic login of the next start
             Assert.Contains("m_sLoginId=alice", File.ReadAllText(Path.Combine(m_config, "Bratadex", "LoginSettings.txt")));
             var list = new CInterfaceAccount("folder/list", RequestMethod.GET) { SessionId = new string(Module1.getjsessionid(m_cs)) };
@@ -113,6 +114,25 @@ namespace Tests.Start
             Assert.NotEqual("", new string(m_cs->m_sPrimaryServerName));
             // the ID goes with the next login in mode 1
             Assert.Equal(0, Login("alice", "pw1"));
+        }
+
+        [Fact]
+        public void MailChecksReportLengthThenFormatThenConfirmation()
+        {
+            using (var f = new VELRINIXLoginMailAddressForm())
+            {
+                var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                Func<string, string, int> check = (a, b) =>
+                {
+                    ((System.Windows.Forms.TextBox)typeof(VELRINIXLoginMailAddressForm).GetField("txtMailAddress", flags).GetValue(f)).Text = a;
+                    ((System.Windows.Forms.TextBox)typeof(VELRINIXLoginMailAddressForm).GetField("txtMailAddressConfirmation", flags).GetValue(f)).Text = b;
+                    return (int)typeof(VELRINIXLoginMailAddressForm).GetMethod("checkInputValue", flags).Invoke(f, null);
+                };
+                Assert.Equal(3308, check("", ""));
+                Assert.Equal(3309, check("no-at-sign", "no-at-sign"));
+                Assert.Equal(3311, check("a@example.com", "A@example.com"));
+                Assert.Equal(0, check("a@example.com", "a@example.com"));
+            }
         }
     }
 }

@@ -8,6 +8,8 @@ public unsafe struct LoginData
     public char* m_sAccountId, sLoginId, m_sLoginName, m_sNickname, OemEnterPriseCode;
     public char m_chLoginFlag, m_chLoginStatus, m_chMypage, Registration, Authority;
     public byte m_byConnectUserType, m_byCanMyNumberHandle, pad;
+    /// <summary>The login reply's office_license: '1' when the contract holds the Office Online licence.</summary>
+    public byte m_byOfficeLicense;
 
     public LoginData* clone() { fixed (LoginData* p = &this) return Module1._ctor0LoginData(p); }
     public void copy(LoginData* src) { fixed (LoginData* p = &this) Module1._copyTo(p, src); }

@@ -31,7 +31,9 @@ namespace VELRINIX
         ////////////////////////////////////////////////////////////////////////
         public unsafe void setOfficeRightClickMenu(S_RIGHT_CLICK_MENU_INFO* p_stInfo, bool bFolderShown, bool bSecurity, int iSelected, bool bOneFile)
         {
-            sbyte bShow = (sbyte)(bFolderShown && !bSecurity ? 1 : 0);
+            // The menu is the Office Online licence's: shown only when the login reply carries office_license.
+            bool bLicensed = null != m_p_cLoginData && '1' == m_p_cLoginData->m_byOfficeLicense;
+            sbyte bShow = (sbyte)(bLicensed && bFolderShown && !bSecurity ? 1 : 0);
             p_stInfo->bOfficeMenu = p_stInfo->bOfficeShowFlg = bShow;
             p_stInfo->bOfficeNewShowFlg = p_stInfo->bOfficeEditShowFlg = p_stInfo->bOfficeCopyShowFlg = p_stInfo->bOfficeUpdateShowFlg = bShow;
             p_stInfo->bOfficeNew = (sbyte)(0 == iSelected ? bShow : 0);

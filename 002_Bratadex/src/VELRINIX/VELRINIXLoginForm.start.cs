@@ -106,6 +106,7 @@ namespace VELRINIX
             pLoginData->m_chLoginFlag = CInterfaceAccount.Value(x, "login_flag") == "0" ? '0' : '1';
             pLoginData->m_chLoginStatus = '0';
             pLoginData->m_byCanMyNumberHandle = (byte)(CInterfaceAccount.Value(x, "mynumber_auth") == "1" ? '1' : '0');
+            pLoginData->m_byOfficeLicense = (byte)(CInterfaceAccount.Value(x, "office_license") == "1" ? '1' : '0');
             pLoginData->m_byConnectUserType = (byte)(pLoginData->Authority == '0' ? '0' : '1');
             if ('0' == pLoginData->m_chLoginFlag || '0' == pLoginData->Registration)
             {

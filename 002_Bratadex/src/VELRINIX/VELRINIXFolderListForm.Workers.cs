@@ -1028,6 +1028,16 @@ namespace VELRINIX
         /// 移動：引数 { object[] 移動するアイテム, IntPtr 移動先フォルダのFileData, int 移動元コントロール, int 移動先コントロール }。
         /// 同名のアイテムがある移動先（1210）はそのアイテムを残して続ける。
         /// </summary>
+        public override int asyncMove(object[] items, FileData* p_cToFileData, int iFromControl, int iToControl)
+        {
+            if (null == items || 0 == items.Length || Module1.isNull_FileData(p_cToFileData) || bwMove.IsBusy)
+            {
+                return 0;
+            }
+            bwMove.RunWorkerAsync(new object[] { items, cloneArg(p_cToFileData), iFromControl, iToControl, getSessionId() });
+            return 0;
+        }
+
         public void bwMove_DoWork(object sender, DoWorkEventArgs e)
         {
             object[] arg = (object[])e.Argument;
@@ -1085,6 +1095,7 @@ namespace VELRINIX
             if (null != arg)
             {
                 refreshFolderViews((FileData*)(IntPtr)arg[1]);
+                freeArg((IntPtr)arg[1]);
             }
             else
             {

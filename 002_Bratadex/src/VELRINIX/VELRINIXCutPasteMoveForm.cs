@@ -82,10 +82,9 @@ namespace VELRINIX
 				Module1.saveSettings(m_pFileMoveSettings);
 			}
 
-			closeSelf(false);
-
-			// 移動を開始する
+			// 移動を開始する (閉じると貼り付け先のコピーが解放されるので、閉じる前に開始する)
 			iRetCode = m_Move.Start(m_frmTarget, m_nPasteTargetCtrl, m_pToFileData);
+			closeSelf(false);
 			if (0 != iRetCode)
 			{
 				if (9006 != iRetCode || 1 != *m_p_bForceLogout)

@@ -407,6 +407,8 @@ namespace VELRINIX
             {
                 throw new Exception(Convert.ToString(iRC));
             }
+            // 正常にログアウトした：ログイン情報を解放する（ログインIDが空なら画面を閉じられる）
+            Module1.ikt(m_p_cLoginData);
         }
 
         public override void asyncDispError(int iRC)

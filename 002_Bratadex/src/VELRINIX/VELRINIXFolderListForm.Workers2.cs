@@ -407,7 +407,7 @@ namespace VELRINIX
             {
                 throw new Exception(Convert.ToString(iRC));
             }
-            // Released: the login ID is empty, so the close that follows is not cancelled.
+            // 正常にログアウトした：ログイン情報を解放する（ログインIDが空なら画面を閉じられる）
             Module1.ikt(m_p_cLoginData);
         }
 

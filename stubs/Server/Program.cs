@@ -231,11 +231,11 @@ namespace VelrinixServer
 
         public static XElement Response(params object[] content) => new XElement("response", content);
 
-        /// <summary>Applies limit/offset paging and sets the result-count headers.</summary>
+        /// <summary>Applies limit/offset paging (a limit of 0 or less takes all) and sets the result-count headers.</summary>
         public static List<T> Page<T>(Req q, List<T> all, int defLimit = 100)
         {
             int limit = q.Int("limit", defLimit), offset = Math.Max(0, q.Int("offset", 0));
-            var page = all.Skip(offset).Take(limit < 0 ? int.MaxValue : limit).ToList();
+            var page = all.Skip(offset).Take(limit <= 0 ? int.MaxValue : limit).ToList();
             Resp.Value?.AddHeader("X-VELRINIX-Result-Count", page.Count.ToString());
             Resp.Value?.AddHeader("X-VELRINIX-Result-All-Count", all.Count.ToString());
             return page;

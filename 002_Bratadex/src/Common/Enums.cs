@@ -17,10 +17,11 @@ namespace Bratadex
 
     /// <summary>
     /// <para>グリッド行のコマンド</para>
+    /// The grid row raises Checked/UnChecked; the screens read the same tick as Check/CheckOn and Uncheck.
     /// </summary>
     public enum GridRowCommand
     {
-        X, CellClicked, Check, CheckOn, Checked, Uncheck, UnChecked, Open, Detail, Edit, Delete, Reset, Cancel,
+        X, CellClicked, Check, CheckOn = Check, Checked = Check, Uncheck, UnChecked = Uncheck, Open, Detail, Edit, Delete, Reset, Cancel,
     }
 }
 

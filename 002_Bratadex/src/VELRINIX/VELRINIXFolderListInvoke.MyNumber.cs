@@ -11,7 +11,8 @@ namespace VELRINIX
 		/// </summary>
 		public unsafe int openMyNumberProp0010Screen()
 		{
-			if (null == m_pa_chSessionId)
+			char* pa_chSessionId = (null == m_p_cConnectSettings) ? null : Module1.getjsessionid(m_p_cConnectSettings);
+			if (null == pa_chSessionId)
 			{
 				return 9004;
 			}
@@ -20,7 +21,7 @@ namespace VELRINIX
 				m_p_cProp0010 = new FBSPROP0010();
 				m_p_cProp0010.FormClosed += new FormClosedEventHandler(closedVELRINIXProp0010Screen);
 				m_p_cProp0010.setLocation(MyNumberScreenLocation(m_p_cProp0010));
-				if (!m_p_cProp0010.Show1(new String(m_pa_chSessionId), null, null))
+				if (!m_p_cProp0010.Show1(new String(pa_chSessionId), null, null))
 				{
 					m_p_cProp0010.Dispose();
 					m_p_cProp0010 = null;
@@ -40,7 +41,8 @@ namespace VELRINIX
 		/// </summary>
 		public unsafe int openMyNumberProp0030Screen()
 		{
-			if (null == m_pa_chSessionId)
+			char* pa_chSessionId = (null == m_p_cConnectSettings) ? null : Module1.getjsessionid(m_p_cConnectSettings);
+			if (null == pa_chSessionId)
 			{
 				return 9004;
 			}
@@ -49,7 +51,7 @@ namespace VELRINIX
 				m_p_cProp0030 = new FBSPROP0030();
 				m_p_cProp0030.FormClosed += new FormClosedEventHandler(closedVELRINIXProp0030Screen);
 				m_p_cProp0030.setLocation(MyNumberScreenLocation(m_p_cProp0030));
-				if (!m_p_cProp0030.Show1(new String(m_pa_chSessionId), null, null))
+				if (!m_p_cProp0030.Show1(new String(pa_chSessionId), null, null))
 				{
 					m_p_cProp0030.Dispose();
 					m_p_cProp0030 = null;

@@ -392,39 +392,67 @@ namespace VelrinixServer
             }
         }
 
-        /// <summary>Imports CSV rows: control_type (0 employee, 1 family of the employee with that
-        /// control number), control_number, last_name, first_name, last_name_kana, first_name_kana,
-        /// birthday, mynumber, department, email, address. A first line that is not data is a title.</summary>
+        /// <summary>Imports CSV rows in the layout the import screen (FBSPROP0220) gives: kind (1 employee,
+        /// 2 sole proprietor), control number, department, last name, first name, last name kana, first name
+        /// kana, individual number, mail, address, birthday (yyyy/M/d), then up to 10 family members of six
+        /// fields each (names, kana, number, birthday). A row whose control number exists updates that
+        /// employee. Rows with errors are left out and listed: error_kind is the field (0 kind, 1 control
+        /// number, 2/3 names, 4/5 kana, 6 number, 7 mail, 8 address, 9 birthday, 10 department, 11 the
+        /// file's layout, 12 the row count), error_status the fault (0 empty, 1 not a number, 3 too long,
+        /// 7 not digits, 8 wrong check digit, 10 mail used twice, 11 no date, 13 layout, 15 over 5000 rows).</summary>
         static object CsvImport(Req q)
         {
             var part = q.Parts.FirstOrDefault(p => p.FileName != null) ?? throw Bad("file");
-            var lines = Encoding.UTF8.GetString(part.Data).Split('\n').Select(l => l.TrimEnd('\r')).ToList();
+            var lines = Encoding.UTF8.GetString(part.Data).TrimStart('\uFEFF').Split('\n').Select(l => l.TrimEnd('\r')).ToList();
+            if (lines.Count > 0 && lines[lines.Count - 1].Length == 0) lines.RemoveAt(lines.Count - 1);
             var errors = new List<XElement>();
-            string[] cols = { "control_type", "control_number", "last_name", "first_name", "last_name_kana", "first_name_kana", "birthday", "mynumber", "department", "email", "address" };
+            if (lines.Count > 5000)
+                return Response(XList("errors", new[] { X("error", X("error_line", lines.Count), X("control_kind", 0), X("error_kind", 12), X("error_status", 15), X("family_num", "")) }));
             for (int i = 0; i < lines.Count; i++)
             {
-                if (lines[i].Trim().Length == 0 || (i == 0 && !lines[i].TrimStart('"').StartsWith("0") && !lines[i].TrimStart('"').StartsWith("1"))) continue;
-                var v = lines[i].Split(',').Select(x => x.Trim().Trim('"')).Concat(Enumerable.Repeat("", cols.Length)).Take(cols.Length).ToArray();
-                int kind = v[0] == "1" ? 1 : 0;
-                var e = Store.D.Employees.FirstOrDefault(x => x.ControlNumber == v[1]);
-                XElement Err(string col, int status) => X("error", X("error_line", i + 1), X("control_kind", kind), X("error_kind", col), X("error_status", status),
-                    X("family_num", kind == 1 && e != null ? (e.Families.Count + 1).ToString() : ""));
-                var bad = new[] { 1, 2, 3 }.Where(c => v[c].Length == 0).Select(c => Err(cols[c], 1)).ToList();
-                if (v[7].Length > 0 && (v[7].Length != 12 || !v[7].All(char.IsDigit))) bad.Add(Err("mynumber", 2));
-                if (kind == 1 && e == null && v[1].Length > 0) bad.Add(Err("control_number", 2));
-                if (bad.Count > 0) { errors.AddRange(bad); continue; }
-                Person p;
-                if (kind == 1) e.Families.Add(p = new Person { Id = Store.NewId() });
-                else
+                var v = lines[i].Split(',').Select(x => x.Trim().Trim('"')).ToArray();
+                var bad = new List<XElement>();
+                void Err(int kind, int status, int family = 0) => bad.Add(X("error", X("error_line", i + 1), X("control_kind", family == 0 ? 0 : 1), X("error_kind", kind), X("error_status", status), X("family_num", family == 0 ? "" : family.ToString())));
+                void Text(string t, int kind, int max, bool need, int family = 0) { if (need && t.Length == 0) Err(kind, 0, family); else if (t.Length > max) Err(kind, 3, family); }
+                void Number(string t, int family = 0) { if (t.Length == 0) return; if (!t.All(char.IsDigit)) Err(6, 7, family); else if (t.Length != 12) Err(6, 3, family); else if (!CheckDigitOk(t)) Err(6, 8, family); }
+                void Date(string t, int family = 0) { if (t.Length > 0 && !DateTime.TryParseExact(t, "yyyy/M/d", null, System.Globalization.DateTimeStyles.None, out _)) Err(9, 11, family); }
+                if (v.Length < 11 || (v.Length - 11) % 6 != 0 || (v.Length - 11) / 6 > 10) { errors.Add(X("error", X("error_line", i + 1), X("control_kind", 0), X("error_kind", 11), X("error_status", 13), X("family_num", ""))); continue; }
+                if (v[0].Length == 0) Err(0, 0); else if (v[0] != "1" && v[0] != "2") Err(0, 1);
+                Text(v[1], 1, 50, true); Text(v[2], 10, 50, false); Text(v[3], 2, 50, true); Text(v[4], 3, 50, true); Text(v[5], 4, 50, false); Text(v[6], 5, 50, false);
+                Number(v[7]); Text(v[8], 7, 256, false); Text(v[9], 8, 200, false); Date(v[10]);
+                if (v[8].Length > 0 && Store.D.Employees.Any(x => x.Email == v[8] && x.ControlNumber != v[1])) Err(7, 10);
+                for (int f = 1; 11 + f * 6 <= v.Length; f++)
                 {
-                    if (e == null) Store.D.Employees.Add(e = new Employee { Id = Store.NewId(), ControlNumber = v[1] });
-                    e.Department = v[8]; e.Email = v[9]; e.Address = v[10];
-                    p = e;
+                    int o = 11 + (f - 1) * 6;
+                    Text(v[o], 2, 50, true, f); Text(v[o + 1], 3, 50, true, f); Text(v[o + 2], 4, 50, false, f); Text(v[o + 3], 5, 50, false, f); Number(v[o + 4], f); Date(v[o + 5], f);
                 }
-                p.LastName = v[2]; p.FirstName = v[3]; p.LastNameKana = v[4]; p.FirstNameKana = v[5]; p.Birthday = v[6];
-                if (v[7].Length > 0 && v[7] != p.MyNumber) { p.MyNumber = v[7]; p.MyNumberDate = DateTime.Now.ToString("yyyyMMdd"); }
+                if (bad.Count > 0) { errors.AddRange(bad); continue; }
+                var e = Store.D.Employees.FirstOrDefault(x => x.ControlNumber == v[1]);
+                if (e == null) Store.D.Employees.Add(e = new Employee { Id = Store.NewId(), ControlNumber = v[1] });
+                e.Department = v[2]; e.Email = v[8]; e.Address = v[9];
+                void Fill(Person p, string last, string first, string lastKana, string firstKana, string number, string birthday)
+                {
+                    p.LastName = last; p.FirstName = first; p.LastNameKana = lastKana; p.FirstNameKana = firstKana; p.Birthday = birthday;
+                    if (number.Length > 0 && number != p.MyNumber) { p.MyNumber = number; p.MyNumberDate = DateTime.Now.ToString("yyyyMMdd"); }
+                }
+                Fill(e, v[3], v[4], v[5], v[6], v[7], v[10]);
+                for (int f = 1; 11 + f * 6 <= v.Length; f++)
+                {
+                    int o = 11 + (f - 1) * 6;
+                    if (e.Families.Count < f) e.Families.Add(new Person { Id = Store.NewId() });
+                    Fill(e.Families[f - 1], v[o], v[o + 1], v[o + 2], v[o + 3], v[o + 4], v[o + 5]);
+                }
             }
             return Response(XList("errors", errors));
+        }
+
+        /// <summary>The individual number's check digit (its 12th digit), from the other 11.</summary>
+        static bool CheckDigitOk(string n)
+        {
+            int sum = 0;
+            for (int k = 1; k <= 11; k++) sum += (n[11 - k] - '0') * (k <= 6 ? k + 1 : k - 5);
+            int r = sum % 11;
+            return (r <= 1 ? 0 : 11 - r) == n[11] - '0';
         }
     }
 }

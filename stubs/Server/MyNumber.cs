@@ -25,6 +25,7 @@ namespace VelrinixServer
     public class Employee : Person
     {
         [XmlAttribute] public string ControlNumber, Department, Email, Address, RemandDate, RemandComment;
+        [XmlAttribute] public int ControlType; // 0 employee, 1 sole proprietor
         public List<Person> Families = new List<Person>();
     }
 
@@ -80,7 +81,7 @@ namespace VelrinixServer
             {
                 var e = new Employee { Id = Store.NewId() };
                 SetPerson(q, e, "");
-                e.ControlNumber = q.Need("control_number");
+                e.ControlNumber = q.Need("control_number"); e.ControlType = q.Int("control_type", 0);
                 e.Department = q.P("department"); e.Email = q.P("email"); e.Address = q.P("address");
                 for (int i = 1; i <= 10; i++)
                     if (!string.IsNullOrEmpty(q.P("last_name_" + i))) { var f = new Person { Id = Store.NewId() }; SetPerson(q, f, "_" + i); e.Families.Add(f); }
@@ -183,7 +184,7 @@ namespace VelrinixServer
             return Sort(q, items, key);
         }
 
-        static object[] EmployeeFields(Employee e) => new object[] { X("employee_id", e.Id), X("control_type", 0), X("control_number", e.ControlNumber), X("department", e.Department ?? ""),
+        static object[] EmployeeFields(Employee e) => new object[] { X("employee_id", e.Id), X("control_type", e.ControlType), X("control_number", e.ControlNumber), X("department", e.Department ?? ""),
             X("last_name", e.LastName), X("first_name", e.FirstName), X("last_name_kana", e.LastNameKana ?? ""), X("first_name_kana", e.FirstNameKana ?? ""), X("email", e.Email ?? "") };
 
         static object[] RequestFields(MnRequest r) => new object[] { X("title", r.Title), X("purpose", r.Purpose), X("request_start", r.Start), X("request_end", r.End), X("comment", r.Comment ?? "") };
@@ -218,7 +219,7 @@ namespace VelrinixServer
             string V(string n) => q.P(n);
             bool Has(string v, string f) => string.IsNullOrEmpty(f) || (v ?? "").Contains(f);
             var rows = Store.D.Employees.SelectMany(e => new[] { ((Person)e, e) }.Concat(e.Families.Select(f => (f, e))))
-                .Where(r => V("control_type") == null || V("control_type") == (r.Item1 == r.e ? "0" : "1"))
+                .Where(r => V("control_type") == null || V("control_type") == r.e.ControlType.ToString())
                 .Where(r => Has(r.e.ControlNumber, V("control_number")) && Has(r.e.Department, V("department")) && Has(r.e.Address, V("address"))
                     && Has(r.Item1.LastName, V("last_name")) && Has(r.Item1.FirstName, V("first_name")) && Has(r.Item1.LastNameKana, V("last_name_kana")) && Has(r.Item1.FirstNameKana, V("first_name_kana")))
                 .Where(r => V("mynumber_status") == null || V("mynumber_status") == (string.IsNullOrEmpty(r.Item1.MyNumber) ? "0" : "1"))
@@ -232,7 +233,7 @@ namespace VelrinixServer
             return Response(XList("employees", Page(q, all).Select(r =>
             {
                 bool family = r.Item1 != r.e;
-                return X("employee", X("employee_id", r.e.Id), X("family_id", family ? r.Item1.Id : ""), X("control_type", family ? 1 : 0), X("control_kind", family ? 1 : 0),
+                return X("employee", X("employee_id", r.e.Id), X("family_id", family ? r.Item1.Id : ""), X("control_type", r.e.ControlType), X("control_kind", family ? 1 : 0),
                     X("last_name", r.Item1.LastName), X("first_name", r.Item1.FirstName), X("last_name_kana", r.Item1.LastNameKana ?? ""), X("first_name_kana", r.Item1.FirstNameKana ?? ""),
                     X("mynumber", (family ? hideFamily : hide) ? "" : r.Item1.MyNumber ?? ""), X("mynumber_status", string.IsNullOrEmpty(r.Item1.MyNumber) ? 0 : 1),
                     X("mynumber_date", r.Item1.MyNumberDate ?? ""), X("mynumber_file", r.Item1.MyNumberFiles.Count > 0 ? 1 : 0), X("identity_file", r.Item1.IdentityFiles.Count > 0 ? 1 : 0),
@@ -336,7 +337,7 @@ namespace VelrinixServer
                 case "department": return e.Department;
                 case "email": return e.Email;
                 case "address": return e.Address;
-                case "control_type": return p == e ? "0" : "1";
+                case "control_type": return e.ControlType.ToString();
                 default: return typeof(Person).GetField(string.Concat(col.Split('_').Select(w => char.ToUpper(w[0]) + w.Substring(1))).Replace("Mynumber", "MyNumber")).GetValue(p) as string;
             }
         }
@@ -429,7 +430,7 @@ namespace VelrinixServer
                 if (bad.Count > 0) { errors.AddRange(bad); continue; }
                 var e = Store.D.Employees.FirstOrDefault(x => x.ControlNumber == v[1]);
                 if (e == null) Store.D.Employees.Add(e = new Employee { Id = Store.NewId(), ControlNumber = v[1] });
-                e.Department = v[2]; e.Email = v[8]; e.Address = v[9];
+                e.Department = v[2]; e.Email = v[8]; e.Address = v[9]; e.ControlType = v[0] == "2" ? 1 : 0;
                 void Fill(Person p, string last, string first, string lastKana, string firstKana, string number, string birthday)
                 {
                     p.LastName = last; p.FirstName = first; p.LastNameKana = lastKana; p.FirstNameKana = firstKana; p.Birthday = birthday;

@@ -37,8 +37,9 @@ namespace VELRINIX
 {
     /// <summary>
     /// <para>データ取得先</para>
+    /// The detail screen (FBSPROP0060) names the two server sources of its files Index (online storage) and IndexBefore (MyNumber).
     /// </summary>
-    public enum SourceLocation { Default, Local, Server, Online, Shared, Index, IndexBefore, MyNumber }
+    public enum SourceLocation { Default, Local, Server, Online, Shared, MyNumber, Index = Online, IndexBefore = MyNumber }
 
     /// <summary>
     /// <para>表示/非表示</para>

@@ -311,8 +311,11 @@ namespace VelrinixServer
             return null;
         }
 
-        /// <summary>The persons of the user[] entries ("id,idType": 1 employee, 2 family) with their employee.</summary>
-        static List<(Person p, Employee e)> Users(Req q) => q.All("user[]").Select(u => u.Split(',')).Select(u =>
+        /// <summary>The persons of the user[] entries ("id,idType": 1 employee, 2 family) with their employee;
+        /// without entries (the export of all targets) every employee and family member.</summary>
+        static List<(Person p, Employee e)> Users(Req q) => q.All("user[]").Length == 0 || q.All("user[]").All(string.IsNullOrEmpty)
+            ? Store.D.Employees.SelectMany(e => new[] { ((Person)e, e) }.Concat(e.Families.Select(f => (f, e)))).ToList()
+            : q.All("user[]").Select(u => u.Split(',')).Select(u =>
         {
             var e = u[1] == "2" ? Store.D.Employees.FirstOrDefault(x => x.Families.Any(f => f.Id == u[0])) : Store.D.Employees.FirstOrDefault(x => x.Id == u[0]);
             if (e == null) throw Missing("user " + string.Join(",", u));

@@ -426,10 +426,10 @@ namespace VELRINIX
                 this.m_MyNumberEmployeeCsvDownload.User = this.GetUserList();
                 this.m_MyNumberEmployeeCsvDownload.FilePath = fileName;
                 this.m_MyNumberEmployeeCsvDownload.AsyncRequest();
-                // The flag is set before hiding. Hiding ends the modal ShowDialog in ShowDialog1,
+                // The flag is set before closing. Closing ends the modal ShowDialog in ShowDialog1 (a hidden modal form leaves the other windows disabled under Mono),
                 // which then opens the progress form while the request runs in the background.
                 this.m_bDownloading = true;
-                this.Hide();
+                this.Close();
             }
         }
         private void btnExecuteSub21_OnCommand(object sender, CButtonCommandEventArgs e)
@@ -472,7 +472,7 @@ namespace VELRINIX
                     this.m_MyNumberEmployeeCsvDownloadTatsuzin2.FilePath = fileName;
                     this.m_MyNumberEmployeeCsvDownloadTatsuzin2.AsyncRequest();
                     this.m_bDownloading = true;
-                    this.Hide();
+                    this.Close();
                 }
             }
         }

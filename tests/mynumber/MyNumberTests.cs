@@ -122,6 +122,47 @@ namespace Tests.MyNumber
             Assert.NotEqual(0, cancelled.Cancel);
         }
 
+        // Job 9: more than 5000 rows are refused as a whole (error kind 12, state 15); a row with a
+        // wrong check digit in its individual number is listed (kind 6, state 8) and not registered.
+        [Fact]
+        public void CsvImportRefusesOver5000RowsAndWrongCheckDigits()
+        {
+            string strFile = Path.GetTempFileName();
+            File.WriteAllLines(strFile, Enumerable.Range(1, 5001).Select(i => $"1,C{i},,Sato,Ken{i},,,,,,"));
+            var rr = new CInterfaceMyNumberEmployeeCsvImport { SessionId = m_server.SessionId, FilePath = strFile }.SyncRequest();
+            var error = ((CMyNumberEmployeeCsvImportRoot)rr.XmlData).Errors.Error.Single();
+            Assert.Equal(("12", 15), (error.ErrorKind, error.ErrorStatus));
+
+            File.WriteAllText(strFile, "1,C1,,Sato,Ken,,,123456789010,,,\r\n");
+            rr = new CInterfaceMyNumberEmployeeCsvImport { SessionId = m_server.SessionId, FilePath = strFile }.SyncRequest();
+            error = ((CMyNumberEmployeeCsvImportRoot)rr.XmlData).Errors.Error.Single();
+            Assert.Equal(("6", 8), (error.ErrorKind, error.ErrorStatus));
+            var list = (CMyNumberEmployeeListRoot)new CInterfaceMyNumberGetEmployeeList { SessionId = m_server.SessionId }.SyncRequest().XmlData;
+            Assert.DoesNotContain(list.Employees.Employee, x => x.ControlNumber.StartsWith("C"));
+            File.Delete(strFile);
+        }
+
+        // Job 4: a send-back (authentication 0) without a reason is refused before it is sent; with
+        // one the target is sent back (status 2).
+        [Fact]
+        public void RemandNeedsAReason()
+        {
+            Assert.Equal(200, new CInterfaceMyNumberCreateEmployee { SessionId = m_server.SessionId, ControlType = 0, ControlNumber = "R1", LastName = "Ito", FirstName = "Jun", Email = "jun@example.com" }.SyncRequest().ResponseStatusCode);
+            var list = (CMyNumberEmployeeListRoot)new CInterfaceMyNumberGetEmployeeList { SessionId = m_server.SessionId }.SyncRequest().XmlData;
+            string strEmployeeId = list.Employees.Employee.Single(x => x.ControlNumber == "R1").EmployeeId;
+            new CInterfaceMyNumberCreateRequest { SessionId = m_server.SessionId, Title = "R", Purpose = "P", EmployeeId = new List<string> { strEmployeeId },
+                RequestStart = DateTime.Today.ToString("yyyy/MM/dd"), RequestEnd = DateTime.Today.ToString("yyyy/MM/dd"), Comment = "" }.SyncRequest();
+            var requests = (CMyNumberRequestListRoot)new CInterfaceMyNumberGetRequestList { SessionId = m_server.SessionId }.SyncRequest().XmlData;
+            string strRequestId = requests.Requests.Request.Single(r => r.Title == "R").RequestId;
+
+            var remand = new CInterfaceMyNumberEmployee { SessionId = m_server.SessionId, RequestId = strRequestId, EmployeeId = strEmployeeId, Authentication = 0 };
+            Assert.Equal(RequestStatus.InvalidArgment, remand.SyncRequest().RequestStatus);
+            remand.RemandComment = "photo unreadable";
+            Assert.Equal(200, remand.SyncRequest().ResponseStatusCode);
+            var request = (CMyNumberRequestRoot)new CInterfaceMyNumberGetRequest { SessionId = m_server.SessionId, RequestId = strRequestId }.SyncRequest().XmlData;
+            Assert.Equal(2, request.Employees.Employee.Single().EmployeeStatus);
+        }
+
         // The folder list closes every MyNumber screen, hidden ones included, before it opens
         // another group-A screen.
         [Fact]

@@ -17,10 +17,11 @@ namespace Bratadex
 
     /// <summary>
     /// <para>グリッド行のコマンド</para>
+    /// The grid row raises Checked/UnChecked; the screens read the same tick as Check/CheckOn and Uncheck.
     /// </summary>
     public enum GridRowCommand
     {
-        X, CellClicked, Check, CheckOn, Checked, Uncheck, UnChecked, Open, Detail, Edit, Delete, Reset, Cancel,
+        X, CellClicked, Check, CheckOn = Check, Checked = Check, Uncheck, UnChecked = Uncheck, Open, Detail, Edit, Delete, Reset, Cancel,
     }
 }
 
@@ -36,8 +37,9 @@ namespace VELRINIX
 {
     /// <summary>
     /// <para>データ取得先</para>
+    /// The detail screen (FBSPROP0060) names the two server sources of its files Index (online storage) and IndexBefore (MyNumber).
     /// </summary>
-    public enum SourceLocation { Default, Local, Server, Online, Shared, Index, IndexBefore, MyNumber }
+    public enum SourceLocation { Default, Local, Server, Online, Shared, MyNumber, Index = Online, IndexBefore = MyNumber }
 
     /// <summary>
     /// <para>表示/非表示</para>

@@ -87,8 +87,20 @@ namespace Tests.Backup
             form.BackupCompleted += delegate { done.Set(); };
             form.exec();
             whileRunning?.Invoke(form);
-            Assert.True(done.WaitOne(60000), "the run did not end");
+            Assert.True(Wait(done), "the run did not end");
             return form;
+        }
+
+        // The windows report on this thread's message loop: pump it until the run ends (at most a minute).
+        private static bool Wait(ManualResetEvent done)
+        {
+            DateTime end = DateTime.Now.AddMinutes(1);
+            while (!done.WaitOne(20))
+            {
+                Application.DoEvents();
+                if (DateTime.Now > end) return false;
+            }
+            return true;
         }
 
         // relative path -> (status at completion, error status), from the run's saved detail
@@ -146,7 +158,7 @@ namespace Tests.Backup
             restore.setNotifyIcon(new NotifyIcon());
             restore.RestoreCompleted += delegate { done.Set(); };
             restore.exec();
-            Assert.True(done.WaitOne(60000));
+            Assert.True(Wait(done));
             Assert.Equal(File.ReadAllBytes(Path.Combine(m_sPcDir, "sub", "b.bin")), File.ReadAllBytes(Path.Combine(sTo, "b.bin")));
             Assert.False(restore.getErrorSkipFlg());
         }

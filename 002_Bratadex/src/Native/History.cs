@@ -17,6 +17,8 @@ public unsafe struct HistoryData
     public char m_chResult;
     public char m_chCancelFlg, m_chSelectFileList;
     public int m_iCount, m_iUseConnectionCount;
+    /// <summary>Start and end of the run (UTC seconds since 1970) and the size of its files.</summary>
+    public long m_llStartTime, m_llEndTime, m_llSize;
 
     public char* getClientRestoreId() => m_sClientRestoreId;
     public int GetUseConnectionCount() => m_iUseConnectionCount;

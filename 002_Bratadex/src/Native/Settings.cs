@@ -108,6 +108,8 @@ public unsafe struct BackupSettings
     public BackupFolderData* m_pFolders;
     public int m_iFolderCount;
     public bool m_bEnabled, m_bServerFileCheck, m_bHiddenFile, m_bInitialized, m_bChangeToFolderMode;
+    /// <summary>Backup timing: every day at this time (minutes after midnight, local time).</summary>
+    public int m_iBackupTime;
 
     public static bool isChangeToFolderMode(BackupSettings* p) => p->m_bChangeToFolderMode;
 

@@ -573,6 +573,7 @@ namespace VELRINIX
             {
                 return;
             }
+            markScheduledBackups();
             m_iExecBackupFolderIdx = 0;
             searchBackupFolderData();
         }

@@ -89,6 +89,8 @@ namespace VELRINIX
             this.m_bHideFileBackupFlg = Module1.jzp(this.m_p_cBackupSettings);
             this.btnBackupOnOff.Text = this.m_bAutoBackupFlg ? "ON" : "OFF";
             this.btnHideFileBackupYesNo.Text = this.m_bHideFileBackupFlg ? "YES" : "NO";
+            int iTime = this.m_p_cBackupSettings->m_iBackupTime;
+            this.lblBackupTiming.Text = "毎日 " + iTime / 60 + "時" + (iTime % 60).ToString("00") + "分";
             int iCount = Module1.jzs(this.m_p_cBackupSettings);
             if (0 < iCount)
             {

@@ -45,6 +45,7 @@ namespace VELRINIX
             BackgroundWorker worker = (BackgroundWorker)sender;
             this.m_tStartTime = Module1._time64(null);
             this.m_tTransferStartTime = this.m_tStartTime;
+            this.m_p_cHistoryData->m_llStartTime = this.m_tStartTime;
             worker.ReportProgress(0, new object[] { -1, DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss") });
 
             BackupFolderData* p_cFolder = null;
@@ -227,6 +228,8 @@ namespace VELRINIX
                 Module1.ijt(this.m_p_cHistoryData, '9');
             this.m_p_cHistoryData->m_chCancelFlg = this.m_bAutobackupCancellationPending ? '1' : '\0';
             this.m_p_cHistoryData->m_iCount = this.m_oBackupManager.GetTotalCount();
+            this.m_p_cHistoryData->m_llSize = this.m_llFileSize;
+            this.m_p_cHistoryData->m_llEndTime = Module1._time64(null);
             this.m_p_cHistoryData->m_chSelectFileList = '1';
             fixed (char* pa_chId = this.m_p_sClientAutobackupId)
             {
@@ -298,6 +301,8 @@ namespace VELRINIX
         private unsafe int dispHistoryData(HistoryData* p_cHistoryData)
         {
             ((TextBox)this.lblFromFolder).Text = Module1.str(Module1.HistoryData_getFromPath(p_cHistoryData)) ?? "";
+            ((TextBox)this.lblBackupStartAt).Text = VELRINIXBackupStateForm.dateText(p_cHistoryData->m_llStartTime, "yyyy/MM/dd HH:mm:ss");
+            ((TextBox)this.lblBackupEndAt).Text = VELRINIXBackupStateForm.dateText(p_cHistoryData->m_llEndTime, "yyyy/MM/dd HH:mm:ss");
             long llSize = 0;
             int iCount = Module1.BackupFileList__getCount(this.m_p_cBackupFileList);
             for (int i = 0; i < iCount; i++)

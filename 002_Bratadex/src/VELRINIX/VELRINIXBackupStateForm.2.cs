@@ -39,34 +39,49 @@ namespace VELRINIX
                 HistoryData* p = Module1.HistoryList_getHistoryData(this.m_p_cBackupHistoryList, iIndex);
                 this.m_p_chStatusList[iRow] = Module1.HistoryData__getStatus(p);
                 int y = iRow * 24;
+                Label lblStart = new Label();
+                lblStart.Location = new Point(0, y + 4);
+                lblStart.Size = new Size(70, 16);
+                lblStart.Text = dateText(p->m_llStartTime, "MM/dd HH:mm");
+                Label lblEnd = new Label();
+                lblEnd.Location = new Point(71, y + 4);
+                lblEnd.Size = new Size(70, 16);
+                lblEnd.Text = dateText(p->m_llEndTime, "MM/dd HH:mm");
                 Label lblFrom = new Label();
                 lblFrom.AutoEllipsis = true;
-                lblFrom.Location = new Point(0, y + 4);
-                lblFrom.Size = new Size(300, 16);
+                lblFrom.Location = new Point(142, y + 4);
+                lblFrom.Size = new Size(230, 16);
                 lblFrom.Text = Module1.str(Module1.HistoryData_getFromPath(p)) ?? "";
                 Label lblCount = new Label();
-                lblCount.Location = new Point(305, y + 4);
-                lblCount.Size = new Size(60, 16);
+                lblCount.Location = new Point(374, y + 4);
+                lblCount.Size = new Size(78, 16);
                 lblCount.Text = Convert.ToString(Module1.HistoryData__getCount(p));
+                Label lblSize = new Label();
+                lblSize.Location = new Point(453, y + 4);
+                lblSize.Size = new Size(48, 16);
+                lblSize.Text = Convert.ToString(p->m_llSize);
                 VELRINIXStatusLabel lblState = new VELRINIXStatusLabel(120, 20);
-                lblState.Location = new Point(370, y);
+                lblState.Location = new Point(502, y);
                 lblState.setStatus(Module1.HistoryData__getStatus(p), Module1.HistoryData__getResult(p));
                 Button btnDetail = new Button();
-                btnDetail.Location = new Point(495, y);
+                btnDetail.Location = new Point(627, y);
                 btnDetail.Size = new Size(60, 22);
                 btnDetail.Text = "詳細";
                 btnDetail.Tag = iRow;
                 btnDetail.Click += new EventHandler(this.btnDetail_Click);
                 Button btnReRun = new Button();
-                btnReRun.Location = new Point(560, y);
+                btnReRun.Location = new Point(692, y);
                 btnReRun.Size = new Size(60, 22);
                 btnReRun.Text = "再実行";
                 btnReRun.Tag = iIndex;
                 btnReRun.Visible = '0' != this.m_p_chStatusList[iRow] && '0' == this.m_p_cBackupManagement.checkExecBackup(Module1.iio(p));
                 btnReRun.Click += new EventHandler(this.btnReRun_Click);
                 this.m_lstReRunButton.Add(btnReRun);
+                this.pnlHistoryList.Controls.Add(lblStart);
+                this.pnlHistoryList.Controls.Add(lblEnd);
                 this.pnlHistoryList.Controls.Add(lblFrom);
                 this.pnlHistoryList.Controls.Add(lblCount);
+                this.pnlHistoryList.Controls.Add(lblSize);
                 this.pnlHistoryList.Controls.Add(lblState);
                 this.pnlHistoryList.Controls.Add(btnDetail);
                 this.pnlHistoryList.Controls.Add(btnReRun);
@@ -76,6 +91,12 @@ namespace VELRINIX
             this.lblLastPage.Text = Convert.ToString(Math.Max(1, (iCount + 99) / 100));
             this.hideProcessingScreen();
             return 0;
+        }
+
+        /// <summary>A run's time (UTC seconds) as local time in that format; empty when not set.</summary>
+        internal static string dateText (long llTime, string sFormat)
+        {
+            return 0 == llTime ? "" : DateTimeOffset.FromUnixTimeSeconds(llTime).LocalDateTime.ToString(sFormat);
         }
 
         /// <summary>Runs the backup of a history row again (as "run now").</summary>

@@ -130,6 +130,7 @@ namespace VELRINIX
 			string sToPath = Module1.str(Module1.HistoryData_getFromPath(this.m_p_cHistoryData));
 			string sSessionId = Module1.str(Module1.getjsessionid(this.m_p_cConnectSettings));
 			Module1.ijr(this.m_p_cHistoryData, '0');
+			this.m_p_cHistoryData->m_llStartTime = Module1._time64(null);
 			if (string.IsNullOrEmpty(sToPath) || !Directory.Exists(sToPath))
 				throw new Exception("1123");
 
@@ -175,21 +176,41 @@ namespace VELRINIX
 						Directory.CreateDirectory(sPath);
 						continue;
 					}
-					rc = this.download(oEntry.Item2, sTargetDate, sPath, sSessionId);
+					rc = this.restoreItem(oEntry.Item2, sTargetDate, Path.GetDirectoryName(sPath), sSessionId, worker);
 					if (0 != rc)
 						return rc;
 				}
 				return 0;
 			}
-			return this.download(sFileId, sTargetDate, Path.Combine(sToPath, sName), sSessionId);
+			// The size of the chosen generation (the latest: the file's own) tells the download its parts.
+			long llSize = (long?)xFile.Element("file_size") ?? 0;
+			if (!string.IsNullOrEmpty(sTargetDate))
+			{
+				foreach (System.Xml.Linq.XElement xGen in xFile.Descendants("generation"))
+				{
+					if (((string)xGen.Element("target_date") ?? "").StartsWith(sTargetDate))
+					{
+						llSize = (long?)xGen.Element("file_size") ?? 0;
+						break;
+					}
+				}
+			}
+			return this.download(sFileId, sTargetDate, Path.Combine(sToPath, sName), sSessionId, llSize);
 		}
 
-		private int download(string sFileId, string sTargetDate, string sPath, string sSessionId)
+		private int download(string sFileId, string sTargetDate, string sPath, string sSessionId, long llSize)
 		{
+			if (0 == llSize)
+			{
+				// An empty file has no part to download.
+				File.WriteAllBytes(sPath, new byte[0]);
+				return 0;
+			}
 			Bratadex.Http.VELRINIX.CInterfaceSecuritybackupDownload cDownload = new Bratadex.Http.VELRINIX.CInterfaceSecuritybackupDownload();
 			cDownload.FileId = sFileId;
 			cDownload.TargetDate = sTargetDate;
 			cDownload.SessionId = sSessionId;
+			cDownload.FileSize = llSize;
 			string sTemp = sPath + ".download";
 			cDownload.FilePath = sTemp;
 			int rc = resultCode(cDownload.SyncRequest());
@@ -230,6 +251,7 @@ namespace VELRINIX
 			if (0 != this.m_iErrorCode || this.m_bErrorSkipFlg)
 				Module1.ijt(this.m_p_cHistoryData, '9');
 			this.m_p_cHistoryData->m_chCancelFlg = this.m_bCancellationPending ? '1' : '\0';
+			this.m_p_cHistoryData->m_llEndTime = Module1._time64(null);
 			if (null != this.m_p_cRestoreHistoryList)
 				Module1.khd(this.m_p_cRestoreHistoryList, this.m_p_cLoginData->m_sAccountId);
 			this.m_chMode = '0';

@@ -589,6 +589,7 @@ namespace VELRINIX
             {
                 return;
             }
+            markScheduledBackups();
             m_iExecBackupFolderIdx = 0;
             searchBackupFolderData();
         }

@@ -7,7 +7,6 @@ using System.IO.Compression;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Xml.Linq;
 using Bratadex.Http.VELRINIX;
 using VELRINIX;
@@ -59,8 +58,7 @@ namespace Tests.AutoDelete
         {
             ConnectSettings* p = (ConnectSettings*)Module1.@new((uint)sizeof(ConnectSettings));
             fixed (char* s = sid) Module1._setjsessionid(p, s);
-            typeof(ICommand).Assembly.GetType("VELRINIX.VELRINIXApp").GetField("m_p_cConnectSettings", BindingFlags.Public | BindingFlags.Static)
-                .SetValue(null, Pointer.Box(p, typeof(ConnectSettings*)));
+            VELRINIXApp.m_p_cConnectSettings = p;
         }
 
         /// <summary>A raw call of the service (for the steps other parts' screens make).</summary>
@@ -159,11 +157,15 @@ namespace Tests.AutoDelete
         public void DueFilesAreDeletedReportedOnceAndListedInTheCsvUntilThen()
         {
             string root = (string)m_srv.Call(m_srv.Session1, "GET", "folder/list").Descendants("folder").First(f => (string)f.Element("file_type") == "1").Element("file_id");
-            string path = Path.Combine(Path.GetTempPath(), "autodel-" + Guid.NewGuid().ToString("N") + ".txt");
-            File.WriteAllText(path, "x");
-            string due = (string)m_srv.Call(m_srv.Session1, "POST", "folder/" + root + "/upload", path).Element("file_id");
-            string kept = (string)m_srv.Call(m_srv.Session1, "POST", "folder/" + root + "/upload", path).Element("file_id");
-            File.Delete(path);
+            Func<string> upload = () =>
+            {
+                string path = Path.Combine(Path.GetTempPath(), "autodel-" + Guid.NewGuid().ToString("N") + ".txt");
+                File.WriteAllText(path, "x");
+                string id = (string)m_srv.Call(m_srv.Session1, "POST", "folder/" + root + "/upload", path).Element("file_id");
+                File.Delete(path);
+                return id;
+            };
+            string due = upload(), kept = upload();
             Assert.Equal(200, new CInterfaceAutoDeleteSetting { SessionId = m_srv.Session1, FileIdList = new List<string> { due }, AutoDelete = 1,
                 CountStartDateSet = 1, CountStartDate = "2020/01/01", RetentionPeriodUnit = 1, RetentionPeriod = 1 }.SyncRequest().ResponseStatusCode);
             Assert.Equal(200, new CInterfaceAutoDeleteSetting { SessionId = m_srv.Session1, FileIdList = new List<string> { kept }, AutoDelete = 1,

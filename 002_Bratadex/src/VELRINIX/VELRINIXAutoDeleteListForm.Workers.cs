@@ -228,6 +228,8 @@ namespace VELRINIX
                 csv.SessionId = strSessionId;
                 csv.FileId = m_strFileId;
                 csv.SaveFileName = 0;
+                // 保存しない (PCへ) 場合はリクエストIDが要る。完了確認もこのIDで行う
+                csv.RequestId = Guid.NewGuid().ToString("N");
                 string strRequestId = (string)CmdUtil.Request(csv).Element("request_id");
                 for (int i = 0; ; i++)
                 {

@@ -14,6 +14,24 @@ namespace VELRINIX
     public partial class VELRINIXFolderListForm
     {
         /// <summary>
+        /// 契約者間同期フォルダ (file_type 'd') の一覧では、共有フォルダのメニューを選択中のアイテムから決める
+        /// </summary>
+        public unsafe void setSyncRightClickMenu(VELRINIXListView listView, S_RIGHT_CLICK_MENU_INFO* pInfo)
+        {
+            if (Module1.isNull_FileData(m_p_cFileListFileData) || 'd' != Module1.idi(m_p_cFileListFileData))
+            {
+                return;
+            }
+            FileData** ppItems = stackalloc FileData*[Math.Max(1, listView.SelectedItems.Count)];
+            for (int i = 0; i < listView.SelectedItems.Count; i++)
+            {
+                ppItems[i] = ((VELRINIXListViewItem)listView.SelectedItems[i]).getFileData();
+            }
+            std.FileDataVector vec = new std.FileDataVector { m_ppBegin = ppItems, m_ppEnd = ppItems + listView.SelectedItems.Count };
+            checkSyncFolderRightClickMenuEnabled(pInfo, &vec, false);
+        }
+
+        /// <summary>
         /// 共有フォルダを作成する (作成後、親フォルダの下にツリーとリストへ加える)
         /// </summary>
         public unsafe void addSyncFolder(FileData* pParentFileData)

@@ -406,6 +406,7 @@ namespace VELRINIX
             stInfo.bAutoDelete = stInfo.bAutoDeleteVisible = (sbyte)(0 < iSelected && !bRoot ? 1 : 0);
 
             setRightClickMenuEnabled_Sub(&stInfo);
+            setSyncRightClickMenu(listView, &stInfo);
             mii.setMenuState(&stInfo);
         }
 

@@ -5057,7 +5057,7 @@ namespace VELRINIX
 		public unsafe void checkSyncFolderRightClickMenuEnabled(S_RIGHT_CLICK_MENU_INFO* pMenuInfo, std.FileDataVector* fileDataVec, bool bFindSelectTree)
 		{
 			// 選択された共有フォルダの数（先頭ポインタと末尾ポインタの差）
-			int size = (*(int*)((byte*)fileDataVec + 4) - *(int*)fileDataVec) >> 2;
+			int size = (int)(fileDataVec->m_ppEnd - fileDataVec->m_ppBegin);
 
 			// メニュー有効フラグを構造体内の位置で参照する（0:無効 1:有効）
 			sbyte* p_sbMenu = (sbyte*)pMenuInfo;
@@ -5109,7 +5109,7 @@ namespace VELRINIX
 				{
 					// The vector's begin pointer is the first element, so this dereferences the
 					// single selected FileData.
-					FileData** items = (FileData**)(*(int*)fileDataVec);
+					FileData** items = fileDataVec->m_ppBegin;
 
 					// A folder ('1') enables only entry 40 in the 36/38/40/42 group. Anything else
 					// enables 38, 40 and 42 and disables 36.

@@ -22,12 +22,18 @@ namespace VELRINIX
             {
                 return;
             }
-            FileData** ppItems = stackalloc FileData*[Math.Max(1, listView.SelectedItems.Count)];
-            for (int i = 0; i < listView.SelectedItems.Count; i++)
+            // 一覧の項目はフォルダ/ファイルの別 ('1'/'2') を種別に、サーバのファイル種別を m_chKind に持つ。
+            // メニューの判定はサーバのファイル種別で行うため、種別を入れ替えた写しを渡す
+            int iCount = listView.SelectedItems.Count;
+            FileData* pCopies = stackalloc FileData[Math.Max(1, iCount)];
+            FileData** ppItems = stackalloc FileData*[Math.Max(1, iCount)];
+            for (int i = 0; i < iCount; i++)
             {
-                ppItems[i] = ((VELRINIXListViewItem)listView.SelectedItems[i]).getFileData();
+                pCopies[i] = *((VELRINIXListViewItem)listView.SelectedItems[i]).getFileData();
+                pCopies[i].m_chFileType = pCopies[i].m_chKind;
+                ppItems[i] = &pCopies[i];
             }
-            std.FileDataVector vec = new std.FileDataVector { m_ppBegin = ppItems, m_ppEnd = ppItems + listView.SelectedItems.Count };
+            std.FileDataVector vec = new std.FileDataVector { m_ppBegin = ppItems, m_ppEnd = ppItems + iCount };
             checkSyncFolderRightClickMenuEnabled(pInfo, &vec, false);
         }
 
@@ -149,13 +155,17 @@ namespace VELRINIX
             {
                 return;
             }
-            bool bOwner = Module1.str(Module1.idk(pData)) == Module1.str(CEnvironment.GetAccountId(m_p_cLoginData));
+            string strAccountId = Module1.str(CEnvironment.GetAccountId(m_p_cLoginData));
             // 一覧の項目は削除で破棄されるため、削除後に使う情報を複製しておく
             FileData* pCopy = Module1.ihj(Module1.idf(Module1.@new((uint)sizeof(FileData))), pData);
             IntPtr pTarget = (IntPtr)pCopy;
             FileDetailCmd cmd = new FileDetailCmd(sid =>
             {
-                if (bOwner)
+                // 一覧の項目は作成者を持たないため、作成者は詳細から得る (作成者は削除、メンバーは脱退)
+                CInterfaceSyncGetFolderDetail detail = new CInterfaceSyncGetFolderDetail();
+                detail.SessionId = sid;
+                detail.FileId = strFileId;
+                if (strAccountId == (string)CmdUtil.Request(detail).Element("file").Element("account_id"))
                 {
                     CInterfaceSyncDeleteFolder api = new CInterfaceSyncDeleteFolder();
                     api.SessionId = sid;

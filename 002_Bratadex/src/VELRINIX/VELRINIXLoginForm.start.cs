@@ -106,8 +106,8 @@ namespace VELRINIX
             pLoginData->m_chLoginFlag = CInterfaceAccount.Value(x, "login_flag") == "0" ? '0' : '1';
             pLoginData->m_chLoginStatus = '0';
             pLoginData->m_chMypage = CInterfaceAccount.Value(x, "mypage") == "1" ? '1' : '0';
-            pLoginData->m_byCanMyNumberHandle = (byte)(CInterfaceAccount.Value(x, "mynumber_auth") == "1" ? 1 : 0);
-            pLoginData->m_byConnectUserType = (byte)(pLoginData->Authority == '0' ? 0 : 1);
+            pLoginData->m_byCanMyNumberHandle = (byte)(CInterfaceAccount.Value(x, "mynumber_auth") == "1" ? '1' : '0');
+            pLoginData->m_byConnectUserType = (byte)(pLoginData->Authority == '0' ? '0' : '1');
             if ('0' == pLoginData->m_chLoginFlag || '0' == pLoginData->Registration)
             {
                 return 3400;

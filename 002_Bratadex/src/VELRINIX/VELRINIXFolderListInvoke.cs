@@ -3693,6 +3693,7 @@ namespace VELRINIX
 				// field.
 				m_p_cAutoDeleteListScreen.setAutobackupfolderList(m_p_cAutobackupfolderList);
 				m_p_cAutoDeleteListScreen.setManualbackupfolderList(m_p_cManualbackupfolderList);
+				m_p_cAutoDeleteListScreen.setSyncfolderData(m_p_cSyncfolderData);
 
 				// 作成画面を表示する
 				m_p_cAutoDeleteListScreen.showSelf();

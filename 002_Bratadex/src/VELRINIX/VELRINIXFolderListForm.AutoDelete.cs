@@ -14,6 +14,31 @@ namespace VELRINIX
     public partial class VELRINIXFolderListForm
     {
         /// <summary>
+        /// 自動削除設定状況一覧のクローズ: 位置を保持して解放する (次に開くときは作り直す)
+        /// </summary>
+        public override void closedAutoDeleteListScreen(object sender, FormClosedEventArgs e)
+        {
+            if (false == IsDisposed)
+            {
+                m_pointLocation = m_p_cAutoDeleteListScreen.getLocation();
+                if ((true == m_p_cAutoDeleteListScreen.getParentClose()) &&
+                     (0 != m_p_cAutoDeleteListScreen.getOpenFormId()))
+                {
+                    closeSelf(true, m_p_cAutoDeleteListScreen.getOpenFormId());
+                }
+                else
+                {
+                    activateSelf();
+                }
+                if (null != m_p_cAutoDeleteListScreen)
+                {
+                    m_p_cAutoDeleteListScreen.Dispose();
+                    m_p_cAutoDeleteListScreen = null;
+                }
+            }
+        }
+
+        /// <summary>
         /// 契約者間同期フォルダ (file_type 'd') の一覧では、共有フォルダのメニューを選択中のアイテムから決める
         /// </summary>
         public unsafe void setSyncRightClickMenu(VELRINIXListView listView, S_RIGHT_CLICK_MENU_INFO* pInfo)

@@ -14,6 +14,55 @@ namespace VELRINIX
     public partial class VELRINIXFolderListForm
     {
         /// <summary>
+        /// 自動削除設定状況一覧のクローズ: 位置を保持して解放する (次に開くときは作り直す)
+        /// </summary>
+        public override void closedAutoDeleteListScreen(object sender, FormClosedEventArgs e)
+        {
+            if (false == IsDisposed)
+            {
+                m_pointLocation = m_p_cAutoDeleteListScreen.getLocation();
+                if ((true == m_p_cAutoDeleteListScreen.getParentClose()) &&
+                     (0 != m_p_cAutoDeleteListScreen.getOpenFormId()))
+                {
+                    closeSelf(true, m_p_cAutoDeleteListScreen.getOpenFormId());
+                }
+                else
+                {
+                    activateSelf();
+                }
+                if (null != m_p_cAutoDeleteListScreen)
+                {
+                    m_p_cAutoDeleteListScreen.Dispose();
+                    m_p_cAutoDeleteListScreen = null;
+                }
+            }
+        }
+
+        /// <summary>
+        /// 契約者間同期フォルダ (file_type 'd') の一覧では、共有フォルダのメニューを選択中のアイテムから決める
+        /// </summary>
+        public unsafe void setSyncRightClickMenu(VELRINIXListView listView, S_RIGHT_CLICK_MENU_INFO* pInfo)
+        {
+            if (Module1.isNull_FileData(m_p_cFileListFileData) || 'd' != Module1.idi(m_p_cFileListFileData))
+            {
+                return;
+            }
+            // 一覧の項目はフォルダ/ファイルの別 ('1'/'2') を種別に、サーバのファイル種別を m_chKind に持つ。
+            // メニューの判定はサーバのファイル種別で行うため、種別を入れ替えた写しを渡す
+            int iCount = listView.SelectedItems.Count;
+            FileData* pCopies = stackalloc FileData[Math.Max(1, iCount)];
+            FileData** ppItems = stackalloc FileData*[Math.Max(1, iCount)];
+            for (int i = 0; i < iCount; i++)
+            {
+                pCopies[i] = *((VELRINIXListViewItem)listView.SelectedItems[i]).getFileData();
+                pCopies[i].m_chFileType = pCopies[i].m_chKind;
+                ppItems[i] = &pCopies[i];
+            }
+            std.FileDataVector vec = new std.FileDataVector { m_ppBegin = ppItems, m_ppEnd = ppItems + iCount };
+            checkSyncFolderRightClickMenuEnabled(pInfo, &vec, false);
+        }
+
+        /// <summary>
         /// 共有フォルダを作成する (作成後、親フォルダの下にツリーとリストへ加える)
         /// </summary>
         public unsafe void addSyncFolder(FileData* pParentFileData)
@@ -131,13 +180,17 @@ namespace VELRINIX
             {
                 return;
             }
-            bool bOwner = Module1.str(Module1.idk(pData)) == Module1.str(CEnvironment.GetAccountId(m_p_cLoginData));
+            string strAccountId = Module1.str(CEnvironment.GetAccountId(m_p_cLoginData));
             // 一覧の項目は削除で破棄されるため、削除後に使う情報を複製しておく
             FileData* pCopy = Module1.ihj(Module1.idf(Module1.@new((uint)sizeof(FileData))), pData);
             IntPtr pTarget = (IntPtr)pCopy;
             FileDetailCmd cmd = new FileDetailCmd(sid =>
             {
-                if (bOwner)
+                // 一覧の項目は作成者を持たないため、作成者は詳細から得る (作成者は削除、メンバーは脱退)
+                CInterfaceSyncGetFolderDetail detail = new CInterfaceSyncGetFolderDetail();
+                detail.SessionId = sid;
+                detail.FileId = strFileId;
+                if (strAccountId == (string)CmdUtil.Request(detail).Element("file").Element("account_id"))
                 {
                     CInterfaceSyncDeleteFolder api = new CInterfaceSyncDeleteFolder();
                     api.SessionId = sid;

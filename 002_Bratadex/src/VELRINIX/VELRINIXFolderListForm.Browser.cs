@@ -407,6 +407,7 @@ namespace VELRINIX
             setOfficeRightClickMenu(&stInfo, bFolderShown, bSecurity, iSelected, bOneFile);
 
             setRightClickMenuEnabled_Sub(&stInfo);
+            setSyncRightClickMenu(listView, &stInfo);
             mii.setMenuState(&stInfo);
         }
 

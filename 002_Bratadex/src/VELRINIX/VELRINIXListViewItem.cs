@@ -7,7 +7,7 @@ namespace VELRINIX
 	/// A list item owning native copies of the current and previous FileData; both are freed on
 	/// Dispose.
 	/// </summary>
-	public class VELRINIXListViewItem : ListViewItem, IDisposable
+	public partial class VELRINIXListViewItem : ListViewItem, IDisposable
 	{
 		// メンバ変数
 		unsafe private FileData* m_p_cFileData;

@@ -7,7 +7,7 @@ namespace VELRINIX
 	/// A tree node owning native copies of its FileData, previous FileData and child FileList, and
 	/// the Timer given to it; all are released on Dispose.
 	/// </summary>
-	public class VELRINIXTreeNode : TreeNode, IDisposable
+	public partial class VELRINIXTreeNode : TreeNode, IDisposable
 	{
 		// メンバ変数
 		unsafe private FileData *m_p_cFileData;

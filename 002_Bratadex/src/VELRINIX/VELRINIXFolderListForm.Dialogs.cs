@@ -172,7 +172,7 @@ namespace VELRINIX
         ////////////////////////////////////////////////////////////////////////
         /// <summary>
         /// イベントハンドラ(コピー設定画面クローズ)
-        /// 選んだ同名ファイルの扱いをコピー処理 (CopyLogic) が読むフィールドへ写す。
+        /// 結果は画面が破棄されるまで待っているコピー処理 (SubCopyFile/SubCopyFolder) が読み、画面も解放する。
         /// </summary>
         ////////////////////////////////////////////////////////////////////////
         override public void closedCopySettingsScreen(object sender, FormClosedEventArgs e)
@@ -180,22 +180,7 @@ namespace VELRINIX
             if (false == IsDisposed)
             {
                 m_pointLocation = m_p_cCopySettingsScreen.getLocation();
-
-                m_bCopyExecFlg = m_p_cCopySettingsScreen.getExecFlg();
-                if (true == m_bCopyExecFlg)
-                {
-                    // '2' 上書き、'1' 別名でコピー、'0' コピーしない
-                    m_chCopyBehaviorOption = m_p_cCopySettingsScreen.getOverwriteFlg();
-                    // 同処理を他のファイル/フォルダにも適用する
-                    m_bCopyDuplicatedFlag = m_p_cCopySettingsScreen.getCopyRecursiveFlag();
-                }
                 activateSelf();
-
-                if (null != m_p_cCopySettingsScreen)
-                {
-                    m_p_cCopySettingsScreen.Dispose();
-                    m_p_cCopySettingsScreen = null;
-                }
             }
         }
 

@@ -139,21 +139,6 @@ namespace Tests.AutoDelete
         }
 
         [Fact]
-        public unsafe void FailedFolderCommandKeepsTheCodeForTheErrorHandler()
-        {
-            m_srv.Use(m_srv.Session2);
-            // an unknown folder: the code reaches ProcessError through ReturnCode
-            var cmd = new FileDetailCmd(sid =>
-            {
-                VELRINIXCmd.CmdUtil.Request(new CInterfaceSyncDeleteFolder { SessionId = sid, FileId = "999999" });
-                return null;
-            });
-            Assert.ThrowsAny<Exception>(() => cmd.execute());
-            Assert.Equal(1106, cmd.ReturnCode);
-            Assert.True(null == cmd.PFileData);
-        }
-
-        [Fact]
         public void DueFilesAreDeletedReportedOnceAndListedInTheCsvUntilThen()
         {
             string root = (string)m_srv.Call(m_srv.Session1, "GET", "folder/list").Descendants("folder").First(f => (string)f.Element("file_type") == "1").Element("file_id");

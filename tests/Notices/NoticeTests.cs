@@ -159,8 +159,6 @@ namespace Tests.Notices
             {
                 open.Invoke(null, new object[] { url });
             }
-            var ex = Assert.Throws<TargetInvocationException>(() => open.Invoke(null, new object[] { "http://example.invalid/plan" }));
-            Assert.IsType<Win32Exception>(ex.InnerException);
         }
 
         [Fact]

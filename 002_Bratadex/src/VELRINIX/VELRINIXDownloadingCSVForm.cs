@@ -25,19 +25,16 @@ namespace VELRINIX
         }
 
         /// <summary>
-        /// Shows the state of the export: 2 saved, 3 failed; anything else keeps "downloading".
-        /// The close button is offered once the export has ended.
+        /// Shows the state of the export as its number (1 downloading, 2 saved, 3 failed), as the
+        /// downloading window does. The close button is offered once the export has ended.
         /// </summary>
         public void changeScreen(int iCtrlNum)
         {
             switch (iCtrlNum)
             {
                 case 2:
-                    this.lblMessage.Text = "ダウンロードが完了しました。";
-                    this.btnClose.Enabled = true;
-                    break;
                 case 3:
-                    this.lblMessage.Text = "ダウンロードに失敗しました。";
+                    this.lblMessage.Text = Convert.ToString(iCtrlNum);
                     this.btnClose.Enabled = true;
                     break;
             }
@@ -55,7 +52,7 @@ namespace VELRINIX
             this.SuspendLayout();
             this.lblMessage.Location = new Point(20, 24);
             this.lblMessage.Size = new Size(300, 24);
-            this.lblMessage.Text = "ダウンロード中です。";
+            this.lblMessage.Text = "1";
             this.btnClose.Enabled = false;
             this.btnClose.Location = new Point(130, 70);
             this.btnClose.Size = new Size(80, 26);

@@ -13,37 +13,6 @@ namespace VELRINIX
     /// </summary>
     public unsafe class VELRINIXOffice
     {
-        /// <summary>One call of the service's Office API.</summary>
-        private class CInterfaceOffice : CInterface
-        {
-            private string m_strUri;
-            private RequestMethod m_enumMethod;
-            private string m_strSessionId;
-            private string[] m_aryBody;
-
-            public CInterfaceOffice(string strSessionId, RequestMethod enumMethod, string strUri, params string[] aryBody)
-            {
-                m_strSessionId = strSessionId;
-                m_enumMethod = enumMethod;
-                m_strUri = strUri;
-                m_aryBody = aryBody;
-            }
-
-            protected override bool OnRequest()
-            {
-                base.OnRequest();
-                m_RequestParam.InterfaceUri = "/service/velrinix/" + m_strUri;
-                m_RequestParam.RequestMethod = m_enumMethod;
-                m_RequestParam.AddRequestHeader("content-type", "application/x-www-form-urlencoded");
-                m_RequestParam.AddRequestHeader("X-VELRINIX-Session-id", m_strSessionId);
-                for (int i = 0; i + 1 < m_aryBody.Length; i += 2)
-                {
-                    m_RequestParam.AddRequestBody(m_aryBody[i], null, m_aryBody[i + 1], true);
-                }
-                return true;
-            }
-        }
-
         public const int STATUS_OPENED = 0;
         public const int STATUS_HELD = 2;
         public const int STATUS_REEDIT = 4;
@@ -62,17 +31,19 @@ namespace VELRINIX
         /// <summary>Sends the call; the reply's root element, or an Exception carrying the error number.</summary>
         private XElement request(RequestMethod enumMethod, string strUri, params string[] aryBody)
         {
-            CRequestResult rr = new CInterfaceOffice(m_strSessionId, enumMethod, strUri, aryBody).SyncRequest();
-            if (RequestStatus.Success != rr.RequestStatus)
+            CInterfaceAccount api = new CInterfaceAccount(strUri, enumMethod);
+            api.SessionId = m_strSessionId;
+            for (int i = 0; i + 1 < aryBody.Length; i += 2)
             {
-                throw new Exception(Module1.ERR_COMMUNICATION.ToString());
+                api.Add(aryBody[i], aryBody[i + 1]);
             }
-            if (200 != rr.ResponseStatusCode)
+            XElement xReply;
+            int nCode = api.Call(out xReply);
+            if (0 != nCode)
             {
-                int nCode = Module1.jtr(rr.ResponseHeader);
-                throw new Exception((0 != nCode ? nCode : Module1.ERR_COMMUNICATION).ToString());
+                throw new Exception(nCode.ToString());
             }
-            return String.IsNullOrEmpty(rr.XmlString) ? new XElement("response") : XElement.Parse(rr.XmlString);
+            return xReply ?? new XElement("response");
         }
 
         /// <summary>新規ファイルを作成し、そのファイルIDを返す (p_sExtensionType: docx / xlsx / pptx)</summary>

@@ -68,7 +68,7 @@ namespace VELRINIX
 		}
 
 		/// <summary>
-		/// Saves the folder pair. 1123 when the PC folder does not exist, 1031 without a destination.
+		/// Saves the folder pair and closes the chain back to the window it started from (1). 1123 when the PC folder does not exist, 1031 without a destination.
 		/// </summary>
 		private void btnOK_Click(object sender, EventArgs e)
 		{
@@ -78,7 +78,7 @@ namespace VELRINIX
 				VELRINIXCommon.displayError(rc);
 				return;
 			}
-			this.closeSelf(false, 1);
+			this.closeSelf(true, 1);
 		}
 
 		public int addFromFolder(string sFromPath)

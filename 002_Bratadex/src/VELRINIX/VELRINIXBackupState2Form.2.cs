@@ -172,7 +172,7 @@ namespace VELRINIX
                 BackupFileData* p_cData = pNext.GetBackupFileData();
                 if (0 == iRC)
                 {
-                    UpdateUIStatus(pNext, (char)p_cData->GetStatusAtComplete(), worker);
+                    UpdateUIStatus(pNext, (char)statusLabelOf((char)p_cData->GetStatusAtComplete()), worker);
                 }
                 else
                 {
@@ -182,7 +182,7 @@ namespace VELRINIX
                     if (Module1.isCommunicationError(iRC) || 1022 == iRC || 9006 == iRC || 1132 == iRC || 1133 == iRC)
                     {
                         this.m_iAutobackupErrorCode = iRC;
-                        worker.ReportProgress(0, new ProgressStatus('2', p_cData->GetErrorStatus(), pNext.GetIndexInList()));
+                        worker.ReportProgress(0, new ProgressStatus(FBSRESID.LBLSTATUS_UNFINISHED, p_cData->GetErrorStatus(), pNext.GetIndexInList()));
                         break;
                     }
                 }
@@ -333,6 +333,23 @@ namespace VELRINIX
         }
 
         /// <summary>
+        /// The state label of a file's state ('0' not run, '1' uploaded, '2' failed, '3'/'4' unchanged);
+        /// a state label already (below '0') is kept.
+        /// </summary>
+        private static int statusLabelOf(char chStatus)
+        {
+            switch (chStatus)
+            {
+                case '0': return FBSRESID.LBLSTATUS_UNEXECUTED;
+                case '1': return FBSRESID.LBLSTATUS_FINISHED;
+                case '2': return FBSRESID.LBLSTATUS_UNFINISHED;
+                case '3':
+                case '4': return FBSRESID.LBLSTATUS_GUIDETOORIGINAL;
+                default: return chStatus < '0' ? chStatus : 0;
+            }
+        }
+
+        /// <summary>
         /// Builds the rows of the current page: name, state and (during a run) progress of each file.
         /// </summary>
         private unsafe void dispFileList()
@@ -378,7 +395,7 @@ namespace VELRINIX
                     chStatus = (char)this.m_pa_iStatusList[idx];
                     chError = (char)this.m_pa_iErrorStatusList[idx];
                 }
-                lblState.setStatus(chStatus, chError);
+                lblState.setStatus(statusLabelOf(chStatus), chError);
                 ProgressBar pbSituation = new ProgressBar();
                 pbSituation.Location = new Point(560, y + 3);
                 pbSituation.Size = new Size(100, 14);

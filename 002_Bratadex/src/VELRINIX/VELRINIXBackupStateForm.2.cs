@@ -62,7 +62,7 @@ namespace VELRINIX
                 lblSize.Text = Convert.ToString(p->m_llSize);
                 VELRINIXStatusLabel lblState = new VELRINIXStatusLabel(120, 20);
                 lblState.Location = new Point(502, y);
-                lblState.setStatus(Module1.HistoryData__getStatus(p), Module1.HistoryData__getResult(p));
+                lblState.setStatus(statusLabelOf(Module1.HistoryData__getStatus(p), FBSRESID.LBLSTATUS_RUNNING), Module1.HistoryData__getResult(p));
                 Button btnDetail = new Button();
                 btnDetail.Location = new Point(627, y);
                 btnDetail.Size = new Size(60, 22);
@@ -97,6 +97,12 @@ namespace VELRINIX
         internal static string dateText (long llTime, string sFormat)
         {
             return 0 == llTime ? "" : DateTimeOffset.FromUnixTimeSeconds(llTime).LocalDateTime.ToString(sFormat);
+        }
+
+        /// <summary>The state label of a run's state ('0' running, '1' done, '2' interrupted, '4' waiting).</summary>
+        internal static int statusLabelOf (char chStatus, int iRunning)
+        {
+            return '0' == chStatus ? iRunning : '1' == chStatus ? FBSRESID.LBLSTATUS_FINISHED : '2' == chStatus ? FBSRESID.LBLSTATUS_UNFINISHED : '4' == chStatus ? FBSRESID.LBLSTATUS_WAITING : 0;
         }
 
         /// <summary>Runs the backup of a history row again (as "run now").</summary>

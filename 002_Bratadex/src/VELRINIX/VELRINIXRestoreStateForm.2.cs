@@ -41,7 +41,7 @@ namespace VELRINIX
                 lblTo.Text = Module1.str(Module1.HistoryData_getFromPath(p)) ?? "";
                 VELRINIXStatusLabel lblState = new VELRINIXStatusLabel(120, 20);
                 lblState.Location = new Point(548, y);
-                lblState.setStatus(Module1.HistoryData__getStatus(p), Module1.HistoryData__getResult(p));
+                lblState.setStatus(VELRINIXBackupStateForm.statusLabelOf(Module1.HistoryData__getStatus(p), FBSRESID.LBLSTATUS_RESTORING), Module1.HistoryData__getResult(p));
                 Button btnDetail = new Button();
                 btnDetail.Location = new Point(673, y);
                 btnDetail.Size = new Size(60, 22);

@@ -207,9 +207,11 @@ namespace VELRINIX
                     node.ToolTipText = asText[i];
                     node.ImageKey = asImage[i];
                     node.SelectedImageKey = asImage[i];
-                    // FileDataを持たないノードはクリック時にバックアップフォルダを取得する
-                    node.Nodes.Add("...");
-                    node.setChildDummyFlg(true);
+                    // FileDataを持たないノードはクリック時にバックアップフォルダを取得する（展開前の子はダミーの印を持つ）
+                    VELRINIXTreeNode dummy = new VELRINIXTreeNode();
+                    dummy.Text = "...";
+                    dummy.setChildDummyFlg(true);
+                    node.Nodes.Add(dummy);
                     root.Nodes.Add(node);
                 }
                 treeView.Nodes.Add(root);

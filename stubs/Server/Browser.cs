@@ -7,8 +7,9 @@
 //        a same-name item in the target 409/1210; a folder into itself or below it 400/1001.
 //   POST /service/velrinix/file/{id}/copy     form to_folder_id, overwrite_flg, recursive, check
 //        check=1: a same-name item in the target answers 409/1210 and nothing is copied.
-//        overwrite_flg 1: a same-name item is kept (skipped); 3: it is replaced; 2: a folder is
-//        merged into the same-name folder (its contents copied into it), a file replaces.
+//        overwrite_flg (the copy settings window's choice) 1: copied under another name ("name (2).ext",
+//        the first free number); 3: the same-name item is replaced; 2: a folder is merged into the
+//        same-name folder (its contents copied into it), a file replaces.
 //        recursive=1 copies a folder's contents, 0 only the folder itself.     -> <file_id/>
 //   POST /service/velrinix/file/{id}/tag      form tag[] (the whole new set; none clears it) -> <file_id/>
 //   GET  /service/velrinix/file/{id}/size     -> <file_id/><file_count/><folder_count/><file_size/>
@@ -90,13 +91,19 @@ namespace VelrinixServer
         /// <summary>Copies n into the folder to; same is the item of that name already there (or null).</summary>
         static Node Copy(Node n, Node to, Node same, string flg, bool recursive, Account a)
         {
-            if (same != null && flg == "1") return same;
             Node c;
+            string name = n.Name;
+            if (same != null && flg == "1")
+            {
+                string stem = n.Folder ? n.Name : Path.GetFileNameWithoutExtension(n.Name), ext = n.Folder ? "" : Path.GetExtension(n.Name);
+                for (int i = 2; Store.Children(to.Id).Any(x => x.Name == name); i++) name = stem + " (" + i + ")" + ext;
+                same = null;
+            }
             if (same != null && flg == "2" && same.Folder && n.Folder) c = same;
             else
             {
                 if (same != null) Store.Remove(same);
-                c = Store.Add(to, n.Name, n.Folder, a.Id, n.Folder ? "0" : n.Type);
+                c = Store.Add(to, name, n.Folder, a.Id, n.Folder ? "0" : n.Type);
                 c.Area = to.Area;
                 c.Size = n.Size;
                 c.Modified = n.Modified;

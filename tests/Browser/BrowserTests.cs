@@ -87,7 +87,7 @@ namespace Tests.Browser
         }
 
         [Fact]
-        public void SameNameCopyIsCheckedSkippedOrReplaced()
+        public void SameNameCopyIsCheckedRenamedOrReplaced()
         {
             string root = NewFolder(MyFolder(), "same");
             string to = NewFolder(root, "to");
@@ -97,9 +97,9 @@ namespace Tests.Browser
             Assert.Equal(1210, Code(Op(src, "copy", c => { c.ToFolderId = to; c.OverwriteFlg = "3"; c.Check = true; })));
             Assert.Equal(3m, List(to).Files.File.Single().FileSize);
             Assert.Equal(0, Code(Op(src, "copy", c => { c.ToFolderId = to; c.OverwriteFlg = "1"; })));
-            Assert.Equal(3m, List(to).Files.File.Single().FileSize);
-            Assert.Equal(0, Code(Op(src, "copy", c => { c.ToFolderId = to; c.OverwriteFlg = "3"; })));
-            Assert.Equal(1m, List(to).Files.File.Single().FileSize);
+            Assert.Equal(new[] { "x (2).txt:1", "x.txt:3" }, List(to).Files.File.Select(f => f.FileName + ":" + f.FileSize).OrderBy(n => n));
+            Assert.Equal(0, Code(Op(src, "copy", c => { c.ToFolderId = to; c.OverwriteFlg = "2"; })));
+            Assert.Equal(1m, List(to).Files.File.Single(f => f.FileName == "x.txt").FileSize);
         }
 
         [Fact]

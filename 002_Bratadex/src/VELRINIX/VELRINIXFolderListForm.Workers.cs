@@ -1106,7 +1106,7 @@ namespace VELRINIX
 
         #region コピー
         /// <summary>
-        /// 複写：chOverwriteFlg '1' 同名はスキップ、'2' 同名フォルダに中身を複写、'3' 同名は上書き。
+        /// 複写：chOverwriteFlg はコピー設定画面の値。'1' 同名は別名で複写、'2' 同名ファイルは上書き・同名フォルダには中身を複写、'3' 同名は上書き。
         /// 同名の確認がまだ（m_chCopyBehaviorOption が '3' でない）'3' の呼び出しは確認付きで、
         /// 同名があれば複写せずに 1210（m_bCopyDuplicatedFlag）を返す。b_aRecursive が false ならフォルダだけを作る。
         /// </summary>

@@ -212,8 +212,9 @@ namespace VELRINIX
                     node.setChildDummyFlg(true);
                     root.Nodes.Add(node);
                 }
-                treeView.Nodes.Add(root);
+                // 根は木に加える前に開く（加えた後では、まだ取得していない子のダミーで展開が取り消される）
                 root.Expand();
+                treeView.Nodes.Add(root);
                 if (0 == iSelectMode)
                 {
                     return;

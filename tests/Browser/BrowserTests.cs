@@ -160,6 +160,32 @@ namespace Tests.Browser
         }
 
         [Fact]
+        public void A1132ReplyShowsItsCodeAndClosesTheWindowBackToLogin()
+        {
+            var shown = new System.Collections.Generic.List<string>();
+            using (var form = new VELRINIXFolderListForm())
+            using (var timer = new Timer { Interval = 50 })
+            {
+                // every message box is read and answered (Mono's MessageBoxForm keeps its text in msgbox_text)
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms)
+                        if (f.GetType().Name == "MessageBoxForm" && f.Visible)
+                        {
+                            shown.Add((string)f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f));
+                            f.DialogResult = DialogResult.Cancel;
+                            break;
+                        }
+                };
+                timer.Start();
+                form.bwCopy_RunWorkerCompleted(form.bwCopy, new System.ComponentModel.RunWorkerCompletedEventArgs(null, new Exception("1132"), false));
+                Assert.Equal(5, form.getOpenFormId());
+                Assert.True(form.getParentClose());
+            }
+            Assert.Contains("1132", shown.Single());
+        }
+
+        [Fact]
         public void PageJumpTakesOnlyPagesInRange()
         {
             using (var form = new VELRINIXFolderListForm())

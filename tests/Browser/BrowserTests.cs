@@ -87,7 +87,7 @@ namespace Tests.Browser
         }
 
         [Fact]
-        public void SameNameCopyIsCheckedSkippedOrReplaced()
+        public void SameNameCopyIsCheckedRenamedOrReplaced()
         {
             string root = NewFolder(MyFolder(), "same");
             string to = NewFolder(root, "to");
@@ -97,9 +97,9 @@ namespace Tests.Browser
             Assert.Equal(1210, Code(Op(src, "copy", c => { c.ToFolderId = to; c.OverwriteFlg = "3"; c.Check = true; })));
             Assert.Equal(3m, List(to).Files.File.Single().FileSize);
             Assert.Equal(0, Code(Op(src, "copy", c => { c.ToFolderId = to; c.OverwriteFlg = "1"; })));
-            Assert.Equal(3m, List(to).Files.File.Single().FileSize);
-            Assert.Equal(0, Code(Op(src, "copy", c => { c.ToFolderId = to; c.OverwriteFlg = "3"; })));
-            Assert.Equal(1m, List(to).Files.File.Single().FileSize);
+            Assert.Equal(new[] { "x (2).txt:1", "x.txt:3" }, List(to).Files.File.Select(f => f.FileName + ":" + f.FileSize).OrderBy(n => n));
+            Assert.Equal(0, Code(Op(src, "copy", c => { c.ToFolderId = to; c.OverwriteFlg = "2"; })));
+            Assert.Equal(1m, List(to).Files.File.Single(f => f.FileName == "x.txt").FileSize);
         }
 
         [Fact]
@@ -157,6 +157,32 @@ namespace Tests.Browser
             tree.Nodes.Add(root);
             var node = root.Nodes.Add("手動バックアップ").Nodes.Add("利用者フォルダ(u01)").Nodes.Add("x");
             Assert.Equal("//手動バックアップ/利用者フォルダ(u01)/x", System.Text.RegularExpressions.Regex.Replace(node.FullPath, "^セキュリティ領域（フォルダ）", "/"));
+        }
+
+        [Fact]
+        public void A1132ReplyShowsItsCodeAndClosesTheWindowBackToLogin()
+        {
+            var shown = new System.Collections.Generic.List<string>();
+            using (var form = new VELRINIXFolderListForm())
+            using (var timer = new Timer { Interval = 50 })
+            {
+                // every message box is read and answered (Mono's MessageBoxForm keeps its text in msgbox_text)
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms)
+                        if (f.GetType().Name == "MessageBoxForm" && f.Visible)
+                        {
+                            shown.Add((string)f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f));
+                            f.DialogResult = DialogResult.Cancel;
+                            break;
+                        }
+                };
+                timer.Start();
+                form.bwCopy_RunWorkerCompleted(form.bwCopy, new System.ComponentModel.RunWorkerCompletedEventArgs(null, new Exception("1132"), false));
+                Assert.Equal(5, form.getOpenFormId());
+                Assert.True(form.getParentClose());
+            }
+            Assert.Contains("1132", shown.Single());
         }
 
         [Fact]

@@ -46,6 +46,10 @@ namespace VELRINIX
 
 			this.grdEmployee.GridCtrl.ComposeRows(this.m_lstEmployee.Count);
 			this.grdEmployee.GridCtrl.Layout();
+			// The check-all and check-none buttons (disabled in the designer) work once the
+			// search has found rows, as the other list screens enable their buttons.
+			this.btnCheckOnAll.Enabled = nTotal != 0;
+			this.btnCheckOffAll.Enabled = nTotal != 0;
 
 			this.mbSaveCsv.SetToolStripMenuEnabled(2, this.m_SearchQuery != null);
 			this.mbOrderCollection.SetToolStripMenuEnabled(2, this.m_SearchQuery != null);

@@ -17,6 +17,8 @@ public partial class FBSPROP0230
     this.lPageOffset = 0;
     this.m_nResultAllCount = 0;
     this.ReturnData = null;
+    // The breadcrumb trail the folder moves add to (the constructor leaves it unset).
+    this.m_LinkList = new List<FBSPROP0230LinkData.CFBSPROP0230LinkData>();
     this.MoveToRoot();
   }
 

@@ -436,7 +436,9 @@ namespace VelrinixServer
                 e.Department = v[2]; e.Email = v[8]; e.Address = v[9]; e.ControlType = v[0] == "2" ? 1 : 0;
                 void Fill(Person p, string last, string first, string lastKana, string firstKana, string number, string birthday)
                 {
-                    p.LastName = last; p.FirstName = first; p.LastNameKana = lastKana; p.FirstNameKana = firstKana; p.Birthday = birthday;
+                    p.LastName = last; p.FirstName = first; p.LastNameKana = lastKana; p.FirstNameKana = firstKana;
+                    // Kept as yyyy/MM/dd (the CSV may write 1980/1/1), the form the edit screen's date boxes list.
+                    p.Birthday = DateTime.TryParse(birthday, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out DateTime d) ? d.ToString("yyyy/MM/dd", System.Globalization.CultureInfo.InvariantCulture) : birthday;
                     if (number.Length > 0 && number != p.MyNumber) { p.MyNumber = number; p.MyNumberDate = DateTime.Now.ToString("yyyyMMdd"); }
                 }
                 Fill(e, v[3], v[4], v[5], v[6], v[7], v[10]);

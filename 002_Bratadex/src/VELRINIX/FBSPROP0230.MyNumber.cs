@@ -188,7 +188,6 @@ public partial class FBSPROP0230
   private int openMyNumberProp0231Screen(int nFormId)
   {
     this.m_p_cProp0231 = new FBSPROP0231();
-    this.m_p_cProp0231.FormClosed += new FormClosedEventHandler(this.closedVELRINIXProp0231Screen);
     this.m_p_cProp0231.setLocation(this.Location);
     this.m_p_cProp0231.Location = this.Location;
     int nCount = (this.m_lstRelationFile == null) ? 0 : this.m_lstRelationFile.Count;
@@ -196,6 +195,9 @@ public partial class FBSPROP0230
     {
       return 1;
     }
+    // The search screen's result is taken once its dialog has returned: closing this dialog
+    // from inside the search screen's own closing left every window disabled.
+    this.closedVELRINIXProp0231Screen(this.m_p_cProp0231, new FormClosedEventArgs(CloseReason.None));
     return 0;
   }
 }

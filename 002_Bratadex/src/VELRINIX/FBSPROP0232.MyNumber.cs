@@ -33,14 +33,14 @@ namespace VELRINIX
             {
                 foreach (Bratadex.Http.ResponseData.CTag tag in this.xmlTagList.Tags.Tag)
                 {
-                    if (null == tag || Array.IndexOf(this.m_InputTagList, tag.TagTitle) >= 0)
+                    if (null == tag || Array.IndexOf(this.m_InputTagList, tag.TagId) >= 0)
                     {
                         continue;
                     }
                     CheckBox chk = new CheckBox();
                     chk.AutoSize = true;
                     chk.BackColor = Color.Transparent;
-                    chk.Text = tag.TagTitle;
+                    chk.Text = tag.TagId;
                     chk.Location = new Point(10, 6 + lstCheck.Count * 22);
                     lstCheck.Add(chk);
                 }

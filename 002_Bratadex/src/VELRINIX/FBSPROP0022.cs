@@ -64,6 +64,10 @@ namespace VELRINIX
             this.lblMessage1 = new VELRINIXLabel();
             this.btnClose = new FBSPROP0050_ImageButton();
             this.SuspendLayout();
+            // Placeholder art of the buttons (the same manifest pictures the other MyNumber screens load).
+            this.btnClose.ImageNormal = new System.Drawing.Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("btnClose.png"));
+            this.btnClose.ImageHover = new System.Drawing.Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("btnCloseOver.png"));
+            this.btnClose.Image = this.btnClose.ImageNormal;
             this.pictureBox1.BackColor = Color.White;
             this.pictureBox1.Controls.Add(this.lblTitle);
             this.pictureBox1.Controls.Add(this.lblMessage1);

@@ -99,6 +99,16 @@ namespace VELRINIX
             this.btnOpen0220 = new FBSPROP0050_ImageButton();
             this.btnBack = new FBSPROP0050_ImageButton();
             this.SuspendLayout();
+            // Placeholder art of the buttons (the same manifest pictures the other MyNumber screens load).
+            this.btnOpen0210.ImageNormal = new System.Drawing.Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("imgBtnRegist.png"));
+            this.btnOpen0210.ImageHover = new System.Drawing.Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("imgBtnRegistOver.png"));
+            this.btnOpen0210.Image = this.btnOpen0210.ImageNormal;
+            this.btnOpen0220.ImageNormal = new System.Drawing.Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("imgBtnRegist.png"));
+            this.btnOpen0220.ImageHover = new System.Drawing.Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("imgBtnRegistOver.png"));
+            this.btnOpen0220.Image = this.btnOpen0220.ImageNormal;
+            this.btnBack.ImageNormal = new System.Drawing.Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("imgButtonBack.png"));
+            this.btnBack.ImageHover = new System.Drawing.Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("imgButtonBackOver.png"));
+            this.btnBack.Image = this.btnBack.ImageNormal;
             this.pictureBox1.BackColor = Color.White;
             this.pictureBox1.Controls.Add(this.lblTitle);
             this.pictureBox1.Location = new Point(64, 30);

@@ -235,6 +235,13 @@ namespace VELRINIX
             this.btnExecute = new FBSPROP0050_ImageButton();
             this.EmployeeInfo = new FBSPROP0071_EmployeeInfo();
             this.SuspendLayout();
+            // Placeholder art of the buttons (the same manifest pictures the other MyNumber screens load).
+            this.btnBack.ImageNormal = new System.Drawing.Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("imgButtonBack.png"));
+            this.btnBack.ImageHover = new System.Drawing.Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("imgButtonBackOver.png"));
+            this.btnBack.Image = this.btnBack.ImageNormal;
+            this.btnExecute.ImageNormal = new System.Drawing.Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("btnExecute.png"));
+            this.btnExecute.ImageHover = new System.Drawing.Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("btnExecuteOver.png"));
+            this.btnExecute.Image = this.btnExecute.ImageNormal;
             this.picWhiteBack.BackColor = Color.White;
             this.picWhiteBack.Controls.Add(this.lblTitle);
             this.picWhiteBack.Controls.Add(this.lblMessage);

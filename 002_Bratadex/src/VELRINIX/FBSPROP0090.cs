@@ -97,6 +97,16 @@ namespace VELRINIX
             this.btnOpen0120 = new FBSPROP0050_ImageButton();
             this.btnBack = new FBSPROP0050_ImageButton();
             this.SuspendLayout();
+            // Placeholder art of the buttons (the same manifest pictures the other MyNumber screens load).
+            this.btnOpen0100.ImageNormal = new System.Drawing.Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("imgBtnClcSitMgtByTtl.png"));
+            this.btnOpen0100.ImageHover = new System.Drawing.Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("imgBtnClcSitMgtByTtlOv.png"));
+            this.btnOpen0100.Image = this.btnOpen0100.ImageNormal;
+            this.btnOpen0120.ImageNormal = new System.Drawing.Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("imgBtnMyNoClcReqCrtNw.png"));
+            this.btnOpen0120.ImageHover = new System.Drawing.Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("imgBtnMyNoClcReqCrtNwOv.png"));
+            this.btnOpen0120.Image = this.btnOpen0120.ImageNormal;
+            this.btnBack.ImageNormal = new System.Drawing.Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("imgButtonBack.png"));
+            this.btnBack.ImageHover = new System.Drawing.Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("imgButtonBackOver.png"));
+            this.btnBack.Image = this.btnBack.ImageNormal;
             this.pictureBox1.BackColor = Color.White;
             this.pictureBox1.Controls.Add(this.lblTitle);
             this.pictureBox1.Location = new Point(64, 30);

@@ -174,6 +174,13 @@ namespace VELRINIX
             this.btnBack = new FBSPROP0050_ImageButton();
             this.btnExecute = new FBSPROP0050_ImageButton();
             this.SuspendLayout();
+            // Placeholder art of the buttons (the same manifest pictures the other MyNumber screens load).
+            this.btnBack.ImageNormal = new System.Drawing.Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("imgButtonBack.png"));
+            this.btnBack.ImageHover = new System.Drawing.Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("imgButtonBackOver.png"));
+            this.btnBack.Image = this.btnBack.ImageNormal;
+            this.btnExecute.ImageNormal = new System.Drawing.Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("btnExecute.png"));
+            this.btnExecute.ImageHover = new System.Drawing.Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("btnExecuteOver.png"));
+            this.btnExecute.Image = this.btnExecute.ImageNormal;
             this.pictureBox1.BackColor = Color.White;
             this.pictureBox1.Controls.Add(this.lblTitle);
             this.pictureBox1.Controls.Add(this.lblMessage1);

@@ -358,8 +358,7 @@ namespace VELRINIX
 		private void btnExecute_OnCommand(Object sender, CButtonCommandEventArgs e) {
 			m_MyNumberDeleteEmployee.SessionId = m_strSessionId;
 			m_MyNumberDeleteEmployee.TerminalAuthId = m_strTerminalAuthId;
-			// m_Employee is never assigned in the code shown, so this line relies on the
-			// get-employee result handler having stored the loaded record before the button is
+			// m_Employee is the record the get-employee result handler stored before the button is
 			// pressed.
 			m_MyNumberDeleteEmployee.EmployeeId = m_Employee.EmployeeId;
 			if (!m_MyNumberDeleteEmployee.AsyncRequest()) {

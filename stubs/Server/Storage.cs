@@ -96,6 +96,7 @@ namespace VelrinixServer
             if (a.Has("notcontracted"))
                 throw string.IsNullOrEmpty(q.Header("X-VELRINIX-Terminal-auth-id")) ? new Fail(403, 1231, "account not contracted") : new Fail(403, 1230, "line not contracted");
             if (a.Has("unpaid")) throw new Fail(403, 9006, "monthly fee unpaid");
+            if (a.Has("lineauthfail")) throw new Fail(403, 4005, "own-line authentication failed", Response(X("authority", a.Admin ? 0 : 1)));
             var s = new Session { Id = Guid.NewGuid().ToString("N"), Login = a.Id };
             Store.D.Sessions.Add(s);
             return Response(X("session_id", s.Id), X("account_id", a.Id), X("login_id", a.Id), X("email", a.Mail), X("nickname", a.Nick),

@@ -88,6 +88,8 @@ namespace VELRINIX
             Module1.ikt(pLoginData);
             if (0 != rc)
             {
+                // The refusal of the own-line authentication (4005) tells an administrator apart.
+                pLoginData->Authority = CInterfaceAccount.Value(x, "authority") == "0" ? '0' : '1';
                 return rc;
             }
             Module1.set(ref pConnectSettings->m_sJSessionId, CInterfaceAccount.Value(x, "session_id"));

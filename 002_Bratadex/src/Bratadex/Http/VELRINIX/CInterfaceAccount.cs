@@ -83,7 +83,8 @@ namespace Bratadex.Http.VELRINIX
 			{
 				nRC = Module1.ERR_COMMUNICATION;
 			}
-			if (nRC == 0 && !string.IsNullOrEmpty(rr.XmlString))
+			// A refusal's reply may carry the account's data too (4005: whether it is an administrator).
+			if (!string.IsNullOrEmpty(rr.XmlString) && (nRC == 0 || rr.XmlString.StartsWith("<")))
 			{
 				xReply = XElement.Parse(rr.XmlString);
 			}

@@ -53,7 +53,7 @@ namespace VELRINIX
 
         private unsafe void lnkForgot_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            VELRINIXLoginForm.openReminderPage(global::Module1.getInternetProtocol(m_p_cConnectSettings));
+            launchIe(VELRINIXLoginForm.reminderPage(global::Module1.getInternetProtocol(m_p_cConnectSettings)), null, null, null, null);
         }
     }
 }

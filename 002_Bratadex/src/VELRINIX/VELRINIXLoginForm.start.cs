@@ -23,11 +23,11 @@ namespace VELRINIX
 
         unsafe private void lnkForgot_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            openReminderPage(m_p_cConnectSettings->m_chConnectDivide);
+            launchIe(reminderPage(m_p_cConnectSettings->m_chConnectDivide), null, null, null, null);
         }
 
-        /// <summary>The "forgot ID or password" page of the connection mode, in the browser.</summary>
-        internal static void openReminderPage(char chConnectDivide)
+        /// <summary>The "forgot ID or password" page of the connection mode (opened in the browser).</summary>
+        internal static string reminderPage(char chConnectDivide)
         {
             GlobalOemDefData cOem = GlobalOemDefData.getInst();
             string sUrl;
@@ -39,7 +39,7 @@ namespace VELRINIX
                 case '5': sUrl = cOem.getWESTPageLink(); break;
                 default: sUrl = cOem.getIPv4PageLink(); break;
             }
-            System.Diagnostics.Process.Start(sUrl);
+            return sUrl;
         }
 
         /// <summary>

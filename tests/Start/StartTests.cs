@@ -134,5 +134,52 @@ namespace Tests.Start
                 Assert.Equal(0, check("a@example.com", "a@example.com"));
             }
         }
+
+        [Fact]
+        public void CloseIdsOfTheLoginScreensOpenTheScreensTheyName()
+        {
+            string sDomain = CInterface.DomainIpv4;
+            var app = new VELRINIXApp();
+            try
+            {
+                // the screens' workers (the image code) call the test's server
+                CInterface.DomainIpv4 = CInterface.DomainIpv6 = sDomain;
+                app.openFormAfterLogin(true, 14);
+                Assert.NotNull(app.m_p_cImageAuthLoginForm);
+                app.openFormAfterLogin(true, 16);
+                Assert.NotNull(app.m_p_cTerminalAuthKeyInputScreen);
+                app.openFormAfterLogin(true, 37);
+                Assert.NotNull(app.m_p_cTermOfService);
+                app.openFormAfterLogin(true, 36);
+                Assert.NotNull(app.m_p_cRegistrationForm1);
+                // 5: back at login, the screens of the refused login closed
+                app.openFormAfterLogin(true, 5);
+                Assert.NotNull(app.m_p_cLoginForm);
+                Assert.Null(app.m_p_cTermOfService);
+            }
+            finally { app.exitApplication(); }
+        }
+
+        [Fact]
+        public void SavedLoginSettingsLogInWhenTheLoginWindowShows()
+        {
+            Directory.CreateDirectory(Path.Combine(m_config, "Bratadex"));
+            File.WriteAllText(Path.Combine(m_config, "Bratadex", "LoginSettings.txt"), "m_sLoginId=alice\nm_sPasswd=pw1\n");
+            string sDomain = CInterface.DomainIpv4;
+            var app = new VELRINIXApp();
+            try
+            {
+                CInterface.DomainIpv4 = CInterface.DomainIpv6 = sDomain;
+                // no terminal-auth ID saved yet in mode 1: the automatic login leads to the key screen
+                for (int i = 0; i < 200 && null == app.m_p_cTerminalAuthKeyInputScreen; i++)
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                    System.Threading.Thread.Sleep(50);
+                }
+                Assert.NotNull(app.m_p_cTerminalAuthKeyInputScreen);
+                Assert.Null(app.m_p_cLoginForm);
+            }
+            finally { app.exitApplication(); }
+        }
     }
 }

@@ -18,7 +18,7 @@ namespace Bratadex.Http.VELRINIX
 		public string SessionId;
 		public string TerminalAuthId;
 
-		/// <summary>The application's forced-logout flag (VELRINIXApp.m_p_bForceLogout): set on a 9006 reply.</summary>
+		/// <summary>The application's forced-logout flag (VELRINIXApp.m_p_bForceLogout): Module1.DoThread sets it on a 9006 reply.</summary>
 		public static unsafe byte* ForceLogout;
 
 		public CInterfaceAccount(string strUri, RequestMethod enumMethod) : base()
@@ -71,14 +71,8 @@ namespace Bratadex.Http.VELRINIX
 			{
 				return Module1.ERR_COMMUNICATION;
 			}
+			// A 9006 reply has already set the forced-logout flag (Module1.DoThread).
 			int nRC = Module1.jtr(rr.ResponseHeader);
-			unsafe
-			{
-				if (9006 == nRC && null != ForceLogout)
-				{
-					*ForceLogout = 1;
-				}
-			}
 			if (nRC == 0 && rr.ResponseStatusCode != 200)
 			{
 				nRC = Module1.ERR_COMMUNICATION;

@@ -310,7 +310,11 @@ namespace VELRINIX
             ((TextBox)this.lblBackupFileCount).Text = Convert.ToString(iCount);
             ((TextBox)this.lblBackupFileSizeText).Text = Convert.ToString(llSize);
             char chStatus = Module1.HistoryData__getStatus(p_cHistoryData);
-            ((TextBox)this.lblStatus).Text = Convert.ToString(chStatus) + Convert.ToString(Module1.HistoryData__getResult(p_cHistoryData));
+            using (VELRINIXStatusLabel cState = new VELRINIXStatusLabel(120, 20))
+            {
+                cState.setStatus(VELRINIXBackupStateForm.statusLabelOf(chStatus, FBSRESID.LBLSTATUS_RUNNING), Module1.HistoryData__getResult(p_cHistoryData));
+                ((TextBox)this.lblStatus).Text = cState.Controls[1].Text;
+            }
             return 0;
         }
 

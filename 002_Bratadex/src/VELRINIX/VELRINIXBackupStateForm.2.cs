@@ -59,7 +59,7 @@ namespace VELRINIX
                 Label lblSize = new Label();
                 lblSize.Location = new Point(453, y + 4);
                 lblSize.Size = new Size(48, 16);
-                lblSize.Text = Convert.ToString(p->m_llSize);
+                lblSize.Text = sizeText(p->m_llSize);
                 VELRINIXStatusLabel lblState = new VELRINIXStatusLabel(120, 20);
                 lblState.Location = new Point(502, y);
                 lblState.setStatus(statusLabelOf(Module1.HistoryData__getStatus(p), FBSRESID.LBLSTATUS_RUNNING), Module1.HistoryData__getResult(p));
@@ -97,6 +97,16 @@ namespace VELRINIX
         internal static string dateText (long llTime, string sFormat)
         {
             return 0 == llTime ? "" : DateTimeOffset.FromUnixTimeSeconds(llTime).LocalDateTime.ToString(sFormat);
+        }
+
+        /// <summary>A size in the units that fit the 50-pixel size column (B, KB, MB, GB, TB, one decimal past B).</summary>
+        internal static string sizeText (long llSize)
+        {
+            string[] asUnit = { "B", "KB", "MB", "GB", "TB" };
+            double dSize = llSize;
+            int i = 0;
+            for (; 1024 <= dSize && i < 4; i++) dSize /= 1024;
+            return 0 == i ? llSize + asUnit[0] : dSize.ToString("f1") + asUnit[i];
         }
 
         /// <summary>The state label of a run's state ('0' running, '1' done, '2' interrupted, '4' waiting).</summary>

@@ -229,11 +229,13 @@ namespace VELRINIX
             m_bSecuritySpaceTreeNoProcessing = true;
             target.Nodes.Clear();
             target.setChildDummyFlg(false);
-            // 取得済みの印として仮想フォルダのFileDataを持たせる
-            if (null != p_cVirtual)
+            // 取得済みの印として仮想フォルダのFileDataを持たせる（無ければ作る。無いままだと展開のたびに取得し直す）
+            if (null == p_cVirtual)
             {
-                target.setFileData(p_cVirtual);
+                p_cVirtual = Module1.idf(Module1.@new((uint)sizeof(FileData)));
+                if (1 == iSelectMode) { m_p_cVirtualManualbackupfolderData = p_cVirtual; } else { m_p_cVirtualAutobackupfolderData = p_cVirtual; }
             }
+            target.setFileData(p_cVirtual);
             for (int i = 0; i < Module1.iht(p_cList); i++)
             {
                 FileData* p_cFolder = Module1.ihv(p_cList, i);

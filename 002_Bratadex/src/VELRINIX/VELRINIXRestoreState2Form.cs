@@ -115,7 +115,11 @@ namespace VELRINIX
 		private void dispHistory()
 		{
 			this.lblFile.Text = Module1.str(Module1.HistoryData_getFromPath(this.m_p_cHistoryData)) ?? "";
-			this.lblStatus.Text = Convert.ToString(Module1.HistoryData__getStatus(this.m_p_cHistoryData)) + Convert.ToString(Module1.HistoryData__getResult(this.m_p_cHistoryData));
+			using (VELRINIXStatusLabel cState = new VELRINIXStatusLabel(120, 20))
+			{
+				cState.setStatus(VELRINIXBackupStateForm.statusLabelOf(Module1.HistoryData__getStatus(this.m_p_cHistoryData), FBSRESID.LBLSTATUS_RESTORING), Module1.HistoryData__getResult(this.m_p_cHistoryData));
+				this.lblStatus.Text = cState.Controls[1].Text;
+			}
 		}
 
 		/// <summary>

@@ -473,7 +473,8 @@ namespace VELRINIX
         public void trvSecuritySpace_BeforeSelect(System.Object sender ,System.Windows.Forms.TreeViewCancelEventArgs e )
         {
             //ルートノードの選択を禁止
-            if( null == e.Node.Parent ) e.Cancel = true;
+            // 選択解除（SelectedNode = null）は Mono ではノード無しで届く
+            if( null != e.Node && null == e.Node.Parent ) e.Cancel = true;
         }
 
         /// <summary>

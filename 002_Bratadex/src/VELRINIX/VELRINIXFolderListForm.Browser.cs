@@ -233,6 +233,7 @@ namespace VELRINIX
             if (null == p_cVirtual)
             {
                 p_cVirtual = Module1.idf(Module1.@new((uint)sizeof(FileData)));
+                Module1.set(ref p_cVirtual->m_sFilePath, "");
                 if (1 == iSelectMode) { m_p_cVirtualManualbackupfolderData = p_cVirtual; } else { m_p_cVirtualAutobackupfolderData = p_cVirtual; }
             }
             target.setFileData(p_cVirtual);

@@ -407,7 +407,7 @@ namespace VELRINIX
             stInfo.bGenetationDownload = stInfo.bGenetationDownloadShowFlg = (sbyte)(bOneFile && !bSecurity ? 1 : 0);
             stInfo.bProperty = stInfo.bPropertyShowFlg = (sbyte)(0 < iSelected ? 1 : 0);
             stInfo.bCreateFolder = stInfo.bCreateFolderShowFlg = (sbyte)(bFolderShown && 0 == iSelected ? 1 : 0);
-            stInfo.bRestore = stInfo.bRestoreShowFlg = (sbyte)(bOneFile && bSecurity ? 1 : 0);
+            stInfo.bRestore = stInfo.bRestoreShowFlg = (sbyte)(1 == iSelected && bSecurity ? 1 : 0);
             stInfo.bAutoDelete = stInfo.bAutoDeleteVisible = (sbyte)(0 < iSelected && !bRoot ? 1 : 0);
             setOfficeRightClickMenu(&stInfo, bFolderShown, bSecurity, iSelected, bOneFile);
 

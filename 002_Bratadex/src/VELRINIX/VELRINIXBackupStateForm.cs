@@ -7,6 +7,7 @@ namespace VELRINIX
         private global::System.ComponentModel.BackgroundWorker bwAutobackupHistory;
 
         private global::System.Windows.Forms.Button btnBackupState;
+        private global::System.Windows.Forms.Button btnRestoreState;
 
         private global::System.Windows.Forms.Panel pnlRowHeader;
 
@@ -181,6 +182,19 @@ namespace VELRINIX
             this.btnBackupState.Text = ("バックアップ状況");
             this.btnBackupState.UseVisualStyleBackColor = ((bool)(false));
             this.btnBackupState.Click += ((global::System.EventHandler)(this.btnBackupState_Click));
+            // The restore tab beside the backup tab (its handler opens the restore history).
+            this.btnRestoreState = new global::System.Windows.Forms.Button ();
+            this.btnRestoreState.BackColor = (global::System.Drawing.Color.Transparent);
+            this.btnRestoreState.FlatAppearance.BorderSize = (0);
+            this.btnRestoreState.FlatStyle = (global::System.Windows.Forms.FlatStyle.Flat);
+            this.btnRestoreState.Font = this.btnBackupState.Font;
+            this.btnRestoreState.ForeColor = (global::System.Drawing.Color.White);
+            this.btnRestoreState.Location = (new global::System.Drawing.Point (417, 0));
+            this.btnRestoreState.Name = ("btnRestoreState");
+            this.btnRestoreState.Size = (new global::System.Drawing.Size (417, 39));
+            this.btnRestoreState.TabStop = ((bool)(false));
+            this.btnRestoreState.Text = ("復元状況");
+            this.btnRestoreState.Click += ((global::System.EventHandler)(this.btnRestoreState_Click));
             this.pnlRowHeader.BackColor = (global::System.Drawing.Color.FromArgb (global::System.Convert.ToInt32 (242), global::System.Convert.ToInt32 (242), global::System.Convert.ToInt32 (242)));
             this.pnlRowHeader.Controls.Add ((global::System.Windows.Forms.Control)(this.lblHeaderStatus));
             this.pnlRowHeader.Controls.Add ((global::System.Windows.Forms.Control)(this.label5));
@@ -326,6 +340,7 @@ namespace VELRINIX
             this.bwAutobackupHistoryDisp.ProgressChanged += ((global::System.ComponentModel.ProgressChangedEventHandler)(this.bwAutobackupHistoryDisplay_ProgressChanged));
             this.bwAutobackupHistoryDisp.RunWorkerCompleted += ((global::System.ComponentModel.RunWorkerCompletedEventHandler)(this.bwAutobackupHistoryDisplay_RunWorkerCompleted));
             this.ClientSize = (new global::System.Drawing.Size (834, 520));
+            this.Controls.Add ((global::System.Windows.Forms.Control)(this.btnRestoreState));
             this.Controls.Add ((global::System.Windows.Forms.Control)(this.btnListNext));
             this.Controls.Add ((global::System.Windows.Forms.Control)(this.btnListPrev));
             this.Controls.Add ((global::System.Windows.Forms.Control)(this.pnlRowHeader));

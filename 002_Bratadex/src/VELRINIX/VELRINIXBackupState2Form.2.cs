@@ -67,6 +67,7 @@ namespace VELRINIX
 
             Module1.ijr(this.m_p_cHistoryData, '0');
             Module1.ijt(this.m_p_cHistoryData, '\0');
+            Module1.set(ref this.m_p_cHistoryData->m_sMessage, "");
             Module1.iiz(this.m_p_cHistoryData, p_cFolder->m_sFromPath);
 
             string sAccountId = Module1.str(this.m_p_cLoginData->m_sAccountId);
@@ -226,6 +227,8 @@ namespace VELRINIX
             Module1.ijr(this.m_p_cHistoryData, bInterrupted ? '2' : '1');
             if (0 != this.m_iAutobackupErrorCode || this.m_bErrorSkipFlg)
                 Module1.ijt(this.m_p_cHistoryData, '9');
+            else if (this.m_bAutobackupCancellationPending)
+                Module1.ijt(this.m_p_cHistoryData, (char)FBSRESID.RESULTCODE_CANCEL);
             this.m_p_cHistoryData->m_chCancelFlg = this.m_bAutobackupCancellationPending ? '1' : '\0';
             this.m_p_cHistoryData->m_iCount = this.m_oBackupManager.GetTotalCount();
             this.m_p_cHistoryData->m_llSize = this.m_llFileSize;

@@ -316,7 +316,7 @@ namespace VELRINIX
             using (VELRINIXStatusLabel cState = new VELRINIXStatusLabel(120, 20))
             {
                 cState.setStatus(VELRINIXBackupStateForm.statusLabelOf(chStatus, FBSRESID.LBLSTATUS_RUNNING), Module1.HistoryData__getResult(p_cHistoryData));
-                ((TextBox)this.lblStatus).Text = cState.Controls[1].Text;
+                ((TextBox)this.lblStatus).Text = cState.Controls[1].Text.Replace("\r\n", " ");
             }
             return 0;
         }

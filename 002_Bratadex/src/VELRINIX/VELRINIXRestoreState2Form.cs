@@ -118,7 +118,7 @@ namespace VELRINIX
 			using (VELRINIXStatusLabel cState = new VELRINIXStatusLabel(120, 20))
 			{
 				cState.setStatus(VELRINIXBackupStateForm.statusLabelOf(Module1.HistoryData__getStatus(this.m_p_cHistoryData), FBSRESID.LBLSTATUS_RESTORING), Module1.HistoryData__getResult(this.m_p_cHistoryData));
-				this.lblStatus.Text = cState.Controls[1].Text;
+				this.lblStatus.Text = cState.Controls[1].Text.Replace("\r\n", " ");
 			}
 		}
 

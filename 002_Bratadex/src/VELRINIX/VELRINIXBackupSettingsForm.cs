@@ -26,6 +26,8 @@ namespace VELRINIX {
         private System.Windows.Forms.Button btnHideFileBackupYesNo;
         private VELRINIXImageButton btnChangeToFolder;
         private System.Windows.Forms.Button btnBackupSettings;
+        private System.Windows.Forms.Button btnNoticeSettings;
+        private System.Windows.Forms.Button btnOtherSettings;
         private System.Windows.Forms.PictureBox pictureBox1;
         private System.Windows.Forms.PictureBox pictureBox3;
         private System.Windows.Forms.PictureBox pictureBox4;
@@ -404,6 +406,25 @@ namespace VELRINIX {
             this.btnBackupSettings.Text                             = "バックアップ設定";
             this.btnBackupSettings.UseVisualStyleBackColor          = false;
             this.btnBackupSettings.Click                           += new EventHandler(this.btnBackupSettings_Click);
+            // The notice and other settings tabs beside the backup settings tab (their handlers open those screens).
+            this.btnNoticeSettings = new System.Windows.Forms.Button();
+            this.btnOtherSettings = new System.Windows.Forms.Button();
+            System.Windows.Forms.Button[] a_btnTab = { this.btnNoticeSettings, this.btnOtherSettings };
+            string[] a_sTabText = { "お知らせ設定", "アップロード時のタグ設定" };
+            for (int iTab = 0; iTab < 2; iTab++) {
+                a_btnTab[iTab].BackColor = System.Drawing.Color.Transparent;
+                a_btnTab[iTab].FlatAppearance.BorderSize = 0;
+                a_btnTab[iTab].FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+                a_btnTab[iTab].Font = this.btnBackupSettings.Font;
+                a_btnTab[iTab].ForeColor = System.Drawing.Color.White;
+                a_btnTab[iTab].Location = new System.Drawing.Point(227 * (iTab + 1), 0);
+                a_btnTab[iTab].Size = new System.Drawing.Size(227, 39);
+                a_btnTab[iTab].TabStop = false;
+                a_btnTab[iTab].Text = a_sTabText[iTab];
+                this.Controls.Add(a_btnTab[iTab]);
+            }
+            this.btnNoticeSettings.Click += new EventHandler(this.btnNoticeSettings_Click);
+            this.btnOtherSettings.Click += new EventHandler(this.btnOtherSettings_Click);
             // 
             // pictureBox1
             // 

@@ -67,6 +67,7 @@ namespace VELRINIX
 
             Module1.ijr(this.m_p_cHistoryData, '0');
             Module1.ijt(this.m_p_cHistoryData, '\0');
+            Module1.set(ref this.m_p_cHistoryData->m_sMessage, "");
             Module1.iiz(this.m_p_cHistoryData, p_cFolder->m_sFromPath);
 
             string sAccountId = Module1.str(this.m_p_cLoginData->m_sAccountId);
@@ -226,6 +227,8 @@ namespace VELRINIX
             Module1.ijr(this.m_p_cHistoryData, bInterrupted ? '2' : '1');
             if (0 != this.m_iAutobackupErrorCode || this.m_bErrorSkipFlg)
                 Module1.ijt(this.m_p_cHistoryData, '9');
+            else if (this.m_bAutobackupCancellationPending)
+                Module1.ijt(this.m_p_cHistoryData, (char)FBSRESID.RESULTCODE_CANCEL);
             this.m_p_cHistoryData->m_chCancelFlg = this.m_bAutobackupCancellationPending ? '1' : '\0';
             this.m_p_cHistoryData->m_iCount = this.m_oBackupManager.GetTotalCount();
             this.m_p_cHistoryData->m_llSize = this.m_llFileSize;
@@ -310,7 +313,11 @@ namespace VELRINIX
             ((TextBox)this.lblBackupFileCount).Text = Convert.ToString(iCount);
             ((TextBox)this.lblBackupFileSizeText).Text = Convert.ToString(llSize);
             char chStatus = Module1.HistoryData__getStatus(p_cHistoryData);
-            ((TextBox)this.lblStatus).Text = Convert.ToString(chStatus) + Convert.ToString(Module1.HistoryData__getResult(p_cHistoryData));
+            using (VELRINIXStatusLabel cState = new VELRINIXStatusLabel(120, 20))
+            {
+                cState.setStatus(VELRINIXBackupStateForm.statusLabelOf(chStatus, FBSRESID.LBLSTATUS_RUNNING), Module1.HistoryData__getResult(p_cHistoryData));
+                ((TextBox)this.lblStatus).Text = cState.Controls[1].Text.Replace("\r\n", " ");
+            }
             return 0;
         }
 

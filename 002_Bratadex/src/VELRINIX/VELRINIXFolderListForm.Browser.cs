@@ -230,11 +230,14 @@ namespace VELRINIX
             m_bSecuritySpaceTreeNoProcessing = true;
             target.Nodes.Clear();
             target.setChildDummyFlg(false);
-            // 取得済みの印として仮想フォルダのFileDataを持たせる
-            if (null != p_cVirtual)
+            // 取得済みの印として仮想フォルダのFileDataを持たせる（無ければ作る。無いままだと展開のたびに取得し直す）
+            if (null == p_cVirtual)
             {
-                target.setFileData(p_cVirtual);
+                p_cVirtual = Module1.idf(Module1.@new((uint)sizeof(FileData)));
+                Module1.set(ref p_cVirtual->m_sFilePath, "");
+                if (1 == iSelectMode) { m_p_cVirtualManualbackupfolderData = p_cVirtual; } else { m_p_cVirtualAutobackupfolderData = p_cVirtual; }
             }
+            target.setFileData(p_cVirtual);
             for (int i = 0; i < Module1.iht(p_cList); i++)
             {
                 FileData* p_cFolder = Module1.ihv(p_cList, i);
@@ -405,7 +408,7 @@ namespace VELRINIX
             stInfo.bGenetationDownload = stInfo.bGenetationDownloadShowFlg = (sbyte)(bOneFile && !bSecurity ? 1 : 0);
             stInfo.bProperty = stInfo.bPropertyShowFlg = (sbyte)(0 < iSelected ? 1 : 0);
             stInfo.bCreateFolder = stInfo.bCreateFolderShowFlg = (sbyte)(bFolderShown && 0 == iSelected ? 1 : 0);
-            stInfo.bRestore = stInfo.bRestoreShowFlg = (sbyte)(bOneFile && bSecurity ? 1 : 0);
+            stInfo.bRestore = stInfo.bRestoreShowFlg = (sbyte)(1 == iSelected && bSecurity ? 1 : 0);
             stInfo.bAutoDelete = stInfo.bAutoDeleteVisible = (sbyte)(0 < iSelected && !bRoot ? 1 : 0);
             setOfficeRightClickMenu(&stInfo, bFolderShown, bSecurity, iSelected, bOneFile);
 

@@ -1,14 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
-using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Xml.Linq;
 using Bratadex.Http.VELRINIX;
+using Tests.Http;
 using VELRINIX;
 using VELRINIXCmd;
 using Xunit;
@@ -17,40 +16,14 @@ namespace Tests.AutoDelete
 {
     // The stand-in server with two accounts, both logged in. The commands read the session from the
     // App's connection settings, as they do after login.
-    public sealed class TwoAccountServer : IDisposable
+    public sealed class TwoAccountServer : StubServer
     {
-        public readonly string Session1, Session2, Domain;
-        private readonly Process m_proc;
-        private readonly string m_dir;
+        public readonly string Session1, Session2;
 
-        public TwoAccountServer()
+        public TwoAccountServer() : base("u1\tp1\tu1@example.com\tU1\t\nu2\tp2\tu2@example.com\tU2\t\n")
         {
-            m_dir = Path.Combine(Path.GetTempPath(), "autodel-tests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(m_dir);
-            File.WriteAllText(Path.Combine(m_dir, "accounts.txt"), "u1\tp1\tu1@example.com\tU1\t\nu2\tp2\tu2@example.com\tU2\t\n");
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(root, "stubs"))) root = Path.GetDirectoryName(root.TrimEnd('/', '\\'));
-            string exe = Path.Combine(root, "stubs", "Server", "bin", "Debug", "net48", "Server.exe");
-            m_proc = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" {port} \"{m_dir}\"")
-            { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
-            m_proc.StandardOutput.ReadLine();
-            CInterface.Protocol = '1';
-            CInterface.DomainIpv4 = Domain = "http://127.0.0.1:" + port;
             Session1 = Login("u1", "p1");
             Session2 = Login("u2", "p2");
-        }
-
-        private string Login(string id, string pw)
-        {
-            using (var wc = new WebClient())
-            {
-                byte[] r = wc.UploadValues(Domain + "/service/velrinix/login", new NameValueCollection { { "login_id", id }, { "password", pw } });
-                return XDocument.Parse(System.Text.Encoding.UTF8.GetString(r)).Root.Element("session_id").Value;
-            }
         }
 
         /// <summary>Makes the commands run as this session (the login job keeps it in the connect settings).</summary>
@@ -67,17 +40,10 @@ namespace Tests.AutoDelete
             using (var wc = new WebClient())
             {
                 wc.Headers["X-VELRINIX-Session-id"] = sid;
-                string url = Domain + "/service/velrinix/" + path;
+                string url = Address + "/service/velrinix/" + path;
                 byte[] r = file != null ? wc.UploadFile(url, file) : method == "GET" ? wc.DownloadData(url) : wc.UploadValues(url, method, new NameValueCollection());
                 return XElement.Parse(System.Text.Encoding.UTF8.GetString(r));
             }
-        }
-
-        public void Dispose()
-        {
-            m_proc.StandardInput.Close();
-            if (!m_proc.WaitForExit(5000)) m_proc.Kill();
-            Directory.Delete(m_dir, true);
         }
     }
 

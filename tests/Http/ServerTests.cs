@@ -1,11 +1,6 @@
 using System;
-using System.Collections.Specialized;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Xml.Linq;
 using Bratadex.Http;
 using Bratadex.Http.ResponseData;
 using Bratadex.Http.VELRINIX;
@@ -13,44 +8,14 @@ using Xunit;
 
 namespace Tests.Http
 {
-    // Starts the stand-in server (stubs/Server) on a free loopback port with a temp data folder,
-    // logs in and points the client at it, as the MyNumber menu handlers do with the server address.
-    public sealed class ServerFixture : IDisposable
+    // The stand-in server with one account, logged in, as the MyNumber menu handlers point the client at it.
+    public sealed class ServerFixture : StubServer
     {
         public readonly string SessionId;
-        private readonly Process m_proc;
-        private readonly string m_dir;
 
-        public ServerFixture()
+        public ServerFixture() : base("user1\tpass1\tuser1@example.com\tUser1\t\n")
         {
-            m_dir = Path.Combine(Path.GetTempPath(), "http-tests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(m_dir);
-            File.WriteAllText(Path.Combine(m_dir, "accounts.txt"), "user1\tpass1\tuser1@example.com\tUser1\t\n");
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(root, "stubs"))) root = Path.GetDirectoryName(root.TrimEnd('/', '\\'));
-            string exe = Path.Combine(root, "stubs", "Server", "bin", "Debug", "net48", "Server.exe");
-            m_proc = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" {port} \"{m_dir}\"")
-            { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
-            m_proc.StandardOutput.ReadLine(); // "listening on ..."
-            CInterface.Protocol = '1';
-            CInterface.DomainIpv4 = "http://127.0.0.1:" + port;
-            using (var wc = new WebClient())
-            {
-                byte[] r = wc.UploadValues(CInterface.DomainIpv4 + "/service/velrinix/login",
-                    new NameValueCollection { { "login_id", "user1" }, { "password", "pass1" } });
-                SessionId = XDocument.Parse(System.Text.Encoding.UTF8.GetString(r)).Root.Element("session_id").Value;
-            }
-        }
-
-        public void Dispose()
-        {
-            m_proc.StandardInput.Close();
-            if (!m_proc.WaitForExit(5000)) m_proc.Kill();
-            Directory.Delete(m_dir, true);
+            SessionId = Login("user1", "pass1");
         }
     }
 

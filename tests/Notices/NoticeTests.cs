@@ -1,66 +1,35 @@
 using System;
 using System.Collections.Generic;
-using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using System.Threading.Tasks;
-using System.Xml.Linq;
 using Bratadex.Http.VELRINIX;
+using Tests.Http;
 using Xunit;
 
 namespace Tests.Notices
 {
     // The stand-in server with a notices file: n0 (read this session), n1 (a banner, pages, the
     // "show next time" box) and n2 (an update notice naming setup.exe).
-    public sealed class NoticeServer : IDisposable
+    public sealed class NoticeServer : StubServer
     {
-        public readonly string Dir, SessionId;
+        public readonly string SessionId;
         public readonly byte[] Installer = Enumerable.Range(0, 5000).Select(i => (byte)(i * 7)).ToArray();
-        private readonly Process m_proc;
 
-        public NoticeServer()
+        public NoticeServer() : base("user1\tpass1\tuser1@example.com\tUser1\t\n")
         {
-            Dir = Path.Combine(Path.GetTempPath(), "notice-tests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Dir);
-            File.WriteAllText(Path.Combine(Dir, "accounts.txt"), "user1\tpass1\tuser1@example.com\tUser1\t\n");
             File.WriteAllText(Path.Combine(Dir, "notices.txt"),
                 "n0\told\n" +
                 "n1\tline1\\nline2\tbanner.png\thttps://example.com/plan\thttps://example.com/share\t0\t\t1\t1\t3\n" +
                 "n2\tnew version\t\t\t\t1\tsetup.exe\t0\n");
             File.WriteAllBytes(Path.Combine(Dir, "setup.exe"), Installer);
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(root, "stubs"))) root = Path.GetDirectoryName(root.TrimEnd('/', '\\'));
-            string exe = Path.Combine(root, "stubs", "Server", "bin", "Debug", "net48", "Server.exe");
-            m_proc = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" {port} \"{Dir}\"")
-            { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
-            m_proc.StandardOutput.ReadLine();
-            CInterface.Protocol = '1';
-            CInterface.DomainIpv4 = "http://127.0.0.1:" + port;
-            using (var wc = new WebClient())
-            {
-                byte[] r = wc.UploadValues(CInterface.DomainIpv4 + "/service/velrinix/login",
-                    new NameValueCollection { { "login_id", "user1" }, { "password", "pass1" } });
-                SessionId = XDocument.Parse(System.Text.Encoding.UTF8.GetString(r)).Root.Element("session_id").Value;
-            }
-        }
-
-        public void Dispose()
-        {
-            m_proc.StandardInput.Close();
-            if (!m_proc.WaitForExit(5000)) m_proc.Kill();
-            Directory.Delete(Dir, true);
+            SessionId = Login("user1", "pass1");
         }
     }
 

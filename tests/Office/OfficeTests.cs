@@ -1,50 +1,27 @@
 using System;
 using System.Collections.Specialized;
-using System.Diagnostics;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using System.Xml.Linq;
 using Bratadex.Http.VELRINIX;
+using Tests.Http;
 using VELRINIX;
 using Xunit;
 
 namespace Tests.Office
 {
     // The Office jobs through VELRINIXOffice against stubs/Server (two accounts: alice and bob).
-    public sealed unsafe class OfficeServer : IDisposable
+    public sealed unsafe class OfficeServer : StubServer
     {
-        private readonly Process m_proc;
-        private readonly string m_dir;
-
-        public OfficeServer()
+        public OfficeServer() : base("alice\tpw\ta@example.com\tAlice\t\nbob\tpw\tb@example.com\tBob\t\n")
         {
-            m_dir = Path.Combine(Path.GetTempPath(), "office-tests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(m_dir);
-            File.WriteAllText(Path.Combine(m_dir, "accounts.txt"), "alice\tpw\ta@example.com\tAlice\t\nbob\tpw\tb@example.com\tBob\t\n");
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(root, "stubs"))) root = Path.GetDirectoryName(root.TrimEnd('/', '\\'));
-            string exe = Path.Combine(root, "stubs", "Server", "bin", "Debug", "net48", "Server.exe");
-            m_proc = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" {port} \"{m_dir}\"")
-            { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
-            m_proc.StandardOutput.ReadLine();
-            CInterface.Protocol = '1';
-            CInterface.DomainIpv4 = "http://127.0.0.1:" + port;
         }
 
         /// <summary>Logs in; the session and the Office client of that account.</summary>
         public VELRINIXOffice Login(string id, out string sid)
         {
-            using (var wc = new WebClient())
-            {
-                byte[] r = wc.UploadValues(CInterface.DomainIpv4 + "/service/velrinix/login", new NameValueCollection { { "login_id", id }, { "password", "pw" } });
-                sid = XDocument.Parse(System.Text.Encoding.UTF8.GetString(r)).Root.Element("session_id").Value;
-            }
+            sid = base.Login(id, "pw");
             var p = (ConnectSettings*)Marshal.AllocHGlobal(sizeof(ConnectSettings));
             *p = default(ConnectSettings);
             fixed (char* c = sid) Module1._setjsessionid(p, c);
@@ -68,13 +45,6 @@ namespace Tests.Office
             foreach (var f in x.Root.Element("folders").Elements("folder"))
                 if ((string)f.Element("file_path") == "//" + name) return (string)f.Element("file_id");
             throw new Exception(name);
-        }
-
-        public void Dispose()
-        {
-            m_proc.StandardInput.Close();
-            if (!m_proc.WaitForExit(5000)) m_proc.Kill();
-            Directory.Delete(m_dir, true);
         }
     }
 

@@ -1,12 +1,10 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Xml.Linq;
 using Bratadex.Http;
 using Bratadex.Http.VELRINIX;
+using Tests.Http;
 using VELRINIX;
 using Xunit;
 
@@ -16,8 +14,8 @@ namespace Tests.Start
     // against the stand-in server with accounts of our own (one locked, one on its first login).
     public sealed unsafe class StartTests : IDisposable
     {
-        readonly Process m_proc;
-        readonly string m_dir, m_config;
+        readonly StubServer m_server;
+        readonly string m_config;
         readonly string m_sOldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
         readonly ConnectSettings* m_cs;
         readonly ClientData* m_cd;
@@ -26,23 +24,12 @@ namespace Tests.Start
 
         public StartTests()
         {
-            m_dir = Path.Combine(Path.GetTempPath(), "start-tests-" + Guid.NewGuid().ToString("N"));
-            m_config = Path.Combine(m_dir, "config");
+            m_server = new StubServer(
+                "alice\tpw1\talice@example.com\tAlice\tkey:K1\nbob\tpw2\tbob@example.com\tBob\tlocked\nnew1\tinit\t\tNew\tfirstlogin\n");
+            m_config = Path.Combine(m_server.Dir, "config");
             Directory.CreateDirectory(m_config);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_config);
-            File.WriteAllText(Path.Combine(m_dir, "accounts.txt"),
-                "alice\tpw1\talice@example.com\tAlice\tkey:K1\nbob\tpw2\tbob@example.com\tBob\tlocked\nnew1\tinit\t\tNew\tfirstlogin\n");
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(root, "stubs"))) root = Path.GetDirectoryName(root.TrimEnd('/', '\\'));
-            string exe = Path.Combine(root, "stubs", "Server", "bin", "Debug", "net48", "Server.exe");
-            m_proc = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" {port} \"{m_dir}\"")
-            { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
-            m_proc.StandardOutput.ReadLine();
-            CInterface.DomainIpv4 = CInterface.DomainIpv6 = "http://127.0.0.1:" + port;
+            CInterface.DomainIpv6 = m_server.Address;
 
             m_cs = Module1._ctor0ConnectSettings((ConnectSettings*)Module1.@new((uint)sizeof(ConnectSettings)));
             Module1.kdt(m_cs);
@@ -54,10 +41,8 @@ namespace Tests.Start
 
         public void Dispose()
         {
-            m_proc.StandardInput.Close();
-            if (!m_proc.WaitForExit(5000)) m_proc.Kill();
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_sOldConfig);
-            Directory.Delete(m_dir, true);
+            m_server.Dispose();
         }
 
         int Login(string id, string pw) => VELRINIXLoginForm.login(m_cs, m_cd, m_ld, m_ls, id, pw, null, null, out _);

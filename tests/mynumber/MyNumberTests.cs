@@ -1,60 +1,27 @@
 using System;
 using System.Collections.Generic;
-using System.Collections.Specialized;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Text;
-using System.Xml.Linq;
 using Bratadex.Http;
 using Bratadex.Http.ResponseData;
 using Bratadex.Http.VELRINIX;
+using Tests.Http;
 using Xunit;
 
 namespace Tests.MyNumber
 {
     // stubs/Server with an administrator who handles MyNumber data and a second account without
     // the permission; the client points at it as the folder list's MyNumber menu handlers do.
-    public sealed class MyNumberServerFixture : IDisposable
+    public sealed class MyNumberServerFixture : StubServer
     {
         public readonly string SessionId;
-        private readonly Process m_proc;
-        private readonly string m_dir;
 
         public MyNumberServerFixture()
+            : base("admin1\tpass1\tadmin1@example.com\tAdmin\tadmin,mynumber\nuser2\tpass2\tuser2@example.com\tUser2\t\n")
         {
-            m_dir = Path.Combine(Path.GetTempPath(), "mynumber-tests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(m_dir);
-            File.WriteAllText(Path.Combine(m_dir, "accounts.txt"),
-                "admin1\tpass1\tadmin1@example.com\tAdmin\tadmin,mynumber\nuser2\tpass2\tuser2@example.com\tUser2\t\n");
-            File.WriteAllText(Path.Combine(m_dir, "purpose.txt"), "源泉徴収票作成事務\n");
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(root, "stubs"))) root = Path.GetDirectoryName(root.TrimEnd('/', '\\'));
-            string exe = Path.Combine(root, "stubs", "Server", "bin", "Debug", "net48", "Server.exe");
-            m_proc = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" {port} \"{m_dir}\"")
-            { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
-            m_proc.StandardOutput.ReadLine(); // "listening on ..."
-            CInterface.Protocol = '1';
-            CInterface.DomainIpv4 = "http://127.0.0.1:" + port;
-            using (var wc = new WebClient())
-            {
-                byte[] r = wc.UploadValues(CInterface.DomainIpv4 + "/service/velrinix/login",
-                    new NameValueCollection { { "login_id", "admin1" }, { "password", "pass1" } });
-                SessionId = XDocument.Parse(Encoding.UTF8.GetString(r)).Root.Element("session_id").Value;
-            }
-        }
-
-        public void Dispose()
-        {
-            m_proc.StandardInput.Close();
-            if (!m_proc.WaitForExit(5000)) m_proc.Kill();
-            Directory.Delete(m_dir, true);
+            File.WriteAllText(Path.Combine(Dir, "purpose.txt"), "源泉徴収票作成事務\n");
+            SessionId = Login("admin1", "pass1");
         }
     }
 

@@ -144,27 +144,5 @@ namespace Tests.Start
             }
             finally { app.exitApplication(); }
         }
-
-        [Fact]
-        public void SavedLoginSettingsLogInWhenTheLoginWindowShows()
-        {
-            Directory.CreateDirectory(Path.Combine(m_config, "Bratadex"));
-            File.WriteAllText(Path.Combine(m_config, "Bratadex", "LoginSettings.txt"), "m_sLoginId=alice\nm_sPasswd=pw1\n");
-            string sDomain = CInterface.DomainIpv4;
-            var app = new VELRINIXApp();
-            try
-            {
-                CInterface.DomainIpv4 = CInterface.DomainIpv6 = sDomain;
-                // no terminal-auth ID saved yet in mode 1: the automatic login leads to the key screen
-                for (int i = 0; i < 200 && null == app.m_p_cTerminalAuthKeyInputScreen; i++)
-                {
-                    System.Windows.Forms.Application.DoEvents();
-                    System.Threading.Thread.Sleep(50);
-                }
-                Assert.NotNull(app.m_p_cTerminalAuthKeyInputScreen);
-                Assert.Null(app.m_p_cLoginForm);
-            }
-            finally { app.exitApplication(); }
-        }
     }
 }

@@ -5,6 +5,8 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Net;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Xml.Linq;
 using Bratadex.Http.VELRINIX;
 using Tests.Http;
@@ -137,6 +139,35 @@ namespace Tests.AutoDelete
             var again = new AutoDelListNoticeCmd(null);
             again.execute();
             Assert.Equal(0, again.DeletedCount);
+        }
+        // The folder list stands by hidden: only the auto-delete list it opens is looked at.
+        private sealed class HiddenFolderList : VELRINIXFolderListForm
+        {
+            protected override void SetVisibleCore(bool value) { }
+        }
+
+        [Fact]
+        public unsafe void DeletedFilesOpenTheListButNotWhileANoticeIsOpen()
+        {
+            m_srv.Use(m_srv.Session1);
+            var app = (VELRINIXApp)FormatterServices.GetUninitializedObject(typeof(VELRINIXApp));
+            MethodInfo progress = typeof(VELRINIXApp).GetMethod("OnAutoDelListNoticeAPIProgress", BindingFlags.NonPublic | BindingFlags.Instance);
+            var cmd = new AutoDelListNoticeCmd(null) { DeletedCount = 1 };
+            using (var folders = new HiddenFolderList())
+            {
+                app.m_p_cFolderListScreen = folders;
+                var notice = (NoticeData*)Module1.@new((uint)sizeof(NoticeData));
+                *notice = default(NoticeData);
+                app.openNoticeForm(notice);
+                progress.Invoke(app, new object[] { cmd, null, 100.0 });
+                Assert.Null(folders.m_p_cAutoDeleteListScreen);
+
+                app.closeNoticeForm();
+                progress.Invoke(app, new object[] { cmd, null, 100.0 });
+                Assert.NotNull(folders.m_p_cAutoDeleteListScreen);
+                for (int i = 0; i < 20; i++) { System.Windows.Forms.Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                folders.closeAutoDeleteListScreen();
+            }
         }
     }
 }

@@ -176,6 +176,48 @@ namespace Tests.Browser
             }
         }
 
+        static FileData* Item(string id, string name, char type)
+        {
+            var p = Module1.idf(Module1.lwi((uint)sizeof(FileData)));
+            p->fileId = Str(id);
+            p->m_sFileIdPath = Str("//" + id);
+            p->m_sName = Str(name);
+            p->m_chFileType = type;
+            return p;
+        }
+
+        [Fact]
+        public void ACutPastedOnAFileGoesToTheFolderOnShowAndOnAFolderIntoIt()
+        {
+            using (var form = new VELRINIXFolderListForm())
+            using (var timer = new Timer { Interval = 50 })
+            {
+                Action cut = () =>
+                {
+                    var item = new VELRINIXListViewItem();
+                    item.setFileData(Item("src", "src.txt", '2'));
+                    form.m_a_oSourceFileList = new object[] { item };
+                    form.m_iSourceType = 1;
+                };
+                form.m_p_cFileListFileData = Item("shown", "shown", '1');
+                // the move screen names its target; the test reads it and cancels
+                var targets = new System.Collections.Generic.List<string>();
+                timer.Tick += (s, e) =>
+                {
+                    var f = Application.OpenForms.OfType<VELRINIXCutPasteMoveForm>().FirstOrDefault(x => x.Visible);
+                    if (null == f) return;
+                    targets.Add(f.Controls[0].Text);
+                    ((Button)f.Controls[3]).PerformClick();
+                };
+                timer.Start();
+                cut();
+                form.pasteInFileList(Item("file", "file.txt", '2'));
+                cut();
+                form.pasteInFileList(Item("dir", "dir", '1'));
+                Assert.Equal(new[] { "shown", "dir" }, targets);
+            }
+        }
+
         [Fact]
         public void PageJumpTakesOnlyPagesInRange()
         {

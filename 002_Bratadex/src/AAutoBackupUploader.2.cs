@@ -17,7 +17,7 @@ partial class AAutoBackupUploader
     }
 
     /// <summary>The code of a reply: 0, the server's error code, or 9001 when it could not be reached.</summary>
-    protected static int ResultCode(CRequestResult rr)
+    internal static int ResultCode(CRequestResult rr)
     {
         if (null == rr || RequestStatus.Success != rr.RequestStatus)
             return Module1.ERR_COMMUNICATION;

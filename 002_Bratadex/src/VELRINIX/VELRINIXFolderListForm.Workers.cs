@@ -28,25 +28,10 @@ namespace VELRINIX
             return (null == m_p_cConnectSettings) ? null : Module1.str(Module1.getjsessionid(m_p_cConnectSettings));
         }
 
-        /// <summary>通信結果の結果コード：0 成功、通信失敗は 9001、それ以外はエラーコードヘッダ（無ければHTTPステータス）</summary>
-        internal static int resultCode(CRequestResult rr)
-        {
-            if (null == rr || RequestStatus.Success != rr.RequestStatus)
-            {
-                return Module1.ERR_COMMUNICATION;
-            }
-            if (200 == rr.ResponseStatusCode)
-            {
-                return 0;
-            }
-            int iCode = Module1.jtr(rr.ResponseHeader);
-            return (0 != iCode) ? iCode : rr.ResponseStatusCode;
-        }
-
         /// <summary>結果コードが0以外なら、その値をメッセージとする例外で処理を終える（完了イベントが表示する）</summary>
         private static void check(CRequestResult rr)
         {
-            int iCode = resultCode(rr);
+            int iCode = VELRINIXCmd.CmdUtil.ResultCode(rr);
             if (0 != iCode)
             {
                 throw new Exception(Convert.ToString(iCode));
@@ -177,7 +162,7 @@ namespace VELRINIX
             cGet.SessionId = sSessionId;
             cGet.FileId = sFileId;
             CRequestResult rr = cGet.SyncRequest();
-            if (0 == resultCode(rr) && null != rr.XmlData)
+            if (0 == VELRINIXCmd.CmdUtil.ResultCode(rr) && null != rr.XmlData)
             {
                 object file = prop(rr.XmlData, "File");
                 return toFileData(file, "1" == sprop(file, "FolderFlg") || null != sprop(file, "FolderName"));
@@ -996,7 +981,7 @@ namespace VELRINIX
                     cOp.SessionId = (string)arg[4];
                     cOp.FileId = sFileId;
                     cOp.Operation = "delete";
-                    int iCode = resultCode(cOp.SyncRequest());
+                    int iCode = VELRINIXCmd.CmdUtil.ResultCode(cOp.SyncRequest());
                     if (0 != iCode && 0 == iError) { iError = iCode; }
                 }
             }
@@ -1059,7 +1044,7 @@ namespace VELRINIX
                 cOp.FileId = sFileId;
                 cOp.Operation = "move";
                 cOp.ToFolderId = new string(p_cTo->fileId);
-                int iCode = resultCode(cOp.SyncRequest());
+                int iCode = VELRINIXCmd.CmdUtil.ResultCode(cOp.SyncRequest());
                 if (0 != iCode && 0 == iError) { iError = iCode; }
                 ((BackgroundWorker)sender).ReportProgress(0, new object[] { item, iCode });
             }
@@ -1146,7 +1131,7 @@ namespace VELRINIX
                     cOp.OverwriteFlg = (string)arg[2];
                     cOp.Recursive = (bool)arg[3];
                     cOp.Check = (bool)arg[4];
-                    int iCode = resultCode(cOp.SyncRequest());
+                    int iCode = VELRINIXCmd.CmdUtil.ResultCode(cOp.SyncRequest());
                     if (0 != iCode && 0 == iError) { iError = iCode; }
                 }
             }
@@ -1235,7 +1220,7 @@ namespace VELRINIX
                 cOp.SessionId = (string)arg[1];
                 cOp.FileId = sFileId;
                 cOp.Operation = "size";
-                iCode = resultCode(cOp.SyncRequest());
+                iCode = VELRINIXCmd.CmdUtil.ResultCode(cOp.SyncRequest());
                 if (0 != iCode) { break; }
             }
             ((BackgroundWorker)sender).ReportProgress(0, iCode);
@@ -1448,7 +1433,7 @@ namespace VELRINIX
                 }
                 rr = c.SyncRequest();
             }
-            int iResult = resultCode(rr);
+            int iResult = VELRINIXCmd.CmdUtil.ResultCode(rr);
             if (0 == iResult) { llSucceeded++; } else { llFailed++; }
             return iResult;
         }

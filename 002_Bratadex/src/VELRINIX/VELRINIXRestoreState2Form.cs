@@ -152,7 +152,7 @@ namespace VELRINIX
 			cFile.FileId = sFileId;
 			cFile.SessionId = sSessionId;
 			Bratadex.Http.CRequestResult rr = cFile.SyncRequest();
-			int rc = resultCode(rr);
+			int rc = AAutoBackupUploader.ResultCode(rr);
 			if (0 != rc)
 				return rc;
 			System.Xml.Linq.XElement x = System.Xml.Linq.XDocument.Parse(rr.XmlString.TrimStart((char)0xFEFF)).Root;
@@ -167,7 +167,7 @@ namespace VELRINIX
 				cPaths.FileId = sFileId;
 				cPaths.SessionId = sSessionId;
 				rr = cPaths.SyncRequest();
-				rc = resultCode(rr);
+				rc = AAutoBackupUploader.ResultCode(rr);
 				if (0 != rc)
 					return rc;
 				foreach (Tuple<string, string, bool> oEntry in cPaths.GetEntries(rr))
@@ -217,7 +217,7 @@ namespace VELRINIX
 			cDownload.FileSize = llSize;
 			string sTemp = sPath + ".download";
 			cDownload.FilePath = sTemp;
-			int rc = resultCode(cDownload.SyncRequest());
+			int rc = AAutoBackupUploader.ResultCode(cDownload.SyncRequest());
 			if (0 != rc)
 			{
 				if (File.Exists(sTemp))
@@ -229,16 +229,6 @@ namespace VELRINIX
 				File.Delete(sPath);
 			File.Move(sTemp, sPath);
 			return 0;
-		}
-
-		private static int resultCode(Bratadex.Http.CRequestResult rr)
-		{
-			if (null == rr || Bratadex.Http.RequestStatus.Success != rr.RequestStatus)
-				return Module1.ERR_COMMUNICATION;
-			if (200 == rr.ResponseStatusCode)
-				return 0;
-			int rc = Module1.jtr(rr.ResponseHeader);
-			return 0 != rc ? rc : Module1.ERR_COMMUNICATION;
 		}
 
 		private void bwRestore_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)

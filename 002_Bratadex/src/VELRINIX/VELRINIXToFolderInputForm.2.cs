@@ -35,7 +35,7 @@ namespace VELRINIX
 			cRoot.SessionId = sSessionId;
 			cRoot.TargetFolder = Bratadex.Http.VELRINIX.FolderType.Backup;
 			Bratadex.Http.CRequestResult rr = cRoot.SyncRequest();
-			int rc = resultCode(rr);
+			int rc = AAutoBackupUploader.ResultCode(rr);
 			if (0 != rc)
 				throw new Exception(Convert.ToString(rc));
 			Bratadex.Http.VELRINIX.CInterfaceCreateFolder cCreate = new Bratadex.Http.VELRINIX.CInterfaceCreateFolder();
@@ -43,7 +43,7 @@ namespace VELRINIX
 			cCreate.SessionId = sSessionId;
 			cCreate.FolderName = sName;
 			rr = cCreate.SyncRequest();
-			rc = resultCode(rr);
+			rc = AAutoBackupUploader.ResultCode(rr);
 			if (0 != rc)
 				throw new Exception(Convert.ToString(rc));
 			this.m_p_sToFolderId = ((Bratadex.Http.ResponseData.CCreateFolder)rr.XmlData).FileId;
@@ -60,16 +60,6 @@ namespace VELRINIX
 				if (0 != rc)
 					throw new Exception(Convert.ToString(rc));
 			}
-		}
-
-		private static int resultCode(Bratadex.Http.CRequestResult rr)
-		{
-			if (Bratadex.Http.RequestStatus.Success != rr.RequestStatus)
-				return Module1.ERR_COMMUNICATION;
-			if (200 == rr.ResponseStatusCode)
-				return 0;
-			int rc = Module1.jtr(rr.ResponseHeader);
-			return 0 != rc ? rc : Module1.ERR_COMMUNICATION;
 		}
 
 		/// <summary>Leaves the destination as it is and closes the first setup.</summary>

@@ -1129,7 +1129,6 @@ namespace VELRINIX
                 m_p_cFolderListScreen.setManualbackupfolderData( m_p_cManualbackupfolderData );
                 m_p_cFolderListScreen.setAutobackupfolderList( m_p_cAutobackupfolderList );
                 m_p_cFolderListScreen.setManualbackupfolderList( m_p_cManualbackupfolderList );
-                m_p_cFolderListScreen.m_pa_chSessionId = Module1.dup( Module1.getjsessionid( m_p_cConnectSettings ) );
 
                 // 非同期実行制御インターフェイス.
                 Util.setAsyncExecState( m_p_cFolderListScreen );

@@ -91,16 +91,32 @@ namespace Tests.Backup
             return form;
         }
 
-        // The windows report on this thread's message loop: pump it until the run ends (at most a minute).
-        private static bool Wait(ManualResetEvent done)
+        // The windows report on this thread's message loop: pump it until the run ends or the condition holds (at most a minute).
+        private static bool Wait(ManualResetEvent done) => Wait(() => done.WaitOne(20));
+
+        private static bool Wait(Func<bool> until)
         {
             DateTime end = DateTime.Now.AddMinutes(1);
-            while (!done.WaitOne(20))
+            while (!until())
             {
                 Application.DoEvents();
                 if (DateTime.Now > end) return false;
             }
             return true;
+        }
+
+        private static void Click(Control form, string sName) => ((Button)form.Controls.Find(sName, true)[0]).PerformClick();
+
+        private VELRINIXBackupManagement Management()
+        {
+            var m = new VELRINIXBackupManagement();
+            m.setLoginData(m_pLogin);
+            m.setConnectSettings(m_pConnect);
+            m.setBackupSettings(m_pSettings);
+            m.setBackupHistoryList(m_pHistoryList);
+            m.setForceLogout(m_pForceLogout);
+            m.setNotifyIcon(new NotifyIcon());
+            return m;
         }
 
         // relative path -> (status at completion, error status), from the run's saved detail
@@ -203,6 +219,22 @@ namespace Tests.Backup
             VELRINIXBackupState2Form form = Run(f => f.cancel('3'));
             Assert.Equal('2', Module1.HistoryData__getStatus(History()));
             Assert.Equal('1', History()->m_chCancelFlg);
+        }
+
+        [Fact]
+        public void AFinishedRunShownAndLeftRunsAgainAfterALogout()
+        {
+            VELRINIXBackupManagement management = Management();
+            var done = new ManualResetEvent(false);
+            management.execBackup(History(), '2', delegate { done.Set(); });
+            VELRINIXBackupState2Form form = management.dispBackup(History(), 0, new System.Drawing.Point(0, 0), null, null);
+            Assert.True(Wait(done));
+            Click(form, "btnBack");
+            management.cancelBackupAll();
+            Assert.False(management.checkBackupExec());
+            done.Reset();
+            management.execBackup(History(), '2', delegate { done.Set(); });
+            Assert.True(Wait(done), "the source did not run again");
         }
     }
 }

@@ -22,7 +22,7 @@ namespace VELRINIX
 		{
 			for (int intIdx = m_p_cBackupState2FormList.Count - 1; intIdx >= 0; intIdx--) {
 				VELRINIXBackupState2Form objForm = (VELRINIXBackupState2Form)m_p_cBackupState2FormList[intIdx];
-				if ('4' != objForm.getMode()) {
+				if ('4' != objForm.getMode() && '0' != objForm.getMode()) {
 					objForm.cancel('3');
 				}
 			}

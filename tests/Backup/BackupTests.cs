@@ -236,5 +236,22 @@ namespace Tests.Backup
             management.execBackup(History(), '2', delegate { done.Set(); });
             Assert.True(Wait(done), "the source did not run again");
         }
+
+        [Fact]
+        public void EveryRestoreOfASessionOpensItsWindow()
+        {
+            using (var list = new VELRINIXFolderListForm())
+            {
+                FileData* p = Module1.idf(Module1.lwi((uint)sizeof(FileData)));
+                p->fileId = S("1");
+                list.openRestoreSettings2Screen(p, null);
+                VELRINIXRestoreSettings2Form first = list.m_p_cRestoreSettings2Screen;
+                first.Controls.OfType<Button>().Single(b => "Cancel" == b.Text).PerformClick();
+                list.openRestoreSettings2Screen(p, null);
+                Assert.NotSame(first, list.m_p_cRestoreSettings2Screen);
+                Assert.True(list.m_p_cRestoreSettings2Screen.Visible);
+                list.m_p_cRestoreSettings2Screen.Dispose();
+            }
+        }
     }
 }

@@ -33,6 +33,12 @@ namespace VELRINIX
             closedScreenOpenNext((VELRINIXForm)sender);
         }
 
+        public override void closedRestoreSettings2Screen(object sender, FormClosedEventArgs e)
+        {
+            m_p_cRestoreSettings2Screen = null;
+            closedScreenOpenNext((VELRINIXForm)sender);
+        }
+
         /// <summary>
         /// 閉じた画面の位置を引き継いで解放し、親も閉じる指定なら一覧を閉じて（Appが次の画面を開く）、
         /// そうでなければ指定された画面を一覧から開く

@@ -63,21 +63,23 @@ namespace Tests.Backup
             Directory.Delete(dir, true);
         }
 
-        private HistoryData* History()
+        private HistoryData* History(string sId = null)
         {
-            if (0 < Module1.ikh(m_pHistoryList)) return Module1.ikj(m_pHistoryList, 0);
+            sId = sId ?? m_sBackupId;
+            for (int i = 0; i < Module1.ikh(m_pHistoryList); i++)
+                if (new string(Module1.iio(Module1.ikj(m_pHistoryList, i))) == sId) return Module1.ikj(m_pHistoryList, i);
             HistoryData h = default(HistoryData);
-            h.m_sClientAutobackupId = S(m_sBackupId);
+            h.m_sClientAutobackupId = S(sId);
             h.m_chKind = '1';
             h.m_chStatus = '4';
             return HistoryList.add(m_pHistoryList, &h);
         }
 
         // One run "now" ('2'): the state window runs it hidden; returns it after BackupCompleted.
-        private VELRINIXBackupState2Form Run(Action<VELRINIXBackupState2Form> whileRunning = null)
+        private VELRINIXBackupState2Form Run(Action<VELRINIXBackupState2Form> whileRunning = null, string sId = null)
         {
             var done = new ManualResetEvent(false);
-            var form = new VELRINIXBackupState2Form(History(), '2');
+            var form = new VELRINIXBackupState2Form(History(sId), '2');
             form.setLoginData(m_pLogin);
             form.setConnectSettings(m_pConnect);
             form.setBackupSettings(m_pSettings);
@@ -117,6 +119,27 @@ namespace Tests.Backup
             m.setForceLogout(m_pForceLogout);
             m.setNotifyIcon(new NotifyIcon());
             return m;
+        }
+
+        // The sources srcA (a1.txt) and srcB (b1.txt) in place of the fixture's: the first added as after
+        // the destination is created, the second as from the settings window. Their backup IDs.
+        private string[] AddSources()
+        {
+            Module1.jyh(m_pSettings);
+            var ids = new List<string>();
+            foreach (string sName in new[] { "srcA", "srcB" })
+            {
+                string dir = Path.Combine(m_sPcDir, sName);
+                Directory.CreateDirectory(dir);
+                File.WriteAllText(Path.Combine(dir, sName.Replace("src", "").ToLower() + "1.txt"), sName);
+                var form = new VELRINIXFromFolderInputForm();
+                form.setBackupSettings(m_pSettings);
+                form.setConnectSettings(m_pConnect);
+                if (0 == ids.Count) form.setToFolderId(m_sToFolderId);
+                Assert.Equal(0, form.addFromFolder(dir));
+                ids.Add(new string(Module1.ibr(Module1.jzv(m_pSettings, ids.Count))));
+            }
+            return ids.ToArray();
         }
 
         // relative path -> (status at completion, error status), from the run's saved detail
@@ -252,6 +275,13 @@ namespace Tests.Backup
                 Assert.True(list.m_p_cRestoreSettings2Screen.Visible);
                 list.m_p_cRestoreSettings2Screen.Dispose();
             }
+        }
+
+        [Fact]
+        public void EachSourceBacksUpIntoAFolderOfItsOwn()
+        {
+            foreach (string id in AddSources()) Run(null, id);
+            Assert.Equal(new[] { "srcA", "srcA/a1.txt", "srcB", "srcB/b1.txt" }, ServerTree().Select(x => x.Item1).OrderBy(x => x).ToArray());
         }
     }
 }

@@ -8,8 +8,8 @@ namespace VELRINIX
     public partial class VELRINIXBackupSettingsForm
     {
         /// <summary>
-        /// Reads a folder pair's destination folder from the backup area into a FileData (its name
-        /// and ID). 0 or the error code.
+        /// Reads a folder pair's destination folder (the parent of the pair's own folder) from the
+        /// backup area into a FileData (its name and ID). 0 or the error code.
         /// </summary>
         internal static unsafe int loadToFolderFileData(BackupFolderData* p_cFolder, ConnectSettings* p_cConnectSettings, ref FileData* p_cFileData)
         {
@@ -28,10 +28,12 @@ namespace VELRINIX
             }
             System.Xml.Linq.XElement x = System.Xml.Linq.XDocument.Parse(rr.XmlString.TrimStart((char)0xFEFF)).Root;
             System.Xml.Linq.XElement xFile = x.Element("file") ?? x;
+            string[] asIds = ((string)xFile.Element("file_id_path") ?? "").Split(new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
+            string[] asNames = ((string)xFile.Element("file_path") ?? "").Split(new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
             if (null == p_cFileData)
                 p_cFileData = Module1.idf(Module1.@new((uint)sizeof(FileData)));
-            Module1.set(ref p_cFileData->fileId, p_cFolder->m_sToFolderId);
-            Module1.set(ref p_cFileData->m_sName, (string)xFile.Element("file_name") ?? (string)xFile.Element("name") ?? "");
+            Module1.set(ref p_cFileData->fileId, asIds[asIds.Length - 2]);
+            Module1.set(ref p_cFileData->m_sName, asNames[asNames.Length - 2]);
             return 0;
         }
 

@@ -304,6 +304,9 @@ namespace VELRINIX
         private unsafe int dispHistoryData(HistoryData* p_cHistoryData)
         {
             ((TextBox)this.lblFromFolder).Text = Module1.str(Module1.HistoryData_getFromPath(p_cHistoryData)) ?? "";
+            for (int i = 0; i < Module1.jzs(this.m_p_cBackupSettings); i++)
+                if (new string(Module1.ibr(Module1.jzv(this.m_p_cBackupSettings, i))) == this.m_p_sClientAutobackupId)
+                    ((TextBox)this.lblToFolder).Text = Module1.str(Module1.jzv(this.m_p_cBackupSettings, i)->m_sToFolderPath) ?? "";
             ((TextBox)this.lblBackupStartAt).Text = VELRINIXBackupStateForm.dateText(p_cHistoryData->m_llStartTime, "yyyy/MM/dd HH:mm:ss");
             ((TextBox)this.lblBackupEndAt).Text = VELRINIXBackupStateForm.dateText(p_cHistoryData->m_llEndTime, "yyyy/MM/dd HH:mm:ss");
             long llSize = 0;

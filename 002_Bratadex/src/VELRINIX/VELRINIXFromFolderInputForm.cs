@@ -7,11 +7,12 @@ namespace VELRINIX
 {
 	/// <summary>
 	/// Adds a PC folder to back up: the folder is saved in the backup settings as a new folder pair
-	/// with the destination folder of the backup area.
+	/// with a folder of its own under the destination folder of the backup area.
 	/// </summary>
 	public unsafe class VELRINIXFromFolderInputForm : VELRINIXExForm
 	{
 		private string			m_sToFolderId;
+		private string			m_sToFolderPath;
 		private TextBox			txtFromFolder;
 		private Button			btnBrowse;
 		private Button			btnOK;
@@ -53,6 +54,12 @@ namespace VELRINIX
 			this.m_sToFolderId = sToFolderId;
 		}
 
+		/// <summary>The path typed for the destination folder just created.</summary>
+		public void setToFolderPath(string sToFolderPath)
+		{
+			this.m_sToFolderPath = sToFolderPath;
+		}
+
 		public void setFromFolderPath(string sPath)
 		{
 			this.txtFromFolder.Text = sPath;
@@ -86,24 +93,54 @@ namespace VELRINIX
 			if (string.IsNullOrEmpty(sFromPath) || !Directory.Exists(sFromPath))
 				return 1123;
 			string sToFolderId = this.m_sToFolderId;
-			string sToFolderPath = null;
-			if (0 < Module1.jzs(this.m_p_cBackupSettings))
+			string sToFolderPath = this.m_sToFolderPath;
+			if (0 < Module1.jzs(this.m_p_cBackupSettings) && string.IsNullOrEmpty(sToFolderId))
 			{
 				BackupFolderData* p_cFirst = Module1.jzv(this.m_p_cBackupSettings, 0);
-				if (string.IsNullOrEmpty(sToFolderId))
-					sToFolderId = Module1.str(p_cFirst->m_sToFolderId);
+				FileData* p_cToFolderFileData = null;
+				int iRet = VELRINIXBackupSettingsForm.loadToFolderFileData(p_cFirst, this.m_p_cConnectSettings, ref p_cToFolderFileData);
+				if (0 != iRet)
+					return iRet;
+				if (null != p_cToFolderFileData)
+				{
+					sToFolderId = Module1.str(p_cToFolderFileData->fileId);
+					Module1.idg(p_cToFolderFileData);
+					Module1.delete(p_cToFolderFileData);
+				}
 				sToFolderPath = Module1.str(p_cFirst->m_sToFolderPath);
 			}
 			if (string.IsNullOrEmpty(sToFolderId))
 				return 1031;
+			string sFolderId;
+			int rc = createToFolder(sToFolderId, sFromPath, this.m_p_cConnectSettings, out sFolderId);
+			if (0 != rc)
+				return rc;
 			BackupFolderData f = default(BackupFolderData);
 			Module1.set(ref f.m_sClientAutobackupId, DateTime.Now.ToString("yyyyMMddHHmmssfff"));
 			Module1.set(ref f.m_sFromPath, sFromPath);
-			Module1.set(ref f.m_sToFolderId, sToFolderId);
+			Module1.set(ref f.m_sToFolderId, sFolderId);
 			Module1.set(ref f.m_sToFolderPath, sToFolderPath);
 			BackupSettings.addFolder(this.m_p_cBackupSettings, &f);
 			Module1.clear(&f, BackupFolderData.NS);
 			return Module1.jzx(this.m_p_cBackupSettings);
+		}
+
+		/// <summary>
+		/// Creates the folder of its own that a PC folder backs up into, under the destination and
+		/// named as the PC folder. 0 or the error code.
+		/// </summary>
+		internal static int createToFolder(string sToFolderId, string sFromPath, ConnectSettings* p_cConnectSettings, out string sFolderId)
+		{
+			sFolderId = null;
+			Bratadex.Http.VELRINIX.CInterfaceCreateFolder cCreate = new Bratadex.Http.VELRINIX.CInterfaceCreateFolder();
+			cCreate.FileId = sToFolderId;
+			cCreate.SessionId = Module1.str(Module1.getjsessionid(p_cConnectSettings));
+			cCreate.FolderName = new DirectoryInfo(sFromPath).Name;
+			Bratadex.Http.CRequestResult rr = cCreate.SyncRequest();
+			int rc = AAutoBackupUploader.ResultCode(rr);
+			if (0 == rc)
+				sFolderId = ((Bratadex.Http.ResponseData.CCreateFolder)rr.XmlData).FileId;
+			return rc;
 		}
 
 		private void btnCancel_Click(object sender, EventArgs e)

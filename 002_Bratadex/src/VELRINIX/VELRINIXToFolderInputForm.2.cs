@@ -24,7 +24,8 @@ namespace VELRINIX
 
 		/// <summary>
 		/// Creates the destination folder under the backup area (1135 when a folder of that name
-		/// exists). When the destination is being changed, every folder pair moves to it.
+		/// exists). When the destination is being changed, every folder pair moves to a folder of
+		/// its own under it.
 		/// </summary>
 		private unsafe void bwCreateFolder_DoWork(object sender, DoWorkEventArgs e)
 		{
@@ -53,7 +54,11 @@ namespace VELRINIX
 				for (int i = 0; i < Module1.jzs(p_cBackupSettings); i++)
 				{
 					BackupFolderData* p = Module1.jzv(p_cBackupSettings, i);
-					Module1.set(ref p->m_sToFolderId, this.m_p_sToFolderId);
+					string sFolderId;
+					rc = VELRINIXFromFolderInputForm.createToFolder(this.m_p_sToFolderId, Module1.str(p->m_sFromPath), this.m_p_cConnectSettings, out sFolderId);
+					if (0 != rc)
+						throw new Exception(Convert.ToString(rc));
+					Module1.set(ref p->m_sToFolderId, sFolderId);
 					Module1.set(ref p->m_sToFolderPath, sName);
 				}
 				rc = Module1.jzx(p_cBackupSettings);

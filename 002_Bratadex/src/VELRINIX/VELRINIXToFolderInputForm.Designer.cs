@@ -451,6 +451,7 @@ namespace VELRINIX
 				if (null == p_cBackupSettings || !BackupSettings.isChangeToFolderMode(p_cBackupSettings))
 				{
 					this.m_p_cFromFolderInputForm.setToFolderId(this.m_p_sToFolderId);
+					this.m_p_cFromFolderInputForm.setToFolderPath(this.txtFolderName.Text);
 				}
 				this.m_p_cFromFolderInputForm.showSelf();
 			}

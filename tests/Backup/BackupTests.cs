@@ -29,6 +29,7 @@ namespace Tests.Backup
         private readonly HistoryList* m_pHistoryList;
         private readonly byte* m_pForceLogout;
         private readonly string m_sToFolderId;
+        private readonly string m_sToFolderName = "PC-" + Guid.NewGuid().ToString("N");
 
         private static char* S(string s) => (char*)Marshal.StringToHGlobalUni(s);
 
@@ -40,7 +41,7 @@ namespace Tests.Backup
             File.WriteAllText(Path.Combine(m_sPcDir, "a.txt"), "first file");
             File.WriteAllBytes(Path.Combine(m_sPcDir, "sub", "b.bin"), Enumerable.Range(0, 3 * 1024 * 1024).Select(i => (byte)(i * 7)).ToArray());
             string root = ((CUploadFolder)new CInterfaceUploadFolder { SessionId = server.SessionId, TargetFolder = FolderType.Backup }.SyncRequest().XmlData).FileId;
-            m_sToFolderId = ((CCreateFolder)new CInterfaceCreateFolder { FileId = root, SessionId = server.SessionId, FolderName = "PC-" + Guid.NewGuid().ToString("N") }.SyncRequest().XmlData).FileId;
+            m_sToFolderId = ((CCreateFolder)new CInterfaceCreateFolder { FileId = root, SessionId = server.SessionId, FolderName = m_sToFolderName }.SyncRequest().XmlData).FileId;
 
             m_pLogin = (LoginData*)Module1.@new((uint)sizeof(LoginData));
             m_pLogin->m_sAccountId = S(m_sAccountId);
@@ -156,9 +157,9 @@ namespace Tests.Backup
             return d;
         }
 
-        private List<Tuple<string, string, bool>> ServerTree()
+        private List<Tuple<string, string, bool>> ServerTree(string sFolderId = null)
         {
-            var c = new CInterfaceGetSecurityRelativePathList { FileId = m_sToFolderId, SessionId = m_server.SessionId };
+            var c = new CInterfaceGetSecurityRelativePathList { FileId = sFolderId ?? m_sToFolderId, SessionId = m_server.SessionId };
             return c.GetEntries(c.SyncRequest());
         }
 
@@ -275,6 +276,34 @@ namespace Tests.Backup
                 Assert.True(list.m_p_cRestoreSettings2Screen.Visible);
                 list.m_p_cRestoreSettings2Screen.Dispose();
             }
+        }
+
+        [Fact]
+        public void ChangingTheDestinationMovesEverySourceIntoIt()
+        {
+            string[] ids = AddSources();
+            var settings = new VELRINIXBackupSettingsForm();
+            settings.setLoginData(m_pLogin);
+            settings.setConnectSettings(m_pConnect);
+            settings.setBackupSettings(m_pSettings);
+            settings.setBackupHistoryList(m_pHistoryList);
+            settings.setForceLogout(m_pForceLogout);
+            settings.setBackupManagement(Management());
+            settings.showSelf();
+            Click(settings, "btnChangeToFolder");
+            VELRINIXToFolderInputForm input = Application.OpenForms.OfType<VELRINIXToFolderInputForm>().Single();
+            TextBox name = (TextBox)input.Controls.Find("txtFolderName", true)[0];
+            Assert.True(Wait(() => m_sToFolderName == name.Text), "the present destination is not proposed");
+            name.Text = "NEW-" + Guid.NewGuid().ToString("N");
+            Click(input, "btnNext");
+            Assert.True(Wait(() => input.IsDisposed));
+            Assert.False(m_pSettings->m_bChangeToFolderMode);
+            foreach (string id in ids) Run(null, id);
+            FileData* p_cTo = null;
+            Assert.Equal(0, VELRINIXBackupSettingsForm.loadToFolderFileData(Module1.jzv(m_pSettings, 0), m_pConnect, ref p_cTo));
+            Assert.Equal(name.Text, new string(p_cTo->m_sName));
+            Assert.Equal(new[] { "srcA", "srcA/a1.txt", "srcB", "srcB/b1.txt" }, ServerTree(new string(p_cTo->fileId)).Select(x => x.Item1).OrderBy(x => x).ToArray());
+            settings.Dispose();
         }
 
         [Fact]

@@ -738,13 +738,15 @@ namespace VELRINIX {
          * @param[in] sender オブジェクト
          * @param[in] e イベント引数
          */
-        private void btnChangeToFolder_Click(object sender, EventArgs e)
+        private unsafe void btnChangeToFolder_Click(object sender, EventArgs e)
         {
             // 同時実行数超過チェック
             if(this.checkBackupExec()){
                 VELRINIXCommon.displayError(1011); // 異常 同時実行数エラー
             }
             else{
+                // With sources set, the input form moves them to the new destination.
+                this.m_p_cBackupSettings->m_bChangeToFolderMode = 0 < Module1.jzs(this.m_p_cBackupSettings);
                 this.openToFolderInputForm(); // バックアップ先のフォルダ入力フォーム
                 this.hideSelf();
             }
@@ -1108,6 +1110,8 @@ namespace VELRINIX {
             }
 
             this.Location = this.m_p_cToFolderInputForm.Location;
+            this.m_p_cBackupSettings->m_bChangeToFolderMode = false;
+            Module1.jzx(this.m_p_cBackupSettings);
 
             bShowSelf = true;
             work__VELRINIXToFolderInputForm = this.m_p_cToFolderInputForm;//VELRINIXToFolderInputForm型参照

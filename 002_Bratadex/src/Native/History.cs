@@ -7,8 +7,10 @@ using System.Text;
 /// <summary>One backup or restore run.</summary>
 public unsafe struct HistoryData
 {
-    internal const int NS = 4;
+    internal const int NS = 5;
     public char* m_sClientAutobackupId, m_sClientRestoreId, m_sMessage, m_sFromPath;
+    /// <summary>A restore's item: its path in the backup area.</summary>
+    public char* m_sFilePath;
     /// <summary>'1' manual, '2' scheduled (auto) run.</summary>
     public char m_chKind;
     /// <summary>'4' waiting, '0' running, '1' done, '2' interrupted.</summary>

@@ -97,6 +97,7 @@ namespace VELRINIX
 			HistoryData h = default(HistoryData);
 			Module1.set(ref h.m_sClientRestoreId, DateTime.Now.ToString("yyyyMMddHHmmssfff"));
 			Module1.set(ref h.m_sClientAutobackupId, this.m_sFileId);
+			Module1.set(ref h.m_sFilePath, this.m_sFilePath);
 			// The latest generation is asked for without a date.
 			Module1.set(ref h.m_sMessage, 0 < this.cmbRestorePoint.SelectedIndex ? (string)this.cmbRestorePoint.SelectedItem : "");
 			Module1.set(ref h.m_sFromPath, this.txtToFolder.Text);

@@ -10,8 +10,9 @@ namespace VELRINIX
 	/// <summary>
 	/// A restore run (mode '2'; '3' while it is being cancelled, '0' when it is over) or the display
 	/// of a finished one (mode '4'). The history entry names the backed-up item
-	/// (m_sClientAutobackupId: its file ID), the restore point (m_sMessage: its save date, empty for
-	/// the latest) and the PC folder to restore into (m_sFromPath).
+	/// (m_sClientAutobackupId: its file ID, m_sFilePath: its path), the restore point (m_sMessage: its
+	/// save date, empty for the latest) and the PC folder to restore into (m_sFromPath); the run adds
+	/// the count and size of the files it restores (m_iCount, m_llSize).
 	/// </summary>
 	public unsafe class VELRINIXRestoreState2Form : VELRINIXForm
 	{
@@ -118,7 +119,7 @@ namespace VELRINIX
 			using (VELRINIXStatusLabel cState = new VELRINIXStatusLabel(120, 20))
 			{
 				cState.setStatus(VELRINIXBackupStateForm.statusLabelOf(Module1.HistoryData__getStatus(this.m_p_cHistoryData), FBSRESID.LBLSTATUS_RESTORING), Module1.HistoryData__getResult(this.m_p_cHistoryData));
-				this.lblStatus.Text = cState.Controls[1].Text.Replace("\r\n", " ");
+				this.lblStatus.Text = cState.Controls[1].Text.Replace("\r\n", " ") + " " + Module1.HistoryData__getCount(this.m_p_cHistoryData) + "ファイル " + VELRINIXBackupStateForm.sizeText(this.m_p_cHistoryData->m_llSize);
 			}
 		}
 
@@ -199,6 +200,8 @@ namespace VELRINIX
 					}
 				}
 			}
+			this.m_p_cHistoryData->m_iCount++;
+			this.m_p_cHistoryData->m_llSize += llSize;
 			return this.download(sFileId, sTargetDate, Path.Combine(sToPath, sName), sSessionId, llSize);
 		}
 

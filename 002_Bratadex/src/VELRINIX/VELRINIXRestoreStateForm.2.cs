@@ -12,8 +12,8 @@ namespace VELRINIX
         }
 
         /// <summary>
-        /// Builds the rows of one page of the restore history: PC folder, state and the detail
-        /// button. 0.
+        /// Builds the rows of one page of the restore history: the item, the PC folder, state and the
+        /// detail button. 0.
         /// </summary>
         private unsafe int dispScreen2(int iOffset)
         {
@@ -34,6 +34,11 @@ namespace VELRINIX
                 lblEnd.Location = new Point(79, y + 4);
                 lblEnd.Size = new Size(78, 16);
                 lblEnd.Text = VELRINIXBackupStateForm.dateText(p->m_llEndTime, "MM/dd HH:mm");
+                Label lblFrom = new Label();
+                lblFrom.AutoEllipsis = true;
+                lblFrom.Location = new Point(158, y + 4);
+                lblFrom.Size = new Size(194, 16);
+                lblFrom.Text = Module1.str(p->m_sFilePath) ?? "";
                 Label lblTo = new Label();
                 lblTo.AutoEllipsis = true;
                 lblTo.Location = new Point(353, y + 4);
@@ -50,6 +55,7 @@ namespace VELRINIX
                 btnDetail.Click += new EventHandler(this.btnDetail_Click);
                 this.pnlHistoryList.Controls.Add(lblStart);
                 this.pnlHistoryList.Controls.Add(lblEnd);
+                this.pnlHistoryList.Controls.Add(lblFrom);
                 this.pnlHistoryList.Controls.Add(lblTo);
                 this.pnlHistoryList.Controls.Add(lblState);
                 this.pnlHistoryList.Controls.Add(btnDetail);

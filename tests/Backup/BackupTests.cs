@@ -29,6 +29,7 @@ namespace Tests.Backup
         private readonly HistoryList* m_pHistoryList;
         private readonly byte* m_pForceLogout;
         private readonly string m_sToFolderId;
+        private readonly string m_sToFolderName = "PC-" + Guid.NewGuid().ToString("N");
 
         private static char* S(string s) => (char*)Marshal.StringToHGlobalUni(s);
 
@@ -40,7 +41,7 @@ namespace Tests.Backup
             File.WriteAllText(Path.Combine(m_sPcDir, "a.txt"), "first file");
             File.WriteAllBytes(Path.Combine(m_sPcDir, "sub", "b.bin"), Enumerable.Range(0, 3 * 1024 * 1024).Select(i => (byte)(i * 7)).ToArray());
             string root = ((CUploadFolder)new CInterfaceUploadFolder { SessionId = server.SessionId, TargetFolder = FolderType.Backup }.SyncRequest().XmlData).FileId;
-            m_sToFolderId = ((CCreateFolder)new CInterfaceCreateFolder { FileId = root, SessionId = server.SessionId, FolderName = "PC-" + Guid.NewGuid().ToString("N") }.SyncRequest().XmlData).FileId;
+            m_sToFolderId = ((CCreateFolder)new CInterfaceCreateFolder { FileId = root, SessionId = server.SessionId, FolderName = m_sToFolderName }.SyncRequest().XmlData).FileId;
 
             m_pLogin = (LoginData*)Module1.@new((uint)sizeof(LoginData));
             m_pLogin->m_sAccountId = S(m_sAccountId);
@@ -63,21 +64,23 @@ namespace Tests.Backup
             Directory.Delete(dir, true);
         }
 
-        private HistoryData* History()
+        private HistoryData* History(string sId = null)
         {
-            if (0 < Module1.ikh(m_pHistoryList)) return Module1.ikj(m_pHistoryList, 0);
+            sId = sId ?? m_sBackupId;
+            for (int i = 0; i < Module1.ikh(m_pHistoryList); i++)
+                if (new string(Module1.iio(Module1.ikj(m_pHistoryList, i))) == sId) return Module1.ikj(m_pHistoryList, i);
             HistoryData h = default(HistoryData);
-            h.m_sClientAutobackupId = S(m_sBackupId);
+            h.m_sClientAutobackupId = S(sId);
             h.m_chKind = '1';
             h.m_chStatus = '4';
             return HistoryList.add(m_pHistoryList, &h);
         }
 
         // One run "now" ('2'): the state window runs it hidden; returns it after BackupCompleted.
-        private VELRINIXBackupState2Form Run(Action<VELRINIXBackupState2Form> whileRunning = null)
+        private VELRINIXBackupState2Form Run(Action<VELRINIXBackupState2Form> whileRunning = null, string sId = null)
         {
             var done = new ManualResetEvent(false);
-            var form = new VELRINIXBackupState2Form(History(), '2');
+            var form = new VELRINIXBackupState2Form(History(sId), '2');
             form.setLoginData(m_pLogin);
             form.setConnectSettings(m_pConnect);
             form.setBackupSettings(m_pSettings);
@@ -91,16 +94,53 @@ namespace Tests.Backup
             return form;
         }
 
-        // The windows report on this thread's message loop: pump it until the run ends (at most a minute).
-        private static bool Wait(ManualResetEvent done)
+        // The windows report on this thread's message loop: pump it until the run ends or the condition holds (at most a minute).
+        private static bool Wait(ManualResetEvent done) => Wait(() => done.WaitOne(20));
+
+        private static bool Wait(Func<bool> until)
         {
             DateTime end = DateTime.Now.AddMinutes(1);
-            while (!done.WaitOne(20))
+            while (!until())
             {
                 Application.DoEvents();
                 if (DateTime.Now > end) return false;
             }
             return true;
+        }
+
+        private static void Click(Control form, string sName) => ((Button)form.Controls.Find(sName, true)[0]).PerformClick();
+
+        private VELRINIXBackupManagement Management()
+        {
+            var m = new VELRINIXBackupManagement();
+            m.setLoginData(m_pLogin);
+            m.setConnectSettings(m_pConnect);
+            m.setBackupSettings(m_pSettings);
+            m.setBackupHistoryList(m_pHistoryList);
+            m.setForceLogout(m_pForceLogout);
+            m.setNotifyIcon(new NotifyIcon());
+            return m;
+        }
+
+        // The sources srcA (a1.txt) and srcB (b1.txt) in place of the fixture's: the first added as after
+        // the destination is created, the second as from the settings window. Their backup IDs.
+        private string[] AddSources()
+        {
+            Module1.jyh(m_pSettings);
+            var ids = new List<string>();
+            foreach (string sName in new[] { "srcA", "srcB" })
+            {
+                string dir = Path.Combine(m_sPcDir, sName);
+                Directory.CreateDirectory(dir);
+                File.WriteAllText(Path.Combine(dir, sName.Replace("src", "").ToLower() + "1.txt"), sName);
+                var form = new VELRINIXFromFolderInputForm();
+                form.setBackupSettings(m_pSettings);
+                form.setConnectSettings(m_pConnect);
+                if (0 == ids.Count) form.setToFolderId(m_sToFolderId);
+                Assert.Equal(0, form.addFromFolder(dir));
+                ids.Add(new string(Module1.ibr(Module1.jzv(m_pSettings, ids.Count))));
+            }
+            return ids.ToArray();
         }
 
         // relative path -> (status at completion, error status), from the run's saved detail
@@ -117,9 +157,9 @@ namespace Tests.Backup
             return d;
         }
 
-        private List<Tuple<string, string, bool>> ServerTree()
+        private List<Tuple<string, string, bool>> ServerTree(string sFolderId = null)
         {
-            var c = new CInterfaceGetSecurityRelativePathList { FileId = m_sToFolderId, SessionId = m_server.SessionId };
+            var c = new CInterfaceGetSecurityRelativePathList { FileId = sFolderId ?? m_sToFolderId, SessionId = m_server.SessionId };
             return c.GetEntries(c.SyncRequest());
         }
 
@@ -203,6 +243,74 @@ namespace Tests.Backup
             VELRINIXBackupState2Form form = Run(f => f.cancel('3'));
             Assert.Equal('2', Module1.HistoryData__getStatus(History()));
             Assert.Equal('1', History()->m_chCancelFlg);
+        }
+
+        [Fact]
+        public void AFinishedRunShownAndLeftRunsAgainAfterALogout()
+        {
+            VELRINIXBackupManagement management = Management();
+            var done = new ManualResetEvent(false);
+            management.execBackup(History(), '2', delegate { done.Set(); });
+            VELRINIXBackupState2Form form = management.dispBackup(History(), 0, new System.Drawing.Point(0, 0), null, null);
+            Assert.True(Wait(done));
+            Click(form, "btnBack");
+            management.cancelBackupAll();
+            Assert.False(management.checkBackupExec());
+            done.Reset();
+            management.execBackup(History(), '2', delegate { done.Set(); });
+            Assert.True(Wait(done), "the source did not run again");
+        }
+
+        [Fact]
+        public void EveryRestoreOfASessionOpensItsWindow()
+        {
+            using (var list = new VELRINIXFolderListForm())
+            {
+                FileData* p = Module1.idf(Module1.lwi((uint)sizeof(FileData)));
+                p->fileId = S("1");
+                list.openRestoreSettings2Screen(p, null);
+                VELRINIXRestoreSettings2Form first = list.m_p_cRestoreSettings2Screen;
+                first.Controls.OfType<Button>().Single(b => "Cancel" == b.Text).PerformClick();
+                list.openRestoreSettings2Screen(p, null);
+                Assert.NotSame(first, list.m_p_cRestoreSettings2Screen);
+                Assert.True(list.m_p_cRestoreSettings2Screen.Visible);
+                list.m_p_cRestoreSettings2Screen.Dispose();
+            }
+        }
+
+        [Fact]
+        public void ChangingTheDestinationMovesEverySourceIntoIt()
+        {
+            string[] ids = AddSources();
+            var settings = new VELRINIXBackupSettingsForm();
+            settings.setLoginData(m_pLogin);
+            settings.setConnectSettings(m_pConnect);
+            settings.setBackupSettings(m_pSettings);
+            settings.setBackupHistoryList(m_pHistoryList);
+            settings.setForceLogout(m_pForceLogout);
+            settings.setBackupManagement(Management());
+            settings.showSelf();
+            Click(settings, "btnChangeToFolder");
+            VELRINIXToFolderInputForm input = Application.OpenForms.OfType<VELRINIXToFolderInputForm>().Single();
+            TextBox name = (TextBox)input.Controls.Find("txtFolderName", true)[0];
+            Assert.True(Wait(() => m_sToFolderName == name.Text), "the present destination is not proposed");
+            name.Text = "NEW-" + Guid.NewGuid().ToString("N");
+            Click(input, "btnNext");
+            Assert.True(Wait(() => input.IsDisposed));
+            Assert.False(m_pSettings->m_bChangeToFolderMode);
+            foreach (string id in ids) Run(null, id);
+            FileData* p_cTo = null;
+            Assert.Equal(0, VELRINIXBackupSettingsForm.loadToFolderFileData(Module1.jzv(m_pSettings, 0), m_pConnect, ref p_cTo));
+            Assert.Equal(name.Text, new string(p_cTo->m_sName));
+            Assert.Equal(new[] { "srcA", "srcA/a1.txt", "srcB", "srcB/b1.txt" }, ServerTree(new string(p_cTo->fileId)).Select(x => x.Item1).OrderBy(x => x).ToArray());
+            settings.Dispose();
+        }
+
+        [Fact]
+        public void EachSourceBacksUpIntoAFolderOfItsOwn()
+        {
+            foreach (string id in AddSources()) Run(null, id);
+            Assert.Equal(new[] { "srcA", "srcA/a1.txt", "srcB", "srcB/b1.txt" }, ServerTree().Select(x => x.Item1).OrderBy(x => x).ToArray());
         }
     }
 }

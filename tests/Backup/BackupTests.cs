@@ -282,6 +282,7 @@ namespace Tests.Backup
         public void ChangingTheDestinationMovesEverySourceIntoIt()
         {
             string[] ids = AddSources();
+            foreach (string id in ids) Run(null, id);
             var settings = new VELRINIXBackupSettingsForm();
             settings.setLoginData(m_pLogin);
             settings.setConnectSettings(m_pConnect);

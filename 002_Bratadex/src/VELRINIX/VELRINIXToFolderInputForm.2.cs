@@ -25,7 +25,7 @@ namespace VELRINIX
 		/// <summary>
 		/// Creates the destination folder under the backup area (1135 when a folder of that name
 		/// exists). When the destination is being changed, every folder pair moves to a folder of
-		/// its own under it.
+		/// its own under it, and its next run compares with nothing.
 		/// </summary>
 		private unsafe void bwCreateFolder_DoWork(object sender, DoWorkEventArgs e)
 		{
@@ -60,6 +60,8 @@ namespace VELRINIX
 						throw new Exception(Convert.ToString(rc));
 					Module1.set(ref p->m_sToFolderId, sFolderId);
 					Module1.set(ref p->m_sToFolderPath, sName);
+					// The previous run's detail describes the old destination: the next run uploads every file anew.
+					Module1.saveFile(Module1.str(this.m_p_cLoginData->m_sAccountId), "BackupDetail_" + Module1.str(p->m_sClientAutobackupId) + ".txt", "");
 				}
 				rc = Module1.jzx(p_cBackupSettings);
 				if (0 != rc)

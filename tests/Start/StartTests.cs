@@ -144,5 +144,45 @@ namespace Tests.Start
             }
             finally { app.exitApplication(); }
         }
+
+        // The App's login as its login window runs it, then the window closes with the id the login gave.
+        void LogInThrough(VELRINIXApp app, string id, string pw, int iOpenFormId)
+        {
+            VELRINIXLoginForm.login(VELRINIXApp.m_p_cConnectSettings, VELRINIXApp.m_p_cClientData, VELRINIXApp.m_p_cLoginData,
+                VELRINIXApp.m_p_cLoginSettings, id, pw, null, null, out _);
+            app.m_p_cLoginForm.closeSelf(true, iOpenFormId);
+        }
+
+        // Back at a login window that waits (its shown handler has run): no saved login, no session of the account left.
+        void AssertLoggedOutAtLogin(VELRINIXApp app, string id)
+        {
+            string sIndex = Path.Combine(m_server.Dir, "index.xml");
+            for (int i = 0; i < 100 && (i < 20 || File.ReadAllText(sIndex).Contains("Login=\"" + id + "\"")); i++)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+            Assert.NotNull(app.m_p_cLoginForm);
+            Assert.Null(app.m_p_cFoldersForm);
+            Assert.DoesNotContain("Login=\"" + id + "\"", File.ReadAllText(sIndex));
+            Assert.DoesNotContain("m_sLoginId=" + id, File.ReadAllText(Path.Combine(m_config, "Bratadex", "LoginSettings.txt")));
+        }
+
+        [Fact]
+        public void CancelOnTheKeyWindowLeavesTheLoginWindowWaitingLoggedOut()
+        {
+            string sDomain = CInterface.DomainIpv4;
+            var app = new VELRINIXApp();
+            try
+            {
+                CInterface.DomainIpv4 = CInterface.DomainIpv6 = sDomain;
+                LogInThrough(app, "alice", "pw1", 16);
+                var btnCancel = (System.Windows.Forms.Button)typeof(VELRINIXTerminalAuthKeyInputForm).GetField("btnCancel",
+                    System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(app.m_p_cTerminalAuthKeyInputScreen);
+                btnCancel.PerformClick();
+                AssertLoggedOutAtLogin(app, "alice");
+            }
+            finally { app.exitApplication(); }
+        }
     }
 }

@@ -1478,6 +1478,7 @@ namespace VELRINIX
         {
             if ( null != m_p_cTerminalAuthKeyInputScreen )
             {
+                m_p_cTerminalAuthKeyInputScreen.FormClosed -= closedTerminalAuthKeyInputScreen;
                 m_p_cTerminalAuthKeyInputScreen.closeSelf();
                 if ( null != m_p_cTerminalAuthKeyInputScreen )
                 {

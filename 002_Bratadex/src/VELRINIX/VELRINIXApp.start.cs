@@ -382,14 +382,15 @@ namespace VELRINIX
             int iOpenFormId = m_p_cTerminalAuthKeyInputScreen.getOpenFormId();
             m_p_cTerminalAuthKeyInputScreen.Dispose();
             m_p_cTerminalAuthKeyInputScreen = null;
-            // Authenticated: on to the folders as after a login; cancelled: back to login.
+            // Authenticated: on to the folders as after a login; cancelled: logged out, back to a login
+            // window that waits.
             if ( bParentClose )
             {
                 openFormAfterLogin( true, iOpenFormId );
             }
             else
             {
-                openForm( 51 );
+                asyncLogout();
             }
         }
 

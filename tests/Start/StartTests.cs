@@ -25,7 +25,8 @@ namespace Tests.Start
         public StartTests()
         {
             m_server = new StubServer(
-                "alice\tpw1\talice@example.com\tAlice\tkey:K1\nbob\tpw2\tbob@example.com\tBob\tlocked\nnew1\tinit\t\tNew\tfirstlogin\n");
+                "alice\tpw1\talice@example.com\tAlice\tkey:K1\nbob\tpw2\tbob@example.com\tBob\tlocked\nnew1\tinit\t\tNew\tfirstlogin\n"
+                + "carol\tpw3\t\tCarol\tkey:K3\n");
             m_config = Path.Combine(m_server.Dir, "config");
             Directory.CreateDirectory(m_config);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_config);
@@ -180,6 +181,32 @@ namespace Tests.Start
                 var btnCancel = (System.Windows.Forms.Button)typeof(VELRINIXTerminalAuthKeyInputForm).GetField("btnCancel",
                     System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(app.m_p_cTerminalAuthKeyInputScreen);
                 btnCancel.PerformClick();
+                AssertLoggedOutAtLogin(app, "alice");
+            }
+            finally { app.exitApplication(); }
+        }
+
+        [Fact]
+        public void ClosingTheTermsMailOrKeyWindowByItsBoxLogsOutToTheLoginWindow()
+        {
+            string sDomain = CInterface.DomainIpv4;
+            var app = new VELRINIXApp();
+            try
+            {
+                CInterface.DomainIpv4 = CInterface.DomainIpv6 = sDomain;
+                // the terms, not agreed: no mail window
+                LogInThrough(app, "carol", "pw3", 37);
+                app.m_p_cTermOfService.Close();
+                Assert.Null(app.m_p_cLoginMailAddressForm);
+                AssertLoggedOutAtLogin(app, "carol");
+                // the mail address window (after the terms agreed, as their worker closes them), nothing stored
+                LogInThrough(app, "carol", "pw3", 37);
+                app.m_p_cTermOfService.closeSelf(true);
+                app.m_p_cLoginMailAddressForm.Close();
+                AssertLoggedOutAtLogin(app, "carol");
+                // the key window on a fresh PC, no key sent
+                LogInThrough(app, "alice", "pw1", 16);
+                app.m_p_cTerminalAuthKeyInputScreen.Close();
                 AssertLoggedOutAtLogin(app, "alice");
             }
             finally { app.exitApplication(); }

@@ -1492,6 +1492,7 @@ namespace VELRINIX
         {
             if ( null != m_p_cTermOfService )
             {
+                m_p_cTermOfService.FormClosed -= closedTermOfService;
                 m_p_cTermOfService.closeSelf();
                 if ( null != m_p_cTermOfService )
                 {
@@ -1505,6 +1506,7 @@ namespace VELRINIX
         {
             if ( null != m_p_cLoginMailAddressForm )
             {
+                m_p_cLoginMailAddressForm.FormClosed -= closedLoginMailAddressForm;
                 m_p_cLoginMailAddressForm.closeSelf();
                 if ( null != m_p_cLoginMailAddressForm )
                 {

@@ -382,9 +382,9 @@ namespace VELRINIX
             int iOpenFormId = m_p_cTerminalAuthKeyInputScreen.getOpenFormId();
             m_p_cTerminalAuthKeyInputScreen.Dispose();
             m_p_cTerminalAuthKeyInputScreen = null;
-            // Authenticated: on to the folders as after a login; cancelled: logged out, back to a login
-            // window that waits.
-            if ( bParentClose )
+            // Authenticated (the terminal-auth ID saved): on to the folders as after a login; cancelled
+            // or closed by the window's box: logged out, back to a login window that waits.
+            if ( bParentClose && ( 0 != iOpenFormId || !string.IsNullOrEmpty( Module1.str( Module1.getsequeceid( m_p_cConnectSettings ) ) ) ) )
             {
                 openFormAfterLogin( true, iOpenFormId );
             }
@@ -405,10 +405,15 @@ namespace VELRINIX
             int iOpenFormId = m_p_cTermOfService.getOpenFormId();
             m_p_cTermOfService.Dispose();
             m_p_cTermOfService = null;
-            // Agreed: the mail address next while the account has none.
+            // Agreed: the mail address next while the account has none; closed by the window's box
+            // (not agreed): logged out, back to login.
             if ( 37 == iOpenFormId || ( bParentClose && 0 == iOpenFormId && string.IsNullOrEmpty( Module1.str( Module1.ild( m_p_cLoginData ) ) ) ) )
             {
                 openForm( 53 );
+            }
+            else if ( !bParentClose )
+            {
+                asyncLogout();
             }
             else
             {
@@ -427,7 +432,16 @@ namespace VELRINIX
             int iOpenFormId = m_p_cLoginMailAddressForm.getOpenFormId();
             m_p_cLoginMailAddressForm.Dispose();
             m_p_cLoginMailAddressForm = null;
-            openFormAfterLogin( bParentClose, iOpenFormId );
+            // Stored (the address in the login data): on as after a login; closed by the window's box:
+            // logged out, back to login.
+            if ( 0 == iOpenFormId && string.IsNullOrEmpty( Module1.str( Module1.ild( m_p_cLoginData ) ) ) )
+            {
+                asyncLogout();
+            }
+            else
+            {
+                openFormAfterLogin( bParentClose, iOpenFormId );
+            }
         }
 
         unsafe public void closedRegistrationForm1( object sender, FormClosedEventArgs e )

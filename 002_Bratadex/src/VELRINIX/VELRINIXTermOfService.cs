@@ -209,7 +209,9 @@ namespace VELRINIX
 
         private void VELRINIXTermOfService_FormClosing(object sender, FormClosingEventArgs e)
         {
-            this.hideSelf();
+            // Still shown: closed by the window's box (closeSelf hides first), so not agreed and the
+            // parent is not told to go on.
+            if (this.Visible) this.hideSelf(false); else this.hideSelf();
         }
 
         private void chkAgree_CheckedChanged(object sender, EventArgs e)

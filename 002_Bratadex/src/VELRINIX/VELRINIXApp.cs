@@ -1478,6 +1478,7 @@ namespace VELRINIX
         {
             if ( null != m_p_cTerminalAuthKeyInputScreen )
             {
+                m_p_cTerminalAuthKeyInputScreen.FormClosed -= closedTerminalAuthKeyInputScreen;
                 m_p_cTerminalAuthKeyInputScreen.closeSelf();
                 if ( null != m_p_cTerminalAuthKeyInputScreen )
                 {
@@ -1491,6 +1492,7 @@ namespace VELRINIX
         {
             if ( null != m_p_cTermOfService )
             {
+                m_p_cTermOfService.FormClosed -= closedTermOfService;
                 m_p_cTermOfService.closeSelf();
                 if ( null != m_p_cTermOfService )
                 {
@@ -1504,6 +1506,7 @@ namespace VELRINIX
         {
             if ( null != m_p_cLoginMailAddressForm )
             {
+                m_p_cLoginMailAddressForm.FormClosed -= closedLoginMailAddressForm;
                 m_p_cLoginMailAddressForm.closeSelf();
                 if ( null != m_p_cLoginMailAddressForm )
                 {

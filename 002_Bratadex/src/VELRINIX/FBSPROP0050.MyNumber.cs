@@ -64,6 +64,7 @@ namespace VELRINIX
 		/// </summary>
 		private void MyNumberGetEmployeeList2_OnAsyncRequestResultRetrieved(object sender, CRequestResultRetrievedEventArgs e)
 		{
+			this.hideProcessingScreen();
 			if (!CMyNumberResultCheck.IsSuccess(e.RequestResult, "FBSPROP0050.cpp", "VELRINIX::FBSPROP0050::MyNumberGetEmployeeList2_OnAsyncRequestResultRetrieved", 760))
 			{
 				return;

@@ -334,7 +334,7 @@ namespace VELRINIX
         }
         private void btnClose_OnCommand(object sender, CButtonCommandEventArgs e)
         {
-            this.Hide();
+            this.Close();
         }
         private void btnExecute_OnCommand(object sender, CButtonCommandEventArgs e)
         {

@@ -16,7 +16,7 @@ namespace VELRINIX
 			{
 				return 9004;
 			}
-			if (null == m_p_cProp0010)
+			if (null == m_p_cProp0010 || m_p_cProp0010.IsDisposed)
 			{
 				m_p_cProp0010 = new FBSPROP0010();
 				m_p_cProp0010.FormClosed += new FormClosedEventHandler(closedVELRINIXProp0010Screen);
@@ -46,7 +46,7 @@ namespace VELRINIX
 			{
 				return 9004;
 			}
-			if (null == m_p_cProp0030)
+			if (null == m_p_cProp0030 || m_p_cProp0030.IsDisposed)
 			{
 				m_p_cProp0030 = new FBSPROP0030();
 				m_p_cProp0030.FormClosed += new FormClosedEventHandler(closedVELRINIXProp0030Screen);

@@ -145,7 +145,7 @@ namespace VELRINIX
             this.pnlHeader.Left = this.picWhiteBack3.Left + 16;
             this.pnlHeader.Top = this.picWhiteBack3.Top + 16;
             this.pwdPassword.Top = this.pnlHeader.Bottom;
-            this.pwdPassword.Height = 206;
+            this.pwdPassword.Height = this.pwdPassword.Controls["pnlInput"].Bottom;
             this.btnClose.Top = this.picWhiteBack3.Bottom + 2;
             this.btnExecute.Top = this.btnClose.Top;
 
@@ -175,7 +175,7 @@ namespace VELRINIX
             this.pnlHeader.Left = this.picWhiteBack2.Left + 16;
             this.pnlHeader.Top = this.picWhiteBack2.Top + 16;
             this.pwdPassword.Top = this.pnlHeader.Bottom;
-            this.pwdPassword.Height = 316;
+            this.pwdPassword.Height = this.pwdPassword.Controls["pnlInput"].Bottom;
             this.btnClose.Top = this.picWhiteBack2.Bottom + 2;
             this.btnExecute.Top = this.btnClose.Top;
 
@@ -489,9 +489,8 @@ namespace VELRINIX
             // of asking for a password.
             if (this.cmbFormat.SelectedIndex == 3 && string.IsNullOrEmpty(this.m_strRequestId) == false)
             {
-                // Layout4 reuses the taller background and a 316-pixel password area so there is
-                // room for the warning text. Layout3 uses the shorter background with a 206-pixel
-                // area.
+                // Layout4 reuses the taller background and a password area with room for the
+                // warning text. Layout3 uses the shorter background without it.
                 if (this.pwdPassword.DispWarning == true)
                 {
                     this.Layout4();

@@ -171,7 +171,8 @@ public bool SetSizeAndPosition(Point ptGridSync, Size sizeGridSync)
 	m_pnlVScroll.Width = m_cxVScroll;
 	m_pnlVScroll.Height = m_RGrid.Size.Height - m_CGrid.ColHeight;
 	// Visibility follows the panel's own vertical bar, which shows only when its content is taller
-	// than the panel.
+	// than the panel (Mono works the bar out only while the panel is visible).
+	m_pnlVScroll.Visible = true;
 	m_pnlVScroll.Visible = m_pnlVScroll.VerticalScroll.Visible;
 
 	return true;
@@ -271,6 +272,7 @@ public bool Layout()
 	m_pnlVScroll.Controls.Clear();
 	m_pnlVScroll.Controls.Add(pnlVFiller);
 	m_pnlVScroll.Controls.Add(btnVHFiller);
+	m_pnlVScroll.Visible = true;
 	m_pnlVScroll.Visible = m_pnlVScroll.VerticalScroll.Visible;
 
 	return true;
@@ -451,9 +453,10 @@ protected void OnScroll(Object sender, ScrollEventArgs e)
 {
 	int nChildRowHeight;
 
-	// Both the scroll-bar panels feed this handler; the horizontal case moves only the centre
-	// grid's header and rows, since the side grids have fixed single columns.
-	switch (e.ScrollOrientation)
+	// Both the scroll-bar panels feed this handler (the sender tells which: Mono reports every
+	// panel's scroll as horizontal); the horizontal case moves only the centre grid's header and
+	// rows, since the side grids have fixed single columns.
+	switch (sender == m_pnlVScroll ? ScrollOrientation.VerticalScroll : ScrollOrientation.HorizontalScroll)
 	{
 		case ScrollOrientation.HorizontalScroll:
 			// Shifting left by the negative scroll value slides the content under the fixed panel;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Windows.Forms;
 using Bratadex.Http;
 using Bratadex.Http.ResponseData;
 using Bratadex.Http.VELRINIX;
@@ -143,6 +144,79 @@ namespace Tests.MyNumber
             new Bratadex.Form.CMyNumberFormManager().CloseAll();
             Assert.True(frmMenu.IsDisposed);
             Assert.True(frmDone.IsDisposed);
+        }
+
+        private static void Pump(Func<bool> done)
+        {
+            for (int i = 0; i < 400 && !done(); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(25);
+            }
+            Assert.True(done());
+        }
+
+        // A click on one of a screen's image buttons (they take no focus, so PerformClick skips them).
+        private static void Click(Control frm, string strName)
+        {
+            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(frm.Controls.Find(strName, true)[0].Controls["btnMenu"], new object[] { EventArgs.Empty });
+        }
+
+        // The employee list's CSV export of all employees (FBSPROP0240), closed with its close button.
+        private static void ExportAndClose(Form frmList)
+        {
+            bool bShown = false;
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var frmExport = Application.OpenForms.OfType<VELRINIX.FBSPROP0240>().FirstOrDefault(f => f.Visible);
+                    if (frmExport != null)
+                    {
+                        bShown = true;
+                        Click(frmExport, "btnClose");
+                    }
+                };
+                timer.Start();
+                ((VELRINIX.FBSPROP0050_MenuButton)frmList.Controls.Find("mbSaveCsv", true)[0]).MenuItems[0].PerformClick();
+                Pump(() => bShown && !Application.OpenForms.OfType<VELRINIX.FBSPROP0240>().Any(f => f.Visible));
+            }
+        }
+
+        // Issue 22, 1: the employee list is not left under its processing panel once the CSV
+        // export it opened is closed.
+        [Fact]
+        public void EmployeeListIsUsableAfterTheCsvExport()
+        {
+            var frmList = new VELRINIX.FBSPROP0050();
+            frmList.Show1(m_server.SessionId, null, null);
+            ExportAndClose(frmList);
+            Assert.Empty(frmList.Controls.Find("m_p_pnlProcessingScreen", false));
+            frmList.Dispose();
+        }
+
+        // Issue 22, 2: the folder list opens the MyNumber menu again after the menu was left for
+        // the employee list and its CSV export.
+        [Fact]
+        public unsafe void MenuOpensAgainAfterTheCsvExport()
+        {
+            new CInterfaceMyNumberCreateEmployee { SessionId = m_server.SessionId, ControlType = 0, ControlNumber = "M1", LastName = "Ono", FirstName = "Aoi" }.SyncRequest();
+            using (var frmFolderList = new VELRINIX.VELRINIXFolderListForm())
+            {
+                ConnectSettings* pSettings = (ConnectSettings*)Module1.@new((uint)sizeof(ConnectSettings));
+                fixed (char* pSessionId = m_server.SessionId) Module1._setjsessionid(pSettings, pSessionId);
+                frmFolderList.m_p_cConnectSettings = pSettings;
+                frmFolderList.m_p_cLoginData = Module1._ctor0LoginData((LoginData*)Module1.@new((uint)sizeof(LoginData)));
+                Assert.Equal(0, frmFolderList.openFormA(49));
+                Control btnOpen0050 = frmFolderList.m_p_cProp0030.Controls.Find("btnOpen0050", true)[0];
+                Pump(() => btnOpen0050.Enabled);
+                Click(frmFolderList.m_p_cProp0030, "btnOpen0050");
+                ExportAndClose(Application.OpenForms.OfType<VELRINIX.FBSPROP0050>().Single(f => f.Visible));
+
+                Assert.Equal(0, frmFolderList.openFormA(49));
+                Assert.True(frmFolderList.m_p_cProp0030.Visible);
+            }
         }
     }
 }

@@ -120,6 +120,28 @@ namespace Tests.Browser
             // a folder cannot go into itself
             Assert.Equal(1001, Code(Op(src, "move", c => c.ToFolderId = List(src).Folders.Folder.Single().FileId)));
         }
+
+        [Fact]
+        public unsafe void TheManualBackupNodeListsItsFolders()
+        {
+            string manual = List(null).Folders.Folder.Single(f => f.FileType == "3").FileId;
+            NewFolder(manual, "u01");
+            var p = Module1.idf(Module1.@new((uint)sizeof(FileData)));
+            Module1.set(ref p->fileId, manual);
+            Module1.set(ref p->m_sAccountId, "user1");
+            p->m_bSecuritySpace = true;
+            var c = (ConnectSettings*)Module1.@new((uint)sizeof(ConnectSettings));
+            fixed (char* s = m_server.SessionId) Module1._setjsessionid(c, s);
+            using (var form = new VELRINIXFolderListForm())
+            {
+                form.setConnectSettings(c);
+                form.setManualbackupfolderData(p);
+                form.dispSecuritySpaceFolderList(form.trvSecuritySpace, 1, false);
+                form.trvSecuritySpace_AfterSelect(form.trvSecuritySpace, new TreeViewEventArgs(form.trvSecuritySpace.Nodes[0].Nodes[0]));
+                for (int i = 0; i < 100 && 0 == form.lvFileList.Items.Count; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                Assert.Equal("u01", form.lvFileList.Items.Cast<ListViewItem>().Single().Text);
+            }
+        }
     }
 
     /// <summary>The rules the folder list's trees and paging rest on.</summary>

@@ -230,11 +230,11 @@ namespace VELRINIX
             m_bSecuritySpaceTreeNoProcessing = true;
             target.Nodes.Clear();
             target.setChildDummyFlg(false);
-            // 取得済みの印として仮想フォルダのFileDataを持たせる（無ければ作る。無いままだと展開のたびに取得し直す）
+            // 取得済みの印としてバックアップフォルダの写しを持たせる（無ければ作る。無いままだと展開のたびに取得し直す。選択でその中を一覧する）
             if (null == p_cVirtual)
             {
                 p_cVirtual = Module1.idf(Module1.@new((uint)sizeof(FileData)));
-                Module1.set(ref p_cVirtual->m_sFilePath, "");
+                Module1.ihj(p_cVirtual, (1 == iSelectMode) ? m_p_cManualbackupfolderData : m_p_cAutobackupfolderData);
                 if (1 == iSelectMode) { m_p_cVirtualManualbackupfolderData = p_cVirtual; } else { m_p_cVirtualAutobackupfolderData = p_cVirtual; }
             }
             target.setFileData(p_cVirtual);

@@ -724,6 +724,11 @@ namespace VELRINIX
 						closeSelf(true, 5) ;		// 強制的に戻る
 					}
 				}
+				// キャンセル（検索の中止）は一覧を取得前のまま見せる
+				else if( e.Cancelled )
+				{
+					hideRetrieving(trvOnlineStorage, trvSecuritySpace, lvFileList, txtSearch, pnlSearch, scHeader, slcBody, slcFooter, pnlRetrieving) ;
+				}
 
 				// Cleared after every completion, with or without an error, so the next search is
 				// not treated as cancelled.

@@ -286,7 +286,7 @@ namespace VELRINIX
                 {
                     iAll = Module1.iht(p_cList);
                 }
-                if (((BackgroundWorker)sender).CancellationPending)
+                if (((BackgroundWorker)sender).CancellationPending || m_bSearchSyncOwnerMemberFolderCancellationPending)
                 {
                     e.Cancel = true;
                     return;

@@ -100,6 +100,37 @@ namespace Tests.AutoDelete
         }
 
         [Fact]
+        public unsafe void TheMembersListMarksASharedFolderWhenThePollFindsItRenamed()
+        {
+            string member = VELRINIXSyncFolderInputForm.checkMember(m_srv.Session1, "u2", "u2@example.com");
+            string id = (string)CmdUtil.Request(new CInterfaceSyncCreateFolder { SessionId = m_srv.Session1, FolderName = "marked", AccountId = new List<string> { member } }).Element("file").Element("file_id");
+            m_srv.Use(m_srv.Session2);
+            Notices();
+            var item = (FileData*)Module1.@new((uint)sizeof(FileData));
+            Module1.set(ref item->fileId, id);
+            using (var form = new VELRINIXFolderListForm())
+            {
+                form.setLoginData((LoginData*)Module1.@new((uint)sizeof(LoginData)));
+                form.setConnectSettings(VELRINIXApp.m_p_cConnectSettings);
+                form.Show();
+                form.addListViewItem(form.lvFileList, item);
+                Action<Func<bool>> pump = done => { for (int i = 0; i < 100 && !done(); i++) { System.Windows.Forms.Application.DoEvents(); System.Threading.Thread.Sleep(50); } };
+                int drawn = 0;
+                form.lvFileList.DrawSubItem += (s, e) => drawn++;
+                pump(() => 0 < drawn);
+                var badges = (HashSet<string>)typeof(VELRINIXListView).GetField("m_oUpdateBadgeIDs", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form.lvFileList);
+                CmdUtil.Request(new CInterfaceSyncEditFolder { SessionId = m_srv.Session1, FileId = id, FolderName = "renamed", AccountId = new List<string> { member } });
+                // the App's poll (tmrSyncFolder) runs the call on the command thread and reports on this one
+                CommandManager.getInst().setup();
+                ((VELRINIXApp)FormatterServices.GetUninitializedObject(typeof(VELRINIXApp))).ExecSyncFolderNoticeCmd();
+                pump(() => badges.Contains(id));
+                CommandManager.getInst().tearDown();
+                Assert.Contains(id, badges);
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void UnknownMemberIsRefusedWithItsCode()
         {
             var ex = Assert.Throws<Exception>(() => VELRINIXSyncFolderInputForm.checkMember(m_srv.Session1, "nobody", "nobody@example.com"));

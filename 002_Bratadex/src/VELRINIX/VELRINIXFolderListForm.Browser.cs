@@ -126,6 +126,8 @@ namespace VELRINIX
 
             m_bWindowLoaded = true;
             tmrMessage.Start();
+            // 共有フォルダの更新通知で一覧を描き直す（FormClosingで解除する）
+            SyncFolderNoticeInfo.getInst().Register(new SyncFolderNoticeInfo.OnUpdate(OnSyncFolderInfoUpdate));
 
             // 最初はマイフォルダを表示する
             if (0 < trvOnlineStorage.Nodes.Count && 0 < trvOnlineStorage.Nodes[0].Nodes.Count)

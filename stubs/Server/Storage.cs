@@ -131,7 +131,7 @@ namespace VelrinixServer
                 X("office_support_file", new[] { "doc", "docx", "xls", "xlsx", "ppt", "pptx" }.Contains(n.Ext) ? 1 : 0), X("preview_support_file", n.Image ? 1 : 0));
             if (n.Area == "backup") e.Add(X("file_path_with_nickname", "//" + (owner?.Nick ?? n.Owner) + Store.PathOf(n).Substring(1)));
             if (n.Ad != null)
-                e.Add(X("count_start_date_set", n.Ad.StartSet), X("count_start_date", n.Ad.Start ?? ""), X("retention_period_unit", n.Ad.Unit),
+                e.Add(X("auto_delete_warning", n.Ad.Warning ?? "0"), X("count_start_date_set", n.Ad.StartSet), X("count_start_date", n.Ad.Start ?? ""), X("retention_period_unit", n.Ad.Unit),
                     X("retention_period", n.Ad.Period), X("auto_delete_days", Math.Max(0, (int)(ad.Value - DateTime.Today).TotalDays)));
             if (detail)
             {

@@ -284,6 +284,7 @@ namespace VELRINIX
                         if ("1" == (string)x.Element("auto_delete"))
                         {
                             frm.AutoDelete = 1;
+                            frm.AutoDeleteWarning = ("1" == (string)x.Element("auto_delete_warning")) ? 1 : 0;
                             frm.CountStartDateSet = ("1" == (string)x.Element("count_start_date_set")) ? 1 : 0;
                             frm.CountStartDate = (string)x.Element("count_start_date");
                             frm.RetentionPeriodUnit = ("1" == (string)x.Element("retention_period_unit")) ? 1 : 0;

@@ -108,6 +108,8 @@ namespace VELRINIX
                 lblText2.Text = (string)x.Element("auto_delete_days");
                 // 名前の列: アイコン (フォルダは押すとフォルダ内の一覧を開く)、自動削除バッジ、名前
                 VELRINIXImageButton btnFileNameIcon = (VELRINIXImageButton)m_p_cFileNameIconList[i];
+                // 自動サイズでは画像の無いとき (設定前、ホバー画像の無いマウスオーバー中) に6×6に縮み、押せるのは左上の角だけになる
+                btnFileNameIcon.AutoSize = false;
                 btnFileNameIcon.SetBounds(2, 2, 32, 32);
                 btnFileNameIcon.FlatStyle = FlatStyle.Flat;
                 btnFileNameIcon.FlatAppearance.BorderSize = 0;

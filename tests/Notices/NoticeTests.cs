@@ -9,7 +9,9 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using System.Threading.Tasks;
+using Bratadex.Http.ResponseData;
 using Bratadex.Http.VELRINIX;
+using Microsoft.Win32;
 using Tests.Http;
 using Xunit;
 
@@ -93,6 +95,40 @@ namespace Tests.Notices
             Assert.Equal(m_server.Installer, File.ReadAllBytes(path));
             LibWrapper.ipu(list);
             LibWrapper.delete(list);
+        }
+
+        [Fact]
+        public void ASuspendStopsARunningUploadAndAResumeAfterTwoSuspendsRestartsTheTimers()
+        {
+            var app = NewApp();
+            app.tmrNotice = new System.Windows.Forms.Timer { Enabled = true };
+            string my = ((CFileFolderListRoot)new CInterfaceGetFileFolderList { SessionId = m_server.SessionId }.SyncRequest().XmlData).Folders.Folder.Single(f => f.FileType == "1").FileId;
+            string target = ((CCreateFolder)new CInterfaceCreateFolder { SessionId = m_server.SessionId, FileId = my, FolderName = "suspend" }.SyncRequest().XmlData).FileId;
+            Directory.CreateDirectory(m_sDir);
+            string[] files = Enumerable.Range(0, 20).Select(i => Path.Combine(m_sDir, "f" + i + ".txt")).ToArray();
+            foreach (string f in files) File.WriteAllText(f, f);
+            var p = (FileData*)Module1.@new((uint)sizeof(FileData));
+            Module1.set(ref p->fileId, target);
+            var sleep = new DalbeNo.CBratadexPcSleep();
+            sleep.SetApplicationContext(app);
+            Action<PowerModes> power = m => sleep.SystemEvents_PowerModeChanged(null, new PowerModeChangedEventArgs(m));
+            using (var form = new VELRINIX.VELRINIXFolderListForm())
+            {
+                form.setConnectSettings(VELRINIX.VELRINIXApp.m_p_cConnectSettings);
+                app.m_p_cFolderListScreen = form;
+                sleep.NotifyToBeSuspended();
+                form.asyncUpload(files, p, null, 3);
+                // the files wait for this thread to start their uploads; the PC suspends twice first
+                power(PowerModes.Suspend);
+                power(PowerModes.Suspend);
+                for (int i = 0; i < 600 && form.bwUpload.IsBusy; i++) { System.Windows.Forms.Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                var list = (CFileFolderListRoot)new CInterfaceGetFileFolderList { SessionId = m_server.SessionId, ParentFileId = target }.SyncRequest().XmlData;
+                Assert.Empty(list.Files?.File ?? new List<CFileFolderListFile>());
+                Assert.False(app.tmrNotice.Enabled);
+                power(PowerModes.Resume);
+                Assert.True(app.tmrNotice.Enabled);
+                app.tmrNotice.Dispose();
+            }
         }
 
         [Fact]

@@ -244,7 +244,12 @@ namespace VELRINIX
         /// </summary>
         public void suspendBackground()
         {
-            m_cSuspendedTimers = new List<System.Windows.Forms.Timer>();
+            // 二度目のサスペンドは止めたタイマーの一覧を残す (止まっているタイマーで上書きするとレジュームで何も再開しない)
+            if ( null == m_cSuspendedTimers )
+            {
+                m_cSuspendedTimers = new List<System.Windows.Forms.Timer>();
+                m_bSuspendedAutoDelListCSVTimer = AutoDelListCSVTimer;
+            }
             foreach ( System.Windows.Forms.Timer tmr in new[] { tmrNotice, tmrSyncFolder, tmrBackup, tmrForceLogout } )
             {
                 if ( null != tmr && tmr.Enabled )
@@ -253,7 +258,6 @@ namespace VELRINIX
                     m_cSuspendedTimers.Add( tmr );
                 }
             }
-            m_bSuspendedAutoDelListCSVTimer = AutoDelListCSVTimer;
             AutoDelListCSVTimer = false;
             if ( null != bwNotice && bwNotice.IsBusy )
             {

@@ -12,10 +12,13 @@ namespace VELRINIX
 			if (null != bwUpload && bwUpload.IsBusy)
 			{
 				bwUpload.CancelAsync();
+				// 送る前のファイルはこの印で送らない (CancelAsync だけでは子アップロード・ダウンロードの繰り返しは止まらない)
+				m_bUploadCancellationPending = true;
 			}
 			if (null != bwDownload && bwDownload.IsBusy)
 			{
 				bwDownload.CancelAsync();
+				m_bDownloadCancellationPending = true;
 			}
 		}
 	}

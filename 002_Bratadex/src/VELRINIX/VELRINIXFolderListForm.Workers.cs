@@ -791,6 +791,11 @@ namespace VELRINIX
 
         public void bwEachUpload_DoWork(object sender, DoWorkEventArgs e)
         {
+            if (m_bUploadCancellationPending)
+            {
+                e.Cancel = true;
+                return;
+            }
             object[] arg = (object[])e.Argument;
             CInterfaceUploadFile cUpload = new CInterfaceUploadFile();
             cUpload.FilePath = (string)arg[0];
@@ -1380,7 +1385,7 @@ namespace VELRINIX
             }
         }
 
-        private static int downloadOne(string sSessionId, FileData* p, string sDir, string sTargetDate, ref long llSucceeded, ref long llFailed)
+        private int downloadOne(string sSessionId, FileData* p, string sDir, string sTargetDate, ref long llSucceeded, ref long llFailed)
         {
             string sName = Module1.str(p->m_sName) ?? Module1.str(p->fileId);
             string sFileId = new string(p->fileId);
@@ -1393,7 +1398,7 @@ namespace VELRINIX
                 {
                     allChildren(sSessionId, sFileId, p->m_bSecuritySpace, p_cChildren, true, true);
                     int iFirst = 0;
-                    for (int i = 0; i < Module1.iht(p_cChildren); i++)
+                    for (int i = 0; i < Module1.iht(p_cChildren) && !m_bDownloadCancellationPending; i++)
                     {
                         int iCode = downloadOne(sSessionId, Module1.ihv(p_cChildren, i), sDest, null, ref llSucceeded, ref llFailed);
                         if (0 != iCode && 0 == iFirst) { iFirst = iCode; }

@@ -78,6 +78,8 @@ namespace Bratadex
       m_pnlVScroll.Top        = m_Grid.ColHeight  + m_Grid.Location.Y;
       m_pnlVScroll.Width      = m_cxVScroll;
       m_pnlVScroll.Height     = m_Grid.Size.Height - m_Grid.ColHeight;
+      // Mono works the bar out only while the panel is visible.
+      m_pnlVScroll.Visible    = true;
       m_pnlVScroll.Visible    = m_pnlVScroll.VerticalScroll.Visible;
       return true;
     }
@@ -129,6 +131,7 @@ namespace Bratadex
       m_pnlVScroll.Controls.Clear();
       m_pnlVScroll.Controls.Add(pnlVScrollTmp);
       m_pnlVScroll.Controls.Add(btnVScrollTmp);
+      m_pnlVScroll.Visible    = true;
       m_pnlVScroll.Visible    = m_pnlVScroll.VerticalScroll.Visible;
       return true;
     }
@@ -368,7 +371,8 @@ namespace Bratadex
       int         nTop;
       int         nRowIndex, nRowHeight, nRowListHeight;
       int         nVScrollMaxReal;
-      switch(e.ScrollOrientation) {
+      // The sender tells which panel scrolled: Mono reports every panel's scroll as horizontal.
+      switch(sender == m_pnlVScroll ? ScrollOrientation.VerticalScroll : ScrollOrientation.HorizontalScroll) {
       case ScrollOrientation.HorizontalScroll:
         // Horizontal scrolling shifts the header and the rows by the same amount, so the columns
         // stay aligned.

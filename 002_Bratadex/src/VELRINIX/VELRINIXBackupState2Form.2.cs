@@ -48,15 +48,7 @@ namespace VELRINIX
             this.m_p_cHistoryData->m_llStartTime = this.m_tStartTime;
             worker.ReportProgress(0, new object[] { -1, DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss") });
 
-            BackupFolderData* p_cFolder = null;
-            for (int i = 0; i < Module1.jzs(this.m_p_cBackupSettings); i++)
-            {
-                if (new string(Module1.ibr(Module1.jzv(this.m_p_cBackupSettings, i))) == this.m_p_sClientAutobackupId)
-                {
-                    p_cFolder = Module1.jzv(this.m_p_cBackupSettings, i);
-                    break;
-                }
-            }
+            BackupFolderData* p_cFolder = this.findFolder();
             if (null == p_cFolder || null == p_cFolder->m_sToFolderId || '\0' == *p_cFolder->m_sToFolderId)
                 throw new Exception("1122");
             string sFromPath = Module1.str(p_cFolder->m_sFromPath);
@@ -300,13 +292,24 @@ namespace VELRINIX
             worker.ReportProgress(0, new object[] { -1 });
         }
 
+        /// <summary>The folder pair of this window's backup ID in the settings, or null.</summary>
+        private unsafe BackupFolderData* findFolder()
+        {
+            for (int i = 0; i < Module1.jzs(this.m_p_cBackupSettings); i++)
+            {
+                if (new string(Module1.ibr(Module1.jzv(this.m_p_cBackupSettings, i))) == this.m_p_sClientAutobackupId)
+                    return Module1.jzv(this.m_p_cBackupSettings, i);
+            }
+            return null;
+        }
+
         /// <summary>Shows the header of a finished run.</summary>
         private unsafe int dispHistoryData(HistoryData* p_cHistoryData)
         {
             ((TextBox)this.lblFromFolder).Text = Module1.str(Module1.HistoryData_getFromPath(p_cHistoryData)) ?? "";
-            for (int i = 0; i < Module1.jzs(this.m_p_cBackupSettings); i++)
-                if (new string(Module1.ibr(Module1.jzv(this.m_p_cBackupSettings, i))) == this.m_p_sClientAutobackupId)
-                    ((TextBox)this.lblToFolder).Text = Module1.str(Module1.jzv(this.m_p_cBackupSettings, i)->m_sToFolderPath) ?? "";
+            BackupFolderData* p_cFolder = this.findFolder();
+            if (null != p_cFolder)
+                ((TextBox)this.lblToFolder).Text = Module1.str(p_cFolder->m_sToFolderPath) ?? "";
             ((TextBox)this.lblBackupStartAt).Text = VELRINIXBackupStateForm.dateText(p_cHistoryData->m_llStartTime, "yyyy/MM/dd HH:mm:ss");
             ((TextBox)this.lblBackupEndAt).Text = VELRINIXBackupStateForm.dateText(p_cHistoryData->m_llEndTime, "yyyy/MM/dd HH:mm:ss");
             long llSize = 0;

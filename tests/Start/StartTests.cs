@@ -211,5 +211,29 @@ namespace Tests.Start
             }
             finally { app.exitApplication(); }
         }
+
+        [Fact]
+        public void AfterTheTermsAndMailAddressAFreshPcGoesToTheKeyWindow()
+        {
+            string sDomain = CInterface.DomainIpv4;
+            var app = new VELRINIXApp();
+            try
+            {
+                CInterface.DomainIpv4 = CInterface.DomainIpv6 = sDomain;
+                var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                LogInThrough(app, "carol", "pw3", 37);
+                ((System.Windows.Forms.CheckBox)typeof(VELRINIXTermOfService).GetField("chkAgree", flags).GetValue(app.m_p_cTermOfService)).Checked = true;
+                typeof(VELRINIXTermOfService).GetMethod("btnClose_Click", flags).Invoke(app.m_p_cTermOfService, new object[] { null, EventArgs.Empty });
+                for (int i = 0; i < 100 && app.m_p_cLoginMailAddressForm == null; i++) { System.Windows.Forms.Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                var mail = app.m_p_cLoginMailAddressForm;
+                ((System.Windows.Forms.TextBox)typeof(VELRINIXLoginMailAddressForm).GetField("txtMailAddress", flags).GetValue(mail)).Text = "carol@example.com";
+                ((System.Windows.Forms.TextBox)typeof(VELRINIXLoginMailAddressForm).GetField("txtMailAddressConfirmation", flags).GetValue(mail)).Text = "carol@example.com";
+                typeof(VELRINIXLoginMailAddressForm).GetMethod("btnRegist_Click", flags).Invoke(mail, new object[] { null, EventArgs.Empty });
+                for (int i = 0; i < 100 && app.m_p_cLoginMailAddressForm != null; i++) { System.Windows.Forms.Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                Assert.NotNull(app.m_p_cTerminalAuthKeyInputScreen);
+                Assert.Null(app.m_p_cFoldersForm);
+            }
+            finally { app.exitApplication(); }
+        }
     }
 }

@@ -417,7 +417,7 @@ namespace VELRINIX
             }
             else
             {
-                openFormAfterLogin( bParentClose, iOpenFormId );
+                openFormAfterLogin( bParentClose, openFormIdOfTerminalKey( iOpenFormId ) );
             }
         }
 
@@ -440,7 +440,7 @@ namespace VELRINIX
             }
             else
             {
-                openFormAfterLogin( bParentClose, iOpenFormId );
+                openFormAfterLogin( bParentClose, openFormIdOfTerminalKey( iOpenFormId ) );
             }
         }
 

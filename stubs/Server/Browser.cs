@@ -25,6 +25,8 @@ namespace VelrinixServer
     static partial class Srv
     {
         static readonly string[] AllAreas = { "my", "group", "sync", "backup" };
+        /// <summary>The account of the call being served (none without a session): the id paths are written as it sees them.</summary>
+        public static readonly System.Threading.ThreadLocal<Account> Viewer = new System.Threading.ThreadLocal<Account>();
 
         static partial void RegisterBrowser()
         {

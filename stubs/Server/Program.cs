@@ -176,6 +176,7 @@ namespace VelrinixServer
                 if (!m.Success) continue;
                 q.Arg = m.Groups.Cast<Group>().Skip(1).Select(g => g.Value).ToArray();
                 if (rt.S) q.A = Store.SessionAccount(r.Headers["X-VELRINIX-Session-id"]);
+                Viewer.Value = q.A;
                 return rt.H(q);
             }
             throw Missing(r.HttpMethod + " " + path);

@@ -196,8 +196,13 @@ namespace VelrinixServer
             var tags = q.All("tag[]").Where(t => !string.IsNullOrEmpty(t)).ToList();
             if (kw.Length == 0 && tags.Count == 0) throw Bad("keyword");
             IEnumerable<Node> scope;
-            if (!string.IsNullOrEmpty(id) && q.P("target_folder_disable") != "1")
-                scope = Store.Subtree(Store.Find(id, a, "my", "group", "sync", "backup")).Skip(1).Where(n => Store.Visible(n, a));
+            if (!string.IsNullOrEmpty(id))
+            {
+                // under a sync root (as in its list): the shared folders the account is a member of
+                var folder = Store.Find(id, a, "my", "group", "sync", "backup");
+                var shared = folder.Area == "sync" && folder.Parent == 0 ? Store.D.Nodes.Where(n => n.Sync != null && n.Sync.Members.Contains(a.Id)).SelectMany(Store.Subtree) : new Node[0];
+                scope = Store.Subtree(folder).Skip(1).Union(shared).Where(n => Store.Visible(n, a));
+            }
             else
             {
                 var areas = q.All("target_folder[]").Where(t => t.Length > 0).ToList();

@@ -200,7 +200,8 @@ namespace VelrinixServer
         }
 
         public static string PathOf(Node n) => "//" + string.Join("/", Chain(n).Select(x => x.Name));
-        public static string IdPathOf(Node n) => "//" + string.Join("/", Chain(n).Select(x => x.Id));
+        /// <summary>The ids from the root; a shared folder's member sees it under the member's own sync root.</summary>
+        public static string IdPathOf(Node n) => "//" + string.Join("/", Chain(n).Select(x => x.Parent == 0 && x.Area == "sync" && Srv.Viewer.Value != null ? Root(Srv.Viewer.Value, "sync").Id : x.Id));
 
         public static bool Visible(Node n, Account a) =>
             n.Owner == a.Id || n.Area == "group" || (n.Area == "backup" && a.Admin) ||

@@ -87,6 +87,56 @@ namespace Tests.Browser
         }
 
         [Fact]
+        public unsafe void ASearchInASharedFolderFindsItsFilesOnly()
+        {
+            string share = NewFolder(List(null).Folders.Folder.Single(f => f.FileType == "d").FileId, "ShareA");
+            Upload(share, "report1.txt", new byte[] { 1 });
+            Upload(MyFolder(), "report0.txt", new byte[] { 3 });
+            var p = Module1.idf(Module1.@new((uint)sizeof(FileData)));
+            Module1.set(ref p->fileId, share);
+            var c = (ConnectSettings*)Module1.@new((uint)sizeof(ConnectSettings));
+            fixed (char* s = m_server.SessionId) Module1._setjsessionid(c, s);
+            using (var form = new VELRINIXFolderListForm())
+            {
+                form.setConnectSettings(c);
+                form.m_p_cFileListFileData = p;
+                form.txtSearch.Text = "report";
+                form.btnSearch_Click(form.btnSearch, EventArgs.Empty);
+                for (int i = 0; i < 100 && form.bwFileList.IsBusy; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                Assert.Equal("report1.txt", form.lvFileList.Items.Cast<ListViewItem>().Single().Text);
+            }
+        }
+
+        [Fact]
+        public unsafe void TheTreesSharedTopSearchesWithItsCancelButtonWhole()
+        {
+            var sync = Module1.idf(Module1.@new((uint)sizeof(FileData)));
+            var c = (ConnectSettings*)Module1.@new((uint)sizeof(ConnectSettings));
+            fixed (char* s = m_server.SessionId) Module1._setjsessionid(c, s);
+            using (var folders = new VELRINIXFoldersForm())
+            {
+                folders.setConnectSettings(c);
+                folders.setLoginData(Module1._ctor0LoginData((LoginData*)Module1.@new((uint)sizeof(LoginData))));
+                folders.setSyncfolderData(sync);
+                folders.Show();
+                for (int i = 0; i < 100 && !folders.IsDisposed; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            }
+            using (var form = new VELRINIXFolderListForm())
+            {
+                form.setConnectSettings(c);
+                form.m_p_cFileListFileData = sync;
+                form.txtSearch.Text = "report";
+                form.btnSearch_Click(form.btnSearch, EventArgs.Empty);
+                Assert.Equal("検索中", form.lblRetrieving.Text);
+                // the mouse passes over the cancel button, which has no hover image
+                typeof(Control).GetMethod("OnMouseEnter", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(form.btnSearchCancel, new object[] { EventArgs.Empty });
+                Assert.Equal(new System.Drawing.Size(138, 43), form.btnSearchCancel.Size);
+                for (int i = 0; i < 100 && form.bwFileList.IsBusy; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            }
+        }
+
+        [Fact]
         public void SameNameCopyIsCheckedRenamedOrReplaced()
         {
             string root = NewFolder(MyFolder(), "same");

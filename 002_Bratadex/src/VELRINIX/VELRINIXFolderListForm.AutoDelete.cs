@@ -43,7 +43,7 @@ namespace VELRINIX
         /// </summary>
         public unsafe void setSyncRightClickMenu(VELRINIXListView listView, S_RIGHT_CLICK_MENU_INFO* pInfo)
         {
-            if (Module1.isNull_FileData(m_p_cFileListFileData) || 'd' != Module1.idi(m_p_cFileListFileData))
+            if (Module1.isNull_FileData(m_p_cFileListFileData) || 'd' != Module1.idu(m_p_cFileListFileData))
             {
                 return;
             }

@@ -1216,7 +1216,7 @@ namespace VELRINIX
             // 
             // btnSearchCancel
             // 
-            this.btnSearchCancel.AutoSize = true;
+            this.btnSearchCancel.AutoSize = false;
             this.btnSearchCancel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.btnSearchCancel.BackColor = System.Drawing.Color.Transparent;
             this.btnSearchCancel.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;

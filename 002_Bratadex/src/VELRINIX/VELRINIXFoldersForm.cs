@@ -71,7 +71,8 @@ namespace VELRINIX
 			Module1.set(ref p->m_sNickname, CInterfaceAccount.Value(f, "nickname"));
 			Module1.set(ref p->m_sLoginId, CInterfaceAccount.Value(f, "login_id"));
 			string s = CInterfaceAccount.Value(f, "file_type");
-			p->m_chFileType = s.Length > 0 ? s[0] : '\0';
+			p->m_chFileType = '1';
+			p->m_chKind = s.Length > 0 ? s[0] : '\0';
 			s = CInterfaceAccount.Value(f, "storage_folder");
 			p->m_chStorageFolder = s.Length > 0 ? s[0] : '\0';
 			p->m_bSecuritySpace = "3" == CInterfaceAccount.Value(f, "storage_folder");

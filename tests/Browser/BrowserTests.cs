@@ -142,6 +142,61 @@ namespace Tests.Browser
                 Assert.Equal("u01", form.lvFileList.Items.Cast<ListViewItem>().Single().Text);
             }
         }
+
+        [Fact]
+        public unsafe void AFailedListingLeavesThePreviousListUsable()
+        {
+            string shown = NewFolder(MyFolder(), "shown");
+            string gone = NewFolder(shown, "gone");
+            var c = (ConnectSettings*)Module1.@new((uint)sizeof(ConnectSettings));
+            fixed (char* s = m_server.SessionId) Module1._setjsessionid(c, s);
+            using (var form = new VELRINIXFolderListForm())
+            using (var timer = new Timer { Interval = 50 })
+            {
+                // the message box that shows the code is answered
+                timer.Tick += (o, e) =>
+                {
+                    foreach (Form f in Application.OpenForms)
+                        if (f.GetType().Name == "MessageBoxForm" && f.Visible) { f.DialogResult = DialogResult.OK; break; }
+                };
+                timer.Start();
+                form.setConnectSettings(c);
+                foreach (string id in new[] { shown, gone })
+                {
+                    // the second folder is deleted meanwhile: its listing fails
+                    if (id == gone) Assert.Equal(0, Code(Op(gone, "delete")));
+                    fixed (char* p = id) form.gotoFileId(p, true);
+                    for (int i = 0; i < 200 && form.bwFileList.IsBusy; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                }
+                Assert.True(form.lvFileList.Enabled && form.trvOnlineStorage.Enabled);
+                Assert.Equal("gone", form.lvFileList.Items.Cast<ListViewItem>().Single().Text);
+                Assert.Equal(shown, new string(form.m_p_cFileListFileData->fileId));
+            }
+        }
+
+        [Fact]
+        public unsafe void TheFirstClickOnManualBackupListsIt()
+        {
+            string manual = List(null).Folders.Folder.Single(f => f.FileType == "3").FileId;
+            var p = Module1.idf(Module1.@new((uint)sizeof(FileData)));
+            Module1.set(ref p->fileId, manual);
+            Module1.set(ref p->m_sAccountId, "user1");
+            p->m_bSecuritySpace = true;
+            var c = (ConnectSettings*)Module1.@new((uint)sizeof(ConnectSettings));
+            fixed (char* s = m_server.SessionId) Module1._setjsessionid(c, s);
+            using (var form = new VELRINIXFolderListForm())
+            {
+                form.setConnectSettings(c);
+                form.setManualbackupfolderData(p);
+                form.dispSecuritySpaceFolderList(form.trvSecuritySpace, 0, false);
+                var node = form.trvSecuritySpace.Nodes[0].Nodes[0];
+                // the click selects the node, not yet loaded, and starts its load
+                form.trvSecuritySpace.SelectedNode = node;
+                form.trvSecuritySpace_NodeMouseClick(form.trvSecuritySpace, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
+                for (int i = 0; i < 100 && null == form.m_p_cFileListFileData->fileId; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                Assert.Equal(manual, new string(form.m_p_cFileListFileData->fileId));
+            }
+        }
     }
 
     /// <summary>The rules the folder list's trees and paging rest on.</summary>

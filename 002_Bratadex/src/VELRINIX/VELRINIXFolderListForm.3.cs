@@ -703,6 +703,14 @@ namespace VELRINIX
 				//==========================
 				if( null != e.Error )
 				{
+					// 取得中レイヤーを隠し、ツリーの選択を表示中のフォルダに戻す（一覧・パンくずは取得前のまま）
+					hideRetrieving(trvOnlineStorage, trvSecuritySpace, lvFileList, txtSearch, pnlSearch, scHeader, slcBody, slcFooter, pnlRetrieving) ;
+					string	shownPath = VELRINIXCommon.convertFilePathToClientPath( m_p_cFileListFileData, m_p_cLoginData, m_p_cAutobackupfolderList, m_p_cManualbackupfolderList )[0] ;
+					m_bOnlineStorageTreeNoProcessing = m_bSecuritySpaceTreeNoProcessing = true ;
+					trvOnlineStorage.SelectedNode = VELRINIXTreeView.findNode( trvOnlineStorage.Nodes, shownPath ) ;
+					trvSecuritySpace.SelectedNode = VELRINIXTreeView.findNode( trvSecuritySpace.Nodes, shownPath ) ;
+					m_bOnlineStorageTreeNoProcessing = m_bSecuritySpaceTreeNoProcessing = false ;
+
 					// エラー表示
 					int	errCode = Convert.ToInt32( e.Error.Message ) ;
 					if( 9006 != errCode || 1 != *(byte*)m_p_bForceLogout )

@@ -259,6 +259,11 @@ namespace VELRINIX
                 target.Expand();
             }
             m_bSecuritySpaceTreeNoProcessing = false;
+            // 取得を待っていた選択中のノードは、選び直したときと同じく中を一覧する
+            if (target == treeView.SelectedNode)
+            {
+                trvSecuritySpace_AfterSelect(treeView, new TreeViewEventArgs(target));
+            }
         }
         #endregion
 

@@ -122,17 +122,17 @@ namespace Tests.Backup
             return m;
         }
 
-        // The sources srcA (a1.txt) and srcB (b1.txt) in place of the fixture's: the first added as after
-        // the destination is created, the second as from the settings window. Their backup IDs.
-        private string[] AddSources()
+        // The sources srcA (a1.txt) and srcB (b1.txt) (or those named) in place of the fixture's: the first
+        // added as after the destination is created, the second as from the settings window. Their backup IDs.
+        private string[] AddSources(params string[] asNames)
         {
             Module1.jyh(m_pSettings);
             var ids = new List<string>();
-            foreach (string sName in new[] { "srcA", "srcB" })
+            foreach (string sName in 0 < asNames.Length ? asNames : new[] { "srcA", "srcB" })
             {
                 string dir = Path.Combine(m_sPcDir, sName);
                 Directory.CreateDirectory(dir);
-                File.WriteAllText(Path.Combine(dir, sName.Replace("src", "").ToLower() + "1.txt"), sName);
+                File.WriteAllText(Path.Combine(dir, Path.GetFileName(sName).Replace("src", "").ToLower() + "1.txt"), sName);
                 var form = new VELRINIXFromFolderInputForm();
                 form.setBackupSettings(m_pSettings);
                 form.setConnectSettings(m_pConnect);
@@ -312,6 +312,38 @@ namespace Tests.Backup
         {
             foreach (string id in AddSources()) Run(null, id);
             Assert.Equal(new[] { "srcA", "srcA/a1.txt", "srcB", "srcB/b1.txt" }, ServerTree().Select(x => x.Item1).OrderBy(x => x).ToArray());
+        }
+
+        [Fact]
+        public void TwoSourcesOfTheSameNameBackUpIntoFoldersOfTheirOwn()
+        {
+            foreach (string id in AddSources("srcA", "b/srcA")) Run(null, id);
+            Assert.Equal(new[] { "srcA", "srcA (2)", "srcA (2)/a1.txt", "srcA/a1.txt" }, ServerTree().Select(x => x.Item1).OrderBy(x => x, StringComparer.Ordinal).ToArray());
+        }
+
+        [Fact]
+        public void ARunThatEndsWhileTheHistoryIsOpenStaysDone()
+        {
+            // a run long enough (64 MB more) for the history to show it running
+            using (FileStream big = File.Create(Path.Combine(m_sPcDir, "big.bin"))) big.SetLength(64 << 20);
+            VELRINIXBackupManagement management = Management();
+            var done = new ManualResetEvent(false);
+            management.execBackup(History(), '2', delegate { done.Set(); });
+            Assert.True(Wait(() => '0' == Module1.HistoryData__getStatus(History())));
+            var history = new VELRINIXBackupStateForm();
+            history.setLoginData(m_pLogin);
+            history.setConnectSettings(m_pConnect);
+            history.setBackupSettings(m_pSettings);
+            history.setBackupHistoryList(m_pHistoryList);
+            history.setRestoreHistoryList((HistoryList*)Module1.@new((uint)sizeof(HistoryList)));
+            history.setForceLogout(m_pForceLogout);
+            history.setBackupManagement(management);
+            history.showSelf();
+            Assert.True(Wait(done));
+            DateTime end = DateTime.Now.AddSeconds(3);
+            Wait(() => DateTime.Now > end);
+            Assert.Equal('1', Module1.HistoryData__getStatus(History()));
+            history.Dispose();
         }
     }
 }

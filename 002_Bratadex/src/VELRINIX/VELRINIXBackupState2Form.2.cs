@@ -209,7 +209,9 @@ namespace VELRINIX
 
         /// <summary>
         /// The end of a run: the history entry gets its state ('1' done, '2' interrupted; result '9'
-        /// on an error) and the file count, the run's detail and the history list are saved.
+        /// on an error), the file count and, when done, a message (its end time: the open history
+        /// reads a stopped run without one as interrupted); the run's detail and the history list
+        /// are saved.
         /// </summary>
         private unsafe void bwAutobackupEnd_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -225,6 +227,7 @@ namespace VELRINIX
             this.m_p_cHistoryData->m_iCount = this.m_oBackupManager.GetTotalCount();
             this.m_p_cHistoryData->m_llSize = this.m_llFileSize;
             this.m_p_cHistoryData->m_llEndTime = Module1._time64(null);
+            Module1.set(ref this.m_p_cHistoryData->m_sMessage, bInterrupted ? "" : VELRINIXBackupStateForm.dateText(this.m_p_cHistoryData->m_llEndTime, "yyyy/MM/dd HH:mm:ss"));
             this.m_p_cHistoryData->m_chSelectFileList = '1';
             fixed (char* pa_chId = this.m_p_sClientAutobackupId)
             {

@@ -47,8 +47,8 @@ namespace VELRINIX
                 lblEnd.Location = new Point(71, y + 4);
                 lblEnd.Size = new Size(70, 16);
                 lblEnd.Text = dateText(p->m_llEndTime, "MM/dd HH:mm");
-                Label lblFrom = new Label();
-                lblFrom.AutoEllipsis = true;
+                VELRINIXLabel lblFrom = new VELRINIXLabel();
+                lblFrom.MouseEnter += new EventHandler(this.ToolTipMouseOver);
                 lblFrom.Location = new Point(142, y + 4);
                 lblFrom.Size = new Size(230, 16);
                 lblFrom.Text = Module1.str(Module1.HistoryData_getFromPath(p)) ?? "";

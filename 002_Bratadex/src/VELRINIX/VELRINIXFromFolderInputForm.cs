@@ -127,17 +127,23 @@ namespace VELRINIX
 
 		/// <summary>
 		/// Creates the folder of its own that a PC folder backs up into, under the destination and
-		/// named as the PC folder. 0 or the error code.
+		/// named as the PC folder; when that name is taken (1135), as "name (2)", "name (3)", ...
+		/// 0 or the error code.
 		/// </summary>
 		internal static int createToFolder(string sToFolderId, string sFromPath, ConnectSettings* p_cConnectSettings, out string sFolderId)
 		{
 			sFolderId = null;
-			Bratadex.Http.VELRINIX.CInterfaceCreateFolder cCreate = new Bratadex.Http.VELRINIX.CInterfaceCreateFolder();
-			cCreate.FileId = sToFolderId;
-			cCreate.SessionId = Module1.str(Module1.getjsessionid(p_cConnectSettings));
-			cCreate.FolderName = new DirectoryInfo(sFromPath).Name;
-			Bratadex.Http.CRequestResult rr = cCreate.SyncRequest();
-			int rc = AAutoBackupUploader.ResultCode(rr);
+			Bratadex.Http.CRequestResult rr = null;
+			int rc = 1135;
+			for (int i = 1; 1135 == rc; i++)
+			{
+				Bratadex.Http.VELRINIX.CInterfaceCreateFolder cCreate = new Bratadex.Http.VELRINIX.CInterfaceCreateFolder();
+				cCreate.FileId = sToFolderId;
+				cCreate.SessionId = Module1.str(Module1.getjsessionid(p_cConnectSettings));
+				cCreate.FolderName = new DirectoryInfo(sFromPath).Name + (1 == i ? "" : " (" + i + ")");
+				rr = cCreate.SyncRequest();
+				rc = AAutoBackupUploader.ResultCode(rr);
+			}
 			if (0 == rc)
 				sFolderId = ((Bratadex.Http.ResponseData.CCreateFolder)rr.XmlData).FileId;
 			return rc;

@@ -34,13 +34,13 @@ namespace VELRINIX
                 lblEnd.Location = new Point(79, y + 4);
                 lblEnd.Size = new Size(78, 16);
                 lblEnd.Text = VELRINIXBackupStateForm.dateText(p->m_llEndTime, "MM/dd HH:mm");
-                Label lblFrom = new Label();
-                lblFrom.AutoEllipsis = true;
+                VELRINIXLabel lblFrom = new VELRINIXLabel();
+                lblFrom.MouseEnter += new EventHandler(this.ToolTipMouseOver);
                 lblFrom.Location = new Point(158, y + 4);
                 lblFrom.Size = new Size(194, 16);
                 lblFrom.Text = Module1.str(p->m_sFilePath) ?? "";
-                Label lblTo = new Label();
-                lblTo.AutoEllipsis = true;
+                VELRINIXLabel lblTo = new VELRINIXLabel();
+                lblTo.MouseEnter += new EventHandler(this.ToolTipMouseOver);
                 lblTo.Location = new Point(353, y + 4);
                 lblTo.Size = new Size(194, 16);
                 lblTo.Text = Module1.str(Module1.HistoryData_getFromPath(p)) ?? "";

@@ -163,8 +163,9 @@ namespace Tests.MyNumber
                 .Invoke(frm.Controls.Find(strName, true)[0].Controls["btnMenu"], new object[] { EventArgs.Empty });
         }
 
-        // The employee list's CSV export of all employees (FBSPROP0240), closed with its close button.
-        private static void ExportAndClose(Form frmList)
+        // The employee list's CSV export (FBSPROP0240) of a target (all by default), closed with
+        // its close button after onShown has looked at it.
+        private static void ExportAndClose(Form frmList, CommandTarget enumTarget = CommandTarget.All, Action<VELRINIX.FBSPROP0240> onShown = null)
         {
             bool bShown = false;
             using (var timer = new Timer { Interval = 50 })
@@ -175,11 +176,12 @@ namespace Tests.MyNumber
                     if (frmExport != null)
                     {
                         bShown = true;
+                        onShown?.Invoke(frmExport);
                         Click(frmExport, "btnClose");
                     }
                 };
                 timer.Start();
-                ((VELRINIX.FBSPROP0050_MenuButton)frmList.Controls.Find("mbSaveCsv", true)[0]).MenuItems[0].PerformClick();
+                ((VELRINIX.FBSPROP0050_MenuButton)frmList.Controls.Find("mbSaveCsv", true)[0]).MenuItems[(int)enumTarget].PerformClick();
                 Pump(() => bShown && !Application.OpenForms.OfType<VELRINIX.FBSPROP0240>().Any(f => f.Visible));
             }
         }
@@ -196,18 +198,68 @@ namespace Tests.MyNumber
             frmList.Dispose();
         }
 
+        // Issue 28, 1: the CSV export of the ticked employees holds those employees only.
+        [Fact]
+        public void CsvExportOfTheTickedEmployeesHoldsOnlyThem()
+        {
+            foreach (string strNumber in new[] { "T1", "T2", "T3" })
+            {
+                new CInterfaceMyNumberCreateEmployee { SessionId = m_server.SessionId, ControlType = 0, ControlNumber = strNumber, LastName = "Kato", FirstName = strNumber }.SyncRequest();
+            }
+            var frmList = new VELRINIX.FBSPROP0050();
+            frmList.Show1(m_server.SessionId, null, null);
+            Func<Control, IEnumerable<Control>> all = null;
+            all = c => c.Controls.Cast<Control>().SelectMany(x => all(x).Prepend(x));
+            Pump(() => all(frmList).OfType<Bratadex.CGridCellCheckBox>().Count() >= 3);
+            foreach (var cell in all(frmList).OfType<Bratadex.CGridCellCheckBox>().Take(2))
+            {
+                cell.CheckBox.Checked = true;
+            }
+            List<CInterfaceDataMyNumberEmployeeCsvUser> lstUser = null;
+            ExportAndClose(frmList, CommandTarget.Checked, frmExport => lstUser = (List<CInterfaceDataMyNumberEmployeeCsvUser>)typeof(VELRINIX.FBSPROP0240)
+                .GetMethod("GetUserList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(frmExport, null));
+            frmList.Dispose();
+
+            string strFile = Path.GetTempFileName();
+            new CInterfaceMyNumberEmployeeCsvDownload { SessionId = m_server.SessionId, OutputType = 0, User = lstUser, FilePath = strFile }.SyncRequest();
+            Assert.Equal(2, File.ReadAllLines(strFile).Length);
+            File.Delete(strFile);
+        }
+
+        // Issue 28, 2: the permission screen (FBSPROP0010) stays closed once closed, and the menu
+        // opens it again.
+        [Fact]
+        public void PermissionScreenStaysClosed()
+        {
+            using (var frmFolderList = FolderList())
+            {
+                Assert.Equal(0, frmFolderList.openFormA(45));
+                frmFolderList.m_p_cProp0010.Close();
+                Assert.Null(frmFolderList.m_p_cProp0010);
+                Assert.Equal(0, frmFolderList.openFormA(45));
+                Assert.True(frmFolderList.m_p_cProp0010.Visible);
+            }
+        }
+
+        // The folder list on this session, as the MyNumber menu handlers leave it.
+        private unsafe VELRINIX.VELRINIXFolderListForm FolderList()
+        {
+            var frmFolderList = new VELRINIX.VELRINIXFolderListForm();
+            ConnectSettings* pSettings = (ConnectSettings*)Module1.@new((uint)sizeof(ConnectSettings));
+            fixed (char* pSessionId = m_server.SessionId) Module1._setjsessionid(pSettings, pSessionId);
+            frmFolderList.m_p_cConnectSettings = pSettings;
+            frmFolderList.m_p_cLoginData = Module1._ctor0LoginData((LoginData*)Module1.@new((uint)sizeof(LoginData)));
+            return frmFolderList;
+        }
+
         // Issue 22, 2: the folder list opens the MyNumber menu again after the menu was left for
         // the employee list and its CSV export.
         [Fact]
-        public unsafe void MenuOpensAgainAfterTheCsvExport()
+        public void MenuOpensAgainAfterTheCsvExport()
         {
             new CInterfaceMyNumberCreateEmployee { SessionId = m_server.SessionId, ControlType = 0, ControlNumber = "M1", LastName = "Ono", FirstName = "Aoi" }.SyncRequest();
-            using (var frmFolderList = new VELRINIX.VELRINIXFolderListForm())
+            using (var frmFolderList = FolderList())
             {
-                ConnectSettings* pSettings = (ConnectSettings*)Module1.@new((uint)sizeof(ConnectSettings));
-                fixed (char* pSessionId = m_server.SessionId) Module1._setjsessionid(pSettings, pSessionId);
-                frmFolderList.m_p_cConnectSettings = pSettings;
-                frmFolderList.m_p_cLoginData = Module1._ctor0LoginData((LoginData*)Module1.@new((uint)sizeof(LoginData)));
                 Assert.Equal(0, frmFolderList.openFormA(49));
                 Control btnOpen0050 = frmFolderList.m_p_cProp0030.Controls.Find("btnOpen0050", true)[0];
                 Pump(() => btnOpen0050.Enabled);

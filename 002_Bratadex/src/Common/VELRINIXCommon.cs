@@ -27,7 +27,7 @@ namespace VELRINIX
         /// <summary>
         /// <para>画面ID</para>
         /// </summary>
-        public enum ScreenID { SCREEN_ID_PROP0045 }
+        public enum ScreenID { SCREEN_ID_PROP0045 = 45 }
 
         /// <summary>
         /// <para>メッセージボックスを表示する (タイトルはダイアログタイトル)</para>

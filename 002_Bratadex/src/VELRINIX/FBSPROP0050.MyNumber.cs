@@ -76,6 +76,7 @@ namespace VELRINIX
 				foreach (CMyNumberEmployee xmlEmployee in xml.Employees.Employee)
 				{
 					CEmployee employee = new CEmployee(xmlEmployee);
+					employee.Checked = this.GetSelection(employee);
 					if (this.m_enumCommandTarget == CommandTarget.Checked && !this.GetSelection(employee))
 					{
 						continue;
@@ -86,7 +87,10 @@ namespace VELRINIX
 
 			if (this.m_nCommandButton == 0)
 			{
-				new FBSPROP0240().ShowDialog1(this.m_strSessionId, this.m_strTerminalAuthId, this.m_enumCommandTarget, lstEmployee, this);
+				using (FBSPROP0240 frmExport = new FBSPROP0240())
+				{
+					frmExport.ShowDialog1(this.m_strSessionId, this.m_strTerminalAuthId, this.m_enumCommandTarget, lstEmployee, this);
+				}
 			}
 			else
 			{

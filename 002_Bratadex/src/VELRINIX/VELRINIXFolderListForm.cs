@@ -350,9 +350,9 @@ namespace VELRINIX
 
                 // Reads the values captured before Dispose, because m_p_cProp0010 is already null
                 // here. A follow-up screen opens only when the dialog asked to close its parent
-                // but the open form ID equalled ScreenID.SCREEN_ID_PROP0045; when that ID is
-                // nonzero, closeSelf above has already run and returned, so this branch is reached
-                // only when that ID is zero.
+                // but the open form ID equalled ScreenID.SCREEN_ID_PROP0045 (45, this screen's own
+                // form ID); a nonzero ID has already gone to closeSelf above, so a plain close
+                // (ID 0) does not open the screen again.
                 if (blIsProp0030 == parentClose && ((int)VELRINIXCommon.ScreenID.SCREEN_ID_PROP0045) == Form_Id)
                 {
                     this.openMyNumberProp0010Screen();

@@ -25,6 +25,22 @@ namespace Tests.Browser
         private CFileFolderListRoot List(string parent) =>
             (CFileFolderListRoot)new CInterfaceGetFileFolderList { SessionId = m_server.SessionId, ParentFileId = parent }.SyncRequest().XmlData;
 
+        private unsafe ConnectSettings* Connect()
+        {
+            var c = (ConnectSettings*)Module1.@new((uint)sizeof(ConnectSettings));
+            fixed (char* s = m_server.SessionId) Module1._setjsessionid(c, s);
+            return c;
+        }
+
+        private static unsafe FileData* ManualBackup(string id)
+        {
+            var p = Module1.idf(Module1.@new((uint)sizeof(FileData)));
+            Module1.set(ref p->fileId, id);
+            Module1.set(ref p->m_sAccountId, "user1");
+            p->m_bSecuritySpace = true;
+            return p;
+        }
+
         private string MyFolder() => List(null).Folders.Folder.Single(f => f.FileType == "1").FileId;
 
         private string NewFolder(string parent, string name) =>
@@ -94,8 +110,7 @@ namespace Tests.Browser
             Upload(MyFolder(), "report0.txt", new byte[] { 3 });
             var p = Module1.idf(Module1.@new((uint)sizeof(FileData)));
             Module1.set(ref p->fileId, share);
-            var c = (ConnectSettings*)Module1.@new((uint)sizeof(ConnectSettings));
-            fixed (char* s = m_server.SessionId) Module1._setjsessionid(c, s);
+            var c = Connect();
             using (var form = new VELRINIXFolderListForm())
             {
                 form.setConnectSettings(c);
@@ -111,8 +126,7 @@ namespace Tests.Browser
         public unsafe void TheTreesSharedTopSearchesWithItsCancelButtonWhole()
         {
             var sync = Module1.idf(Module1.@new((uint)sizeof(FileData)));
-            var c = (ConnectSettings*)Module1.@new((uint)sizeof(ConnectSettings));
-            fixed (char* s = m_server.SessionId) Module1._setjsessionid(c, s);
+            var c = Connect();
             using (var folders = new VELRINIXFoldersForm())
             {
                 folders.setConnectSettings(c);
@@ -176,12 +190,8 @@ namespace Tests.Browser
         {
             string manual = List(null).Folders.Folder.Single(f => f.FileType == "3").FileId;
             NewFolder(manual, "u01");
-            var p = Module1.idf(Module1.@new((uint)sizeof(FileData)));
-            Module1.set(ref p->fileId, manual);
-            Module1.set(ref p->m_sAccountId, "user1");
-            p->m_bSecuritySpace = true;
-            var c = (ConnectSettings*)Module1.@new((uint)sizeof(ConnectSettings));
-            fixed (char* s = m_server.SessionId) Module1._setjsessionid(c, s);
+            var p = ManualBackup(manual);
+            var c = Connect();
             using (var form = new VELRINIXFolderListForm())
             {
                 form.setConnectSettings(c);
@@ -198,8 +208,7 @@ namespace Tests.Browser
         {
             string shown = NewFolder(MyFolder(), "shown");
             string gone = NewFolder(shown, "gone");
-            var c = (ConnectSettings*)Module1.@new((uint)sizeof(ConnectSettings));
-            fixed (char* s = m_server.SessionId) Module1._setjsessionid(c, s);
+            var c = Connect();
             using (var form = new VELRINIXFolderListForm())
             using (var timer = new Timer { Interval = 50 })
             {
@@ -228,12 +237,8 @@ namespace Tests.Browser
         public unsafe void TheFirstClickOnManualBackupListsIt()
         {
             string manual = List(null).Folders.Folder.Single(f => f.FileType == "3").FileId;
-            var p = Module1.idf(Module1.@new((uint)sizeof(FileData)));
-            Module1.set(ref p->fileId, manual);
-            Module1.set(ref p->m_sAccountId, "user1");
-            p->m_bSecuritySpace = true;
-            var c = (ConnectSettings*)Module1.@new((uint)sizeof(ConnectSettings));
-            fixed (char* s = m_server.SessionId) Module1._setjsessionid(c, s);
+            var p = ManualBackup(manual);
+            var c = Connect();
             using (var form = new VELRINIXFolderListForm())
             {
                 form.setConnectSettings(c);

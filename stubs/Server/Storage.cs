@@ -182,7 +182,7 @@ namespace VelrinixServer
                 var p = Store.Find(parent, a, security ? new[] { "backup" } : Online.Concat(new[] { "backup" }).ToArray());
                 if (!p.Folder) throw Missing("folder " + parent);
                 items = Store.Children(p.Id).Where(n => Store.Visible(n, a)).ToList();
-                if (p.Area == "sync" && p.Parent == 0) items = items.Union(Store.D.Nodes.Where(n => n.Sync != null && n.Sync.Members.Contains(a.Id))).ToList();
+                items = items.Union(Store.SharedUnder(p, a)).ToList();
             }
             var r = Response(SortPage(q, Filter(q, items)));
             if (!security) r.AddFirst(X("parent_view_only", 0));
@@ -198,10 +198,8 @@ namespace VelrinixServer
             IEnumerable<Node> scope;
             if (!string.IsNullOrEmpty(id))
             {
-                // under a sync root (as in its list): the shared folders the account is a member of
                 var folder = Store.Find(id, a, "my", "group", "sync", "backup");
-                var shared = folder.Area == "sync" && folder.Parent == 0 ? Store.D.Nodes.Where(n => n.Sync != null && n.Sync.Members.Contains(a.Id)).SelectMany(Store.Subtree) : new Node[0];
-                scope = Store.Subtree(folder).Skip(1).Union(shared).Where(n => Store.Visible(n, a));
+                scope = Store.Subtree(folder).Skip(1).Union(Store.SharedUnder(folder, a).SelectMany(Store.Subtree)).Where(n => Store.Visible(n, a));
             }
             else
             {

@@ -207,6 +207,10 @@ namespace VelrinixServer
             n.Owner == a.Id || n.Area == "group" || (n.Area == "backup" && a.Admin) ||
             (n.Area == "sync" && Chain(n).Any(x => x.Sync != null && x.Sync.Members.Contains(a.Id)));
 
+        /// <summary>Under a sync root (in its list and its search): the shared folders the account is a member of.</summary>
+        public static IEnumerable<Node> SharedUnder(Node n, Account a) =>
+            n.Area == "sync" && n.Parent == 0 ? D.Nodes.Where(x => x.Sync != null && x.Sync.Members.Contains(a.Id)) : Enumerable.Empty<Node>();
+
         /// <summary>The node by id if the account may see it and it is in one of the areas; 1106 otherwise.</summary>
         public static Node Find(string id, Account a, params string[] areas)
         {

@@ -124,12 +124,8 @@ namespace Tests.Start
         [Fact]
         public void CloseIdsOfTheLoginScreensOpenTheScreensTheyName()
         {
-            string sDomain = CInterface.DomainIpv4;
-            var app = new VELRINIXApp();
-            try
+            WithApp(app =>
             {
-                // the screens' workers (the image code) call the test's server
-                CInterface.DomainIpv4 = CInterface.DomainIpv6 = sDomain;
                 app.openFormAfterLogin(true, 14);
                 Assert.NotNull(app.m_p_cImageAuthLoginForm);
                 app.openFormAfterLogin(true, 16);
@@ -142,6 +138,18 @@ namespace Tests.Start
                 app.openFormAfterLogin(true, 5);
                 Assert.NotNull(app.m_p_cLoginForm);
                 Assert.Null(app.m_p_cTermOfService);
+            });
+        }
+
+        // An App whose screens' workers (the image code) call the test's server (the App's start sets its own address), ended after the body.
+        static void WithApp(Action<VELRINIXApp> body)
+        {
+            string sDomain = CInterface.DomainIpv4;
+            var app = new VELRINIXApp();
+            try
+            {
+                CInterface.DomainIpv4 = CInterface.DomainIpv6 = sDomain;
+                body(app);
             }
             finally { app.exitApplication(); }
         }
@@ -172,28 +180,21 @@ namespace Tests.Start
         [Fact]
         public void CancelOnTheKeyWindowLeavesTheLoginWindowWaitingLoggedOut()
         {
-            string sDomain = CInterface.DomainIpv4;
-            var app = new VELRINIXApp();
-            try
+            WithApp(app =>
             {
-                CInterface.DomainIpv4 = CInterface.DomainIpv6 = sDomain;
                 LogInThrough(app, "alice", "pw1", 16);
                 var btnCancel = (System.Windows.Forms.Button)typeof(VELRINIXTerminalAuthKeyInputForm).GetField("btnCancel",
                     System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(app.m_p_cTerminalAuthKeyInputScreen);
                 btnCancel.PerformClick();
                 AssertLoggedOutAtLogin(app, "alice");
-            }
-            finally { app.exitApplication(); }
+            });
         }
 
         [Fact]
         public void ClosingTheTermsMailOrKeyWindowByItsBoxLogsOutToTheLoginWindow()
         {
-            string sDomain = CInterface.DomainIpv4;
-            var app = new VELRINIXApp();
-            try
+            WithApp(app =>
             {
-                CInterface.DomainIpv4 = CInterface.DomainIpv6 = sDomain;
                 // the terms, not agreed: no mail window
                 LogInThrough(app, "carol", "pw3", 37);
                 app.m_p_cTermOfService.Close();
@@ -208,18 +209,14 @@ namespace Tests.Start
                 LogInThrough(app, "alice", "pw1", 16);
                 app.m_p_cTerminalAuthKeyInputScreen.Close();
                 AssertLoggedOutAtLogin(app, "alice");
-            }
-            finally { app.exitApplication(); }
+            });
         }
 
         [Fact]
         public void AfterTheTermsAndMailAddressAFreshPcGoesToTheKeyWindow()
         {
-            string sDomain = CInterface.DomainIpv4;
-            var app = new VELRINIXApp();
-            try
+            WithApp(app =>
             {
-                CInterface.DomainIpv4 = CInterface.DomainIpv6 = sDomain;
                 var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
                 LogInThrough(app, "carol", "pw3", 37);
                 ((System.Windows.Forms.CheckBox)typeof(VELRINIXTermOfService).GetField("chkAgree", flags).GetValue(app.m_p_cTermOfService)).Checked = true;
@@ -232,8 +229,7 @@ namespace Tests.Start
                 for (int i = 0; i < 100 && app.m_p_cLoginMailAddressForm != null; i++) { System.Windows.Forms.Application.DoEvents(); System.Threading.Thread.Sleep(50); }
                 Assert.NotNull(app.m_p_cTerminalAuthKeyInputScreen);
                 Assert.Null(app.m_p_cFoldersForm);
-            }
-            finally { app.exitApplication(); }
+            });
         }
     }
 }

@@ -373,8 +373,8 @@ namespace VelrinixServer
                 if (missing.e != null) throw new Fail(409, 146, "no individual number", Response(X("control_number", missing.e.ControlNumber)));
                 var job = new CsvJob { Id = Store.NewId(), Owner = q.A.Id, Created = Store.Now(), Status = "0", Users = string.Join(";", q.All("user[]")) };
                 Store.D.CsvJobs.Add(job);
-                var warn = users.SelectMany(u => new[] { "last_name_kana", "first_name_kana", "birthday" }.Where(c => string.IsNullOrEmpty(CsvValue(u.p, u.e, c)))
-                    .Select(c => X("warning", X("control_number", u.e.ControlNumber), X("item_name", c), X("family_num", u.p == u.e ? "" : (u.e.Families.IndexOf(u.p) + 1).ToString()))));
+                var warn = users.SelectMany(u => new[] { ("1", u.p.LastName + " " + u.p.FirstName, 17), ("2", u.p.LastNameKana + " " + u.p.FirstNameKana, 17), ("3", (u.p as Employee)?.Address ?? "", 41) }.Where(w => w.Item2.Length > w.Item3)
+                    .Select(w => X("warning", X("control_number", u.e.ControlNumber), X("item_name", w.Item1), X("family_num", u.p == u.e ? "" : (u.e.Families.IndexOf(u.p) + 1).ToString()))));
                 return Response(X("request_id", job.Id), XList("warnings", warn));
             }
             var j = Store.D.CsvJobs.FirstOrDefault(x => x.Id == q.P("request_id") && x.Owner == q.A.Id && x.Status == "0") ?? throw Missing("request_id");
@@ -400,7 +400,8 @@ namespace VelrinixServer
         /// 2 sole proprietor), control number, department, last name, first name, last name kana, first name
         /// kana, individual number, mail, address, birthday (yyyy/M/d), then up to 10 family members of six
         /// fields each (names, kana, number, birthday). A row whose control number exists updates that
-        /// employee. Rows with errors are left out and listed: error_kind is the field (0 kind, 1 control
+        /// employee. A file with an error row registers nothing (the state saved before the call is read
+        /// again) and its errors are listed: error_kind is the field (0 kind, 1 control
         /// number, 2/3 names, 4/5 kana, 6 number, 7 mail, 8 address, 9 birthday, 10 department, 11 the
         /// file's layout, 12 the row count), error_status the fault (0 empty, 1 not a number, 3 too long,
         /// 7 not digits, 8 wrong check digit, 10 mail used twice, 11 no date, 13 layout, 15 over 5000 rows).</summary>
@@ -449,6 +450,7 @@ namespace VelrinixServer
                     Fill(e.Families[f - 1], v[o], v[o + 1], v[o + 2], v[o + 3], v[o + 4], v[o + 5]);
                 }
             }
+            if (errors.Count > 0) Store.Open(Store.Dir);
             return Response(XList("errors", errors));
         }
 

@@ -110,6 +110,48 @@ namespace Tests.MyNumber
             File.Delete(strFile);
         }
 
+        private int Employees(string strPrefix) => ((CMyNumberEmployeeListRoot)new CInterfaceMyNumberGetEmployeeList { SessionId = m_server.SessionId }.SyncRequest().XmlData)
+            .Employees.Employee.Count(x => x.ControlNumber.StartsWith(strPrefix));
+
+        // Issue 34, 1: a file whose row 10 has a wrong check digit registers none of its rows (the
+        // import screen shows it refused whole); the file without that fault registers all ten.
+        [Fact]
+        public void CsvImportWithAnErrorRowRegistersNothing()
+        {
+            string strFile = Path.GetTempFileName();
+            var lstRow = Enumerable.Range(1, 10).Select(i => $"1,I{i},,Sato,Ken{i},,,,,,").ToList();
+            File.WriteAllLines(strFile, lstRow.Take(9).Append("1,I10,,Sato,Ken10,,,123456789010,,,"));
+            var rr = new CInterfaceMyNumberEmployeeCsvImport { SessionId = m_server.SessionId, FilePath = strFile }.SyncRequest();
+            Assert.Equal(10, ((CMyNumberEmployeeCsvImportRoot)rr.XmlData).Errors.Error.Single().ErrorLine);
+            Assert.Equal(0, Employees("I"));
+
+            File.WriteAllLines(strFile, lstRow);
+            new CInterfaceMyNumberEmployeeCsvImport { SessionId = m_server.SessionId, FilePath = strFile }.SyncRequest();
+            Assert.Equal(10, Employees("I"));
+            File.Delete(strFile);
+        }
+
+        // Issue 34, 2: the 達人 export's first request (FBSPROP0240) warns of the items the screen
+        // names: a name longer than 17, a kana longer than 17, an address longer than 41.
+        [Fact]
+        public void TatsuzinExportWarnsOfTheItemsTheScreenNames()
+        {
+            string strFile = Path.GetTempFileName();
+            File.WriteAllText(strFile, $"1,W1,,長谷川,{new string('あ', 16)},ハセガワ,タロウ,123456789018,,{new string('町', 42)},,佐藤,花子,サトウ,{new string('ハ', 16)},234567890121,\r\n");
+            new CInterfaceMyNumberEmployeeCsvImport { SessionId = m_server.SessionId, FilePath = strFile }.SyncRequest();
+            File.Delete(strFile);
+            var list = (CMyNumberEmployeeListRoot)new CInterfaceMyNumberGetEmployeeList { SessionId = m_server.SessionId }.SyncRequest().XmlData;
+            var lstUser = list.Employees.Employee.Where(x => x.ControlNumber == "W1")
+                .Select(x => new CInterfaceDataMyNumberEmployeeCsvUser { Id = x.ControlKind == 0 ? x.EmployeeId : x.FamilyId, IdType = x.ControlKind == 0 ? 1 : 2 }).ToList();
+            var rr = new CInterfaceMyNumberEmployeeCsvDownloadTatsuzin { SessionId = m_server.SessionId, User = lstUser, ExportWarning = 1 }.SyncRequest();
+            var compose = typeof(VELRINIX.FBSPROP0240).GetMethod("ComposeWarningMessage", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            using (var frmExport = new VELRINIX.FBSPROP0240())
+            {
+                Assert.Equal(new[] { "MIPCP215 (氏名, 17, W1)", "MIPCP215 (住所, 41, W1)", "MIPCP215 (家族情報1の氏名カナ, 17, W1)" },
+                    ((CMyNumberEmployeeCsvExportRoot)rr.XmlData).Warnings.Warning.Select(w => (string)compose.Invoke(frmExport, new object[] { w })));
+            }
+        }
+
         // Job 4: a send-back (authentication 0) without a reason is refused before it is sent; with
         // one the target is sent back (status 2).
         [Fact]

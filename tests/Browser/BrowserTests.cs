@@ -123,6 +123,35 @@ namespace Tests.Browser
         }
 
         [Fact]
+        public unsafe void ASortAfterACancelledSearchListsWhatIsShown()
+        {
+            string share = NewFolder(List(null).Folders.Folder.Single(f => f.FileType == "d").FileId, "ShareC");
+            Upload(share, "report1.txt", new byte[] { 1 });
+            Upload(share, "memo.txt", new byte[] { 2 });
+            var p = Module1.idf(Module1.@new((uint)sizeof(FileData)));
+            Module1.set(ref p->fileId, share);
+            using (var form = new VELRINIXFolderListForm())
+            {
+                form.setConnectSettings(Connect());
+                form.m_p_cFileListFileData = p;
+                Func<string, bool, string[]> run = (word, cancel) =>
+                {
+                    if (null != word) { form.txtSearch.Text = word; form.btnSearch_Click(form.btnSearch, EventArgs.Empty); }
+                    else form.lvFileList_ColumnClick(form.lvFileList, new ColumnClickEventArgs(5));
+                    if (cancel) form.btnSearchCancel_Click(form.btnSearchCancel, EventArgs.Empty);
+                    for (int i = 0; i < 100 && form.bwFileList.IsBusy; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                    return form.lvFileList.Items.Cast<ListViewItem>().Select(it => it.Text).ToArray();
+                };
+                Assert.Equal(new[] { "memo.txt", "report1.txt" }, run(null, false));
+                run("report", true);
+                Assert.Equal(new[] { "report1.txt", "memo.txt" }, run(null, false));
+                Assert.Equal(new[] { "report1.txt" }, run("report", false));
+                run("memo", true);
+                Assert.Equal(new[] { "report1.txt" }, run(null, false));
+            }
+        }
+
+        [Fact]
         public unsafe void TheTreesSharedTopSearchesWithItsCancelButtonWhole()
         {
             var sync = Module1.idf(Module1.@new((uint)sizeof(FileData)));

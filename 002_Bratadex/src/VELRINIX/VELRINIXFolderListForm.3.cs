@@ -732,10 +732,13 @@ namespace VELRINIX
 						closeSelf(true, 5) ;		// 強制的に戻る
 					}
 				}
-				// キャンセル（検索の中止）は一覧を取得前のまま見せる
+				// キャンセル（検索の中止）は一覧を取得前のまま見せ、再取得も表示中の一覧（モード・ページ・検索文字列）に戻す
 				else if( e.Cancelled )
 				{
 					hideRetrieving(trvOnlineStorage, trvSecuritySpace, lvFileList, txtSearch, pnlSearch, scHeader, slcBody, slcFooter, pnlRetrieving) ;
+					m_iFileListApiMode = (int)m_aShownFileList[0] ;
+					m_lCurrentPage     = (int)m_aShownFileList[1] ;
+					if( 2 == m_iFileListApiMode ) txtSearch.Text = (string)m_aShownFileList[2] ;
 				}
 
 				// Cleared after every completion, with or without an error, so the next search is

@@ -156,6 +156,7 @@ namespace VELRINIX
         public bool m_bOnlineStorageTreeNoProcessing;
         public bool m_bSecuritySpaceTreeNoProcessing;
         public string m_oLastSelectedTreeFileID;
+        public object[] m_aShownFileList = { 1, 1, "" };  // 表示中の一覧のモード・ページ・検索文字列
         public int lSelectMode;
         public bool bDispMode;
 

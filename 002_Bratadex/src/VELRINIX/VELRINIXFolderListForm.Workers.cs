@@ -291,7 +291,7 @@ namespace VELRINIX
                     e.Cancel = true;
                     return;
                 }
-                object[] state = { 0, pFolder, new IntPtr(p_cList), iAll, arg[2], arg[3], iPage };
+                object[] state = { 0, pFolder, new IntPtr(p_cList), iAll, arg[2], arg[3], iPage, iMode, sKeyword };
                 pFolder = IntPtr.Zero;
                 p_cList = null;
                 ((BackgroundWorker)sender).ReportProgress(0, state);
@@ -332,6 +332,7 @@ namespace VELRINIX
                 else if (2 == iNewDispMode) { lvFileList.View = View.LargeIcon; }
 
                 m_lCurrentPage = (int)state[6];
+                m_aShownFileList = new object[] { state[7], state[6], state[8] };
                 m_lLastPage = Math.Max(1, (iAll + FILE_LIST_LIMIT - 1) / FILE_LIST_LIMIT);
                 txtCurrentPage.Text = m_lCurrentPage.ToString();
                 lblLastPage.Text = m_lLastPage.ToString();

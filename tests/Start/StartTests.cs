@@ -231,5 +231,17 @@ namespace Tests.Start
                 Assert.Null(app.m_p_cFoldersForm);
             });
         }
+
+        [Fact]
+        public void ALoginOnToTheTermsIsKeptAndTheNextStartLogsInByItself()
+        {
+            WithApp(app => LogInThrough(app, "carol", "pw3", 37));
+            // the next start's login window logs in with the kept login: on to the terms again (no mail address yet)
+            WithApp(app =>
+            {
+                for (int i = 0; i < 100 && app.m_p_cTermOfService == null; i++) { System.Windows.Forms.Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                Assert.NotNull(app.m_p_cTermOfService);
+            });
+        }
     }
 }

@@ -111,14 +111,14 @@ namespace VELRINIX
             pLoginData->m_byCanMyNumberHandle = (byte)(CInterfaceAccount.Value(x, "mynumber_auth") == "1" ? '1' : '0');
             pLoginData->m_byOfficeLicense = (byte)(CInterfaceAccount.Value(x, "office_license") == "1" ? '1' : '0');
             pLoginData->m_byConnectUserType = (byte)(pLoginData->Authority == '0' ? '0' : '1');
-            if ('0' == pLoginData->m_chLoginFlag || '0' == pLoginData->Registration)
-            {
-                return 3400;
-            }
             if (!Module1.kbw())
             {
                 LoginSettings.set(pLoginSettings, sLoginId, sPassword);
                 rc = LoginSettings.save(pLoginSettings);
+            }
+            if ('0' == pLoginData->m_chLoginFlag || '0' == pLoginData->Registration)
+            {
+                return 3400;
             }
             return rc;
         }

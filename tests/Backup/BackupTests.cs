@@ -345,5 +345,44 @@ namespace Tests.Backup
             Assert.Equal('1', Module1.HistoryData__getStatus(History()));
             history.Dispose();
         }
+
+        [Fact]
+        public void ARestoreOfTheNewestPointThatEndsWhileTheHistoryIsOpenStaysDone()
+        {
+            // a file big enough (64 MB) for the history to show its restore running
+            using (FileStream big = File.Create(Path.Combine(m_sPcDir, "big.bin"))) big.SetLength(64 << 20);
+            Run();
+            string sTo = Path.Combine(m_sPcDir, "restored");
+            Directory.CreateDirectory(sTo);
+            var restoreList = (HistoryList*)Module1.@new((uint)sizeof(HistoryList));
+            HistoryData h = default(HistoryData);
+            h.m_sClientRestoreId = S("r1");
+            h.m_sClientAutobackupId = S(ServerTree().First(x => x.Item1 == "big.bin").Item2);
+            h.m_sMessage = S("");
+            h.m_sFromPath = S(sTo);
+            h.m_chStatus = '4';
+            HistoryData* p = HistoryList.add(restoreList, &h);
+            var management = new VELRINIXRestoreManagement();
+            management.setLoginData(m_pLogin);
+            management.setConnectSettings(m_pConnect);
+            management.setRestoreHistoryList(restoreList);
+            management.setForceLogout(m_pForceLogout);
+            management.setNotifyIcon(new NotifyIcon());
+            var done = new ManualResetEvent(false);
+            management.execRestore(p, '2', delegate { done.Set(); });
+            Assert.True(Wait(() => '0' == Module1.HistoryData__getStatus(p)));
+            var history = new VELRINIXRestoreStateForm();
+            history.setLoginData(m_pLogin);
+            history.setConnectSettings(m_pConnect);
+            history.setRestoreHistoryList(restoreList);
+            history.setForceLogout(m_pForceLogout);
+            history.setRestoreManagement(management);
+            history.showSelf();
+            Assert.True(Wait(done));
+            DateTime end = DateTime.Now.AddSeconds(3);
+            Wait(() => DateTime.Now > end);
+            Assert.Equal('1', Module1.HistoryData__getStatus(p));
+            history.Dispose();
+        }
     }
 }

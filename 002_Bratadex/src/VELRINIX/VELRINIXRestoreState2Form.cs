@@ -12,7 +12,9 @@ namespace VELRINIX
 	/// of a finished one (mode '4'). The history entry names the backed-up item
 	/// (m_sClientAutobackupId: its file ID, m_sFilePath: its path), the restore point (m_sMessage: its
 	/// save date, empty for the latest) and the PC folder to restore into (m_sFromPath); the run adds
-	/// the count and size of the files it restores (m_iCount, m_llSize).
+	/// the count and size of the files it restores (m_iCount, m_llSize), and a run of the latest that
+	/// ends normally its end time as the message (the open history reads a stopped run without one as
+	/// interrupted).
 	/// </summary>
 	public unsafe class VELRINIXRestoreState2Form : VELRINIXForm
 	{
@@ -249,6 +251,8 @@ namespace VELRINIX
 				Module1.ijt(this.m_p_cHistoryData, '9');
 			this.m_p_cHistoryData->m_chCancelFlg = this.m_bCancellationPending ? '1' : '\0';
 			this.m_p_cHistoryData->m_llEndTime = Module1._time64(null);
+			if (!bInterrupted && '\0' == *Module1.iiw(this.m_p_cHistoryData))
+				Module1.set(ref this.m_p_cHistoryData->m_sMessage, VELRINIXBackupStateForm.dateText(this.m_p_cHistoryData->m_llEndTime, "yyyy/MM/dd HH:mm:ss"));
 			if (null != this.m_p_cRestoreHistoryList)
 				Module1.khd(this.m_p_cRestoreHistoryList, this.m_p_cLoginData->m_sAccountId);
 			this.m_chMode = '0';

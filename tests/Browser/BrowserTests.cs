@@ -32,13 +32,18 @@ namespace Tests.Browser
             return c;
         }
 
-        private static unsafe FileData* ManualBackup(string id)
+        // a folder list holding the manual-backup folder's data, its security tree shown in iSelectMode
+        private unsafe VELRINIXFolderListForm ManualBackupForm(string id, int iSelectMode)
         {
             var p = Module1.idf(Module1.@new((uint)sizeof(FileData)));
             Module1.set(ref p->fileId, id);
             Module1.set(ref p->m_sAccountId, "user1");
             p->m_bSecuritySpace = true;
-            return p;
+            var form = new VELRINIXFolderListForm();
+            form.setConnectSettings(Connect());
+            form.setManualbackupfolderData(p);
+            form.dispSecuritySpaceFolderList(form.trvSecuritySpace, iSelectMode, false);
+            return form;
         }
 
         private string MyFolder() => List(null).Folders.Folder.Single(f => f.FileType == "1").FileId;
@@ -219,13 +224,8 @@ namespace Tests.Browser
         {
             string manual = List(null).Folders.Folder.Single(f => f.FileType == "3").FileId;
             NewFolder(manual, "u01");
-            var p = ManualBackup(manual);
-            var c = Connect();
-            using (var form = new VELRINIXFolderListForm())
+            using (var form = ManualBackupForm(manual, 1))
             {
-                form.setConnectSettings(c);
-                form.setManualbackupfolderData(p);
-                form.dispSecuritySpaceFolderList(form.trvSecuritySpace, 1, false);
                 form.trvSecuritySpace_AfterSelect(form.trvSecuritySpace, new TreeViewEventArgs(form.trvSecuritySpace.Nodes[0].Nodes[0]));
                 for (int i = 0; i < 100 && 0 == form.lvFileList.Items.Count; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
                 Assert.Equal("u01", form.lvFileList.Items.Cast<ListViewItem>().Single().Text);
@@ -266,13 +266,8 @@ namespace Tests.Browser
         public unsafe void TheFirstClickOnManualBackupListsIt()
         {
             string manual = List(null).Folders.Folder.Single(f => f.FileType == "3").FileId;
-            var p = ManualBackup(manual);
-            var c = Connect();
-            using (var form = new VELRINIXFolderListForm())
+            using (var form = ManualBackupForm(manual, 0))
             {
-                form.setConnectSettings(c);
-                form.setManualbackupfolderData(p);
-                form.dispSecuritySpaceFolderList(form.trvSecuritySpace, 0, false);
                 var node = form.trvSecuritySpace.Nodes[0].Nodes[0];
                 // the click selects the node, not yet loaded, and starts its load
                 form.trvSecuritySpace.SelectedNode = node;

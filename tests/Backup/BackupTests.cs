@@ -108,6 +108,15 @@ namespace Tests.Backup
             return true;
         }
 
+        // The run ends while its history is open; 3 s of the history's ticks later it is still done ('1').
+        private static void StaysDoneWhileOpen(ManualResetEvent done, Func<char> status)
+        {
+            Assert.True(Wait(done));
+            DateTime end = DateTime.Now.AddSeconds(3);
+            Wait(() => DateTime.Now > end);
+            Assert.Equal('1', status());
+        }
+
         private static void Click(Control form, string sName) => ((Button)form.Controls.Find(sName, true)[0]).PerformClick();
 
         private VELRINIXBackupManagement Management()
@@ -339,10 +348,7 @@ namespace Tests.Backup
             history.setForceLogout(m_pForceLogout);
             history.setBackupManagement(management);
             history.showSelf();
-            Assert.True(Wait(done));
-            DateTime end = DateTime.Now.AddSeconds(3);
-            Wait(() => DateTime.Now > end);
-            Assert.Equal('1', Module1.HistoryData__getStatus(History()));
+            StaysDoneWhileOpen(done, () => Module1.HistoryData__getStatus(History()));
             history.Dispose();
         }
 
@@ -378,10 +384,7 @@ namespace Tests.Backup
             history.setForceLogout(m_pForceLogout);
             history.setRestoreManagement(management);
             history.showSelf();
-            Assert.True(Wait(done));
-            DateTime end = DateTime.Now.AddSeconds(3);
-            Wait(() => DateTime.Now > end);
-            Assert.Equal('1', Module1.HistoryData__getStatus(p));
+            StaysDoneWhileOpen(done, () => Module1.HistoryData__getStatus(p));
             history.Dispose();
         }
     }

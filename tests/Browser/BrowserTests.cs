@@ -157,6 +157,48 @@ namespace Tests.Browser
         }
 
         [Fact]
+        public unsafe void ASortAfterAFailedListingListsWhatIsShown()
+        {
+            string share = NewFolder(List(null).Folders.Folder.Single(f => f.FileType == "d").FileId, "ShareF"), my = MyFolder();
+            Upload(share, "report1.txt", new byte[] { 1 });
+            Upload(share, "memo.txt", new byte[] { 2 });
+            var p = Module1.idf(Module1.@new((uint)sizeof(FileData)));
+            Module1.set(ref p->fileId, share);
+            using (var form = new VELRINIXFolderListForm())
+            using (var timer = new Timer { Interval = 50 })
+            {
+                // the message box that shows the code is answered
+                timer.Tick += (o, e) =>
+                {
+                    foreach (Form f in Application.OpenForms)
+                        if (f.GetType().Name == "MessageBoxForm" && f.Visible) { f.DialogResult = DialogResult.OK; break; }
+                };
+                timer.Start();
+                form.setConnectSettings(Connect());
+                form.m_p_cFileListFileData = p;
+                // word: a search, "" a click on another folder, null a sort; a failing request goes to a path the server does not serve
+                Func<string, bool, string[]> run = (word, fail) =>
+                {
+                    CInterface.DomainIpv4 = m_server.Address + (fail ? "/gone" : "");
+                    if ("" == word) fixed (char* id = my) form.gotoFileId(id, true);
+                    else if (null != word) { form.txtSearch.Text = word; form.btnSearch_Click(form.btnSearch, EventArgs.Empty); }
+                    else form.lvFileList_ColumnClick(form.lvFileList, new ColumnClickEventArgs(5));
+                    for (int i = 0; i < 100 && form.bwFileList.IsBusy; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                    CInterface.DomainIpv4 = m_server.Address;
+                    return form.lvFileList.Items.Cast<ListViewItem>().Select(it => it.Text).ToArray();
+                };
+                Assert.Equal(new[] { "memo.txt", "report1.txt" }, run(null, false));
+                run("report", true);
+                Assert.Equal(new[] { "report1.txt", "memo.txt" }, run(null, false));
+                Assert.Equal(new[] { "report1.txt" }, run("report", false));
+                run("memo", true);
+                Assert.Equal(new[] { "report1.txt" }, run(null, false));
+                run("", true);
+                Assert.Equal(new[] { "report1.txt" }, run(null, false));
+            }
+        }
+
+        [Fact]
         public unsafe void TheTreesSharedTopSearchesWithItsCancelButtonWhole()
         {
             var sync = Module1.idf(Module1.@new((uint)sizeof(FileData)));

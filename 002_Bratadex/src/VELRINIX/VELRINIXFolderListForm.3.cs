@@ -703,8 +703,11 @@ namespace VELRINIX
 				//==========================
 				if( null != e.Error )
 				{
-					// 取得中レイヤーを隠し、ツリーの選択を表示中のフォルダに戻す（一覧・パンくずは取得前のまま）
+					// 取得中レイヤーを隠し、ツリーの選択を表示中のフォルダに戻す（一覧・パンくずは取得前のまま、再取得も表示中の一覧に戻す）
 					hideRetrieving(trvOnlineStorage, trvSecuritySpace, lvFileList, txtSearch, pnlSearch, scHeader, slcBody, slcFooter, pnlRetrieving) ;
+					m_iFileListApiMode = (int)m_aShownFileList[0] ;
+					m_lCurrentPage     = (int)m_aShownFileList[1] ;
+					if( 2 == m_iFileListApiMode ) txtSearch.Text = (string)m_aShownFileList[2] ;
 					string	shownPath = VELRINIXCommon.convertFilePathToClientPath( m_p_cFileListFileData, m_p_cLoginData, m_p_cAutobackupfolderList, m_p_cManualbackupfolderList )[0] ;
 					m_bOnlineStorageTreeNoProcessing = m_bSecuritySpaceTreeNoProcessing = true ;
 					trvOnlineStorage.SelectedNode = VELRINIXTreeView.findNode( trvOnlineStorage.Nodes, shownPath ) ;

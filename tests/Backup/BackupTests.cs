@@ -352,19 +352,17 @@ namespace Tests.Backup
             history.Dispose();
         }
 
-        [Fact]
-        public void ARestoreOfTheNewestPointThatEndsWhileTheHistoryIsOpenStaysDone()
+        // big.bin restored at the point sMessage ("" the newest) into a new PC folder, the restore history
+        // shown once the restore runs; whileOpen gets the run's end and its entry's status.
+        private void RestoreWhileTheHistoryIsOpen(string sMessage, Action<ManualResetEvent, Func<char>> whileOpen)
         {
-            // a file big enough (64 MB) for the history to show its restore running
-            using (FileStream big = File.Create(Path.Combine(m_sPcDir, "big.bin"))) big.SetLength(64 << 20);
-            Run();
             string sTo = Path.Combine(m_sPcDir, "restored");
             Directory.CreateDirectory(sTo);
             var restoreList = (HistoryList*)Module1.@new((uint)sizeof(HistoryList));
             HistoryData h = default(HistoryData);
             h.m_sClientRestoreId = S("r1");
             h.m_sClientAutobackupId = S(ServerTree().First(x => x.Item1 == "big.bin").Item2);
-            h.m_sMessage = S("");
+            h.m_sMessage = S(sMessage);
             h.m_sFromPath = S(sTo);
             h.m_chStatus = '4';
             HistoryData* p = HistoryList.add(restoreList, &h);
@@ -384,8 +382,47 @@ namespace Tests.Backup
             history.setForceLogout(m_pForceLogout);
             history.setRestoreManagement(management);
             history.showSelf();
-            StaysDoneWhileOpen(done, () => Module1.HistoryData__getStatus(p));
+            whileOpen(done, () => Module1.HistoryData__getStatus(p));
             history.Dispose();
+        }
+
+        [Fact]
+        public void ARestoreOfTheNewestPointThatEndsWhileTheHistoryIsOpenStaysDone()
+        {
+            // a file big enough (64 MB) for the history to show its restore running
+            using (FileStream big = File.Create(Path.Combine(m_sPcDir, "big.bin"))) big.SetLength(64 << 20);
+            Run();
+            RestoreWhileTheHistoryIsOpen("", StaysDoneWhileOpen);
+        }
+
+        [Fact]
+        public void AnOlderPointsRestoreThatFailsWhileTheHistoryIsOpenStaysInterrupted()
+        {
+            // the older point big enough (64 MB) for the history to show its restore running
+            string sBig = Path.Combine(m_sPcDir, "big.bin");
+            using (FileStream big = File.Create(sBig)) big.SetLength(64 << 20);
+            Run();
+            File.WriteAllText(sBig, "changed");
+            File.SetLastWriteTimeUtc(sBig, DateTime.UtcNow.AddMinutes(5));
+            Run();
+            var c = new CInterfaceSecuritybackupFile { FileId = ServerTree().First(x => x.Item1 == "big.bin").Item2, SessionId = m_server.SessionId };
+            string sOlder = System.Xml.Linq.XDocument.Parse(c.SyncRequest().XmlString.TrimStart((char)0xFEFF)).Descendants("target_date").Single().Value;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                // the message box that shows the code is answered
+                timer.Tick += delegate { Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible)?.Close(); };
+                timer.Start();
+                RestoreWhileTheHistoryIsOpen(sOlder, (done, status) =>
+                {
+                    // the server is gone during the download
+                    CInterface.DomainIpv4 = "http://127.0.0.1:1";
+                    try { Assert.True(Wait(done)); }
+                    finally { CInterface.DomainIpv4 = m_server.Address; }
+                    DateTime end = DateTime.Now.AddSeconds(3);
+                    Wait(() => DateTime.Now > end);
+                    Assert.Equal('2', status());
+                });
+            }
         }
     }
 }

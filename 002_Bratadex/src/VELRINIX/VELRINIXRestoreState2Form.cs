@@ -249,7 +249,7 @@ namespace VELRINIX
 			Module1.ijr(this.m_p_cHistoryData, bInterrupted ? '2' : '1');
 			if (0 != this.m_iErrorCode || this.m_bErrorSkipFlg)
 				Module1.ijt(this.m_p_cHistoryData, '9');
-			this.m_p_cHistoryData->m_chCancelFlg = this.m_bCancellationPending ? '1' : '\0';
+			this.m_p_cHistoryData->m_chCancelFlg = bInterrupted ? '1' : '\0';
 			this.m_p_cHistoryData->m_llEndTime = Module1._time64(null);
 			if (!bInterrupted && '\0' == *Module1.iiw(this.m_p_cHistoryData))
 				Module1.set(ref this.m_p_cHistoryData->m_sMessage, VELRINIXBackupStateForm.dateText(this.m_p_cHistoryData->m_llEndTime, "yyyy/MM/dd HH:mm:ss"));

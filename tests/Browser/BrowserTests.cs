@@ -46,6 +46,22 @@ namespace Tests.Browser
             return form;
         }
 
+        // a folder list on the connection, the message boxes that show a code answered while it lives
+        private unsafe VELRINIXFolderListForm AnsweringForm(ConnectSettings* c)
+        {
+            var form = new VELRINIXFolderListForm();
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (o, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.GetType().Name == "MessageBoxForm" && f.Visible) { f.DialogResult = DialogResult.OK; break; }
+            };
+            form.Disposed += (o, e) => timer.Dispose();
+            timer.Start();
+            form.setConnectSettings(c);
+            return form;
+        }
+
         private string MyFolder() => List(null).Folders.Folder.Single(f => f.FileType == "1").FileId;
 
         private string NewFolder(string parent, string name) =>
@@ -164,17 +180,8 @@ namespace Tests.Browser
             Upload(share, "memo.txt", new byte[] { 2 });
             var p = Module1.idf(Module1.@new((uint)sizeof(FileData)));
             Module1.set(ref p->fileId, share);
-            using (var form = new VELRINIXFolderListForm())
-            using (var timer = new Timer { Interval = 50 })
+            using (var form = AnsweringForm(Connect()))
             {
-                // the message box that shows the code is answered
-                timer.Tick += (o, e) =>
-                {
-                    foreach (Form f in Application.OpenForms)
-                        if (f.GetType().Name == "MessageBoxForm" && f.Visible) { f.DialogResult = DialogResult.OK; break; }
-                };
-                timer.Start();
-                form.setConnectSettings(Connect());
                 form.m_p_cFileListFileData = p;
                 // word: a search, "" a click on another folder, null a sort; a failing request goes to a path the server does not serve
                 Func<string, bool, string[]> run = (word, fail) =>
@@ -280,17 +287,8 @@ namespace Tests.Browser
             string shown = NewFolder(MyFolder(), "shown");
             string gone = NewFolder(shown, "gone");
             var c = Connect();
-            using (var form = new VELRINIXFolderListForm())
-            using (var timer = new Timer { Interval = 50 })
+            using (var form = AnsweringForm(c))
             {
-                // the message box that shows the code is answered
-                timer.Tick += (o, e) =>
-                {
-                    foreach (Form f in Application.OpenForms)
-                        if (f.GetType().Name == "MessageBoxForm" && f.Visible) { f.DialogResult = DialogResult.OK; break; }
-                };
-                timer.Start();
-                form.setConnectSettings(c);
                 foreach (string id in new[] { shown, gone })
                 {
                     // the second folder is deleted meanwhile: its listing fails

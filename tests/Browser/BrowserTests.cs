@@ -143,39 +143,11 @@ namespace Tests.Browser
             }
         }
 
-        [Fact]
-        public unsafe void ASortAfterACancelledSearchListsWhatIsShown()
+        // a search (a word) or a click on another folder ("") that is cancelled, or that fails, leaves the re-requests on the list shown
+        [Theory, InlineData(true), InlineData(false)]
+        public unsafe void ASortAfterACancelledOrFailedListingListsWhatIsShown(bool cancel)
         {
-            string share = NewFolder(List(null).Folders.Folder.Single(f => f.FileType == "d").FileId, "ShareC");
-            Upload(share, "report1.txt", new byte[] { 1 });
-            Upload(share, "memo.txt", new byte[] { 2 });
-            var p = Module1.idf(Module1.@new((uint)sizeof(FileData)));
-            Module1.set(ref p->fileId, share);
-            using (var form = new VELRINIXFolderListForm())
-            {
-                form.setConnectSettings(Connect());
-                form.m_p_cFileListFileData = p;
-                Func<string, bool, string[]> run = (word, cancel) =>
-                {
-                    if (null != word) { form.txtSearch.Text = word; form.btnSearch_Click(form.btnSearch, EventArgs.Empty); }
-                    else form.lvFileList_ColumnClick(form.lvFileList, new ColumnClickEventArgs(5));
-                    if (cancel) form.btnSearchCancel_Click(form.btnSearchCancel, EventArgs.Empty);
-                    for (int i = 0; i < 100 && form.bwFileList.IsBusy; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
-                    return form.lvFileList.Items.Cast<ListViewItem>().Select(it => it.Text).ToArray();
-                };
-                Assert.Equal(new[] { "memo.txt", "report1.txt" }, run(null, false));
-                run("report", true);
-                Assert.Equal(new[] { "report1.txt", "memo.txt" }, run(null, false));
-                Assert.Equal(new[] { "report1.txt" }, run("report", false));
-                run("memo", true);
-                Assert.Equal(new[] { "report1.txt" }, run(null, false));
-            }
-        }
-
-        [Fact]
-        public unsafe void ASortAfterAFailedListingListsWhatIsShown()
-        {
-            string share = NewFolder(List(null).Folders.Folder.Single(f => f.FileType == "d").FileId, "ShareF"), my = MyFolder();
+            string share = NewFolder(List(null).Folders.Folder.Single(f => f.FileType == "d").FileId, cancel ? "ShareC" : "ShareF"), my = MyFolder();
             Upload(share, "report1.txt", new byte[] { 1 });
             Upload(share, "memo.txt", new byte[] { 2 });
             var p = Module1.idf(Module1.@new((uint)sizeof(FileData)));
@@ -184,12 +156,13 @@ namespace Tests.Browser
             {
                 form.m_p_cFileListFileData = p;
                 // word: a search, "" a click on another folder, null a sort; a failing request goes to a path the server does not serve
-                Func<string, bool, string[]> run = (word, fail) =>
+                Func<string, bool, string[]> run = (word, stop) =>
                 {
-                    CInterface.DomainIpv4 = m_server.Address + (fail ? "/gone" : "");
+                    CInterface.DomainIpv4 = m_server.Address + (stop && !cancel ? "/gone" : "");
                     if ("" == word) fixed (char* id = my) form.gotoFileId(id, true);
                     else if (null != word) { form.txtSearch.Text = word; form.btnSearch_Click(form.btnSearch, EventArgs.Empty); }
                     else form.lvFileList_ColumnClick(form.lvFileList, new ColumnClickEventArgs(5));
+                    if (stop && cancel) form.btnSearchCancel_Click(form.btnSearchCancel, EventArgs.Empty);
                     for (int i = 0; i < 100 && form.bwFileList.IsBusy; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
                     CInterface.DomainIpv4 = m_server.Address;
                     return form.lvFileList.Items.Cast<ListViewItem>().Select(it => it.Text).ToArray();

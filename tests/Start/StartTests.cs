@@ -141,17 +141,23 @@ namespace Tests.Start
             });
         }
 
-        // An App whose screens' workers (the image code) call the test's server (the App's start sets its own address), ended after the body.
+        // An App whose screens' workers (the image code) call the test's server, ended after the body. Its start reads the
+        // address from its ServerBaseAddress setting, as the program's does: its login window may log in before the start returns.
         static void WithApp(Action<VELRINIXApp> body)
         {
-            string sDomain = CInterface.DomainIpv4;
+            // the setting is put into the settings Mono's configuration system keeps once read
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static;
+            _ = System.Configuration.ConfigurationManager.AppSettings;
+            object system = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", flags).GetValue(null);
+            var settings = ((System.Configuration.Configuration)system.GetType().GetField("cfg", flags).GetValue(system)).AppSettings.Settings;
+            settings.Add("ServerBaseAddress", CInterface.DomainIpv4);
             var app = new VELRINIXApp();
-            try
+            try { body(app); }
+            finally
             {
-                CInterface.DomainIpv4 = CInterface.DomainIpv6 = sDomain;
-                body(app);
+                app.exitApplication();
+                settings.Remove("ServerBaseAddress");
             }
-            finally { app.exitApplication(); }
         }
 
         // The App's login as its login window runs it, then the window closes with the id the login gave.

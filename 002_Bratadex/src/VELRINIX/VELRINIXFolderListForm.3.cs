@@ -705,9 +705,7 @@ namespace VELRINIX
 				{
 					// 取得中レイヤーを隠し、ツリーの選択を表示中のフォルダに戻す（一覧・パンくずは取得前のまま、再取得も表示中の一覧に戻す）
 					hideRetrieving(trvOnlineStorage, trvSecuritySpace, lvFileList, txtSearch, pnlSearch, scHeader, slcBody, slcFooter, pnlRetrieving) ;
-					m_iFileListApiMode = (int)m_aShownFileList[0] ;
-					m_lCurrentPage     = (int)m_aShownFileList[1] ;
-					if( 2 == m_iFileListApiMode ) txtSearch.Text = (string)m_aShownFileList[2] ;
+					backToShownFileList() ;
 					string	shownPath = VELRINIXCommon.convertFilePathToClientPath( m_p_cFileListFileData, m_p_cLoginData, m_p_cAutobackupfolderList, m_p_cManualbackupfolderList )[0] ;
 					m_bOnlineStorageTreeNoProcessing = m_bSecuritySpaceTreeNoProcessing = true ;
 					trvOnlineStorage.SelectedNode = VELRINIXTreeView.findNode( trvOnlineStorage.Nodes, shownPath ) ;
@@ -739,15 +737,23 @@ namespace VELRINIX
 				else if( e.Cancelled )
 				{
 					hideRetrieving(trvOnlineStorage, trvSecuritySpace, lvFileList, txtSearch, pnlSearch, scHeader, slcBody, slcFooter, pnlRetrieving) ;
-					m_iFileListApiMode = (int)m_aShownFileList[0] ;
-					m_lCurrentPage     = (int)m_aShownFileList[1] ;
-					if( 2 == m_iFileListApiMode ) txtSearch.Text = (string)m_aShownFileList[2] ;
+					backToShownFileList() ;
 				}
 
 				// Cleared after every completion, with or without an error, so the next search is
 				// not treated as cancelled.
 				m_bSearchSyncOwnerMemberFolderCancellationPending = false ;											// 次の実行を阻害しない
 			}
+		}
+
+		/// <summary>
+		/// 再取得（並べ替え・更新）を表示中の一覧（モード・ページ・検索文字列）に戻す
+		/// </summary>
+		private void backToShownFileList()
+		{
+			m_iFileListApiMode = (int)m_aShownFileList[0] ;
+			m_lCurrentPage     = (int)m_aShownFileList[1] ;
+			if( 2 == m_iFileListApiMode ) txtSearch.Text = (string)m_aShownFileList[2] ;
 		}
 
 

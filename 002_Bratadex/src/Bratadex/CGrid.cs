@@ -318,8 +318,9 @@ namespace Bratadex
             int nVScrollStart = 19; // VScrollBar의 TopOffset.
 
             // Wraps the panel offset by ten times the pool's total pitch. This keeps Top inside a
-            // bounded range. A pool with no rows would divide by zero here.
-            int nTop = nPos % (m_lstRow.Count * (m_nRowHeight - 1) * 10);
+            // bounded range. A pool with no rows leaves the offset unwrapped.
+            int nWrap = m_lstRow.Count * (m_nRowHeight - 1) * 10;
+            int nTop = nWrap == 0 ? nPos : nPos % nWrap;
             m_pnlRows.Top = nTop; // X는 변하지 않는다.
             int nRowHeight = m_nRowHeight;
             // Computed from the fixed 19-pixel offset and the unwrapped position, so it keeps

@@ -107,6 +107,7 @@ public bool CreateContainer(Control ctrlParentContainer)
 
 	// アイドルイベントを設定
 	Application.Idle += new EventHandler(this.Application_OnIdle);
+	m_ctrlParentContainer.Disposed += new EventHandler(this.ParentContainer_OnDisposed);
 	
 	return true;
 }
@@ -621,6 +622,16 @@ protected void Application_OnIdle(Object sender, System.EventArgs e)
 			}
 		}
 	}
+}
+
+//--------------------------------------------------------------
+/// <summary>
+/// 親コンテナ破棄時にアイドルイベントを解除
+/// </summary>
+//--------------------------------------------------------------
+private void ParentContainer_OnDisposed(Object sender, System.EventArgs e)
+{
+	Application.Idle -= new EventHandler(this.Application_OnIdle);
 }
 
 //__ public properties ___________________________________________

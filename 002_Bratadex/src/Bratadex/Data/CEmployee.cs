@@ -73,8 +73,8 @@ namespace Bratadex.Data
         }
 
         /// <summary>
-        /// Builds the full detail record. ControlKind is always set to 1 here, so ToString labels
-        /// the record 家族 regardless of the response.
+        /// Builds the full detail record. ControlKind is always set to 0 here, so ToString labels
+        /// the record 本人 regardless of the response.
         /// </summary>
         public CEmployee(CMyNumberEmployeeRoot xmlResponse)
         {
@@ -98,7 +98,7 @@ namespace Bratadex.Data
                 this.m_strRemandDate = employee.RemandDate;
                 this.m_strRemandComment = employee.RemandComment;
                 this.m_strEmployeeId = employee.EmployeeId;
-                this.m_nControlKind = 1;
+                this.m_nControlKind = 0;
                 if (employee.MyNumbersFiles != null)
                 {
                     CMyNumberEmployeeMyNumbersFiles myNumbersFiles = employee.MyNumbersFiles;

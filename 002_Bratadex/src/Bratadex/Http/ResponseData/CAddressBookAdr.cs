@@ -139,10 +139,10 @@ namespace Bratadex.Http.ResponseData
             strResult += string.Format("<adr_id>{0}</adr_id>\n", m_strAdrId);
             strResult += string.Format("<user_name>{0}</user_name>\n", m_strUserName);
             strResult += string.Format("<furigana>{0}</furigana>\n", m_strFurigana);
-            // Preconditions: Emails and Groups must both be set. A contact whose XML had no emails
+            // Emails and Groups that are not set are skipped. A contact whose XML had no emails
             // or groups element leaves these null.
-            strResult += m_Emails.ToString();
-            strResult += m_Groups.ToString();
+            if (m_Emails != null) strResult += m_Emails.ToString();
+            if (m_Groups != null) strResult += m_Groups.ToString();
             strResult += "</adr>\n";
             return strResult;
         }

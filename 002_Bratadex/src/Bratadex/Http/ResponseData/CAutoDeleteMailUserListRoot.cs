@@ -58,9 +58,9 @@ namespace Bratadex.Http.ResponseData
 			string strRet = null;
 			strRet += "response:\n";
 			strRet += string.Format("notification: {0}\n", m_strNotification);
-			// Throws NullReferenceException when the users element was missing, because m_Users is
+			// Writes an empty line when the users element was missing, because m_Users is
 			// then null.
-			strRet += string.Format("{0}\n", m_Users.ToString ());
+			strRet += string.Format("{0}\n", m_Users);
 			return strRet;
 		}
 	}

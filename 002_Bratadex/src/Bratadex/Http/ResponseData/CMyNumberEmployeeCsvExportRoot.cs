@@ -53,9 +53,12 @@ namespace Bratadex.Http.ResponseData
 
             strResult += "response:\n";
 
-            // This throws when the reply has no warnings element, because Warnings then stays
-            // null.
-            strResult += m_Warnings.ToString();
+            // Warnings stays null when the reply has no warnings element, so it is then
+            // omitted.
+            if (m_Warnings != null)
+            {
+                strResult += m_Warnings.ToString();
+            }
 
             return strResult;
         }

@@ -139,10 +139,10 @@ namespace Bratadex.Http.ResponseData
             strRet += string.Format("comment: {0}\n", m_strComment);
             strRet += string.Format("create_date: {0}\n", m_strCreateDate);
             strRet += string.Format("request_step: {0}\n", m_nRequestStep);
-            // Throws NullReferenceException when the employees element was missing. It also throws
-            // when that element held no employee children, because the nested list is then null.
+            // The employees element may be missing, in which case nothing is printed below the header.
+            // That element may also hold no employee children, leaving the nested list null.
             // The nested block ends with its own newline, so none is added here.
-            strRet += string.Format("employees:\n{0}", m_Employees.ToString());
+            strRet += string.Format("employees:\n{0}", m_Employees != null ? m_Employees.ToString() : "");
             strRet += string.Format("cancel: {0}\n", m_nCancel);
             strRet += string.Format("cancel_propriety: {0}\n", m_nCancelPropriety);
 
@@ -203,8 +203,8 @@ namespace Bratadex.Http.ResponseData
             strRet += string.Format("count: {0}\n", m_nCount);
             strRet += string.Format("total: {0}\n", m_nTotal);
 
-            // Throws when the employees element had no employee children.
-            for (int inx = 0; inx < m_lstEmployee.Count; inx++)
+            // The list is null when the employees element had no employee children.
+            for (int inx = 0; m_lstEmployee != null && inx < m_lstEmployee.Count; inx++)
             {
                 CMyNumberRequestEmployee Employee = m_lstEmployee[inx];
                 // Each employee block begins with its own "employee:" header. The list itself

@@ -93,8 +93,8 @@ namespace Bratadex.Http.ResponseData
             strRet += string.Format("request_start: {0}\n", m_strRequestStart);
             strRet += string.Format("request_end: {0}\n", m_strRequestEnd);
             strRet += string.Format("comment: {0}\n", m_strComment);
-            // Throws NullReferenceException when Employees or its employee list is null.
-            strRet += string.Format("employees:\n{0}", m_Employees.ToString());
+            // Employees may be null when the reply has no employees element.
+            strRet += string.Format("employees:\n{0}", m_Employees != null ? m_Employees.ToString() : null);
 
             return strRet;
         }
@@ -141,8 +141,8 @@ namespace Bratadex.Http.ResponseData
 
             strRet += string.Format("count: {0}\n", m_nCount);
 
-            // Throws NullReferenceException when the list was never filled.
-            for (int inx = 0; inx < m_lstEmployee.Count; inx++)
+            // The list may be null when it was never filled.
+            for (int inx = 0; m_lstEmployee != null && inx < m_lstEmployee.Count; inx++)
             {
                 CMyNumberRequestEditEmployee Employee = m_lstEmployee[inx];
                 strRet += Employee.ToString();

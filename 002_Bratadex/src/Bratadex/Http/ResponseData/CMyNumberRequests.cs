@@ -67,9 +67,9 @@ namespace Bratadex.Http.ResponseData
             strRet += string.Format("count: {0}\n", m_nCount);
             strRet += string.Format("total: {0}\n", m_nTotal);
 
-            // Throws NullReferenceException when the reply had no request elements and the list is
+            // Appends nothing when the reply had no request elements and the list is
             // still null.
-            for (int inx = 0; inx < m_lstRequest.Count; inx++)
+            for (int inx = 0; m_lstRequest != null && inx < m_lstRequest.Count; inx++)
             {
                 CMyNumberRequest Request = m_lstRequest[inx];
                 // Appends each item's own block ("request:" then its fields) after the header, in

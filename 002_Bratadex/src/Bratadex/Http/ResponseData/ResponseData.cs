@@ -329,6 +329,15 @@ namespace Bratadex.Http.ResponseData
                 m_strGPSLatitudeRef = value;
             }
         }
+        [XmlElement( "GPSLatitude" )]
+        public string GPSLatitude {
+            get {
+                return m_strGPSLatitude;
+            }
+            set {
+                m_strGPSLatitude = value;
+            }
+        }
         [XmlElement( "GPSLongitudeRef" )]
         public string GPSLongitudeRef {
             get {
@@ -336,6 +345,15 @@ namespace Bratadex.Http.ResponseData
             }
             set {
                 m_strGPSLongitudeRef = value;
+            }
+        }
+        [XmlElement( "GPSLongitude" )]
+        public string GPSLongitude {
+            get {
+                return m_strGPSLongitude;
+            }
+            set {
+                m_strGPSLongitude = value;
             }
         }
         [XmlElement( "GPSAltitudeRef" )]
@@ -354,6 +372,15 @@ namespace Bratadex.Http.ResponseData
             }
             set {
                 m_strGPSAltitude = value;
+            }
+        }
+        [XmlElement( "GPSTimeStamp" )]
+        public string GPSTimeStamp {
+            get {
+                return m_strGPSTimeStamp;
+            }
+            set {
+                m_strGPSTimeStamp = value;
             }
         }
         [XmlElement( "GPSMapDatum" )]
@@ -399,8 +426,8 @@ namespace Bratadex.Http.ResponseData
             strWork += string.Format ("<Copyright>{0}</Copyright>\n", m_strCopyright);
             // Nested values print through their own ToString, which writes their opening tag, text
             // and closing tag on separate lines.
-            strWork += m_ExifVersion.ToString();
-            strWork += m_ComponentsConfiguration.ToString();
+            strWork += m_ExifVersion;
+            strWork += m_ComponentsConfiguration;
             strWork += string.Format ("<CompressedBitsPerPixel>{0}</CompressedBitsPerPixel>\n", m_strCompressedBitsPerPixel);
             strWork += string.Format ("<PixelXDimension>{0}</PixelXDimension>\n", m_strPixelXDimension);
             strWork += string.Format ("<PixelYDimension>{0}</PixelYDimension>\n", m_strPixelYDimension);
@@ -409,12 +436,12 @@ namespace Bratadex.Http.ResponseData
             strWork += string.Format ("<SubSecTime>{0}</SubSecTime>\n", m_strSubSecTime);
             strWork += string.Format ("<SubSecTimeOriginal>{0}</SubSecTimeOriginal>\n", m_strSubSecTimeOriginal);
             strWork += string.Format ("<SubSecTimeDigitized>{0}</SubSecTimeDigitized>\n", m_strSubSecTimeDigitized);
-            strWork += m_GPSVersionID.ToString();
+            strWork += m_GPSVersionID;
             strWork += string.Format ("<GPSLatitudeRef>{0}</GPSLatitudeRef>\n", m_strGPSLatitudeRef);
             strWork += string.Format ("<GPSLatitude>{0}</GPSLatitude>\n", m_strGPSLatitude);
             strWork += string.Format ("<GPSLongitudeRef>{0}</GPSLongitudeRef>\n", m_strGPSLongitudeRef);
             strWork += string.Format ("<GPSLongitude>{0}</GPSLongitude>\n", m_strGPSLongitude);
-            strWork += m_GPSAltitudeRef.ToString();
+            strWork += m_GPSAltitudeRef;
             strWork += string.Format ("<GPSAltitude>{0}</GPSAltitude>\n", m_strGPSAltitude);
             strWork += string.Format ("<GPSTimeStamp>{0}</GPSTimeStamp>\n", m_strGPSTimeStamp);
             strWork += string.Format ("<GPSMapDatum>{0}</GPSMapDatum>\n", m_strGPSMapDatum);
@@ -914,8 +941,8 @@ namespace Bratadex.Http.ResponseData
             string strWork = null;
             strWork += "response:\n";
             strWork += string.Format ("parent_view_only: {0}\n", m_nParentViewOnly);
-            strWork += string.Format ("folders:\n{0}", m_Folders.ToString());
-            strWork += string.Format ("files:\n{0}", m_Files.ToString());
+            strWork += string.Format ("folders:\n{0}", m_Folders);
+            strWork += string.Format ("files:\n{0}", m_Files);
             return strWork;
         }
     }

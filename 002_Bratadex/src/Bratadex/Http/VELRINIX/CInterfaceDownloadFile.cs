@@ -90,12 +90,12 @@ namespace Bratadex.Http.VELRINIX {
 					if (!string.IsNullOrEmpty(m_strFilePath)) {
 						// パート分割ダウンロードの場合
 						// ファイルストリーム設定
-						m_RequestParam.ResponseBodyFileStream = new FileStream(m_strFilePath, FileMode.OpenOrCreate);
+						m_RequestParam.ResponseBodyFileStream = new FileStream(m_strFilePath, FileMode.Create);
 						// ファイルオフセットを先頭に設定する
 						m_RequestParam.ResponseBodyFileStream.Position = 0;
 						// ファイルサイズが設定されていない場合、エラー
 						if (m_nFileSize <= 0) {
-							// OpenOrCreate keeps any existing content, and writing starts at
+							// Create empties any existing content, and writing starts at
 							// offset 0. A size of 0 or less ends here without a retry.
 							m_RequestParam.ResponseBodyFileStream.Close();
 							m_RequestResult.RequestStatus = RequestStatus.InvalidArgment;
@@ -110,9 +110,8 @@ namespace Bratadex.Http.VELRINIX {
 							nRequest++;
 						}
 						// Each part's X-VELRINIX-File-Offset is read from the stream Position in
-						// OnRequest, and this loop never moves it itself. A failed part doesn't
-						// stop the loop, and only the last part's result is kept for the retry
-						// check.
+						// OnRequest, and this loop never moves it itself. A failed part stops
+						// the loop, and its result is kept for the retry check.
 						int nIdx = 0;
 						// 分割ダウンロード回数分ループ
 						while (nIdx < nRequest) {
@@ -127,6 +126,9 @@ namespace Bratadex.Http.VELRINIX {
 							m_RequestResult = rr;
 							// リクエスト結果取得
 							OnRequestResultRetrieved(rr);
+							if (rr.RequestStatus != RequestStatus.Success || rr.ResponseStatusCode != 200) {
+								break;
+							}
 							nIdx++;
 						}
 						// ストリーム閉じる

@@ -1027,10 +1027,9 @@ namespace Bratadex.Http.VELRINIX
 					m_RequestResult = new CRequestResult();
 					if (!string.IsNullOrEmpty(m_strFilePath))
 					{
-						// OpenOrCreate does not truncate, so if a shorter file already exists at
-						// this path its trailing bytes would remain after the response is written;
-						// Position 0 only rewinds, it does not shrink the file.
-						m_RequestParam.ResponseBodyFileStream = new FileStream(m_strFilePath, FileMode.OpenOrCreate);
+						// Create truncates any file already at this path, so no trailing bytes
+						// from it remain after the response is written; Position 0 only rewinds.
+						m_RequestParam.ResponseBodyFileStream = new FileStream(m_strFilePath, FileMode.Create);
 						m_RequestParam.ResponseBodyFileStream.Position = 0L;
 					}
 					else

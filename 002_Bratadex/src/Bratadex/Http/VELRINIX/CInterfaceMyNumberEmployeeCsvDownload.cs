@@ -177,8 +177,8 @@ namespace Bratadex.Http.VELRINIX
 
 				if (string.IsNullOrEmpty(m_strFilePath) == false)
 				{
-					// OpenOrCreate keeps an existing file and writes from position 0.
-					m_RequestParam.ResponseBodyFileStream = new System.IO.FileStream(m_strFilePath, System.IO.FileMode.OpenOrCreate);
+					// Create empties an existing file and writes from position 0.
+					m_RequestParam.ResponseBodyFileStream = new System.IO.FileStream(m_strFilePath, System.IO.FileMode.Create);
 					m_RequestParam.ResponseBodyFileStream.Position = 0;
 				}
 				else

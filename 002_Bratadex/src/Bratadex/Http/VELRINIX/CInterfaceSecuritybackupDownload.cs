@@ -131,9 +131,9 @@ namespace Bratadex.Http.VELRINIX
 
 				if (!String.IsNullOrEmpty(m_strFilePath))
 				{
-					// OpenOrCreate keeps any existing bytes, so a file longer than the download
-					// keeps its old tail after the parts are written.
-					m_RequestParam.ResponseBodyFileStream = new FileStream(m_strFilePath, FileMode.OpenOrCreate);
+					// Create truncates any existing file, so no old tail remains after the parts
+					// are written.
+					m_RequestParam.ResponseBodyFileStream = new FileStream(m_strFilePath, FileMode.Create);
 					m_RequestParam.ResponseBodyFileStream.Position = 0;
 
 					// A file size of zero or less cannot be split into parts, so the request is
@@ -166,11 +166,15 @@ namespace Bratadex.Http.VELRINIX
 							return m_RequestResult;
 						}
 
-						// Only the last part's result is kept; a failed earlier part does not stop
-						// the loop.
+						// A failed part stops the loop, so its result is the one kept.
 						m_RequestResult = SyncRequestBase.SyncRequest(m_RequestParam);
 
 						OnRequestResultRetrieved(m_RequestResult);
+
+						if (m_RequestResult.RequestStatus != RequestStatus.Success || m_RequestResult.ResponseStatusCode != 200)
+						{
+							break;
+						}
 					}
 
 					m_RequestParam.ResponseBodyFileStream.Close();

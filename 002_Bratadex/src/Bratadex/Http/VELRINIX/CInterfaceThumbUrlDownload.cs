@@ -85,9 +85,9 @@ namespace Bratadex.Http.VELRINIX
                     this.m_RequestResult = new CRequestResult();
                     if (!string.IsNullOrEmpty(this.m_strFilePath))
                     {
-                        // OpenOrCreate does not truncate, so a shorter download into an existing
-                        // longer file leaves old bytes at the tail.
-                        this.m_RequestParam.ResponseBodyFileStream = new FileStream(this.m_strFilePath, FileMode.OpenOrCreate);
+                        // Create truncates an existing file, so a shorter download into an existing
+                        // longer file leaves no old bytes at the tail.
+                        this.m_RequestParam.ResponseBodyFileStream = new FileStream(this.m_strFilePath, FileMode.Create);
                         this.m_RequestParam.ResponseBodyFileStream.Position = 0L;
                         // The stream is opened before OnRequest so it can be closed on the
                         // argument-error path; an exception from DoThread would skip the Close

@@ -76,7 +76,7 @@ namespace Bratadex.Http.VELRINIX
 				m_RequestParam.RequestBodyFilePath			= m_strFilePath;
 				// The file is reopened from the start on each attempt, so a retry sends all chunks
 				// again, not only the ones that failed.
-				m_RequestParam.RequestBodyFileStream		= new FileStream(m_strFilePath, FileMode.Open);
+				m_RequestParam.RequestBodyFileStream		= new FileStream(m_strFilePath, FileMode.Open, FileAccess.Read);
 				m_RequestParam.RequestBodyFileStream.Position	= 0;
 				long nFileSize	= m_RequestParam.RequestBodyFileStream.Length;								//ファイルサイズを取る
 				// Chunk count is the file size divided by the chunk size, rounded up. For example,
@@ -99,6 +99,7 @@ namespace Bratadex.Http.VELRINIX
 						m_RequestResult								= rr;
 						OnRequestResultRetrieved(rr);
 						++nCountRequestPerFile;
+						if(rr.RequestStatus != RequestStatus.Success || rr.ResponseStatusCode != 200)	{	break;	}
 					}
 					while(nCountRequestPerFile < nCountPerFile);
 				}

@@ -372,7 +372,7 @@ namespace Bratadex.VELRINIX
 			string strManualBackupFolderNameTemp = ComposeSelfManualBackupFolderName();
 
 			// If neither output has a FilePath, the path keeps the caller's value. Substring then
-			// needs that value to be non-null and at least as long as the name.
+			// needs that value to be at least as long as the name; a null path or name skips it.
 			if (xmlManualBackupFolder1 != null && !string.IsNullOrEmpty(xmlManualBackupFolder1.FilePath)) {
 				strManualBackupFolderPath = xmlManualBackupFolder1.FilePath;
 				strManualBackupFolderName = xmlManualBackupFolder1.FolderName;
@@ -385,9 +385,11 @@ namespace Bratadex.VELRINIX
 			}
 			// Keeps the parent prefix and swaps in the composed name. For example, path
 			// "x/管理者フォルダ" with the 7-character name leaves "x/", which becomes "x/管理者フォルダ(u01)".
-			string strPath = strManualBackupFolderPath.Substring(0, strManualBackupFolderPath.Length - strManualBackupFolderName.Length);
+			if (strManualBackupFolderPath != null && strManualBackupFolderName != null) {
+				string strPath = strManualBackupFolderPath.Substring(0, strManualBackupFolderPath.Length - strManualBackupFolderName.Length);
+				strManualBackupFolderPath = strPath + strManualBackupFolderNameTemp;
+			}
 			strManualBackupFolderName = strManualBackupFolderNameTemp;
-			strManualBackupFolderPath = strPath + strManualBackupFolderNameTemp;
 
 			Debug.WriteLine("### ManualBackupFolderName: " + strManualBackupFolderName);
 			Debug.WriteLine("### ManualBackupFolderPath: " + strManualBackupFolderPath);
@@ -480,7 +482,7 @@ namespace Bratadex.VELRINIX
 			}
 
 			if (lstFolder == null) {
-				return false;
+				return true;
 			}
 			int i, iCount;
 			CSecurityFileFolderListFolder xmlFolder;

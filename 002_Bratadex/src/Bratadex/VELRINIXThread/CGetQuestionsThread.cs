@@ -129,6 +129,8 @@ namespace Bratadex.VELRINIXThread {
                     // the handler does nothing with it.
                     m_bw.ReportProgress(100);
                 }
+            } else {
+                throw new Exception(nRC.ToString());
             }
         }
 

@@ -119,8 +119,8 @@ namespace Bratadex.VELRINIXThread {
             // thread.
             nRC = Bratadex.VELRINIXSignup.CVelrinixSignup.RegistNewIdAndRefleshId(m_pConnectSettings, m_pClientData, m_pLoginData, m_Registration.NewLoginId, m_Registration.NewPassword, m_Registration.MailAddress, m_Registration.Question1.Id, m_Registration.Answer1, m_Registration.Question2.Id, m_Registration.Answer2);
 
-            // The result code is not passed on from the worker, so a nonzero return reaches the
-            // completion handler as 0.
+            // The result code is passed on from the worker to the completion handler.
+            e.Result = nRC;
             if (nRC == 0) {
                 m_bw.ReportProgress(100);
             }
@@ -135,18 +135,20 @@ namespace Bratadex.VELRINIXThread {
         }
 
         /// <summary>
-        /// An exception's message is parsed as the result code, and a non-numeric message throws
-        /// here. Otherwise the code stays 0, cancelled or not.
+        /// An exception's message is parsed as the result code, and a non-numeric message uses the
+        /// exception's HResult. Otherwise the worker's code is used; a cancelled run reports 0.
         /// </summary>
         public void bwRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
             int nRC = 0;
             if (e.Error != null) {
-                nRC = Convert.ToInt32(e.Error.Message);
+                if (!int.TryParse(e.Error.Message, out nRC)) {
+                    nRC = e.Error.HResult;
+                }
             } else {
                 if (e.Cancelled == true) {
 
                 } else {
-                    nRC = 0;
+                    nRC = (int)e.Result;
                 }
             }
             CRegistrationCompletedEventArgs ce = new CRegistrationCompletedEventArgs(nRC, m_Registration);

@@ -455,7 +455,8 @@ public class CBratadexImage : IDisposable
         Size szExec;
         Point ptExec;
 
-        hOldBmp = (HBITMAP__*)Module1.SelectObject(hMemDC, imgBits.GetHbitmap().ToPointer());
+        IntPtr hBmp = imgBits.GetHbitmap();
+        hOldBmp = (HBITMAP__*)Module1.SelectObject(hMemDC, hBmp.ToPointer());
 
         szExec = m_rctDst.Size;
         ptExec = m_rctDst.Location;
@@ -466,13 +467,18 @@ public class CBratadexImage : IDisposable
         if (Module1.StretchBlt(hDstDC, rctData.X, rctData.Y, rctData.Width, rctData.Height,
                 hMemDC, 0, 0, m_sizeSrc.Width, m_sizeSrc.Height, SRCCOPY) == 0)
         {
+            Module1.SelectObject(hMemDC, hOldBmp);
             Module1.DeleteDC(hMemDC);
+            Module1.DeleteObject((HBITMAP__*)hBmp);
+            imgBits.Dispose();
             Module1.ReleaseDC(0, hSrcDC);
             return iRet;
         }
 
         Module1.SelectObject(hMemDC, hOldBmp);
         Module1.DeleteDC(hMemDC);
+        Module1.DeleteObject((HBITMAP__*)hBmp);
+        imgBits.Dispose();
 
         Module1.ReleaseDC(0, hSrcDC);
 

@@ -369,10 +369,17 @@ public class CBratadexImageManager : System.IDisposable
             return 0;
         }
 
-        int iImage = GetFirstVisibleImage(rctMemDC);
+        int iImage = GetLastVisibleImage(rctMemDC);
         if (iImage == -1)
         {
             return 0;
+        }
+
+        // An image left of the last visible one is brought to the first position instead, so the
+        // strip is never slid past its left end.
+        if (nImage < iImage)
+        {
+            return CalcSlideCXToFirst(rctMemDC, nImage);
         }
 
         var firstImage = GetImage(iImage);
@@ -382,9 +389,9 @@ public class CBratadexImageManager : System.IDisposable
         }
 
         var imageRect = image.GetDstRect();
-        int l = imageRect.Left;
+        int l = imageRect.Right;
         var firstRect = firstImage.GetDstRect();
-        return firstRect.Left - l;
+        return firstRect.Right - l;
     }
 
     /// <summary>
@@ -658,7 +665,7 @@ public class CBratadexImageManager : System.IDisposable
     }
 
     /// <summary>
-    /// Returns the visibility of the last unselected image, not of the selected one.
+    /// Returns the full visibility of the selected image, or 0 when none is selected.
     /// </summary>
     public int SelectedIsVisibleFully(System.Drawing.Rectangle rctMemDC)
     {
@@ -677,7 +684,7 @@ public class CBratadexImageManager : System.IDisposable
             int cxImage = r.Width;
             int cxMargin = m_sizeMargin.Width;
             pt.X = pt.X + cxMargin + cxImage;
-            if (image.IsSelected() == 0)
+            if (image.IsSelected() != 0)
             {
                 vis = image.IsVisibleFully(rctMemDC);
             }

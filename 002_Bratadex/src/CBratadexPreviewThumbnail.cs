@@ -614,6 +614,11 @@ partial class CBratadexPreviewThumbnail : Panel
 
         m_memDC.GetImageManger().SetStartPosition(pntStart);
 
+        if (m_memDC.DrawContents() != 0)
+        {
+          m_pbCanvas.Refresh();
+        }
+
         // Pumps pending window messages between frames so the strip repaints during the slide. The
         // left button is disabled beforehand so a click cannot start a second slide while this one
         // runs.
@@ -710,6 +715,11 @@ partial class CBratadexPreviewThumbnail : Panel
         }
 
         m_memDC.GetImageManger().SetStartPosition(pntStart);
+
+        if (m_memDC.DrawContents() != 0)
+        {
+          m_pbCanvas.Refresh();
+        }
 
         Application.DoEvents();
       }

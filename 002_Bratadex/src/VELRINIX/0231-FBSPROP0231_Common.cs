@@ -303,6 +303,7 @@ namespace VELRINIX
                     // If XmlData is not a CSecuritybackupFileRoot, the cast gives null and reading
                     // File throws.
                     data.ManualBackupFolder2 = xml2.File;
+                    data.RequestResult = rr;
                 }
             }
             else
@@ -475,9 +476,9 @@ namespace VELRINIX
         //RunWorkerCompleted のイベントハンドラ 
         private void OnRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // If DoWork threw, reading e.Result rethrows that exception. So handlers are never
-            // reached on a worker error.
-            FBSPROP0231_GetSelfManualbackupFolderData xml = e.Result as FBSPROP0231_GetSelfManualbackupFolderData;
+            // If DoWork threw, reading e.Result would rethrow that exception. So on a worker error
+            // handlers receive an empty data object instead.
+            FBSPROP0231_GetSelfManualbackupFolderData xml = (e.Error == null) ? e.Result as FBSPROP0231_GetSelfManualbackupFolderData : new FBSPROP0231_GetSelfManualbackupFolderData();
 
             m_Data = xml;
 

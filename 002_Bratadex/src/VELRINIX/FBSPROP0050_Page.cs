@@ -31,6 +31,7 @@ namespace VELRINIX
                 if (this.ChangeLastPage(value))
                 {
                     this.UpdateLastPage();
+                    this.UpdateCurrPage();
                     this.EnableButtons();
                 }
             }
@@ -71,14 +72,18 @@ namespace VELRINIX
                 return false;
             }
 
-            // The current page is not clamped here, so after the last page shrinks it can stay
-            // above it; the event reports it as both new and old current page.
+            // The current page is clamped to the new last page when the last page shrinks below
+            // it; the event reports the new and old current page.
             int nOldCurrPage = this.m_nCurrPage;
             this.m_nLastPage = nLastPage;
+            if (nLastPage < nOldCurrPage)
+            {
+                this.m_nCurrPage = nLastPage;
+            }
 
             if (this.LastPageChanged != null)
             {
-                this.LastPageChanged(this, new Bratadex.EventArgs.CPageChangedEventArgs(nOldCurrPage, nOldCurrPage, nLastPage, nOldLastPage));
+                this.LastPageChanged(this, new Bratadex.EventArgs.CPageChangedEventArgs(this.m_nCurrPage, nOldCurrPage, nLastPage, nOldLastPage));
             }
 
             return true;
@@ -274,6 +279,7 @@ namespace VELRINIX
 
                 this.txtCurrPage.KeyDown += new System.Windows.Forms.KeyEventHandler(txtCurrPage_OnKeyDown);
                 this.txtCurrPage.Leave += new System.EventHandler(txtCurrPage_OnLeave);
+                this.txtCurrPage.GotFocus += new System.EventHandler(txtCurrPage_OnGotFocus);
 
                 // The fields are set directly, so no change events fire during construction.
                 this.UpdateCurrPage();

@@ -116,16 +116,22 @@ namespace VELRINIX
         public bool SetEdit(CEmployee Employee)
         {
             if (Employee == null) { return false; }
+            // The members of an earlier call are removed first, also when this employee has none.
+            foreach (FBSPROP0060_FamilyMemberInfo OldMemberInfo in this.m_lstFamilyMemberInfo)
+            {
+                OldMemberInfo.Layout -= new EventHandler(this.FamilyMemberInfo_OnLayout);
+                OldMemberInfo.VELRINIXMessage -= new VELRINIXMessageHandler(this.FamilyMemberInfo_OnVELRINIXMessage);
+                OldMemberInfo.VELRINIXFileLinkClicked -= new VELRINIXFileLinkClickedHandler(this.FamilyMemberInfo_OnVELRINIXFileLinkClicked);
+                OldMemberInfo.PreviewFile -= new PreviewFileHandler(this.FamilyMemberInfo_OnPreviewFile);
+                this.Controls.Remove(OldMemberInfo);
+                OldMemberInfo.Dispose();
+            }
+            this.m_lstFamilyMemberInfo = new List<FBSPROP0060_FamilyMemberInfo>();
+            this.LayoutControls();
             // No family list is not an error. It returns true and adds nothing.
             if (Employee.Families == null) { return true; }
 
             int nFamilyCount = Employee.Families.Count;
-            // The list is replaced only when there is at least one family; with zero, the current
-            // list is kept.
-            if (nFamilyCount > 0)
-            {
-                this.m_lstFamilyMemberInfo = new List<FBSPROP0060_FamilyMemberInfo>();
-            }
             for (int i = 0; i < nFamilyCount; ++i)
             {
                 CEmployeeFamily Family = Employee.Families[i];

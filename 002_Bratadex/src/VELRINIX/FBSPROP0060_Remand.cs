@@ -68,7 +68,7 @@ namespace VELRINIX
             Size sizeFormatMeasureText = this.txtRemandCommentValue.ClientSize;
             // Measured within the box's client size. The vertical scroll bar is shown only when
             // the text is taller than the box.
-            Size sizeMeasureText = TextRenderer.MeasureText(this.txtRemandCommentValue.Text, this.txtRemandCommentValue.Font, sizeFormatMeasureText);
+            Size sizeMeasureText = TextRenderer.MeasureText(this.txtRemandCommentValue.Text, this.txtRemandCommentValue.Font, sizeFormatMeasureText, TextFormatFlags.WordBreak | TextFormatFlags.TextBoxControl);
             if (sizeMeasureText.Height > this.txtRemandCommentValue.ClientSize.Height)
             {
                 this.txtRemandCommentValue.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;

@@ -76,6 +76,7 @@ namespace VELRINIX
         private String m_strEmployeeId = null;
         private DispType m_enumShowMyNumber = DispType.Show;
         private CInterfaceMyNumberMyNumber m_MyNumberMyNumber = null;
+        private String m_strRequestEmployeeId = null;
         #endregion
 
         //=======================================================
@@ -199,6 +200,11 @@ namespace VELRINIX
                 CMyNumberMyNumberRoot MyNumberMyNumberRoot = RequestResult.XmlData as CMyNumberMyNumberRoot;
 
                 Debug.WriteLine("マイナンバー個人番号取得");
+
+                if (String.Compare(m_strRequestEmployeeId, m_strEmployeeId, false) != 0)
+                {
+                    return;
+                }
 
                 String MyNumber = MyNumberMyNumberRoot.MyNumber;
 
@@ -404,6 +410,16 @@ namespace VELRINIX
             }
 
             //身元確認用ファイルリスト
+            while (m_lstIdentityFile.Count > 1)
+            {
+                FBSPROP0070_FileImageBox fibOld = m_lstIdentityFile[m_lstIdentityFile.Count - 1];
+                m_lstIdentityFile.RemoveAt(m_lstIdentityFile.Count - 1);
+                fibOld.PreviewFile -= new PreviewFileHandler(fibIdentityFile_OnPreviewFile);
+                this.Controls.Remove(fibOld);
+                fibOld.Dispose();
+            }
+            Expand();
+
             fibIdentityFile.Mode = FileImageBoxMode.Detail;
             fibIdentityFile.Type = FileImageBoxType.IdentityFile;
             fibIdentityFile.Initialize();
@@ -541,6 +557,7 @@ namespace VELRINIX
             m_MyNumberMyNumber.SessionId = m_strSessionId;
             m_MyNumberMyNumber.TerminalAuthId = m_strTerminalAuthId;
             m_MyNumberMyNumber.Id = m_strEmployeeId;
+            m_strRequestEmployeeId = m_strEmployeeId;
             // The Id is interpreted as an employee ID on the server side.
             m_MyNumberMyNumber.IdType = (Int32)(IdType.ByEmployeeId);
 

@@ -2266,10 +2266,11 @@ namespace VELRINIX
             dlg.Location = ((VELRINIXExForm)frm).Location;
             dlg.setLocation(dlg.Location);
 
-            // If the picker returns false, the method returns before the Show call below, so the
-            // hosting form stays hidden.
+            // If the picker returns false, the hosting form is shown again before returning.
             if (!dlg.ShowDialog1(this.m_strSessionId, this.m_strTerminalAuthId))
             {
+                ((VELRINIXExForm)frm).Show();
+                ((VELRINIXExForm)frm).Activate();
                 return;
             }
 

@@ -503,6 +503,8 @@ namespace VELRINIX
 			// ファイル選択の子画面の表示結果がキャンセルだった場合、登録処理を中止
 			if (setting.ShowDialog2(this.m_strSessionId, this.m_strTerminalAuthId, this.m_lstLink.Count, this.m_lstRelationFile) == false)
 			{
+				velrinixForm.Show();
+				velrinixForm.Activate();
 				this.RaiseScrollUnlock(this, new EventArgs());
 				return;
 			}

@@ -561,18 +561,20 @@ namespace VELRINIX
             if (m_lstIdentityFile != null)
             {
                 int iFildDetailCount = m_lstIdentityFile.Count;
+                bool bListCreated = false;
                 for (int i = 0; i < iFildDetailCount; i++)
                 {
                     FBSPROP0070_FileImageBox imageBox = m_lstIdentityFile[i];
 
                     if (imageBox.ValidData() == true)
                     {
-                        // Entries are appended to any list the caller already supplied, and the
+                        // A new list replaces any list the caller already supplied, and the
                         // list is created only when at least one box holds valid data, so with no
-                        // files the property can remain null.
-                        if (Employee.IdentityFileList == null)
+                        // files the property keeps its previous value.
+                        if (bListCreated != true)
                         {
                             Employee.IdentityFileList = new List<Bratadex.Data.CEmployeeFile>();
+                            bListCreated = true;
                         }
                         CEmployeeFile fileData = new CEmployeeFile();
                         fileData.FileId = imageBox.FileId;

@@ -183,7 +183,13 @@ public class FBSPROP0071_FamilyInfo : System.Windows.Forms.UserControl
         int iFamilyCount = Employee.Families.Count;
 
         //メンバー情報の生成
-        if(iFamilyCount > 0) m_lstFamilyMemberInfo = new List<FBSPROP0071_FamilyMemberInfo>();
+        foreach(var fm in m_lstFamilyMemberInfo)
+        {
+            this.Controls.Remove(fm);
+            fm.Dispose();
+        }
+        m_lstFamilyMemberInfo = new List<FBSPROP0071_FamilyMemberInfo>();
+        if(iFamilyCount == 0) LayoutControls();
 
         //メンバー情報にデータを流し込む
         for (int i = 0; i < iFamilyCount; i++)

@@ -211,7 +211,7 @@ namespace VELRINIX
 				dispProcessingScreen("取得中", true);
 				// A new search always restarts at the first page.
 				lPageOffset = 0;
-				MyNumberGetRequestList_Request(txtSearchTitle.Text);
+				MyNumberGetRequestList_Request(Color.Silver == txtSearchTitle.ForeColor ? "" : txtSearchTitle.Text);
 			}
 		}
 
@@ -293,9 +293,8 @@ namespace VELRINIX
 		/// <param name="e"></param>
 		private void txtSearchTitle_Enter(object sender, EventArgs e)
 		{
-			// This branch only runs when the text is already empty, so the placeholder is not
-			// cleared here; only the colour is reset.
-			if(0 == string.Compare("", txtSearchTitle.Text))
+			// While the grey placeholder is shown, it is cleared and the colour is reset.
+			if(Color.Silver == txtSearchTitle.ForeColor)
 			{
 				txtSearchTitle.ForeColor = SystemColors.WindowText;
 				txtSearchTitle.Text = "";
@@ -306,8 +305,7 @@ namespace VELRINIX
 		/// <param name="e"></param>
 		private void txtSearchTitle_Leave(object sender, EventArgs e)
 		{
-			// An empty box gets a grey placeholder, and this text is what a search would send if
-			// the box is left that way.
+			// An empty box gets a grey placeholder, which a search treats as an empty title.
 			if( 1 > txtSearchTitle.Text.Length )
 			{
 				txtSearchTitle.ForeColor = Color.Silver;

@@ -151,10 +151,13 @@ namespace VELRINIX
 			Hide();
 
 			FBSPROP0211 frmFBSPROP0211 = new FBSPROP0211();
-			// If the next screen fails to open, this screen stays hidden and only the error
-			// message is shown.
+			// If the next screen fails to open, it is disposed, this screen is shown again and
+			// the error message is shown.
 			if (frmFBSPROP0211.Show1(m_strSessionId, m_strTerminalAuthId, objEmployee, this) == false)
 			{
+				frmFBSPROP0211.Dispose();
+				Show();
+				Activate();
 				Module1.jso(VELRINIXMessageCode.MEPCZ903, null);
 				return;
 			}

@@ -137,8 +137,9 @@ namespace VELRINIX
             m_MyNumberCreateEmployee.Email = m_Employee.Email;
             m_MyNumberCreateEmployee.Address = m_Employee.Address;
             m_MyNumberCreateEmployee.Birthday = m_Employee.Birthday;
-            // FamilyList is assigned only when there is at least one family member, so with none
-            // it keeps whatever the communication instance already held.
+            // FamilyList is assigned only when there is at least one family member; with none
+            // it is left cleared.
+            m_MyNumberCreateEmployee.FamilyList = null;
             if (m_Employee.Families != null)
             {
                 int nFamilyCount = m_Employee.Families.Count;

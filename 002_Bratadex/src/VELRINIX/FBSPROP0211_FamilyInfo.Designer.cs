@@ -22,6 +22,15 @@ namespace VELRINIX
         return false;
       int count = lstFamily.Count;
       this.lblFamilyCountValue.Text = string.Format("{0}人", (object) count);
+      for (int i = this.Controls.Count - 1; i >= 0; --i)
+      {
+        if (this.Controls[i] is FBSPROP0211_FamilyMemberInfo)
+        {
+          Control old = this.Controls[i];
+          this.Controls.RemoveAt(i);
+          old.Dispose();
+        }
+      }
       int top = this.lblFamilyCount.Bottom;
       for (int index = 0; index < count; ++index)
       {

@@ -761,16 +761,13 @@ public partial class FBSPROP0230 : VELRINIXExForm
     m_GetSecurityDirInfo.FromDatetime = "";
     m_GetSecurityDirInfo.ToDatetime = "";
       
-    // A cancel made through CancelAsync sets this flag. The next call only clears the flag and
-    // sends nothing, so one security listing request is skipped after each cancel.
+    // A cancel made through CancelAsync sets this flag. The next call clears the flag and then
+    // sends the new security listing request as usual.
     if (bSecurityCancelFlg)
     {
       bSecurityCancelFlg = false;
     }
-    else
-    {
-      m_GetSecurityDirInfo.AsyncRequest();
-    }
+    m_GetSecurityDirInfo.AsyncRequest();
   }
   ///=========================================================================
   ///  機　能： ファイル一覧、及びページ情報を取得し、初期化を行う。
@@ -1635,15 +1632,20 @@ public partial class FBSPROP0230 : VELRINIXExForm
     System.ComponentModel.BackgroundWorker worker =
       sender as System.ComponentModel.BackgroundWorker;
 
-    // This loop polls every 500 ms until the shared manual-backup list has content or the worker
-    // is cancelled. If the list never fills, it runs until cancelled.
+    // This loop polls every 500 ms until the shared manual-backup list has content, the worker
+    // is cancelled, or no fetch was running during the last wait.
     if (m_GetFolders.IsEmpty(Bratadex.VELRINIX.CParam.m_p_cManualbackupfolderList))
     {
       while (!worker.CancellationPending)
       {
+        bool bFetching = m_GetFolders.IsBusy();
         Application.DoEvents();
         System.Threading.Thread.Sleep(500);
         if (!m_GetFolders.IsEmpty(Bratadex.VELRINIX.CParam.m_p_cManualbackupfolderList))
+        {
+          break;
+        }
+        if (!bFetching)
         {
           break;
         }

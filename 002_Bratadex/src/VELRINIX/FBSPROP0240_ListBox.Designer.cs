@@ -182,6 +182,7 @@ public class FBSPROP0240_ListBox : UserControl
 		{
 			li = (BratadexListItem)(m_lstListItem[i]);
 			pnlItems.Controls.Remove(li);
+			li.Dispose();
 		}
 
 

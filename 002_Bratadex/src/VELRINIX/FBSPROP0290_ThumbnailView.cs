@@ -281,6 +281,7 @@ namespace VELRINIX
             this.btnL.Name = "btnL";
             this.btnL.Size = new Size(17, 25);
             this.btnL.TabIndex = 0;
+            this.btnL.Click += new System.EventHandler(this.OnLButtonClick);
             // 
             // btnR
             // 
@@ -295,6 +296,7 @@ namespace VELRINIX
             this.btnR.Name = "btnR";
             this.btnR.Size = new Size(17, 25);
             this.btnR.TabIndex = 1;
+            this.btnR.Click += new System.EventHandler(this.OnRButtonClick);
             // 
             // picCanvas
             // 
@@ -302,6 +304,9 @@ namespace VELRINIX
             this.picCanvas.Name = this.Name + "_Canvas";
             this.picCanvas.Size = new Size(400, 150);
             this.picCanvas.TabStop = false;
+            this.picCanvas.Resize += new System.EventHandler(this.OnCanvasResize);
+            this.picCanvas.Paint += new System.Windows.Forms.PaintEventHandler(this.OnCanvasPaint);
+            this.picCanvas.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnCanvasMouseDown);
             // 
             // FBSPROP0290_ThumbnailView
             // 
@@ -313,6 +318,7 @@ namespace VELRINIX
             this.Controls.Add(this.picCanvas);
             this.Name = "FBSPROP0290_ThumbnailView";
             this.Size = new Size(810, 95);
+            this.Resize += new System.EventHandler(this.OnResize);
             this.ResumeLayout(false);
         }
         #endregion

@@ -258,6 +258,10 @@ namespace VELRINIX
 		 */
 		private void btnBack_Click(object sender, EventArgs e)
         {
+            if (null == this.m_frmBackTo)
+            {
+                return;
+            }
             // 戻り先の位置設定
             this.m_frmBackTo.setLocation(this.Location);
             // Both the custom position and Location are set so the previous form reappears where

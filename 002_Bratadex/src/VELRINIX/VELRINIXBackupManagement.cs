@@ -239,7 +239,7 @@ namespace VELRINIX
 		{
 		 VELRINIXBackupState2Form objForm;
 		 int intIdx;
-			intIdx=-1;
+			intIdx=searchDispIdx(Module1.iio(p_cHistoryData));
 			if (false==(checkDispBackup(Module1.iio(p_cHistoryData)))) {
 				intIdx=searchDispIdx(Module1.iio(p_cHistoryData));
 				if (0>intIdx) {

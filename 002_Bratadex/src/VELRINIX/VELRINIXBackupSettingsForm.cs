@@ -1034,8 +1034,8 @@ namespace VELRINIX {
                 iStatus = this.dispScreen();
             }
 
-            // On error the method returns before the child form is disposed. The field stays set,
-            // so later opens of this sub-screen are ignored until the form is replaced.
+            // On a session or data error this screen closes toward login. Any other error shows
+            // this screen again. The child form is disposed in both cases.
             if(0 != iStatus){
                 if(!((9006 == iStatus) && (1 == this.m_p_bForceLogout[0]))){
                     // 強制ログアウト以外はエラー表示
@@ -1054,7 +1054,7 @@ namespace VELRINIX {
                     // 待機時間取得エラー
                     this.closeSelf(true, 5); // ログイン
                 }
-                return;
+                bShowSelf = bShowSelf && !((9006 == iStatus) || (1132 == iStatus) || (1133 == iStatus));
             }
 
             if(bShowSelf){
@@ -1130,7 +1130,7 @@ namespace VELRINIX {
                 iStatus = this.dispScreen();
             }
 
-            // As with the timing form, an error return leaves the child field set.
+            // On error the method returns and leaves the child field set.
             if(0 != iStatus){
                 if(!((9006 == iStatus) && (1 == this.m_p_bForceLogout[0]))){
                     // 強制ログアウト以外はエラー表示

@@ -820,7 +820,7 @@ namespace VELRINIX
 
                         break;
                     case NotifyType.Progress:
-                        if (null != this.m_pa_iSituationList)
+                        if (null != this.m_pa_pbSituationList)
                         {
                             ProgressBar[] st_pgs = this.m_pa_pbSituationList;
                             if ((st_pgs.Length > li_disp_ind))

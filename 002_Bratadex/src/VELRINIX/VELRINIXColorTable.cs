@@ -20,64 +20,64 @@ namespace VELRINIX
 		{
 		}
 
-		public Color ButtonCheckedHighlightBorder()
+		public override Color ButtonCheckedHighlightBorder
 		{
-			return Color.Transparent;
+			get { return Color.Transparent; }
 		}
 
-		public Color ButtonPressedBorder()
+		public override Color ButtonPressedBorder
 		{
-			return Color.Transparent;
+			get { return Color.Transparent; }
 		}
 
-		public Color ButtonPressedGradientBegin()
+		public override Color ButtonPressedGradientBegin
 		{
-			return Color.Transparent;
+			get { return Color.Transparent; }
 		}
 
-		public Color ButtonPressedGradientEnd()
+		public override Color ButtonPressedGradientEnd
 		{
-			return Color.Transparent;
+			get { return Color.Transparent; }
 		}
 
-		public Color ButtonPressedGradientMiddle()
+		public override Color ButtonPressedGradientMiddle
 		{
-			return Color.Transparent;
+			get { return Color.Transparent; }
 		}
 
-		public Color ButtonPressedHighlight()
+		public override Color ButtonPressedHighlight
 		{
-			return Color.Transparent;
+			get { return Color.Transparent; }
 		}
 
-		public Color ButtonPressedHighlightBorder()
+		public override Color ButtonPressedHighlightBorder
 		{
-			return Color.Transparent;
+			get { return Color.Transparent; }
 		}
 
-		public Color ButtonSelectedBorder()
+		public override Color ButtonSelectedBorder
 		{
-			return Color.Transparent;
+			get { return Color.Transparent; }
 		}
 
-		public Color ButtonSelectedHighlightBorder()
+		public override Color ButtonSelectedHighlightBorder
 		{
-			return Color.Transparent;
+			get { return Color.Transparent; }
 		}
 
-		public Color MenuBorder()
+		public override Color MenuBorder
 		{
-			return Color.Transparent;
+			get { return Color.Transparent; }
 		}
 
-		public Color MenuItemBorder()
+		public override Color MenuItemBorder
 		{
-			return Color.Transparent;
+			get { return Color.Transparent; }
 		}
 
-		public Color ToolStripBorder()
+		public override Color ToolStripBorder
 		{
-			return Color.Transparent;
+			get { return Color.Transparent; }
 		}
 
 		protected virtual void Dispose(bool disposing)

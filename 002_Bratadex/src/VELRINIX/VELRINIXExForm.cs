@@ -225,9 +225,10 @@ namespace VELRINIX
 		 */
 		protected void changeDownloadingForm(bool bSuccess)
 		{
-			// The lookup uses this instance's latest key, so this form must have opened a download
-			// form that is still registered. The count check alone does not ensure that.
-			if (m_htDownloadingCSVFormList != null && m_htDownloadingCSVFormList.Count > 0)
+			// The lookup uses this instance's latest key. Nothing is done when this form opened no
+			// download form or that form has already been closed.
+			if (m_htDownloadingCSVFormList != null && m_htDownloadingCSVFormList.Count > 0
+				&& sDownloadingCSVKey != null && m_htDownloadingCSVFormList[sDownloadingCSVKey] != null)
 			{
 				// フォームが最小化されていたら戻す
 				VELRINIXDownloadingCSVForm cDownloadingCSVForm = (VELRINIXDownloadingCSVForm)m_htDownloadingCSVFormList[sDownloadingCSVKey];

@@ -167,7 +167,7 @@ namespace VELRINIX
             if (bottom <= top)
             {
                 j = bottom;
-                m = top - 1;
+                m = top;
 
                 if (bottom < m)
                 {
@@ -180,9 +180,6 @@ namespace VELRINIX
                             if (j < m)
                             {
                                 j++;
-                            }
-                            if (j <= m)
-                            {
                                 continue;
                             }
                         }
@@ -227,8 +224,10 @@ namespace VELRINIX
                         p_FileList[m] = temp;
 
                         QuickSort(bottom, m - 1, p_FileList);
+                    }
+                    if (m < top)
+                    {
                         QuickSort(m + 1, top, p_FileList);
-
                     }
                 }
             }
@@ -280,15 +279,15 @@ namespace VELRINIX
             {
                 // Walks both strings in step through one pointer plus the byte offset between
                 // them, counting matching UTF-16 units in rtn; the loop stops at the first
-                // differing unit or once rtn exceeds the shorter length.
-                if (*((ushort*)((byte*)div_w + pos)) == *((ushort*)div_w))
+                // differing unit or once rtn reaches the shorter length.
+                if (rtn < count && *((ushort*)((byte*)div_w + pos)) == *((ushort*)div_w))
                 {
                     rtn++;
                     div_w++;
                 }
                 j = *((ushort*)((byte*)div_w + pos));
                 i = *((ushort*)div_w);
-                if ((j != i) || (rtn > count))
+                if ((j != i) || (rtn >= count))
                 {
                     break;
                 }

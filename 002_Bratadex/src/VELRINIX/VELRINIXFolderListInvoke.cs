@@ -1065,16 +1065,16 @@ namespace VELRINIX
 				if (typeof(VELRINIXTreeNode) == items[i].GetType())
 				{
 					sFromFileId = new String(Module1.getFileIdPath_FileData(((VELRINIXTreeNode)items[i]).getFileData()));
-					// Both chFromKind and chFromArea are read from getAreaType_FileData, so the
-					// kind test below compares the area character against 'd'.
-					chFromKind = Module1.getAreaType_FileData(((VELRINIXTreeNode)items[i]).getFileData());
+					// chFromKind is read from getKind_FileData and chFromArea from
+					// getAreaType_FileData.
+					chFromKind = (char)Module1.getKind_FileData(((VELRINIXTreeNode)items[i]).getFileData());
 					chFromArea = Module1.getAreaType_FileData(((VELRINIXTreeNode)items[i]).getFileData());
 				}
 				// listViewItemからFileDataを取得
 				else if (typeof(VELRINIXListViewItem) == items[i].GetType())
 				{
 					sFromFileId = new String(Module1.getFileIdPath_FileData(((VELRINIXListViewItem)items[i]).getFileData()));
-					chFromKind = Module1.getAreaType_FileData(((VELRINIXListViewItem)items[i]).getFileData());
+					chFromKind = (char)Module1.getKind_FileData(((VELRINIXListViewItem)items[i]).getFileData());
 					chFromArea = Module1.getAreaType_FileData(((VELRINIXListViewItem)items[i]).getFileData());
 				}
 
@@ -1133,6 +1133,10 @@ namespace VELRINIX
 							bIsMovableTo = false;
 							goto Pt001;
 						}
+					}
+					else
+					{
+						bHasMovable = true;
 					}
 				}
 				else
@@ -4273,13 +4277,29 @@ namespace VELRINIX
 			bool bDisposed = this.IsDisposed;
 		}
 
+		private int getLastDownloadingScreenNo()
+		{
+			int iLastNo = -1;
+			int iNo;
+
+			foreach (object oKey in m_pa_htDownloadingScreenList.Keys)
+			{
+				if (int.TryParse(Convert.ToString(oKey), out iNo) && iLastNo < iNo)
+				{
+					iLastNo = iNo;
+				}
+			}
+
+			return iLastNo;
+		}
+
 		public unsafe int openDownloadingScreen()
 		{
 			VELRINIXDownloadingForm cDownloadingScreen;
 			string sScreenKey;
 
 			// 画面キーの生成
-			sScreenKey = Convert.ToString(m_pa_htDownloadingScreenList.Count);
+			sScreenKey = Convert.ToString(getLastDownloadingScreenNo() + 1);
 
 			// ハッシュテーブルに画面キーが存在しない場合は、新規作成する
 			if (false == m_pa_htDownloadingScreenList.ContainsKey(sScreenKey))
@@ -4361,9 +4381,8 @@ namespace VELRINIX
 		{
 			if (null != m_pa_htDownloadingScreenList && 0 < m_pa_htDownloadingScreenList.Count)
 			{
-				// Assumes the newest downloading screen has key Count-1. For example, with three
-				// screens the target key is "2".
-				VELRINIXDownloadingForm cTargetDownloadingScreen = (VELRINIXDownloadingForm)m_pa_htDownloadingScreenList[Convert.ToString(m_pa_htDownloadingScreenList.Count - 1)];
+				// The newest downloading screen has the largest numeric key.
+				VELRINIXDownloadingForm cTargetDownloadingScreen = (VELRINIXDownloadingForm)m_pa_htDownloadingScreenList[Convert.ToString(getLastDownloadingScreenNo())];
 				if (System.Windows.Forms.FormWindowState.Minimized == cTargetDownloadingScreen.WindowState)
 				{
 					cTargetDownloadingScreen.WindowState = System.Windows.Forms.FormWindowState.Normal;

@@ -320,6 +320,11 @@ namespace VELRINIX
                 // not fetch again.
                 if (null != p_cVELRINIXTreeNode.getFileData() && p_cVELRINIXTreeNode.getChildDummyFlg())
 				{
+					// A load already running for this node is left to finish; no second one starts.
+					if (null != p_cVELRINIXTreeNode.getTimer() && p_cVELRINIXTreeNode.getTimer().Enabled)
+					{
+						return;
+					}
                     dispLoadingTreeIcon(p_cVELRINIXTreeNode, tmrDispLoadingTreeIcon_Tick);
 					asyncFolderList(p_cVELRINIXTreeNode);
 					return;

@@ -133,6 +133,7 @@ namespace VELRINIX
                         // returns and the running job is not cancelled.
                         if (!VELRINIXCommon.displayWarningConfirm(new string(VELRINIXCommon.loadMessage(3103))))
                         {
+                            e.Cancel = true;
                             return;
                         }
                         m_BratadexZipThread.Cancel();

@@ -347,11 +347,13 @@ namespace VELRINIX
             if (ZipThread != null)
             {
                 // If a backup is running, the user must confirm before it is cancelled. Declining
-                // returns here without cancelling the backup and without calling exitApplication.
+                // returns here without cancelling the backup and without calling exitApplication,
+                // and keeps the window open when the user closed it (closeSelf hides it first).
                 if (ZipThread.IsBusy() == true)
                 {
                     if (VELRINIXCommon.displayWarningConfirm(new string(Module1.kec(3103))) != true)
                     {
+                        e.Cancel = Visible;
                         return;
                     }
                     m_BratadexZipThread.Cancel();

@@ -238,6 +238,7 @@ namespace VELRINIX
           {
             if (VELRINIXCommon.displayWarningConfirm(R.S2_P3014) == false)
             {
+              e.Cancel = true;
               return;
             }
             m_BratadexZipThread.Cancel();

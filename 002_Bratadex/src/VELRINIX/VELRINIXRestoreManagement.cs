@@ -327,7 +327,7 @@ namespace VELRINIX
 										 )
 		{
 			VELRINIXRestoreState2Form	cRestoreState2Form;
-			int						iProgramIdx = -1;
+			int						iProgramIdx = this.searchDispIdx(p_cHistoryData->getClientRestoreId());
 
 			// 有効なウィンドウが無い場合は追加生成
 			if (!this.checkDispRestore(p_cHistoryData->getClientRestoreId()))

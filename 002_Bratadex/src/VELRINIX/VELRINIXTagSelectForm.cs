@@ -265,8 +265,8 @@ namespace VELRINIX
         /// </summary>
         private void VELRINIXTagSelectForm_Load(Object sender, EventArgs e )
         {
-            // The array has a fixed size of 20, and dispTagList indexes it by tag position, so a
-            // list of more than 20 tags throws IndexOutOfRangeException.
+            // The array starts with 20 slots, and dispTagList indexes it by tag position, growing
+            // it first when the list holds more than that.
             a_chkSelectList= new CheckBox[20];
 
             // タグ一覧取得
@@ -470,6 +470,10 @@ namespace VELRINIX
     
             count = 0;
             Int32 nPosY = 8;
+            if ( Module1.ist(m_p_cTagList) > a_chkSelectList.Length )
+            {
+                Array.Resize( ref a_chkSelectList, Module1.ist(m_p_cTagList) );
+            }
             // The count is read again on every pass. With a null or empty list no checkbox is
             // created, and the result is still 0.
             for ( ;count<Module1.ist(m_p_cTagList);count++) {

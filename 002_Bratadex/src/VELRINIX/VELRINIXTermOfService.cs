@@ -325,9 +325,13 @@ namespace VELRINIX
 
             if (e.Error != null)
             {
-                // The error message must hold a numeric error id; any other text makes
-                // Convert.ToInt32 throw here on the UI thread.
-                int errorId = Convert.ToInt32(e.Error.Message);
+                // The error message normally holds a numeric error id; any other exception is
+                // shown by its HResult.
+                int errorId;
+                if (!int.TryParse(e.Error.Message, out errorId))
+                {
+                    errorId = e.Error.HResult;
+                }
                 // Error 9006 is shown unless a forced logout is flagged in the first byte of
                 // m_p_bForceLogout.
                 if ((errorId != 9006) || (m_p_bForceLogout[0] != (byte)1))

@@ -21,9 +21,9 @@ namespace VELRINIX
         /// </summary>
         public unsafe void setMenuState(S_RIGHT_CLICK_MENU_INFO* menuStates)
         {
-            // Clear empties only the top-level list. The Office drop-down list is not cleared
-            // here, so its sub-items are added on top of whatever it already holds.
+            // Both the top-level list and the Office drop-down list are emptied before rebuilding.
             cmsRightClickMenu.Items.Clear();
+            tmiOffice.DropDownItems.Clear();
             tmiCopy.Enabled = (menuStates->bCopy != 0) ? true : false;
             tmiCut.Enabled = (menuStates->bCut != 0) ? true : false;
             tmiPaste.Enabled = (menuStates->bPaste != 0) ? true : false;

@@ -22,6 +22,7 @@ namespace msclr.interop
             if (disposing)
             {
                 NativeFunctions.Delete((void*)_ptr);
+                _ptr = null;
             }
             else
             {
@@ -57,11 +58,11 @@ namespace msclr.interop
 
         private void cleanup()
         {
-            // A zero handle is skipped, but _ip is not reset after freeing, so a second call frees
-            // the same handle again.
+            // A zero handle is skipped, and _ip is reset after freeing, so a second call does nothing.
             if (_ip != IntPtr.Zero)
             {
                 Marshal.FreeHGlobal(_ip);
+                _ip = IntPtr.Zero;
             }
         }
 

@@ -54,8 +54,9 @@ namespace Bratadex
       m_pnlVScroll.MouseWheel                 += new MouseEventHandler(this.OnMouseWheel);
       m_Grid.GridContainer.MouseWheel         += new MouseEventHandler(this.OnMouseWheel);
       // The idle handler moves focus every idle cycle depending on where the cursor is; it is
-      // never unhooked here.
+      // unhooked when the parent container is disposed.
       Application.Idle                        += new EventHandler(this.Application_OnIdle);
+      m_ctrlParentContainer.Disposed          += new EventHandler(this.ParentContainer_OnDisposed);
 
       return true;
     }
@@ -516,6 +517,10 @@ namespace Bratadex
       {
         m_pnlVScroll.Select();
       }
+    }
+    private void ParentContainer_OnDisposed(object sender, System.EventArgs e)
+    {
+      Application.Idle                        -= new EventHandler(this.Application_OnIdle);
     }
     #region     property
     public  Control                 ParentContainer   { //!< 親コントロール

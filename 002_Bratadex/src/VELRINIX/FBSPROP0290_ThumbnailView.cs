@@ -170,8 +170,8 @@ namespace VELRINIX
  
 	        btnL.Enabled = false;
  
-	        // This method and SlideImageToLast move only the start position between steps and do
-	        // not redraw the contents. Only the click handlers repaint the canvas on each step.
+	        // This method and SlideImageToLast redraw the contents and repaint the canvas on each
+	        // step, as the click handlers do.
 	        int slidecx = m_memDC.CalcSlideCXToFirst(nImage);
 
 	        Point			ptStart = m_memDC.GetImageManger().GetStartPosition();/* 開始位置 */
@@ -189,6 +189,9 @@ namespace VELRINIX
 				        ptStart.X = 0;
 			        }
 			        m_memDC.GetImageManger().SetStartPosition(ptStart);/* 開始位置 */
+			        if(m_memDC.DrawContents()!=0){
+				        picCanvas.Refresh();
+			        }
 			 
 			        Application.DoEvents();
 		        }
@@ -243,6 +246,9 @@ namespace VELRINIX
 				        ptStart.X = min_x;
 			        }
 			        m_memDC.GetImageManger().SetStartPosition(ptStart);/* 開始位置 */
+			        if(m_memDC.DrawContents()!=0){
+				        picCanvas.Refresh();
+			        }
 
 
 			        Application.DoEvents();

@@ -268,6 +268,27 @@ namespace Tests.MyNumber
             File.Delete(strFile);
         }
 
+        // The employee list scrolled to its end, past ten pools of row controls, still shows
+        // its rows, the last one among them. (The numbers sort after the other tests' employees,
+        // which the list calls' first 100 must still hold.)
+        [Fact]
+        public void EmployeeListShowsItsLastRowWhenScrolledToTheEnd()
+        {
+            string strFile = Path.GetTempFileName();
+            File.WriteAllLines(strFile, Enumerable.Range(1, 150).Select(i => $"1,Z{i},,Sato,Ken{i},,,,,,"));
+            new CInterfaceMyNumberEmployeeCsvImport { SessionId = m_server.SessionId, FilePath = strFile }.SyncRequest();
+            File.Delete(strFile);
+            var frmList = new VELRINIX.FBSPROP0050();
+            frmList.Show1(m_server.SessionId, null, null);
+            var grid = ((VELRINIX.FBSPROP0050_Grid)frmList.Controls.Find("grdEmployee", true)[0]).GridCtrl;
+            Pump(() => grid.CGrid.RowDataCount >= 150);
+            Assert.True(grid.SetVScrollPosition(grid.GetVScrollLastPosition()));
+            var row = grid.CGrid.Rows.Single(r => r.RealRow == grid.CGrid.RowDataCount - 1);
+            int y = grid.CGrid.RowsContainer.Top + row.Cell[0].Ctrl.Top;
+            Assert.InRange(y, 0, grid.CGrid.GridContainer.Height);
+            frmList.Dispose();
+        }
+
         // Issue 28, 2: the permission screen (FBSPROP0010) stays closed once closed, and the menu
         // opens it again.
         [Fact]

@@ -23,5 +23,23 @@ namespace Tests.Core
             dc.Dispose();
             Assert.Equal(0, dc.DcIsCreated());
         }
+
+        /// <summary>Going forward slides the chosen thumbnail to the right end; from the strip's end it wraps back to the start.</summary>
+        [Fact]
+        public void SlideToLastBringsAnImageToTheRightEnd()
+        {
+            var dc = new CBratadexMemDC();
+            dc.CreateDCW(new Size(756, 95));
+            dc.CreateContents();
+            for (int i = 0; i < 20; i++) dc.AddImage(new Bitmap(60, 60));
+            dc.DrawContents();
+            // Image 10 lies two slots of 84 past image 8, the last one in view.
+            Assert.Equal(-168, dc.CalcSlideCXToLast(10));
+            int nMin = dc.CalcFirstImageMinHPosition();
+            dc.GetImageManger().SetStartPosition(new Point(nMin, 0));
+            dc.DrawContents();
+            Assert.Equal(-nMin, dc.CalcSlideCXToLast(0));
+            dc.Dispose();
+        }
     }
 }

@@ -1,4 +1,7 @@
+using System;
 using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Tests.Core
@@ -40,6 +43,21 @@ namespace Tests.Core
             dc.DrawContents();
             Assert.Equal(-nMin, dc.CalcSlideCXToLast(0));
             dc.Dispose();
+        }
+
+        /// <summary>The preview screen's strip builds its buffer when laid out and scrolls with its right button.</summary>
+        [Fact]
+        public void ThumbnailViewScrollsWithItsRightButton()
+        {
+            using (var view = new VELRINIX.FBSPROP0290_ThumbnailView())
+            {
+                view.Width = 800;
+                view.InitImageList();
+                for (int i = 0; i < 20; i++) view.AddImageListItem(new Bitmap(60, 60));
+                Assert.Equal(1, view.RebuildMemImage());
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view.btnR, new object[] { EventArgs.Empty });
+                Assert.True(view.GetImageManager().GetStartPosition().X < 0);
+            }
         }
     }
 }

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -13,7 +14,7 @@ namespace Tests.Http
     // listener and read through the real transport.
     public class ReplyTests
     {
-        private static CRequestResult Call(CInterface call, int status, string errorCode, string body, out int attempts)
+        private static CRequestResult Call(CInterface call, int status, string errorCode, string body, out int attempts, int failOnly = 0)
         {
             var l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();
@@ -30,8 +31,8 @@ namespace Tests.Http
                     while (true)
                     {
                         var ctx = listener.GetContext();
-                        Interlocked.Increment(ref n);
-                        ctx.Response.StatusCode = status;
+                        int k = Interlocked.Increment(ref n);
+                        ctx.Response.StatusCode = (0 == failOnly || k == failOnly) ? status : 200;
                         if (errorCode != null) ctx.Response.AddHeader("X-VELRINIX-Error-Code", errorCode);
                         byte[] b = Encoding.UTF8.GetBytes(body ?? "");
                         ctx.Response.OutputStream.Write(b, 0, b.Length);
@@ -74,6 +75,59 @@ namespace Tests.Http
             CRequestResult rr = Call(call, 409, "146", "<?xml version=\"1.0\" encoding=\"UTF-8\"?><response><control_number>E-7</control_number></response>", out _);
             Assert.Equal(409, rr.ResponseStatusCode);
             Assert.Equal("E-7", Assert.IsType<CMyNumberEmployeeCsvExportErrorRoot>(rr.XmlData).ControlNumber);
+        }
+
+        // A download into a file longer than it leaves none of the file's old bytes.
+        [Theory]
+        [InlineData(0)]
+        [InlineData(1)]
+        [InlineData(2)]
+        [InlineData(3)]
+        [InlineData(4)]
+        public void DownloadReplacesALongerFile(int kind)
+        {
+            string file = Path.GetTempFileName();
+            try
+            {
+                File.WriteAllText(file, "old and longer");
+                CInterface call = new CInterface[] {
+                    new CInterfaceDownloadFile { SessionId = "s", FileId = "1", FilePath = file, FileSize = 3 },
+                    new CInterfaceSecuritybackupDownload { SessionId = "s", FileId = "1", FilePath = file, FileSize = 3 },
+                    new CInterfaceMyNumberDownload { SessionId = "s", FileId = "1", FilePath = file },
+                    new CInterfaceMyNumberEmployeeCsvDownload { SessionId = "s", FilePath = file },
+                    new CInterfaceThumbUrlDownload { SessionId = "s", ThumbUrl = "/t", FilePath = file } }[kind];
+                Assert.Equal(200, Call(call, 200, null, "new", out _).ResponseStatusCode);
+                Assert.Equal("new", File.ReadAllText(file));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        // A middle piece that fails ends the call with its failure, though the pieces after it would succeed.
+        [Theory]
+        [InlineData(0)]
+        [InlineData(1)]
+        [InlineData(2)]
+        public void FailedMiddlePieceFailsTheTransfer(int kind)
+        {
+            string file = Path.GetTempFileName();
+            try
+            {
+                File.WriteAllText(file, "twelve bytes");
+                CInterface call = new CInterface[] {
+                    new CInterfaceDownloadFile { SessionId = "s", FileId = "1", FilePath = file, FileSize = 12 },
+                    new CInterfaceSecuritybackupDownload { SessionId = "s", FileId = "1", FilePath = file, FileSize = 12 },
+                    new CInterfaceUploadFile { SessionId = "s", ParentFileId = "1", FilePath = file } }[kind];
+                call.RequestParam.FileSizePerRequest = 4;
+                Assert.Equal(500, Call(call, 500, null, null, out int attempts, 2).ResponseStatusCode);
+                Assert.Equal(2, attempts);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
         }
     }
 }

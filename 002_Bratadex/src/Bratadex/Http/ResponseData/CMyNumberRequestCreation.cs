@@ -93,9 +93,8 @@ namespace Bratadex.Http.ResponseData
             strRet += string.Format("request_start: {0}\n", m_strRequestStart);
             strRet += string.Format("request_end: {0}\n", m_strRequestEnd);
             strRet += string.Format("comment: {0}\n", m_strComment);
-            // Throws NullReferenceException when Employees is null, or when its employee list is
-            // null.
-            strRet += string.Format("employees:\n{0}", m_Employees.ToString());
+            // Employees is null when the reply had no employees element, and then prints nothing.
+            strRet += string.Format("employees:\n{0}", m_Employees);
 
             return strRet;
         }
@@ -141,9 +140,8 @@ namespace Bratadex.Http.ResponseData
 
             strRet += string.Format("count: {0}\n", m_nCount);
 
-            // Fails with NullReferenceException on an empty employees element, because the list
-            // was never created.
-            for (int inx = 0; inx < m_lstEmployee.Count; inx++)
+            // The list is null on an empty employees element, because it was never created.
+            for (int inx = 0; m_lstEmployee != null && inx < m_lstEmployee.Count; inx++)
             {
                 CMyNumberRequestCreationEmployee Employee = m_lstEmployee[inx];
                 strRet += Employee.ToString();

@@ -93,8 +93,8 @@ namespace Bratadex.Http.ResponseData
             strRet += string.Format("request_start: {0}\n", m_strRequestStart);
             strRet += string.Format("request_end: {0}\n", m_strRequestEnd);
             strRet += string.Format("comment: {0}\n", m_strComment);
-            // Throws NullReferenceException when the reply had no employees element.
-            strRet += string.Format("employees:\n{0}", m_Employees.ToString());
+            // Employees is null when the reply had no employees element, and then prints nothing.
+            strRet += string.Format("employees:\n{0}", m_Employees);
 
             return strRet;
         }

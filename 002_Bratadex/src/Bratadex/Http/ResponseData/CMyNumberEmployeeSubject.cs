@@ -36,7 +36,7 @@ namespace Bratadex.Http.ResponseData
             strRet += "response:\n";
             // The nested ToString writes its own "employees:" header. This line adds another, so
             // the header prints twice.
-            strRet += string.Format("employees:\n{0}", m_Employees.ToString());
+            strRet += string.Format("employees:\n{0}", m_Employees);
 
             return strRet;
         }
@@ -97,8 +97,8 @@ namespace Bratadex.Http.ResponseData
             strRet += string.Format("count: {0}\n", m_nCount);
             strRet += string.Format("total: {0}\n", m_nTotal);
 
-            // Throws NullReferenceException when there were no employee children.
-            for (int inx = 0; inx < m_lstEmployee.Count; inx++)
+            // The list is null when there were no employee children.
+            for (int inx = 0; m_lstEmployee != null && inx < m_lstEmployee.Count; inx++)
             {
                 CMyNumberEmployeeSubject Employee = m_lstEmployee[inx];
                 strRet += Employee.ToString();

@@ -68,13 +68,13 @@ namespace Bratadex.Http.ResponseData
         /// <returns></returns>
         public override string ToString()
         {
-            // Preconditions: Folders and Files must both be set. Each section prints its own label
-            // before the nested text.
+            // A missing folders or files element prints only its label. Each section prints its own
+            // label before the nested text.
             string strResult = null;
             strResult += "response:\n";
             // Folders are printed before files, whatever order the XML used.
-            strResult += string.Format("folders:\n{0}", m_Folders.ToString());
-            strResult += string.Format("files:\n{0}", m_Files.ToString());
+            strResult += string.Format("folders:\n{0}", m_Folders);
+            strResult += string.Format("files:\n{0}", m_Files);
             return strResult;
         }
 

@@ -590,8 +590,8 @@ namespace Bratadex.Http.ResponseData
         public CFileSearchFiles Files { get { return m_Files; } set { m_Files = value; } }
 
         /// <summary>
-        /// Expects both Folders and Files to be set. The nested ToString methods print their own
-        /// heading as well, so with two folders the text begins
+        /// A missing Folders or Files prints only its label. The nested ToString methods print their
+        /// own heading as well, so with two folders the text begins
         /// "response:\nfolders:\nfolders:\ncount: 2\n".
         /// </summary>
         public override string ToString()
@@ -599,8 +599,8 @@ namespace Bratadex.Http.ResponseData
             string strResult = null;
 
             strResult += "response:\n";
-            strResult += string.Format("folders:\n{0}", m_Folders.ToString());
-            strResult += string.Format("files:\n{0}", m_Files.ToString());
+            strResult += string.Format("folders:\n{0}", m_Folders);
+            strResult += string.Format("files:\n{0}", m_Files);
 
             return strResult;
         }

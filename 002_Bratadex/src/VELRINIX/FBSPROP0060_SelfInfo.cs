@@ -451,6 +451,7 @@ namespace VELRINIX
             }
 
             //関連ファイル／フォルダ
+            rfbRelationFile.RemoveAllFiles();
             if (Employee.RelationFileList != null)
             {
                 Int32 nCount = Employee.RelationFileList.Count;

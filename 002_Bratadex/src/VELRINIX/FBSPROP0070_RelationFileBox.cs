@@ -253,6 +253,25 @@ namespace VELRINIX
 		}
 
 		/// <summary>
+		/// リンクをすべてコントロール上から削除する
+		/// </summary>
+		public void RemoveAllFiles()
+		{
+			for (int intLoop = 0; intLoop < m_lstLink.Count; intLoop++)
+			{
+				this.Controls.Remove(m_lstLink[intLoop]);
+				this.Controls.Remove(m_lstButton[intLoop]);
+				m_lstLink[intLoop].Dispose();
+				m_lstButton[intLoop].Dispose();
+			}
+			m_lstLink.Clear();
+			m_lstButton.Clear();
+			m_lstRelationFile.Clear();
+
+			this.LayoutControls(true);
+		}
+
+		/// <summary>
 		/// コントロールを再レイアウトする
 		/// </summary>
 		/// <param name="bFireEvent">リンクの状態が変更更されたイベントをファイヤさせる場合はTrue,それ以外はFalse</param>

@@ -158,15 +158,16 @@ namespace VELRINIX
             if (this.m_lstIdentityFile != null)
             {
                 int nLength = m_lstIdentityFile.Count;
+                bool bListCreated = false;
                 for (int i = 0; i < nLength; i++)
                 {
                     FBSPROP0070_FileImageBox DocumentFile = m_lstIdentityFile[i];
                     // Boxes with no valid data are skipped, so the saved list can be shorter than
-                    // the number of boxes on screen, and IdentityFileList stays null when none are
-                    // valid.
+                    // the number of boxes on screen. A new list replaces the one the record had, and
+                    // with no valid box IdentityFileList keeps its previous value.
                     if (DocumentFile.ValidData())
                     {
-                        if (Family.IdentityFileList == null) Family.IdentityFileList = new List<CEmployeeFile>();
+                        if (!bListCreated) { Family.IdentityFileList = new List<CEmployeeFile>(); bListCreated = true; }
 
                         CEmployeeFile File = new CEmployeeFile();
                         File.FileId = DocumentFile.FileId;

@@ -304,6 +304,42 @@ namespace Tests.MyNumber
             }
         }
 
+        // The detail screen (FBSPROP0060) reads its employee again after an edit (FBSPROP0071): the
+        // family member, the identity files and the relation file are shown once, with no error.
+        [Fact]
+        public void DetailReadAgainShowsTheEmployeeOnce()
+        {
+            new CInterfaceMyNumberCreateEmployee { SessionId = m_server.SessionId, ControlType = 0, ControlNumber = "D1", LastName = "Abe", FirstName = "Ken",
+                FamilyList = new List<CInterfaceDataMyNumberEmployeeFamily> { new CInterfaceDataMyNumberEmployeeFamily { LastName = "Abe", FirstName = "Yui" } } }.SyncRequest();
+            var list = (CMyNumberEmployeeListRoot)new CInterfaceMyNumberGetEmployeeList { SessionId = m_server.SessionId }.SyncRequest().XmlData;
+            string strEmployeeId = list.Employees.Employee.First(x => x.ControlNumber == "D1").EmployeeId;
+            var root = (CFileFolderListRoot)new CInterfaceGetFileFolderList { SessionId = m_server.SessionId }.SyncRequest().XmlData;
+            string strFile = Path.Combine(Path.GetTempPath(), "relation-D1.txt");
+            File.WriteAllText(strFile, "D1");
+            string strRelationId = ((CUploadFile)new CInterfaceUploadFile { SessionId = m_server.SessionId, ParentFileId = root.Folders.Folder.Single(f => f.FileType == "1").FileId, FilePath = strFile }.SyncRequest().XmlData).FileId;
+            File.Delete(strFile);
+            Func<string, CInterfaceDataMyNumberEmployeeFile> local = name => new CInterfaceDataMyNumberEmployeeFile { FileName = name, FileData = new List<byte> { 1 } };
+            Assert.Equal(200, new CInterfaceMyNumberEditEmployee { SessionId = m_server.SessionId, EmployeeId = strEmployeeId, ControlNumber = "D1", LastName = "Abe", FirstName = "Ken",
+                LastNameKana = "アベ", FirstNameKana = "ケン", Email = "ken@example.com", IdentityFileList = new List<CInterfaceDataMyNumberEmployeeFile> { local("a.txt"), local("b.txt") },
+                RelationFileList = new List<CInterfaceDataMyNumberEmployeeFile> { new CInterfaceDataMyNumberEmployeeFile { FileId = strRelationId } } }.SyncRequest().ResponseStatusCode);
+
+            Func<Control, IEnumerable<Control>> all = null;
+            all = c => c.Controls.Cast<Control>().SelectMany(x => all(x).Prepend(x));
+            int nMessages = 0;
+            using (var frmDetail = new VELRINIX.FBSPROP0060())
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) => { var box = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible); if (box != null) { nMessages++; box.Close(); } };
+                timer.Start();
+                Func<string> shown = () => $"{all(frmDetail).Count(c => c is VELRINIX.FBSPROP0070_FileImageBox)} {all(frmDetail).Count(c => c is VELRINIX.FBSPROP0060_FamilyMemberInfo)} {all(frmDetail).Count(c => c is LinkLabel)}";
+                frmDetail.Show1(m_server.SessionId, null, strEmployeeId, null);
+                Assert.Equal("5 1 1", shown());
+                frmDetail.GetEmployee();
+                Assert.Equal("5 1 1", shown());
+            }
+            Assert.Equal(0, nMessages);
+        }
+
         // The folder list on this session, as the MyNumber menu handlers leave it.
         private unsafe VELRINIX.VELRINIXFolderListForm FolderList()
         {

@@ -136,7 +136,14 @@ namespace VELRINIX {
                         // target of FBSPROP0071.
                         this.Hide();
                         FBSPROP0071 frmNextForm = new FBSPROP0071();
-                        frmNextForm.Show1(m_strSessionId, m_strTerminalAuthId, Employee, this);
+                        if (!frmNextForm.Show1(m_strSessionId, m_strTerminalAuthId, Employee, this))
+                        {
+                            // The confirmation screen failed to open (it shows the message): this
+                            // screen comes back instead of leaving no window.
+                            frmNextForm.Dispose();
+                            this.Show();
+                            this.Activate();
+                        }
                     }
                 }
             }

@@ -351,6 +351,38 @@ namespace Tests.MyNumber
             return frmFolderList;
         }
 
+        // The request list (FBSPROP0100) searched while its title box shows the grey hint lists
+        // every request: the hint is sent as no title, not as one that nothing matches.
+        [Fact]
+        public void RequestSearchWithTheHintShownListsEveryRequest()
+        {
+            new CInterfaceMyNumberCreateEmployee { SessionId = m_server.SessionId, ControlType = 0, ControlNumber = "H1", LastName = "Abe", FirstName = "Ren" }.SyncRequest();
+            string strEmployeeId = ((CMyNumberEmployeeListRoot)new CInterfaceMyNumberGetEmployeeList { SessionId = m_server.SessionId }.SyncRequest().XmlData)
+                .Employees.Employee.Single(x => x.ControlNumber == "H1").EmployeeId;
+            new CInterfaceMyNumberCreateRequest { SessionId = m_server.SessionId, Title = "H", Purpose = "P", EmployeeId = new List<string> { strEmployeeId },
+                RequestStart = DateTime.Today.ToString("yyyy/MM/dd"), RequestEnd = DateTime.Today.ToString("yyyy/MM/dd"), Comment = "" }.SyncRequest();
+            var frm = new VELRINIX.FBSPROP0100();
+            frm.Show1(m_server.SessionId, null, null);
+            var txt = frm.Controls.Find("txtSearchTitle", true)[0];
+            frm.ActiveControl = txt;
+            frm.SelectNextControl(txt, true, true, true, true);
+            Assert.Equal(System.Drawing.Color.Silver, txt.ForeColor);
+            var lstShown = (System.Collections.IList)typeof(VELRINIX.FBSPROP0100).GetField("m_lstCollectionState", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(frm);
+            bool bNotFound = false;
+            using (var timer = new Timer { Interval = 50 })
+            {
+                // A not-found message (what the hint as a title gets) is answered and noted.
+                timer.Tick += (s, e) => Application.OpenForms.OfType<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList()
+                    .ForEach(f => { bNotFound = true; f.DialogResult = DialogResult.Cancel; });
+                timer.Start();
+                typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(frm.Controls.Find("btnSearchTitle", true)[0], new object[] { EventArgs.Empty });
+                Pump(() => bNotFound || lstShown.Count > 0);
+            }
+            Assert.False(bNotFound);
+            frm.Dispose();
+        }
+
         // Issue 22, 2: the folder list opens the MyNumber menu again after the menu was left for
         // the employee list and its CSV export.
         [Fact]

@@ -383,6 +383,47 @@ namespace Tests.MyNumber
             frm.Dispose();
         }
 
+        // The online file picker (FBSPROP0230) of an employee's files, shown on this session at
+        // its roots, as FBSPROP0070's file box opens it.
+        private VELRINIX.FBSPROP0230 FilePicker()
+        {
+            var dlg = new VELRINIX.FBSPROP0230();
+            typeof(VELRINIX.FBSPROP0230).GetField("m_strSessionId", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(dlg, m_server.SessionId);
+            dlg.Show();
+            return dlg;
+        }
+
+        // The picker's manual-backup folder with no backups to list is shown empty, not left
+        // under the processing panel with its worker waiting for ever.
+        [Fact]
+        public void ManualBackupFolderWithNothingToListIsShown()
+        {
+            using (var dlg = FilePicker())
+            {
+                dlg.MoveToSecurityRoot();
+                var lv = dlg.Controls.Find("lstFileList", true)[0].Controls.OfType<VELRINIX.FBSPROP0230_ListView>().Single();
+                var rect = lv.Items.Cast<ListViewItem>().Single(x => x.SubItems[2].Text == "手動バックアップ").Bounds;
+                dlg.Lv_OnMouseDoubleClick(lv, new MouseEventArgs(MouseButtons.Left, 2, rect.X + rect.Width / 2, rect.Y + rect.Height / 2, 0));
+                Pump(() => dlg.GetBusyThreadIndex() == 0 && dlg.Controls.Find("m_p_pnlProcessingScreen", false).Length == 0);
+            }
+        }
+
+        // A security folder opened while the listing before it is cancelled (a second double
+        // click while it loads) is listed.
+        [Fact]
+        public void SecurityFolderOpenedAfterACancelIsListed()
+        {
+            var roots = (CSecurityFileFolderListRoot)new CInterfaceGetSecurityFileFolderList { SessionId = m_server.SessionId }.SyncRequest().XmlData;
+            string strRootId = roots.Folders.Folder[0].FileId;
+            using (var dlg = FilePicker())
+            {
+                dlg.RequestSecurityDirInfo2(strRootId, false);
+                dlg.CancelAsync();
+                dlg.RequestSecurityDirInfo2(strRootId, false);
+                Pump(() => dlg.GetBusyThreadIndex() == 0 && dlg.Controls.Find("m_p_pnlProcessingScreen", false).Length == 0);
+            }
+        }
+
         // Issue 22, 2: the folder list opens the MyNumber menu again after the menu was left for
         // the employee list and its CSV export.
         [Fact]

@@ -1130,7 +1130,8 @@ namespace VELRINIX {
                 iStatus = this.dispScreen();
             }
 
-            // On error the method returns and leaves the child field set.
+            // As with the timing form, a session or data error closes this screen toward login,
+            // any other error shows it again, and the child form is disposed in both cases.
             if(0 != iStatus){
                 if(!((9006 == iStatus) && (1 == this.m_p_bForceLogout[0]))){
                     // 強制ログアウト以外はエラー表示
@@ -1149,7 +1150,7 @@ namespace VELRINIX {
                     // 待機時間取得エラー
                     this.closeSelf(true, 5); // ログイン
                 }
-                return;
+                bShowSelf = bShowSelf && !((9006 == iStatus) || (1132 == iStatus) || (1133 == iStatus));
             }
 
             if(bShowSelf){
@@ -1219,7 +1220,8 @@ namespace VELRINIX {
                 iStatus = this.dispScreen();
             }
 
-            // As with the other sub-screens, an error return leaves the child field set.
+            // As with the other sub-screens, a session or data error closes this screen toward
+            // login, any other error shows it again, and the child form is disposed in both cases.
             if(0 != iStatus){
                 if(!((9006 == iStatus) && (1 == this.m_p_bForceLogout[0]))){
                     // 強制ログアウト以外はエラー表示
@@ -1238,7 +1240,7 @@ namespace VELRINIX {
                     // 待機時間取得エラー
                     this.closeSelf(true, 5); // ログイン
                 }
-                return;
+                bShowSelf = bShowSelf && !((9006 == iStatus) || (1132 == iStatus) || (1133 == iStatus));
             }
 
             if(bShowSelf){

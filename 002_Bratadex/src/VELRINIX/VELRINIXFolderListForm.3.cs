@@ -980,9 +980,10 @@ namespace VELRINIX
 			VELRINIXTreeNode	loNode	= (VELRINIXTreeNode)e.Node ;
 			if (null != loNode && null != loNode.getFileData())
 			{
-				// Only a node that still holds a dummy child starts a load. The loading icon is
-				// shown before the asynchronous folder request is made.
-				if (true == loNode.getChildDummyFlg())
+				// Only a node that still holds a dummy child, and whose load is not already
+				// running, starts a load. The loading icon is shown before the asynchronous folder
+				// request is made.
+				if (true == loNode.getChildDummyFlg() && !(null != loNode.getTimer() && loNode.getTimer().Enabled))
 				{	// ダミーノードを保有していれば、フォルダ一覧を読み込む
 					dispLoadingTreeIcon( loNode, this.tmrDispLoadingTreeIcon_Tick ) ;
 					asyncOnlineStorageFolderList( loNode ) ;

@@ -338,6 +338,8 @@ namespace VELRINIX
                         if(null != velrinixTreeNode_expand.getFileData() && velrinixTreeNode_expand.getChildDummyFlg()) {
                             //展開先が配下にダミーノードを持つフォルダの場合にフォルダデータを再取得する
 
+                            // A load already running for this node is left to finish; no second one starts.
+                            if(null != velrinixTreeNode_expand.getTimer() && velrinixTreeNode_expand.getTimer().Enabled) return;
                             dispLoadingTreeIcon(velrinixTreeNode_expand, new EventHandler(tmrDispLoadingTreeIcon_Tick));
                             this.asyncSecuritySpaceFolderList(velrinixTreeNode_expand);
                         } else if(false == bStartFlg) {

@@ -289,6 +289,29 @@ namespace Tests.Browser
                 Assert.Equal(manual, new string(form.m_p_cFileListFileData->fileId));
             }
         }
+
+        [Fact]
+        public unsafe void AFolderExpandedAgainWhileItLoadsGetsItsIconBack()
+        {
+            string top = NewFolder(MyFolder(), "tree");
+            NewFolder(top, "sub");
+            var p = Module1.idf(Module1.@new((uint)sizeof(FileData)));
+            Module1.set(ref p->fileId, top);
+            using (var form = new VELRINIXFolderListForm())
+            {
+                form.setConnectSettings(Connect());
+                var node = new VELRINIXTreeNode { ImageKey = "dir" };
+                node.setFileData(p);
+                node.Nodes.Add("...");
+                node.setChildDummyFlg(true);
+                form.trvOnlineStorage.Nodes.Add(node);
+                // expanded, collapsed and expanded again before its subfolders come
+                for (int k = 0; k < 2; k++) form.trvOnlineStorage_BeforeExpand(form.trvOnlineStorage, new TreeViewCancelEventArgs(node, false, TreeViewAction.Expand));
+                for (int i = 0; i < 40 && (node.getChildDummyFlg() || i < 10); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                Assert.Equal("sub", node.Nodes[0].Text);
+                Assert.Equal("dir", node.ImageKey);
+            }
+        }
     }
 
     /// <summary>The rules the folder list's trees and paging rest on.</summary>

@@ -271,6 +271,35 @@ namespace Tests.Backup
         }
 
         [Fact]
+        public void ABackupsStateWindowAskedForAgainIsTheOneShown()
+        {
+            VELRINIXBackupManagement management = Management();
+            VELRINIXBackupState2Form form = management.dispBackup(History(), 0, new System.Drawing.Point(0, 0), null, null);
+            Assert.True(form.Visible);
+            Assert.Same(form, management.dispBackup(History(), 0, new System.Drawing.Point(0, 0), null, null));
+            form.Dispose();
+        }
+
+        [Fact]
+        public void ARestoresStateWindowAskedForAgainIsTheOneShown()
+        {
+            HistoryData h = default(HistoryData);
+            h.m_sClientRestoreId = S("r1");
+            h.m_chStatus = '4';
+            var restoreList = (HistoryList*)Module1.@new((uint)sizeof(HistoryList));
+            HistoryData* p = HistoryList.add(restoreList, &h);
+            var management = new VELRINIXRestoreManagement();
+            management.setLoginData(m_pLogin);
+            management.setConnectSettings(m_pConnect);
+            management.setRestoreHistoryList(restoreList);
+            management.setForceLogout(m_pForceLogout);
+            VELRINIXRestoreState2Form form = management.dispRestore(p, new System.Drawing.Point(0, 0), null, null);
+            Assert.True(form.Visible);
+            Assert.Same(form, management.dispRestore(p, new System.Drawing.Point(0, 0), null, null));
+            form.Dispose();
+        }
+
+        [Fact]
         public void EveryRestoreOfASessionOpensItsWindow()
         {
             using (var list = new VELRINIXFolderListForm())

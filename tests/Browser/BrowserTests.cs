@@ -411,6 +411,24 @@ namespace Tests.Browser
         }
 
         [Fact]
+        public void ADownloadAfterTheFirstOfTwoDownloadWindowsClosedHasItsOwnWindow()
+        {
+            using (var form = new VELRINIXFolderListForm())
+            {
+                form.downloadStarted(form, EventArgs.Empty);
+                form.downloadStarted(form, EventArgs.Empty);
+                var first = (VELRINIXDownloadingForm)form.m_pa_htDownloadingScreenList["0"];
+                var second = (VELRINIXDownloadingForm)form.m_pa_htDownloadingScreenList["1"];
+                first.Close();
+                form.downloadCompleted(form, new VELRINIXEventArgs(1L, 0L));
+                Assert.Equal("2", second.Controls[0].Text);
+                form.downloadStarted(form, EventArgs.Empty);
+                Assert.Equal(2, form.m_pa_htDownloadingScreenList.Count);
+                foreach (Form f in form.m_pa_htDownloadingScreenList.Values.Cast<Form>().ToArray()) f.Dispose();
+            }
+        }
+
+        [Fact]
         public void PageJumpTakesOnlyPagesInRange()
         {
             using (var form = new VELRINIXFolderListForm())

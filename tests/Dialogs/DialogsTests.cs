@@ -87,6 +87,22 @@ namespace Tests.Dialogs
         }
 
         [Fact]
+        public unsafe void MoreThanTwentyTagsAreAllListed()
+        {
+            string folder = CreateFolder(List(null).Folders.Folder.Single(f => f.FileType == "1").FileId, "tags");
+            Upload(folder, 1);
+            var tags = Enumerable.Range(0, 21).Select(i => "tag" + i).ToList();
+            Assert.Equal(200, new CInterfaceFileOperation { SessionId = m_server.SessionId, FileId = List(folder).Files.File.Single().FileId, Operation = "tag", TagList = tags }.SyncRequest().ResponseStatusCode);
+            using (var form = new VELRINIXTagSelectForm())
+            {
+                form.setConnectSettings(Session(m_server.SessionId));
+                form.Show();
+                for (int i = 0; i < 100 && 0 == form.Controls.Find("chkSelect0", true).Length; i++) { System.Windows.Forms.Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                Assert.Single(form.Controls.Find("chkSelect20", true));
+            }
+        }
+
+        [Fact]
         public unsafe void TagListFailureCarriesTheServerCode()
         {
             // the completion handler reads the error code back from the exception's message

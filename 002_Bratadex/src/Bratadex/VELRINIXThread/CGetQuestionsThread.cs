@@ -144,13 +144,15 @@ namespace Bratadex.VELRINIXThread {
 
         /// <summary>
         /// Runs on the thread that started the worker once bwDoWork ends. An exception's message is
-        /// converted to the result code, so a message that is not a number makes Convert.ToInt32
-        /// throw here. Cancellation keeps the code at 0.
+        /// converted to the result code, and a message that is not a number uses the exception's
+        /// HResult. Cancellation keeps the code at 0.
         /// </summary>
         public void bwRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
             int nRC = 0;
             if (e.Error != null) {
-                nRC = Convert.ToInt32(e.Error.Message);
+                if (!int.TryParse(e.Error.Message, out nRC)) {
+                    nRC = e.Error.HResult;
+                }
             } else {
                 if (e.Cancelled == true) {
 

@@ -141,6 +141,32 @@ namespace Tests.Start
             });
         }
 
+        [Fact]
+        public void DecliningTheRunningZipsWarningKeepsTheRegistrationWindowOpen()
+        {
+            // the log zip runs (a worker that waits) while the window is closed by its box, and the warning is declined
+            var zip = new DalbeNo.CBratadexZipThread();
+            var bw = new System.ComponentModel.BackgroundWorker { WorkerSupportsCancellation = true };
+            var go = new System.Threading.ManualResetEventSlim();
+            bw.DoWork += (s, e) => go.Wait();
+            typeof(DalbeNo.CBratadexZipThread).GetField("m_bw", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(zip, bw);
+            bw.RunWorkerAsync();
+            using (var form = new VELRINIXRegistrationForm2 { ZipThread = zip })
+            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) => System.Windows.Forms.Application.OpenForms.OfType<System.Windows.Forms.Form>()
+                    .Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).Take(1).ToList().ForEach(f => f.DialogResult = System.Windows.Forms.DialogResult.Cancel);
+                timer.Start();
+                form.Show();
+                form.Close();
+                Assert.False(form.IsDisposed);
+                Assert.True(form.Visible);
+                form.m_bAppExit = false;
+                go.Set();
+                for (int i = 0; i < 100 && bw.IsBusy; i++) { System.Windows.Forms.Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            }
+        }
+
         // An App whose screens' workers (the image code) call the test's server, ended after the body. Its start reads the
         // address from its ServerBaseAddress setting, as the program's does: its login window may log in before the start returns.
         static void WithApp(Action<VELRINIXApp> body)

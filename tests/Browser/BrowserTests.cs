@@ -289,6 +289,29 @@ namespace Tests.Browser
                 Assert.Equal(manual, new string(form.m_p_cFileListFileData->fileId));
             }
         }
+
+        [Fact]
+        public unsafe void AFolderExpandedAgainWhileItLoadsGetsItsIconBack()
+        {
+            string top = NewFolder(MyFolder(), "tree");
+            NewFolder(top, "sub");
+            var p = Module1.idf(Module1.@new((uint)sizeof(FileData)));
+            Module1.set(ref p->fileId, top);
+            using (var form = new VELRINIXFolderListForm())
+            {
+                form.setConnectSettings(Connect());
+                var node = new VELRINIXTreeNode { ImageKey = "dir" };
+                node.setFileData(p);
+                node.Nodes.Add("...");
+                node.setChildDummyFlg(true);
+                form.trvOnlineStorage.Nodes.Add(node);
+                // expanded, collapsed and expanded again before its subfolders come
+                for (int k = 0; k < 2; k++) form.trvOnlineStorage_BeforeExpand(form.trvOnlineStorage, new TreeViewCancelEventArgs(node, false, TreeViewAction.Expand));
+                for (int i = 0; i < 40 && (node.getChildDummyFlg() || i < 10); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                Assert.Equal("sub", node.Nodes[0].Text);
+                Assert.Equal("dir", node.ImageKey);
+            }
+        }
     }
 
     /// <summary>The rules the folder list's trees and paging rest on.</summary>
@@ -384,6 +407,24 @@ namespace Tests.Browser
                 cut();
                 form.pasteInFileList(Item("dir", "dir", '1'));
                 Assert.Equal(new[] { "shown", "dir" }, targets);
+            }
+        }
+
+        [Fact]
+        public void ADownloadAfterTheFirstOfTwoDownloadWindowsClosedHasItsOwnWindow()
+        {
+            using (var form = new VELRINIXFolderListForm())
+            {
+                form.downloadStarted(form, EventArgs.Empty);
+                form.downloadStarted(form, EventArgs.Empty);
+                var first = (VELRINIXDownloadingForm)form.m_pa_htDownloadingScreenList["0"];
+                var second = (VELRINIXDownloadingForm)form.m_pa_htDownloadingScreenList["1"];
+                first.Close();
+                form.downloadCompleted(form, new VELRINIXEventArgs(1L, 0L));
+                Assert.Equal("2", second.Controls[0].Text);
+                form.downloadStarted(form, EventArgs.Empty);
+                Assert.Equal(2, form.m_pa_htDownloadingScreenList.Count);
+                foreach (Form f in form.m_pa_htDownloadingScreenList.Values.Cast<Form>().ToArray()) f.Dispose();
             }
         }
 

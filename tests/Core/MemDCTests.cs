@@ -1,4 +1,7 @@
+using System;
 using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Tests.Core
@@ -22,6 +25,39 @@ namespace Tests.Core
             Assert.True(shown.GetPixel(30, 40).R > 100 && shown.GetPixel(30, 40).G == 0);
             dc.Dispose();
             Assert.Equal(0, dc.DcIsCreated());
+        }
+
+        /// <summary>Going forward slides the chosen thumbnail to the right end; from the strip's end it wraps back to the start.</summary>
+        [Fact]
+        public void SlideToLastBringsAnImageToTheRightEnd()
+        {
+            var dc = new CBratadexMemDC();
+            dc.CreateDCW(new Size(756, 95));
+            dc.CreateContents();
+            for (int i = 0; i < 20; i++) dc.AddImage(new Bitmap(60, 60));
+            dc.DrawContents();
+            // Image 10 lies two slots of 84 past image 8, the last one in view.
+            Assert.Equal(-168, dc.CalcSlideCXToLast(10));
+            int nMin = dc.CalcFirstImageMinHPosition();
+            dc.GetImageManger().SetStartPosition(new Point(nMin, 0));
+            dc.DrawContents();
+            Assert.Equal(-nMin, dc.CalcSlideCXToLast(0));
+            dc.Dispose();
+        }
+
+        /// <summary>The preview screen's strip builds its buffer when laid out and scrolls with its right button.</summary>
+        [Fact]
+        public void ThumbnailViewScrollsWithItsRightButton()
+        {
+            using (var view = new VELRINIX.FBSPROP0290_ThumbnailView())
+            {
+                view.Width = 800;
+                view.InitImageList();
+                for (int i = 0; i < 20; i++) view.AddImageListItem(new Bitmap(60, 60));
+                Assert.Equal(1, view.RebuildMemImage());
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view.btnR, new object[] { EventArgs.Empty });
+                Assert.True(view.GetImageManager().GetStartPosition().X < 0);
+            }
         }
     }
 }

@@ -268,6 +268,27 @@ namespace Tests.MyNumber
             File.Delete(strFile);
         }
 
+        // The employee list scrolled to its end, past ten pools of row controls, still shows
+        // its rows, the last one among them. (The numbers sort after the other tests' employees,
+        // which the list calls' first 100 must still hold.)
+        [Fact]
+        public void EmployeeListShowsItsLastRowWhenScrolledToTheEnd()
+        {
+            string strFile = Path.GetTempFileName();
+            File.WriteAllLines(strFile, Enumerable.Range(1, 150).Select(i => $"1,Z{i},,Sato,Ken{i},,,,,,"));
+            new CInterfaceMyNumberEmployeeCsvImport { SessionId = m_server.SessionId, FilePath = strFile }.SyncRequest();
+            File.Delete(strFile);
+            var frmList = new VELRINIX.FBSPROP0050();
+            frmList.Show1(m_server.SessionId, null, null);
+            var grid = ((VELRINIX.FBSPROP0050_Grid)frmList.Controls.Find("grdEmployee", true)[0]).GridCtrl;
+            Pump(() => grid.CGrid.RowDataCount >= 150);
+            Assert.True(grid.SetVScrollPosition(grid.GetVScrollLastPosition()));
+            var row = grid.CGrid.Rows.Single(r => r.RealRow == grid.CGrid.RowDataCount - 1);
+            int y = grid.CGrid.RowsContainer.Top + row.Cell[0].Ctrl.Top;
+            Assert.InRange(y, 0, grid.CGrid.GridContainer.Height);
+            frmList.Dispose();
+        }
+
         // Issue 28, 2: the permission screen (FBSPROP0010) stays closed once closed, and the menu
         // opens it again.
         [Fact]
@@ -283,6 +304,42 @@ namespace Tests.MyNumber
             }
         }
 
+        // The detail screen (FBSPROP0060) reads its employee again after an edit (FBSPROP0071): the
+        // family member, the identity files and the relation file are shown once, with no error.
+        [Fact]
+        public void DetailReadAgainShowsTheEmployeeOnce()
+        {
+            new CInterfaceMyNumberCreateEmployee { SessionId = m_server.SessionId, ControlType = 0, ControlNumber = "D1", LastName = "Abe", FirstName = "Ken",
+                FamilyList = new List<CInterfaceDataMyNumberEmployeeFamily> { new CInterfaceDataMyNumberEmployeeFamily { LastName = "Abe", FirstName = "Yui" } } }.SyncRequest();
+            var list = (CMyNumberEmployeeListRoot)new CInterfaceMyNumberGetEmployeeList { SessionId = m_server.SessionId }.SyncRequest().XmlData;
+            string strEmployeeId = list.Employees.Employee.First(x => x.ControlNumber == "D1").EmployeeId;
+            var root = (CFileFolderListRoot)new CInterfaceGetFileFolderList { SessionId = m_server.SessionId }.SyncRequest().XmlData;
+            string strFile = Path.Combine(Path.GetTempPath(), "relation-D1.txt");
+            File.WriteAllText(strFile, "D1");
+            string strRelationId = ((CUploadFile)new CInterfaceUploadFile { SessionId = m_server.SessionId, ParentFileId = root.Folders.Folder.Single(f => f.FileType == "1").FileId, FilePath = strFile }.SyncRequest().XmlData).FileId;
+            File.Delete(strFile);
+            Func<string, CInterfaceDataMyNumberEmployeeFile> local = name => new CInterfaceDataMyNumberEmployeeFile { FileName = name, FileData = new List<byte> { 1 } };
+            Assert.Equal(200, new CInterfaceMyNumberEditEmployee { SessionId = m_server.SessionId, EmployeeId = strEmployeeId, ControlNumber = "D1", LastName = "Abe", FirstName = "Ken",
+                LastNameKana = "アベ", FirstNameKana = "ケン", Email = "ken@example.com", IdentityFileList = new List<CInterfaceDataMyNumberEmployeeFile> { local("a.txt"), local("b.txt") },
+                RelationFileList = new List<CInterfaceDataMyNumberEmployeeFile> { new CInterfaceDataMyNumberEmployeeFile { FileId = strRelationId } } }.SyncRequest().ResponseStatusCode);
+
+            Func<Control, IEnumerable<Control>> all = null;
+            all = c => c.Controls.Cast<Control>().SelectMany(x => all(x).Prepend(x));
+            int nMessages = 0;
+            using (var frmDetail = new VELRINIX.FBSPROP0060())
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) => { var box = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible); if (box != null) { nMessages++; box.Close(); } };
+                timer.Start();
+                Func<string> shown = () => $"{all(frmDetail).Count(c => c is VELRINIX.FBSPROP0070_FileImageBox)} {all(frmDetail).Count(c => c is VELRINIX.FBSPROP0060_FamilyMemberInfo)} {all(frmDetail).Count(c => c is LinkLabel)}";
+                frmDetail.Show1(m_server.SessionId, null, strEmployeeId, null);
+                Assert.Equal("5 1 1", shown());
+                frmDetail.GetEmployee();
+                Assert.Equal("5 1 1", shown());
+            }
+            Assert.Equal(0, nMessages);
+        }
+
         // The folder list on this session, as the MyNumber menu handlers leave it.
         private unsafe VELRINIX.VELRINIXFolderListForm FolderList()
         {
@@ -292,6 +349,79 @@ namespace Tests.MyNumber
             frmFolderList.m_p_cConnectSettings = pSettings;
             frmFolderList.m_p_cLoginData = Module1._ctor0LoginData((LoginData*)Module1.@new((uint)sizeof(LoginData)));
             return frmFolderList;
+        }
+
+        // The request list (FBSPROP0100) searched while its title box shows the grey hint lists
+        // every request: the hint is sent as no title, not as one that nothing matches.
+        [Fact]
+        public void RequestSearchWithTheHintShownListsEveryRequest()
+        {
+            new CInterfaceMyNumberCreateEmployee { SessionId = m_server.SessionId, ControlType = 0, ControlNumber = "H1", LastName = "Abe", FirstName = "Ren" }.SyncRequest();
+            string strEmployeeId = ((CMyNumberEmployeeListRoot)new CInterfaceMyNumberGetEmployeeList { SessionId = m_server.SessionId }.SyncRequest().XmlData)
+                .Employees.Employee.Single(x => x.ControlNumber == "H1").EmployeeId;
+            new CInterfaceMyNumberCreateRequest { SessionId = m_server.SessionId, Title = "H", Purpose = "P", EmployeeId = new List<string> { strEmployeeId },
+                RequestStart = DateTime.Today.ToString("yyyy/MM/dd"), RequestEnd = DateTime.Today.ToString("yyyy/MM/dd"), Comment = "" }.SyncRequest();
+            var frm = new VELRINIX.FBSPROP0100();
+            frm.Show1(m_server.SessionId, null, null);
+            var txt = frm.Controls.Find("txtSearchTitle", true)[0];
+            frm.ActiveControl = txt;
+            frm.SelectNextControl(txt, true, true, true, true);
+            Assert.Equal(System.Drawing.Color.Silver, txt.ForeColor);
+            var lstShown = (System.Collections.IList)typeof(VELRINIX.FBSPROP0100).GetField("m_lstCollectionState", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(frm);
+            bool bNotFound = false;
+            using (var timer = new Timer { Interval = 50 })
+            {
+                // A not-found message (what the hint as a title gets) is answered and noted.
+                timer.Tick += (s, e) => Application.OpenForms.OfType<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList()
+                    .ForEach(f => { bNotFound = true; f.DialogResult = DialogResult.Cancel; });
+                timer.Start();
+                typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(frm.Controls.Find("btnSearchTitle", true)[0], new object[] { EventArgs.Empty });
+                Pump(() => bNotFound || lstShown.Count > 0);
+            }
+            Assert.False(bNotFound);
+            frm.Dispose();
+        }
+
+        // The online file picker (FBSPROP0230) of an employee's files, shown on this session at
+        // its roots, as FBSPROP0070's file box opens it.
+        private VELRINIX.FBSPROP0230 FilePicker()
+        {
+            var dlg = new VELRINIX.FBSPROP0230();
+            typeof(VELRINIX.FBSPROP0230).GetField("m_strSessionId", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(dlg, m_server.SessionId);
+            dlg.Show();
+            return dlg;
+        }
+
+        // The picker's manual-backup folder with no backups to list is shown empty, not left
+        // under the processing panel with its worker waiting for ever.
+        [Fact]
+        public void ManualBackupFolderWithNothingToListIsShown()
+        {
+            using (var dlg = FilePicker())
+            {
+                dlg.MoveToSecurityRoot();
+                var lv = dlg.Controls.Find("lstFileList", true)[0].Controls.OfType<VELRINIX.FBSPROP0230_ListView>().Single();
+                var rect = lv.Items.Cast<ListViewItem>().Single(x => x.SubItems[2].Text == "手動バックアップ").Bounds;
+                dlg.Lv_OnMouseDoubleClick(lv, new MouseEventArgs(MouseButtons.Left, 2, rect.X + rect.Width / 2, rect.Y + rect.Height / 2, 0));
+                Pump(() => dlg.GetBusyThreadIndex() == 0 && dlg.Controls.Find("m_p_pnlProcessingScreen", false).Length == 0);
+            }
+        }
+
+        // A security folder opened while the listing before it is cancelled (a second double
+        // click while it loads) is listed.
+        [Fact]
+        public void SecurityFolderOpenedAfterACancelIsListed()
+        {
+            var roots = (CSecurityFileFolderListRoot)new CInterfaceGetSecurityFileFolderList { SessionId = m_server.SessionId }.SyncRequest().XmlData;
+            string strRootId = roots.Folders.Folder[0].FileId;
+            using (var dlg = FilePicker())
+            {
+                dlg.RequestSecurityDirInfo2(strRootId, false);
+                dlg.CancelAsync();
+                dlg.RequestSecurityDirInfo2(strRootId, false);
+                Pump(() => dlg.GetBusyThreadIndex() == 0 && dlg.Controls.Find("m_p_pnlProcessingScreen", false).Length == 0);
+            }
         }
 
         // Issue 22, 2: the folder list opens the MyNumber menu again after the menu was left for

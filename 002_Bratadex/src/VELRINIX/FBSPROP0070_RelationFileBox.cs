@@ -253,6 +253,25 @@ namespace VELRINIX
 		}
 
 		/// <summary>
+		/// リンクをすべてコントロール上から削除する
+		/// </summary>
+		public void RemoveAllFiles()
+		{
+			for (int intLoop = 0; intLoop < m_lstLink.Count; intLoop++)
+			{
+				this.Controls.Remove(m_lstLink[intLoop]);
+				this.Controls.Remove(m_lstButton[intLoop]);
+				m_lstLink[intLoop].Dispose();
+				m_lstButton[intLoop].Dispose();
+			}
+			m_lstLink.Clear();
+			m_lstButton.Clear();
+			m_lstRelationFile.Clear();
+
+			this.LayoutControls(true);
+		}
+
+		/// <summary>
 		/// コントロールを再レイアウトする
 		/// </summary>
 		/// <param name="bFireEvent">リンクの状態が変更更されたイベントをファイヤさせる場合はTrue,それ以外はFalse</param>
@@ -503,6 +522,8 @@ namespace VELRINIX
 			// ファイル選択の子画面の表示結果がキャンセルだった場合、登録処理を中止
 			if (setting.ShowDialog2(this.m_strSessionId, this.m_strTerminalAuthId, this.m_lstLink.Count, this.m_lstRelationFile) == false)
 			{
+				velrinixForm.Show();
+				velrinixForm.Activate();
 				this.RaiseScrollUnlock(this, new EventArgs());
 				return;
 			}

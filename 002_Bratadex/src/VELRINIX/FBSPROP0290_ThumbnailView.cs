@@ -170,8 +170,8 @@ namespace VELRINIX
  
 	        btnL.Enabled = false;
  
-	        // This method and SlideImageToLast move only the start position between steps and do
-	        // not redraw the contents. Only the click handlers repaint the canvas on each step.
+	        // This method and SlideImageToLast redraw the contents and repaint the canvas on each
+	        // step, as the click handlers do.
 	        int slidecx = m_memDC.CalcSlideCXToFirst(nImage);
 
 	        Point			ptStart = m_memDC.GetImageManger().GetStartPosition();/* 開始位置 */
@@ -189,6 +189,9 @@ namespace VELRINIX
 				        ptStart.X = 0;
 			        }
 			        m_memDC.GetImageManger().SetStartPosition(ptStart);/* 開始位置 */
+			        if(m_memDC.DrawContents()!=0){
+				        picCanvas.Refresh();
+			        }
 			 
 			        Application.DoEvents();
 		        }
@@ -243,6 +246,9 @@ namespace VELRINIX
 				        ptStart.X = min_x;
 			        }
 			        m_memDC.GetImageManger().SetStartPosition(ptStart);/* 開始位置 */
+			        if(m_memDC.DrawContents()!=0){
+				        picCanvas.Refresh();
+			        }
 
 
 			        Application.DoEvents();
@@ -281,6 +287,7 @@ namespace VELRINIX
             this.btnL.Name = "btnL";
             this.btnL.Size = new Size(17, 25);
             this.btnL.TabIndex = 0;
+            this.btnL.Click += new System.EventHandler(this.OnLButtonClick);
             // 
             // btnR
             // 
@@ -295,6 +302,7 @@ namespace VELRINIX
             this.btnR.Name = "btnR";
             this.btnR.Size = new Size(17, 25);
             this.btnR.TabIndex = 1;
+            this.btnR.Click += new System.EventHandler(this.OnRButtonClick);
             // 
             // picCanvas
             // 
@@ -302,6 +310,9 @@ namespace VELRINIX
             this.picCanvas.Name = this.Name + "_Canvas";
             this.picCanvas.Size = new Size(400, 150);
             this.picCanvas.TabStop = false;
+            this.picCanvas.Resize += new System.EventHandler(this.OnCanvasResize);
+            this.picCanvas.Paint += new System.Windows.Forms.PaintEventHandler(this.OnCanvasPaint);
+            this.picCanvas.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnCanvasMouseDown);
             // 
             // FBSPROP0290_ThumbnailView
             // 
@@ -313,6 +324,7 @@ namespace VELRINIX
             this.Controls.Add(this.picCanvas);
             this.Name = "FBSPROP0290_ThumbnailView";
             this.Size = new Size(810, 95);
+            this.Resize += new System.EventHandler(this.OnResize);
             this.ResumeLayout(false);
         }
         #endregion

@@ -23,7 +23,7 @@ partial class AAutoBackupUploader
             return Module1.ERR_COMMUNICATION;
         if (200 == rr.ResponseStatusCode)
             return 0;
-        int rc = Module1.jtr(rr.ResponseHeader);
+        int rc = Module1.getErrorCode(rr.ResponseHeader);
         return 0 != rc ? rc : Module1.ERR_COMMUNICATION;
     }
 

@@ -18,7 +18,7 @@ class AutoBackupDirUploader : AAutoBackupUploader
         BackupFileData* pAData = m_pBackupFileData;
         // The flag is false only for a previously uploaded folder, so every other folder state is
         // flagged as a target.
-        Module1.hzs(pAData
+        Module1.BackupFileData__setTarget(pAData
             , AutoBackupUploadState.PrevUploadedDir != m_oUploadState);
     }
 

@@ -19,7 +19,7 @@ class AutoBackupFileUploader : AAutoBackupUploader
         // With no compare info the file is treated as new and always flagged.
         if(null == oNeedArc)
         {
-            Module1.hzs(pAData, true);
+            Module1.BackupFileData__setTarget(pAData, true);
             return;
         }
 
@@ -27,9 +27,9 @@ class AutoBackupFileUploader : AAutoBackupUploader
 
         // Checks run in order of modified time, size, status and then a forced server check; the
         // first that applies marks an upload.
-        if(Module1.hzl(pAData) != oNeedArc.GetModifiedTime())
+        if(Module1.BackupFileData__getModifiedTime(pAData) != oNeedArc.GetModifiedTime())
             needUpdate      = true;
-        else if(Module1.hzf(pAData) != oNeedArc.GetFileSize())
+        else if(Module1.BackupFileData__getFileSize(pAData) != oNeedArc.GetFileSize())
             needUpdate      = true;
         else if( '1' != cureentStatus && '4' != cureentStatus)
             needUpdate      = true;
@@ -39,10 +39,10 @@ class AutoBackupFileUploader : AAutoBackupUploader
         {
             // Nothing changed, so only the status is set to '4' and no upload is flagged.
             needUpdate      = false;
-            Module1.hzu(pAData, '4');
+            Module1.BackupFileData__setStatus(pAData, '4');
         }
 
-        Module1.hzs( pAData, needUpdate);
+        Module1.BackupFileData__setTarget( pAData, needUpdate);
     }
 
     private unsafe void setTarget2(bool serverFileExistsCheckFlg)
@@ -52,11 +52,11 @@ class AutoBackupFileUploader : AAutoBackupUploader
 
         if(null == oNeedArc)
         {
-            Module1.hzs(pAData, true);
+            Module1.BackupFileData__setTarget(pAData, true);
             return;
         }
 
-        char curStat                    = Module1.hzv(pAData);
+        char curStat                    = Module1.BackupFileData__getStatus(pAData);
         char newStat                    = oNeedArc.GetStatus();
 
         // Statuses '1' and '4' in the merged info clear the flag first; the checks below can set
@@ -64,12 +64,12 @@ class AutoBackupFileUploader : AAutoBackupUploader
         switch(newStat)
         {
           case '1':
-            Module1.hzs(pAData, false);
-            Module1.hzu(pAData, '4');
+            Module1.BackupFileData__setTarget(pAData, false);
+            Module1.BackupFileData__setStatus(pAData, '4');
             break;
           case '4':
-            Module1.hzs(pAData, false);
-            Module1.hzu(pAData, '4');
+            Module1.BackupFileData__setTarget(pAData, false);
+            Module1.BackupFileData__setStatus(pAData, '4');
             break;
           default:
             break;
@@ -77,23 +77,23 @@ class AutoBackupFileUploader : AAutoBackupUploader
 
         // A size or time change, or a file missing on the server during a check, sets the flag
         // again and restores the status read before the switch.
-        if(    oNeedArc.GetFileSize() != Module1.hzf(pAData)
-            && !Module1.hzt(pAData))
+        if(    oNeedArc.GetFileSize() != Module1.BackupFileData__getFileSize(pAData)
+            && !Module1.BackupFileData__isFolder(pAData))
         {
-            Module1.hzs(pAData, true);
-            Module1.hzu(pAData, curStat);
+            Module1.BackupFileData__setTarget(pAData, true);
+            Module1.BackupFileData__setStatus(pAData, curStat);
         }
-        else if(   oNeedArc.GetModifiedTime() != Module1.hzl(pAData)
-                && !Module1.hzt(pAData))
+        else if(   oNeedArc.GetModifiedTime() != Module1.BackupFileData__getModifiedTime(pAData)
+                && !Module1.BackupFileData__isFolder(pAData))
         {
-            Module1.hzs(pAData, true);
-            Module1.hzu(pAData, curStat);
+            Module1.BackupFileData__setTarget(pAData, true);
+            Module1.BackupFileData__setStatus(pAData, curStat);
         }
         else if(   serverFileExistsCheckFlg
                 && !m_bFileOnServerState)
         {
-            Module1.hzs(pAData, true);
-            Module1.hzu(pAData, curStat);
+            Module1.BackupFileData__setTarget(pAData, true);
+            Module1.BackupFileData__setStatus(pAData, curStat);
         }
     }
 

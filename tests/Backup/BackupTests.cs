@@ -67,8 +67,8 @@ namespace Tests.Backup
         private HistoryData* History(string sId = null)
         {
             sId = sId ?? m_sBackupId;
-            for (int i = 0; i < Module1.ikh(m_pHistoryList); i++)
-                if (new string(Module1.iio(Module1.ikj(m_pHistoryList, i))) == sId) return Module1.ikj(m_pHistoryList, i);
+            for (int i = 0; i < Module1.HistoryList_getCount(m_pHistoryList); i++)
+                if (new string(Module1.HistoryData_getBackupSetId(Module1.HistoryList_getHistoryData(m_pHistoryList, i))) == sId) return Module1.HistoryList_getHistoryData(m_pHistoryList, i);
             HistoryData h = default(HistoryData);
             h.m_sClientAutobackupId = S(sId);
             h.m_chKind = '1';
@@ -135,7 +135,7 @@ namespace Tests.Backup
         // added as after the destination is created, the second as from the settings window. Their backup IDs.
         private string[] AddSources(params string[] asNames)
         {
-            Module1.jyh(m_pSettings);
+            Module1._Clear0BackupSettings(m_pSettings);
             var ids = new List<string>();
             foreach (string sName in 0 < asNames.Length ? asNames : new[] { "srcA", "srcB" })
             {
@@ -147,7 +147,7 @@ namespace Tests.Backup
                 form.setConnectSettings(m_pConnect);
                 if (0 == ids.Count) form.setToFolderId(m_sToFolderId);
                 Assert.Equal(0, form.addFromFolder(dir));
-                ids.Add(new string(Module1.ibr(Module1.jzv(m_pSettings, ids.Count))));
+                ids.Add(new string(Module1.BackupFolderData_getClientAutobackupId(Module1.BackupSettings_getFolderData(m_pSettings, ids.Count))));
             }
             return ids.ToArray();
         }
@@ -238,7 +238,7 @@ namespace Tests.Backup
         public void AFileThatFailsIsSkippedAndTheRunGoesOn()
         {
             // the destination is gone: every upload answers 1106 and is recorded as failed
-            BackupFolderData* f = Module1.jzv(m_pSettings, 0);
+            BackupFolderData* f = Module1.BackupSettings_getFolderData(m_pSettings, 0);
             f->m_sToFolderId = S("999998");
             VELRINIXBackupState2Form form = Run();
             Assert.True(form.getErrorSkipFlg());
@@ -304,7 +304,7 @@ namespace Tests.Backup
         {
             using (var list = new VELRINIXFolderListForm())
             {
-                FileData* p = Module1.idf(Module1.lwi((uint)sizeof(FileData)));
+                FileData* p = Module1.construct_FileData(Module1.@new((uint)sizeof(FileData)));
                 p->fileId = S("1");
                 list.openRestoreSettings2Screen(p, null);
                 VELRINIXRestoreSettings2Form first = list.m_p_cRestoreSettings2Screen;
@@ -339,7 +339,7 @@ namespace Tests.Backup
             Assert.False(m_pSettings->m_bChangeToFolderMode);
             foreach (string id in ids) Run(null, id);
             FileData* p_cTo = null;
-            Assert.Equal(0, VELRINIXBackupSettingsForm.loadToFolderFileData(Module1.jzv(m_pSettings, 0), m_pConnect, ref p_cTo));
+            Assert.Equal(0, VELRINIXBackupSettingsForm.loadToFolderFileData(Module1.BackupSettings_getFolderData(m_pSettings, 0), m_pConnect, ref p_cTo));
             Assert.Equal(name.Text, new string(p_cTo->m_sName));
             Assert.Equal(new[] { "srcA", "srcA/a1.txt", "srcB", "srcB/b1.txt" }, ServerTree(new string(p_cTo->fileId)).Select(x => x.Item1).OrderBy(x => x).ToArray());
             settings.Dispose();

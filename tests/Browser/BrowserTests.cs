@@ -35,7 +35,7 @@ namespace Tests.Browser
         // a folder list holding the manual-backup folder's data, its security tree shown in iSelectMode
         private unsafe VELRINIXFolderListForm ManualBackupForm(string id, int iSelectMode)
         {
-            var p = Module1.idf(Module1.@new((uint)sizeof(FileData)));
+            var p = Module1.construct_FileData(Module1.@new((uint)sizeof(FileData)));
             Module1.set(ref p->fileId, id);
             Module1.set(ref p->m_sAccountId, "user1");
             p->m_bSecuritySpace = true;
@@ -87,7 +87,7 @@ namespace Tests.Browser
             return c.SyncRequest();
         }
 
-        private static int Code(CRequestResult rr) => 200 == rr.ResponseStatusCode ? 0 : Module1.jtr(rr.ResponseHeader);
+        private static int Code(CRequestResult rr) => 200 == rr.ResponseStatusCode ? 0 : Module1.getErrorCode(rr.ResponseHeader);
 
         [Fact]
         public void FilesAreRenamedCopiedMovedTaggedDownloadedAndDeleted()
@@ -129,7 +129,7 @@ namespace Tests.Browser
             string share = NewFolder(List(null).Folders.Folder.Single(f => f.FileType == "d").FileId, "ShareA");
             Upload(share, "report1.txt", new byte[] { 1 });
             Upload(MyFolder(), "report0.txt", new byte[] { 3 });
-            var p = Module1.idf(Module1.@new((uint)sizeof(FileData)));
+            var p = Module1.construct_FileData(Module1.@new((uint)sizeof(FileData)));
             Module1.set(ref p->fileId, share);
             var c = Connect();
             using (var form = new VELRINIXFolderListForm())
@@ -150,7 +150,7 @@ namespace Tests.Browser
             string share = NewFolder(List(null).Folders.Folder.Single(f => f.FileType == "d").FileId, cancel ? "ShareC" : "ShareF"), my = MyFolder();
             Upload(share, "report1.txt", new byte[] { 1 });
             Upload(share, "memo.txt", new byte[] { 2 });
-            var p = Module1.idf(Module1.@new((uint)sizeof(FileData)));
+            var p = Module1.construct_FileData(Module1.@new((uint)sizeof(FileData)));
             Module1.set(ref p->fileId, share);
             using (var form = AnsweringForm(Connect()))
             {
@@ -181,7 +181,7 @@ namespace Tests.Browser
         [Fact]
         public unsafe void TheTreesSharedTopSearchesWithItsCancelButtonWhole()
         {
-            var sync = Module1.idf(Module1.@new((uint)sizeof(FileData)));
+            var sync = Module1.construct_FileData(Module1.@new((uint)sizeof(FileData)));
             var c = Connect();
             using (var folders = new VELRINIXFoldersForm())
             {
@@ -295,7 +295,7 @@ namespace Tests.Browser
         {
             string top = NewFolder(MyFolder(), "tree");
             NewFolder(top, "sub");
-            var p = Module1.idf(Module1.@new((uint)sizeof(FileData)));
+            var p = Module1.construct_FileData(Module1.@new((uint)sizeof(FileData)));
             Module1.set(ref p->fileId, top);
             using (var form = new VELRINIXFolderListForm())
             {
@@ -321,7 +321,7 @@ namespace Tests.Browser
 
         static FileData* Folder(string path, string name, bool security)
         {
-            var p = Module1.idf(Module1.lwi((uint)sizeof(FileData)));
+            var p = Module1.construct_FileData(Module1.@new((uint)sizeof(FileData)));
             p->m_sFilePath = Str(path);
             p->m_sName = Str(name);
             p->m_chFileType = '1';
@@ -332,10 +332,10 @@ namespace Tests.Browser
         [Fact]
         public void ClientPathIsTheTreeNodePath()
         {
-            FileList* manual = Module1.ihr(Module1.lwi((uint)sizeof(FileList)));
-            FileList* auto = Module1.ihr(Module1.lwi((uint)sizeof(FileList)));
-            Module1.ihu(manual, Folder("//セキュリティフォルダ/【手動バックアップ】/利用者フォルダ(u01)", "利用者フォルダ(u01)", true));
-            Module1.ihu(auto, Folder("//セキュリティフォルダ/PC1", "PC1", true));
+            FileList* manual = Module1.construct_FileList(Module1.@new((uint)sizeof(FileList)));
+            FileList* auto = Module1.construct_FileList(Module1.@new((uint)sizeof(FileList)));
+            Module1.add_FileList(manual, Folder("//セキュリティフォルダ/【手動バックアップ】/利用者フォルダ(u01)", "利用者フォルダ(u01)", true));
+            Module1.add_FileList(auto, Folder("//セキュリティフォルダ/PC1", "PC1", true));
 
             Assert.Equal("//マイフォルダ/a/b", VELRINIXCommon.convertFilePathToClientPath(Folder("//マイフォルダ/a/b", "b", false), null, auto, manual)[0]);
             Assert.Equal("//手動バックアップ/利用者フォルダ(u01)/x",
@@ -370,7 +370,7 @@ namespace Tests.Browser
 
         static FileData* Item(string id, string name, char type)
         {
-            var p = Module1.idf(Module1.lwi((uint)sizeof(FileData)));
+            var p = Module1.construct_FileData(Module1.@new((uint)sizeof(FileData)));
             p->fileId = Str(id);
             p->m_sFileIdPath = Str("//" + id);
             p->m_sName = Str(name);

@@ -49,8 +49,8 @@ namespace Tests.Common
         [Fact]
         public void MailAddressRule()
         {
-            Assert.True(Module1.jsm("taro.yamada@example.com", true));
-            Assert.False(Module1.jsm("taro.yamada", true));
+            Assert.True(Module1.IsValidMailAddress("taro.yamada@example.com", true));
+            Assert.False(Module1.IsValidMailAddress("taro.yamada", true));
             Assert.True(Module1.IsValidMailAddress("", true));
             Assert.False(Module1.IsValidMailAddress("", false));
         }
@@ -58,9 +58,9 @@ namespace Tests.Common
         [Fact]
         public void StatusAndErrorCodeMapToMessageCode()
         {
-            Assert.Equal(VELRINIXMessageCode.NONE, Module1.jta(200, 0));
-            Assert.Equal(VELRINIXMessageCode.NONE, Module1.jta(404, 1106));
-            Assert.Equal(VELRINIXMessageCode.MEPCZ903, Module1.jta(409, 146));
+            Assert.Equal(VELRINIXMessageCode.NONE, Module1.getResponseMessageCode(200, 0));
+            Assert.Equal(VELRINIXMessageCode.NONE, Module1.getResponseMessageCode(404, 1106));
+            Assert.Equal(VELRINIXMessageCode.MEPCZ903, Module1.getResponseMessageCode(409, 146));
             Assert.False(CErrorHelper.CheckApiErrorCode(404, 1106));
         }
 
@@ -89,10 +89,10 @@ namespace Tests.Common
         [Fact]
         public void MessageCodeBoxShowsCodeAndArgumentsAndConfirmReturnsTheAnswer()
         {
-            List<string> texts = CaptureMessageBoxes(() => Module1.jso(VELRINIXMessageCode.MEPCP102, new List<string> { "住所", "200" }));
+            List<string> texts = CaptureMessageBoxes(() => Module1.ShowMessage(VELRINIXMessageCode.MEPCP102, new List<string> { "住所", "200" }));
             Assert.Equal(new[] { "MEPCP102 (住所, 200)" }, texts);
             bool answer = true;
-            texts = CaptureMessageBoxes(() => answer = Module1.jsp(VELRINIXMessageCode.MWPCP119, null));
+            texts = CaptureMessageBoxes(() => answer = Module1.showConfirmMessage(VELRINIXMessageCode.MWPCP119, null));
             Assert.Equal(new[] { "MWPCP119" }, texts);
             Assert.False(answer);
         }

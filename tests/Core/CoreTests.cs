@@ -24,10 +24,10 @@ namespace Tests.Core
         [Fact]
         public void ConnectAndLoginSettingsSurviveARestart()
         {
-            Assert.Equal(0, LibWrapper.kid());
+            Assert.Equal(0, LibWrapper.initDataFolder());
             // First run: the defaults are loaded and written.
             var c = Module1._ctor0ConnectSettings((ConnectSettings*)Module1.@new(6552));
-            Assert.Equal(0, Module1.kdt(c));
+            Assert.Equal(0, Module1.loadConnectSettings(c));
             Assert.Equal('1', c->m_chConnectDivide);
             Assert.True(File.Exists(Path.Combine(m_sDir, "Bratadex", "ConnectSettings.txt")));
             // The login screen switches the mode and saves (e.g. after error 1230), with a proxy set.
@@ -35,26 +35,26 @@ namespace Tests.Core
             char* host = Str("proxy.local");
             c->setProxyHostName(host);
             Marshal.FreeHGlobal((IntPtr)host);
-            Assert.Equal(0, Module1.kdu(c));
+            Assert.Equal(0, Module1.saveConnectSettings(c));
             var l = (LoginSettings*)Module1.@new((uint)sizeof(LoginSettings));
             Assert.Equal(0, LoginSettings.load(l));
             Assert.True(l->m_sLoginId == null);
             LoginSettings.set(l, "user01", "pa=ss\nword");
             Assert.Equal(0, LoginSettings.save(l));
-            LibWrapper.kdc(c); LibWrapper.delete(c);
-            LibWrapper.kil(l); LibWrapper.delete(l);
+            LibWrapper._Clear0ConnectSettings(c); LibWrapper.delete(c);
+            LibWrapper._Clear0LoginSettings(l); LibWrapper.delete(l);
 
             // Restart: fresh objects read the saved values back.
             c = Module1._ctor0ConnectSettings((ConnectSettings*)Module1.@new(6552));
             Assert.Equal(0, Module1.loadConnectSettings(c));
             Assert.Equal('3', Module1.getInternetProtocol(c));
-            Assert.Equal("proxy.local", new string(Module1.kdg(c)));
+            Assert.Equal("proxy.local", new string(Module1.getProxyHostName_ConnectSettings(c)));
             l = (LoginSettings*)Module1.@new((uint)sizeof(LoginSettings));
             Assert.Equal(0, LoginSettings.load(l));
             Assert.Equal("user01", new string(l->m_sLoginId));
             Assert.Equal("pa=ss\nword", new string(l->m_sPasswd));
-            LibWrapper.kdc(c); LibWrapper.delete(c);
-            LibWrapper.kil(l); LibWrapper.delete(l);
+            LibWrapper._Clear0ConnectSettings(c); LibWrapper.delete(c);
+            LibWrapper._Clear0LoginSettings(l); LibWrapper.delete(l);
         }
 
         [Fact]
@@ -64,9 +64,9 @@ namespace Tests.Core
             File.WriteAllText(m_sDir, "");
             try
             {
-                Assert.NotEqual(0, LibWrapper.kid());
+                Assert.NotEqual(0, LibWrapper.initDataFolder());
                 var w = (WidgetSettings*)Module1.@new((uint)sizeof(WidgetSettings));
-                Assert.NotEqual(0, LibWrapper.kmr(w));
+                Assert.NotEqual(0, LibWrapper.saveWidgetSettings(w));
                 LibWrapper.delete(w);
             }
             finally { File.Delete(m_sDir); }
@@ -74,7 +74,7 @@ namespace Tests.Core
 
         static FileData* NewFileData(string id, string name)
         {
-            var p = Module1.idf(Module1.lwi(200u));
+            var p = Module1.construct_FileData(Module1.@new(200u));
             p->fileId = Str(id);
             p->m_sName = Str(name);
             p->m_chFileType = '1';
@@ -84,34 +84,34 @@ namespace Tests.Core
         [Fact]
         public void FileListAppendCopyAndCountThroughTheTreeNode()
         {
-            var src = Module1.ihr(Module1.lwi(48u));
+            var src = Module1.construct_FileList(Module1.@new(48u));
             for (int i = 0; i < 20; i++)
             {
                 var f = NewFileData("id" + i, "folder" + i);
-                Assert.Equal(0, Module1.ihu(src, f));
-                Module1.idg(f); Module1.lwh(f);
+                Assert.Equal(0, Module1.add_FileList(src, f));
+                Module1.clear_FileData(f); Module1.delete(f);
             }
             var node = new VELRINIX.VELRINIXTreeNode();
-            node.setFileList(src);          // deep copy (iig)
-            Module1.ihs(src);               // the source is emptied: the node's copy stays whole
-            Assert.Equal(0, Module1.iht(src));
-            Assert.Equal(20, Module1.iht(node.getFileList()));
-            Assert.Equal("folder7", new string(Module1.idy(Module1.ihv(node.getFileList(), 7))));
+            node.setFileList(src);          // deep copy (copy_FileList)
+            Module1._Clear0FileList(src);               // the source is emptied: the node's copy stays whole
+            Assert.Equal(0, Module1._get_Size_FileList(src));
+            Assert.Equal(20, Module1._get_Size_FileList(node.getFileList()));
+            Assert.Equal("folder7", new string(Module1.getFileName_FileData(Module1.getFileData_FileList(node.getFileList(), 7))));
 
             var more = NewFileData("id20", "folder20");
-            Assert.Equal(0, Module1.ihu(src, more));
-            node.addFileList(src);          // appends copies (ihu)
+            Assert.Equal(0, Module1.add_FileList(src, more));
+            node.addFileList(src);          // appends copies (add_FileList)
             Assert.Equal(21, FLManager.FL_GetNum(node.getFileList()));
-            Assert.Equal("id20", new string(Module1.idm(FLManager.FL_GetFileData(node.getFileList(), 20))));
+            Assert.Equal("id20", new string(Module1.getFileId_FileData(FLManager.FL_GetFileData(node.getFileList(), 20))));
             Assert.True(FLManager.FL_GetFileData(node.getFileList(), 21) == null);
 
             // setFileData keeps a deep copy too: clearing the original leaves it intact.
             node.setFileData(more);
-            Module1.idg(more); Module1.lwh(more);
+            Module1.clear_FileData(more); Module1.delete(more);
             Assert.Equal("folder20", new string(FileData.getFileName(node.getFileData())));
             node.deleteFileList();
             Assert.True(node.getFileList() == null);
-            Module1.ihs(src); Module1.lwh(src);
+            Module1._Clear0FileList(src); Module1.delete(src);
         }
 
         static void AddHistory(HistoryList* list, char kind, string id, char status)
@@ -136,31 +136,31 @@ namespace Tests.Core
             fixed (char* a = "A", c = "C", acc1 = "acc1", acc2 = "acc2")
             {
                 // The scheduler's path: find the waiting auto entry, mark it running, save.
-                HistoryData* h = LibWrapper.ikj(list, '2', a);
-                Assert.True(h == Module1.ikj(list, 1));
-                Assert.Equal('4', LibWrapper.ijs(h));
-                Assert.True(LibWrapper.ikj(list, '2', c) == null);
-                Assert.True(LibWrapper.ikj(list, '3', a) == null);
-                LibWrapper.ijr(h, '0');
-                Assert.Equal(0, LibWrapper.khb(list, acc1));
-                LibWrapper.ikg(list);
-                Assert.Equal(0, Module1.ikh(list));
+                HistoryData* h = LibWrapper.HistoryList_getHistoryData(list, '2', a);
+                Assert.True(h == Module1.HistoryList_getHistoryData(list, 1));
+                Assert.Equal('4', LibWrapper.HistoryData__getStatus(h));
+                Assert.True(LibWrapper.HistoryList_getHistoryData(list, '2', c) == null);
+                Assert.True(LibWrapper.HistoryList_getHistoryData(list, '3', a) == null);
+                LibWrapper.HistoryData_setFileError(h, '0');
+                Assert.Equal(0, LibWrapper.HistoryList_saveBackupHistory(list, acc1));
+                LibWrapper.HistoryList_clear(list);
+                Assert.Equal(0, Module1.HistoryList_getCount(list));
 
                 Assert.Equal(0, HistoryList.load(list, acc1, HistoryList.BACKUP));
                 Assert.Equal(3, Module1.HistoryList_getCount(list));
-                h = LibWrapper.ikj(list, '2', a);
+                h = LibWrapper.HistoryList_getHistoryData(list, '2', a);
                 Assert.Equal('0', Module1.HistoryData_getInternalStatus(h));
                 Assert.Equal("/home/u/A", new string(Module1.HistoryData_getFromPath(h)));
-                Assert.Equal("B", new string(Module1.iio(Module1.BackupHistoryList__getAt(list, 2))));
+                Assert.Equal("B", new string(Module1.HistoryData_getBackupSetId(Module1.BackupHistoryList__getAt(list, 2))));
 
                 // Another account has its own (empty) history; the restore history is a separate file.
                 Assert.Equal(0, HistoryList.load(list, acc2, HistoryList.BACKUP));
-                Assert.Equal(0, Module1.ikh(list));
+                Assert.Equal(0, Module1.HistoryList_getCount(list));
                 Assert.Equal(0, HistoryList.load(list, acc1, HistoryList.RESTORE));
-                Assert.Equal(0, Module1.ikh(list));
-                Assert.NotEqual(0, LibWrapper.khb(list, null));
+                Assert.Equal(0, Module1.HistoryList_getCount(list));
+                Assert.NotEqual(0, LibWrapper.HistoryList_saveBackupHistory(list, null));
             }
-            LibWrapper.ikg(list); LibWrapper.delete(list);
+            LibWrapper.HistoryList_clear(list); LibWrapper.delete(list);
         }
 
         [Fact]

@@ -71,7 +71,7 @@ namespace Tests.Dialogs
             Upload(sub, 20);
             Upload(sub, 5);
 
-            FileData* fd = Module1.idf(Module1.@new((uint)sizeof(FileData)));
+            FileData* fd = Module1.construct_FileData(Module1.@new((uint)sizeof(FileData)));
             fd->fileId = (char*)Marshal.StringToHGlobalUni(top);
             fd->m_chFileType = '1';
             var item = new VELRINIXListViewItem();

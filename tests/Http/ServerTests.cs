@@ -56,12 +56,12 @@ namespace Tests.Http
             CRequestResult rr = call.SyncRequest();
             Assert.Equal(RequestStatus.Success, rr.RequestStatus);
             Assert.Equal(404, rr.ResponseStatusCode);
-            Assert.Equal(1106, Module1.jtr(rr.ResponseHeader));
+            Assert.Equal(1106, Module1.getErrorCode(rr.ResponseHeader));
 
             call = new CInterfaceGetFileFolderList { SessionId = "no-such-session" };
             rr = call.SyncRequest();
             Assert.Equal(401, rr.ResponseStatusCode);
-            Assert.Equal(1005, Module1.jtr(rr.ResponseHeader));
+            Assert.Equal(1005, Module1.getErrorCode(rr.ResponseHeader));
         }
 
         [Fact]

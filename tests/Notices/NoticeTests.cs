@@ -74,14 +74,14 @@ namespace Tests.Notices
             var e = new DoWorkEventArgs(new object[] { m_server.SessionId, new HashSet<string> { "n0" } });
             app.bwNotice_DoWork(Bw, e);
             var list = (NoticeList*)(IntPtr)e.Result;
-            Assert.Equal(2, LibWrapper.ipv(list));
-            NoticeData* n1 = LibWrapper.ipx(list, 0), n2 = LibWrapper.ipx(list, 1);
-            Assert.Equal("n1", new string(LibWrapper.imr(n1)));
+            Assert.Equal(2, LibWrapper.getNoticeCount(list));
+            NoticeData* n1 = LibWrapper.getNotice(list, 0), n2 = LibWrapper.getNotice(list, 1);
+            Assert.Equal("n1", new string(LibWrapper.getNoticeId(n1)));
             Assert.Equal("line1\nline2", new string(NoticeData.getMessage(n1)));
             Assert.Equal("https://example.com/share", new string(NoticeData.getGIT_share(n1)));
             Assert.True(NoticeData.IsChecked(n1));
-            Assert.Equal('1', LibWrapper.imt(n1));
-            Assert.Equal(3, LibWrapper.inj(n1));
+            Assert.Equal('1', LibWrapper.getNoticeType(n1));
+            Assert.Equal(3, LibWrapper.getNoticeRemain(n1));
             Assert.False(NoticeData.IsUpdate(n1));
             Assert.True(NoticeData.IsUpdate(n2));
             Assert.False(NoticeData.IsChecked(n2));
@@ -93,7 +93,7 @@ namespace Tests.Notices
             app.m_pa_chInstallerPath = Str(path);
             app.bwUpdate_DoWork(Bw, new DoWorkEventArgs(null));
             Assert.Equal(m_server.Installer, File.ReadAllBytes(path));
-            LibWrapper.ipu(list);
+            LibWrapper.destructNoticeList(list);
             LibWrapper.delete(list);
         }
 
@@ -149,9 +149,9 @@ namespace Tests.Notices
             d->m_sNoticeId = id;
             NoticeData.setIsDisplayMessageNext(d, false);
             // A new run reads HiddenNotices.txt again.
-            Assert.True(LibWrapper.iqc(null, id));
+            Assert.True(LibWrapper.isNoticeHidden(null, id));
             NoticeData.setIsDisplayMessageNext(d, true);
-            Assert.False(LibWrapper.iqc(null, id));
+            Assert.False(LibWrapper.isNoticeHidden(null, id));
         }
 
         [Fact]
@@ -169,7 +169,7 @@ namespace Tests.Notices
         [Fact]
         public void TheExportZipsTheSettingsFilesAndABusyExportRefusesASecond()
         {
-            Assert.Equal(0, LibWrapper.kid());
+            Assert.Equal(0, LibWrapper.initDataFolder());
             string data = Module1.DataFolder();
             File.WriteAllText(Path.Combine(data, "NoticeSettings.txt"), "m_bDispExpiredNotice=True\n");
             Directory.CreateDirectory(Path.Combine(data, "acc1"));

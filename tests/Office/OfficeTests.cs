@@ -80,16 +80,16 @@ namespace Tests.Office
             FileList list = default(FileList);
             office.getEditedFileList(&list);
             bool bListed = false;
-            for (int i = 0; i < Module1.iht(&list); i++)
+            for (int i = 0; i < Module1._get_Size_FileList(&list); i++)
             {
-                FileData* p = Module1.ihv(&list, i);
-                if (editId == new string(Module1.idm(p)))
+                FileData* p = Module1.getFileData_FileList(&list, i);
+                if (editId == new string(Module1.getFileId_FileData(p)))
                 {
                     bListed = true;
                     Assert.False(p->m_bExclusion);
                 }
             }
-            Module1.ihs(&list);
+            Module1._Clear0FileList(&list);
             Assert.True(bListed);
 
             office.updateFile(editId, dest);

@@ -33,11 +33,11 @@ namespace Tests.Start
             CInterface.DomainIpv6 = m_server.Address;
 
             m_cs = Module1._ctor0ConnectSettings((ConnectSettings*)Module1.@new((uint)sizeof(ConnectSettings)));
-            Module1.kdt(m_cs);
+            Module1.loadConnectSettings(m_cs);
             m_cd = ClientData.make((ClientData*)Module1.@new((uint)sizeof(ClientData)));
             m_ld = Module1._ctor0LoginData((LoginData*)Module1.@new((uint)sizeof(LoginData)));
             m_ls = (LoginSettings*)Module1.@new((uint)sizeof(LoginSettings));
-            Module1.kbx(false);
+            Module1.setAutoLogin(false);
         }
 
         public void Dispose()
@@ -53,7 +53,7 @@ namespace Tests.Start
         {
             Assert.Equal(0, Login("alice", "pw1"));
             Assert.Equal("alice", new string(m_ld->sLoginId));
-            Assert.Equal("alice@example.com", new string(Module1.ild(m_ld)));
+            Assert.Equal("alice@example.com", new string(Module1.getLoginName(m_ld)));
             Assert.Equal((byte)'1', m_ld->getConnectUserType());  // a general user, as the menus read it
             // a typed login is saved for the automatic login of the next start
             Assert.Contains("m_sLoginId=alice", File.ReadAllText(Path.Combine(m_config, "Bratadex", "LoginSettings.txt")));
@@ -67,11 +67,11 @@ namespace Tests.Start
         {
             Assert.Equal(1004, Login("bob", "pw2"));
             Assert.Equal(1002, Login("alice", "wrong"));
-            Assert.Equal(0, Module1.ild(m_ld) == null ? 0 : new string(Module1.ild(m_ld)).Length);
+            Assert.Equal(0, Module1.getLoginName(m_ld) == null ? 0 : new string(Module1.getLoginName(m_ld)).Length);
             // first login: 3400 with the login flag '0', which leads to the ID registration (36)
             Assert.Equal(3400, Login("new1", "init"));
-            Assert.Equal('0', Module1.ilf(m_ld));
-            Assert.Equal('0', Module1.ilh(m_ld));
+            Assert.Equal('0', Module1.getLoginFlag(m_ld));
+            Assert.Equal('0', Module1.getLoginStatus(m_ld));
         }
 
         [Fact]
@@ -82,7 +82,7 @@ namespace Tests.Start
                 "newid01", "secret99", "n@example.com", "1", "a", "2", "b"));
             Assert.Equal(1002, Login("new1", "init"));
             Assert.Equal(0, Login("newid01", "secret99"));
-            Assert.Equal("n@example.com", new string(Module1.ild(m_ld)));
+            Assert.Equal("n@example.com", new string(Module1.getLoginName(m_ld)));
             // an ID another account holds is refused
             var e = Assert.Throws<Exception>(() => Bratadex.VELRINIXSignup.CVelrinixSignup.RegistNewIdAndRefleshId(m_cs, m_cd, m_ld,
                 "alice", "secret99", "n@example.com", "1", "a", "2", "b"));

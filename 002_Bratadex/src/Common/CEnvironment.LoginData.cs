@@ -6,7 +6,7 @@ namespace VELRINIX
     public static unsafe partial class CEnvironment
     {
         public static char GetAuthority(LoginData* pLoginData) { return pLoginData->Authority; }
-        public static char* GetAccountId(LoginData* pLoginData) { return Module1.ikx(pLoginData); }
-        public static char* GetLoginId(LoginData* pLoginData) { return Module1.ikz(pLoginData); }
+        public static char* GetAccountId(LoginData* pLoginData) { return Module1.getAccountId_LoginData(pLoginData); }
+        public static char* GetLoginId(LoginData* pLoginData) { return Module1.getLoginId_LoginData(pLoginData); }
     }
 }

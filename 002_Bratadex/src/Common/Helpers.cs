@@ -11,9 +11,9 @@ namespace VELRINIX
     /// </summary>
     public static partial class CEnvironment
     {
-        public static void ShowMessage(VELRINIXMessageCode code, List<string> lstParam) { Module1.jso(code, lstParam); }
-        public static void WriteErrorLog(string strFile, string strFunction, int nLine, int nErrorCode) { Module1.jsr(strFile, strFunction, nLine, nErrorCode); }
-        public static VELRINIXMessageCode CheckResponseStatusCode(int nStatusCode, int nErrorCode) { return Module1.jta(nStatusCode, nErrorCode); }
+        public static void ShowMessage(VELRINIXMessageCode code, List<string> lstParam) { Module1.ShowMessage(code, lstParam); }
+        public static void WriteErrorLog(string strFile, string strFunction, int nLine, int nErrorCode) { Module1.writeErrorLog(strFile, strFunction, nLine, nErrorCode); }
+        public static VELRINIXMessageCode CheckResponseStatusCode(int nStatusCode, int nErrorCode) { return Module1.getResponseMessageCode(nStatusCode, nErrorCode); }
         public static void WriteResponseErrorLog(string strFile, string strFunction, int nLine, int nStatusCode, int nErrorCode)
         {
             VELRINIXCommon.VELRINIXAlert(strFile, strFunction, nLine, nStatusCode, nErrorCode);
@@ -44,9 +44,9 @@ namespace VELRINIX
     /// </summary>
     public static partial class CErrorHelper
     {
-        public static bool CheckApiErrorCode(int nStatusCode, int nErrorCode) { return VELRINIXMessageCode.NONE != Module1.jta(nStatusCode, nErrorCode); }
-        public static void CreateMessage(VELRINIXMessageCode code, List<string> lstParam) { Module1.jso(code, lstParam); }
-        public static void WriteMessageLog(string strFile, string strFunction, int nLine, int nErrorCode) { Module1.jsr(strFile, strFunction, nLine, nErrorCode); }
+        public static bool CheckApiErrorCode(int nStatusCode, int nErrorCode) { return VELRINIXMessageCode.NONE != Module1.getResponseMessageCode(nStatusCode, nErrorCode); }
+        public static void CreateMessage(VELRINIXMessageCode code, List<string> lstParam) { Module1.ShowMessage(code, lstParam); }
+        public static void WriteMessageLog(string strFile, string strFunction, int nLine, int nErrorCode) { Module1.writeErrorLog(strFile, strFunction, nLine, nErrorCode); }
 
         /// <summary>
         /// <para>レスポンスエラーのメッセージを表示してログに出力する</para>
@@ -75,23 +75,23 @@ namespace VELRINIX
     /// </summary>
     public static partial class ErrorCodeEtc
     {
-        public static VELRINIXMessageCode GetErrorMessageCode(int nStatusCode, int nErrorCode) { return Module1.jta(nStatusCode, nErrorCode); }
+        public static VELRINIXMessageCode GetErrorMessageCode(int nStatusCode, int nErrorCode) { return Module1.getResponseMessageCode(nStatusCode, nErrorCode); }
     }
 
     /// <summary>
-    /// <para>メッセージ表示 (Module1.jso)</para>
+    /// <para>メッセージ表示 (Module1.ShowMessage)</para>
     /// </summary>
     public static class System_Exception
     {
-        public static void Show(VELRINIXMessageCode code, List<string> lstParam) { Module1.jso(code, lstParam); }
+        public static void Show(VELRINIXMessageCode code, List<string> lstParam) { Module1.ShowMessage(code, lstParam); }
     }
 
     /// <summary>
-    /// <para>確認メッセージ表示 (Module1.jsp)</para>
+    /// <para>確認メッセージ表示 (Module1.showConfirmMessage)</para>
     /// </summary>
     public static class FBSPROP
     {
-        public static bool ShowMessage(VELRINIXMessageCode code, List<string> lstParam) { return Module1.jsp(code, lstParam); }
+        public static bool ShowMessage(VELRINIXMessageCode code, List<string> lstParam) { return Module1.showConfirmMessage(code, lstParam); }
     }
 
     /// <summary>

@@ -14,7 +14,7 @@ public static unsafe partial class Module1
     /// <summary>
     /// <para>メッセージの文字列を作る (本文は非公開のため、コードと引数)</para>
     /// </summary>
-    public static string jsn(VELRINIXMessageCode code, List<string> lstParam)
+    public static string getMessageString(VELRINIXMessageCode code, List<string> lstParam)
     {
         if (null == lstParam || 0 == lstParam.Count)
         {
@@ -26,33 +26,17 @@ public static unsafe partial class Module1
     /// <summary>
     /// <para>メッセージを表示する</para>
     /// </summary>
-    public static void jso(VELRINIXMessageCode code, List<string> lstParam)
+    public static void ShowMessage(VELRINIXMessageCode code, List<string> lstParam)
     {
         VELRINIXCommon.ShowMessageCode(code, lstParam, MessageBoxButtons.OK);
     }
 
     /// <summary>
-    /// <para>メッセージを表示する (jso)</para>
-    /// </summary>
-    public static void ShowMessage(VELRINIXMessageCode code, List<string> lstParam)
-    {
-        jso(code, lstParam);
-    }
-
-    /// <summary>
     /// <para>確認メッセージを表示する (はい: true)</para>
     /// </summary>
-    public static bool jsp(VELRINIXMessageCode code, List<string> lstParam)
+    public static bool showConfirmMessage(VELRINIXMessageCode code, List<string> lstParam)
     {
         return DialogResult.Yes == VELRINIXCommon.ShowMessageCode(code, lstParam, MessageBoxButtons.YesNo);
-    }
-
-    /// <summary>
-    /// <para>確認メッセージを表示する (jsp)</para>
-    /// </summary>
-    public static bool jsq(VELRINIXMessageCode code, List<string> lstParam)
-    {
-        return jsp(code, lstParam);
     }
 
     /// <summary>
@@ -65,14 +49,6 @@ public static unsafe partial class Module1
             return bAllowEmpty;
         }
         return CRegistration.ValidFormatMailAddress(strMailAddress);
-    }
-
-    /// <summary>
-    /// <para>メールアドレスの形式チェック (IsValidMailAddress)</para>
-    /// </summary>
-    public static bool jsm(string strMailAddress, bool bAllowEmpty)
-    {
-        return IsValidMailAddress(strMailAddress, bAllowEmpty);
     }
 
     /// <summary>
@@ -98,7 +74,7 @@ public static unsafe partial class Module1
     /// <summary>
     /// <para>年月日コンボのいずれかが選択されている (先頭の "-" 以外) なら true</para>
     /// </summary>
-    public static bool jby(ComboBox cmbYear, ComboBox cmbMonth, ComboBox cmbDay)
+    public static bool isDateSelected(ComboBox cmbYear, ComboBox cmbMonth, ComboBox cmbDay)
     {
         return 0 < cmbYear.SelectedIndex || 0 < cmbMonth.SelectedIndex || 0 < cmbDay.SelectedIndex;
     }
@@ -106,7 +82,7 @@ public static unsafe partial class Module1
     /// <summary>
     /// <para>ページ番号入力のチェック (数字のみ: 0、それ以外: エラー 1142)</para>
     /// </summary>
-    public static int kct(TextBox txtPage)
+    public static int checkPageNumber(TextBox txtPage)
     {
         return Regex.IsMatch(txtPage.Text, "^[0-9]*$") ? 0 : 1142;
     }
@@ -114,7 +90,7 @@ public static unsafe partial class Module1
     /// <summary>
     /// <para>エラーをログに出力する</para>
     /// </summary>
-    public static void jsr(string strFile, string strFunction, int nLine, int nErrorCode)
+    public static void writeErrorLog(string strFile, string strFunction, int nLine, int nErrorCode)
     {
         Trace.WriteLine(string.Format("{0}({1}) {2}: error={3}", strFile, nLine, strFunction, nErrorCode));
     }
@@ -122,7 +98,7 @@ public static unsafe partial class Module1
     /// <summary>
     /// <para>レスポンスのステータスとエラーコードをメッセージコードにする (エラー無し・対象無し 1106: NONE)</para>
     /// </summary>
-    public static VELRINIXMessageCode jta(int nStatusCode, int nErrorCode)
+    public static VELRINIXMessageCode getResponseMessageCode(int nStatusCode, int nErrorCode)
     {
         if (200 == nStatusCode || 1106 == nErrorCode)
         {
@@ -134,7 +110,7 @@ public static unsafe partial class Module1
     /// <summary>
     /// <para>オープン済みの全ての画面を閉じます (CatchClass.Init)</para>
     /// </summary>
-    public static void jtc()
+    public static void closeAllForms()
     {
         CatchClass.Init();
     }
@@ -142,7 +118,7 @@ public static unsafe partial class Module1
     /// <summary>
     /// <para>型ごとに一つの画面インスタンスを取得する (CatchClass.Instance)</para>
     /// </summary>
-    public static Form jtd(System.Type type)
+    public static Form getFormInstance(System.Type type)
     {
         return (Form)CatchClass.Instance(type);
     }

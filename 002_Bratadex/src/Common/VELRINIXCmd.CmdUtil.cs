@@ -33,7 +33,7 @@ namespace VELRINIXCmd
             {
                 return 0;
             }
-            int iCode = Module1.jtr(rr.ResponseHeader);
+            int iCode = Module1.getErrorCode(rr.ResponseHeader);
             return (0 != iCode) ? iCode : rr.ResponseStatusCode;
         }
 
@@ -56,7 +56,7 @@ namespace VELRINIXCmd
         /// </summary>
         public static FileData* FileDataFromXml(XElement e)
         {
-            FileData* p = Module1.idf(Module1.@new((uint)sizeof(FileData)));
+            FileData* p = Module1.construct_FileData(Module1.@new((uint)sizeof(FileData)));
             p->fileId = Module1.dup((string)e.Element("file_id"));
             p->m_sAccountId = Module1.dup((string)e.Element("account_id"));
             p->m_sFilePath = Module1.dup((string)e.Element("file_path"));

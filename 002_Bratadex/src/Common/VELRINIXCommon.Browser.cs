@@ -16,7 +16,7 @@ namespace VELRINIX
             {
                 sPath = "//" + new string(p_cFileData->m_sName);
             }
-            if (null != p_cFileData && Module1.ihl(p_cFileData))
+            if (null != p_cFileData && Module1.isSecuritySpace_FileData(p_cFileData))
             {
                 string sClient = backupClientPath(sPath, p_cManualbackupfolderList, "//手動バックアップ/");
                 if (null == sClient)
@@ -33,9 +33,9 @@ namespace VELRINIX
 
         private static string backupClientPath(string sPath, FileList* p_cFolderList, string sNodePath)
         {
-            for (int i = 0; i < Module1.iht(p_cFolderList); i++)
+            for (int i = 0; i < Module1._get_Size_FileList(p_cFolderList); i++)
             {
-                FileData* p_cFolder = Module1.ihv(p_cFolderList, i);
+                FileData* p_cFolder = Module1.getFileData_FileList(p_cFolderList, i);
                 if (null == p_cFolder->m_sFilePath || null == p_cFolder->m_sName)
                 {
                     continue;

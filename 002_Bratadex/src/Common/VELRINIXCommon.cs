@@ -45,7 +45,7 @@ namespace VELRINIX
             string strCode = code.ToString();
             MessageBoxIcon icon = strCode.StartsWith("MW") ? MessageBoxIcon.Warning
                                 : strCode.StartsWith("MI") ? MessageBoxIcon.Information : MessageBoxIcon.Error;
-            return Show(null, Module1.jsn(code, lstParam), buttons, icon);
+            return Show(null, Module1.getMessageString(code, lstParam), buttons, icon);
         }
 
         /// <summary>
@@ -85,7 +85,7 @@ namespace VELRINIX
         /// </summary>
         public static DialogResult VELRINIXInform(int nStatusCode, int nErrorCode)
         {
-            Bratadex.VELRINIXMessageCode code = Module1.jta(nStatusCode, nErrorCode);
+            Bratadex.VELRINIXMessageCode code = Module1.getResponseMessageCode(nStatusCode, nErrorCode);
             if (code == Bratadex.VELRINIXMessageCode.NONE)
             {
                 return DialogResult.None;

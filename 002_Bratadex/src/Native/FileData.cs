@@ -17,9 +17,9 @@ public unsafe struct FileData
     public bool m_bExclusion, m_bViewOnly, m_bOfficeSupportFile, m_bPreviewSupportFile, m_bAutoDeletePropriety,
         m_bClip, m_bAutoDelete, m_bManualBackupUser, m_bVirtual, m_bDummy, m_bSecuritySpace;
 
-    public FileData* clone() { fixed (FileData* p = &this) return Module1.idf(p); }
-    public void initialize() { fixed (FileData* p = &this) Module1.idg(p); }
-    public void copy(FileData* src) { fixed (FileData* p = &this) Module1.ihj(p, src); }
+    public FileData* clone() { fixed (FileData* p = &this) return Module1.construct_FileData(p); }
+    public void initialize() { fixed (FileData* p = &this) Module1.clear_FileData(p); }
+    public void copy(FileData* src) { fixed (FileData* p = &this) Module1.copy_FileData(p, src); }
     public void copyFileData(FileData* src) => copy(src);
     public void setFileData(FileData* src) => copy(src);
     public char* getFileName() => m_sName;
@@ -29,7 +29,7 @@ public unsafe struct FileData
     public static char* getPath(FileData* p) => p->m_sFilePath;
     public static char getControlData(FileData* p) => p->m_chFileType;
     public static bool is_security_space_mark(FileData* p) => p->m_bSecuritySpace;
-    public static void destruct(FileData* p) => Module1.idg(p);
+    public static void destruct(FileData* p) => Module1.clear_FileData(p);
     public static void _delete(FileData* p) => Module1.delete(p);
 }
 
@@ -43,96 +43,85 @@ public unsafe struct FileList
 public static unsafe partial class Module1
 {
     //---------------------------- FileData ----------------------------
-    public static FileData* idf(void* p) => ctor((FileData*)p);
-    public static FileData* _ctor0FileData(FileData* p) => idf(p);
-    public static FileData* FileData_initialize(FileData* p) => idf(p);
+    public static FileData* construct_FileData(void* p) => ctor((FileData*)p);
+    public static FileData* _ctor0FileData(FileData* p) => construct_FileData(p);
+    public static FileData* FileData_initialize(FileData* p) => construct_FileData(p);
 
     /// <summary>Frees the owned strings and the child list; the node stays usable (empty).</summary>
-    public static void idg(FileData* p)
+    public static void clear_FileData(FileData* p)
     {
         if (p == null) return;
         delChild_FileList_Fd(p);
         clear(p, FileData.NS);
     }
-    public static void _Clear0FileData(FileData* p) => idg(p);
-    public static void FileData_clear(FileData* p) => idg(p);
-    public static void ihk(FileData* p) => idg(p);
-    public static void clear_FileData(FileData* p) => idg(p);
+    public static void _Clear0FileData(FileData* p) => clear_FileData(p);
+    public static void FileData_clear(FileData* p) => clear_FileData(p);
 
     /// <summary>Deep copy: strings and the child list are duplicated; the parent link is shared.</summary>
-    public static FileData* ihj(FileData* dst, FileData* src)
+    public static FileData* copy_FileData(FileData* dst, FileData* src)
     {
         if (dst == null || dst == src) return dst;
         delChild_FileList_Fd(dst);
         copy(dst, src, FileData.NS);
         if (src != null && src->m_pChildList != null)
-            dst->m_pChildList = iig(ihr(@new((uint)sizeof(FileList))), src->m_pChildList);
+            dst->m_pChildList = copy_FileList(construct_FileList(@new((uint)sizeof(FileList))), src->m_pChildList);
         return dst;
     }
-    public static void FileData_copy(FileData* dst, FileData* src) => ihj(dst, src);
-    public static void setFileData_FileData(FileData* dst, FileData* src) => ihj(dst, src);
+    public static void FileData_copy(FileData* dst, FileData* src) => copy_FileData(dst, src);
+    public static void setFileData_FileData(FileData* dst, FileData* src) => copy_FileData(dst, src);
 
     public static void delChild_FileList_Fd(FileData* p)
     {
         if (p == null || p->m_pChildList == null) return;
-        ihs(p->m_pChildList);
+        _Clear0FileList(p->m_pChildList);
         delete(p->m_pChildList);
         p->m_pChildList = null;
     }
 
-    public static char* idm(FileData* p) => p->fileId;
-    public static char* getFileId_FileData(FileData* p) => idm(p);
-    public static char* idk(FileData* p) => p->m_sAccountId;
-    public static char* idy(FileData* p) => p->m_sName;
-    public static char* getFileName_FileData(FileData* p) => idy(p);
-    public static char* ido(FileData* p) => p->m_sFilePath;
-    public static char* getFilePath_FileData(FileData* p) => ido(p);
+    public static char* getFileId_FileData(FileData* p) => p->fileId;
+    public static char* getAccountId_FileData(FileData* p) => p->m_sAccountId;
+    public static char* getFileName_FileData(FileData* p) => p->m_sName;
+    public static char* getFilePath_FileData(FileData* p) => p->m_sFilePath;
     public static char* getFileIdPath_FileData(FileData* p) => p->m_sFileIdPath;
-    public static char idi(FileData* p) => p->m_chFileType;
-    public static char getFileType_FileData(FileData* p) => idi(p);
-    public static char getFileType_FolderList_UP(FileData* p) => idi(p);
-    public static char idu(FileData* p) => p->m_chKind;
-    public static char getKind_FileData(FileData* p) => idu(p);
+    public static char getFileType_FileData(FileData* p) => p->m_chFileType;
+    public static char getFileType_FolderList_UP(FileData* p) => getFileType_FileData(p);
+    public static char getKind_FileData(FileData* p) => p->m_chKind;
     public static char getAreaType_FileData(FileData* p) => p->m_chAreaType;
-    public static char igr(FileData* p) => p->m_chListType;
-    public static char iem(FileData* p) => p->m_chShareStatus;
-    public static bool ifd(FileData* p) => p->m_bClip;
-    public static bool ifh(FileData* p) => p->m_bAutoDelete;
-    public static bool iff(FileData* p) => p->m_bViewOnly;
-    public static bool ift(FileData* p) => p->m_bManualBackupUser;
-    public static bool ifx(FileData* p) => p->m_bVirtual;
-    public static bool ifz(FileData* p) => p->m_bDummy;
-    public static bool isDummyItem_FileData(FileData* p) => ifz(p);
-    public static bool ihl(FileData* p) => p->m_bSecuritySpace;
-    public static bool isSecuritySpace_FileData(FileData* p) => ihl(p);
+    public static char getListType_FileData(FileData* p) => p->m_chListType;
+    public static char getShareStatus_FileData(FileData* p) => p->m_chShareStatus;
+    public static bool isClip_FileData(FileData* p) => p->m_bClip;
+    public static bool isAutoDelete_FileData(FileData* p) => p->m_bAutoDelete;
+    public static bool isViewOnly_FileData(FileData* p) => p->m_bViewOnly;
+    public static bool isManualBackupUser_FileData(FileData* p) => p->m_bManualBackupUser;
+    public static bool isVirtual_FileData(FileData* p) => p->m_bVirtual;
+    public static bool isDummyItem_FileData(FileData* p) => p->m_bDummy;
+    public static bool isSecuritySpace_FileData(FileData* p) => p->m_bSecuritySpace;
     /// <summary>True for no node or a node that holds no file ID.</summary>
     public static bool isNull_FileData(FileData* p) => p == null || p->fileId == null || *p->fileId == '\0';
 
     //---------------------------- FileList ----------------------------
-    public static FileList* ihr(void* p) => ctor((FileList*)p);
-    public static FileList* _ctor0FileList(FileList* p) => ihr(p);
+    public static FileList* construct_FileList(void* p) => ctor((FileList*)p);
+    public static FileList* _ctor0FileList(FileList* p) => construct_FileList(p);
 
     /// <summary>Frees every node and the array; the list stays usable (empty).</summary>
-    public static void ihs(FileList* p)
+    public static void _Clear0FileList(FileList* p)
     {
         if (p == null) return;
         for (int i = 0; i < p->m_iCount; i++)
         {
-            idg(p->m_ppItems[i]);
+            clear_FileData(p->m_ppItems[i]);
             delete(p->m_ppItems[i]);
         }
         delete(p->m_ppItems);
         ctor(p);
     }
-    public static void _Clear0FileList(FileList* p) => ihs(p);
-    public static void _dtor0FileList(FileList* p) => ihs(p);
+    public static void _dtor0FileList(FileList* p) => _Clear0FileList(p);
 
-    public static int iht(FileList* p) => p == null ? 0 : p->m_iCount;
-    public static int _get_Size_FileList(FileList* p) => iht(p);
-    public static FileData* ihv(FileList* p, int i) => p == null || i < 0 || i >= p->m_iCount ? null : p->m_ppItems[i];
+    public static int _get_Size_FileList(FileList* p) => p == null ? 0 : p->m_iCount;
+    public static FileData* getFileData_FileList(FileList* p, int i) => p == null || i < 0 || i >= p->m_iCount ? null : p->m_ppItems[i];
 
     /// <summary>Appends a copy of the node. 0 when appended, 9004 when memory ran out.</summary>
-    public static int ihu(FileList* p, FileData* src)
+    public static int add_FileList(FileList* p, FileData* src)
     {
         if (p == null) return 9004;
         try
@@ -146,32 +135,32 @@ public static unsafe partial class Module1
                 p->m_ppItems = a;
                 p->m_iCapacity = cap;
             }
-            p->m_ppItems[p->m_iCount++] = ihj(idf(@new((uint)sizeof(FileData))), src);
+            p->m_ppItems[p->m_iCount++] = copy_FileData(construct_FileData(@new((uint)sizeof(FileData))), src);
             return 0;
         }
         catch (OutOfMemoryException) { return 9004; }
     }
 
     /// <summary>Deep copy of the list (dst's old nodes are freed).</summary>
-    public static FileList* iig(FileList* dst, FileList* src)
+    public static FileList* copy_FileList(FileList* dst, FileList* src)
     {
         if (dst == null || dst == src) return dst;
-        ihs(dst);
-        for (int i = 0; i < iht(src); i++) ihu(dst, src->m_ppItems[i]);
+        _Clear0FileList(dst);
+        for (int i = 0; i < _get_Size_FileList(src); i++) add_FileList(dst, src->m_ppItems[i]);
         return dst;
     }
 }
 
 public static unsafe class FLManager
 {
-    public static int FL_GetNum(FileList* p) => Module1.iht(p);
-    public static FileData* FL_GetFileData(FileList* p, int i) => Module1.ihv(p, i);
+    public static int FL_GetNum(FileList* p) => Module1._get_Size_FileList(p);
+    public static FileData* FL_GetFileData(FileList* p, int i) => Module1.getFileData_FileList(p, i);
 }
 
 public static unsafe class FileListWithVtable
 {
-    public static void ctor(FileList* p) => Module1.ihr(p);
-    public static void dtor(FileList* p) => Module1.ihs(p);
+    public static void ctor(FileList* p) => Module1.construct_FileList(p);
+    public static void dtor(FileList* p) => Module1._Clear0FileList(p);
 }
 
 public static unsafe class Kernel32
@@ -221,5 +210,5 @@ public static unsafe class FileDataAccessor
 public static unsafe class FBSPBX
 {
     /// <summary>The node is in the hidden locker, i.e. the security-space tree.</summary>
-    public static bool PBX_ATTR_IS_HIDDEN_LOCKER(FileData* p) => Module1.ihl(p);
+    public static bool PBX_ATTR_IS_HIDDEN_LOCKER(FileData* p) => Module1.isSecuritySpace_FileData(p);
 }

@@ -60,7 +60,7 @@ public unsafe struct HistoryList
     public static int load(HistoryList* p, char* accountId, string name)
     {
         if (p == null || accountId == null || *accountId == '\0') return Module1.ERR_FILE;
-        Module1.ikg(p);
+        Module1.HistoryList_clear(p);
         var recs = Module1.loadFile(new string(accountId), name);
         if (recs == null) return Module1.ERR_FILE;
         HistoryData h = default;
@@ -202,61 +202,53 @@ public unsafe struct MultiplicityData
 public static unsafe partial class Module1
 {
     //---------------------------- HistoryList ----------------------------
-    public static void ikg(HistoryList* p)
+    public static void HistoryList_clear(HistoryList* p)
     {
         if (p == null) return;
         for (int i = 0; i < p->m_iCount; i++) { clear(p->m_ppItems[i], HistoryData.NS); delete(p->m_ppItems[i]); }
         delete(p->m_ppItems);
         ctor(p);
     }
-    public static int ikh(HistoryList* p) => p == null ? 0 : p->m_iCount;
-    public static int HistoryList_getCount(HistoryList* p) => ikh(p);
-    public static int BackupHistoryList__getCount(HistoryList* p) => ikh(p);
-    public static HistoryData* ikj(HistoryList* p, int i) => i < 0 || i >= ikh(p) ? null : p->m_ppItems[i];
-    public static HistoryData* HistoryList_getHistoryData(HistoryList* p, int i) => ikj(p, i);
-    public static HistoryData* BackupHistoryList__getAt(HistoryList* p, int i) => ikj(p, i);
+    public static int HistoryList_getCount(HistoryList* p) => p == null ? 0 : p->m_iCount;
+    public static int BackupHistoryList__getCount(HistoryList* p) => HistoryList_getCount(p);
+    public static HistoryData* HistoryList_getHistoryData(HistoryList* p, int i) => i < 0 || i >= HistoryList_getCount(p) ? null : p->m_ppItems[i];
+    public static HistoryData* BackupHistoryList__getAt(HistoryList* p, int i) => HistoryList_getHistoryData(p, i);
 
     /// <summary>The entry of that kind for that client auto-backup ID, or null.</summary>
-    public static HistoryData* ikj(HistoryList* p, char kind, char* id)
+    public static HistoryData* HistoryList_getHistoryData(HistoryList* p, char kind, char* id)
     {
         string s = str(id);
-        for (int i = 0; i < ikh(p); i++)
+        for (int i = 0; i < HistoryList_getCount(p); i++)
             if (p->m_ppItems[i]->m_chKind == kind && str(p->m_ppItems[i]->m_sClientAutobackupId) == s) return p->m_ppItems[i];
         return null;
     }
-    public static int khb(HistoryList* p, char* accountId) => HistoryList.save(p, accountId, HistoryList.BACKUP);
-    public static int khd(HistoryList* p, char* accountId) => HistoryList.save(p, accountId, HistoryList.RESTORE);
+    public static int HistoryList_saveBackupHistory(HistoryList* p, char* accountId) => HistoryList.save(p, accountId, HistoryList.BACKUP);
+    public static int HistoryList_saveRestoreHistory(HistoryList* p, char* accountId) => HistoryList.save(p, accountId, HistoryList.RESTORE);
 
     //---------------------------- HistoryData ----------------------------
-    public static char* iio(HistoryData* p) => p->m_sClientAutobackupId;
-    public static char* HistoryData_getBackupSetId(HistoryData* p) => iio(p);
-    public static char* HistoryData__getBackupSettingId(HistoryData* p) => iio(p);
-    public static char* iiq(HistoryData* p) => p->m_sClientRestoreId;
-    public static char* iiw(HistoryData* p) => p->m_sMessage;
-    public static char* HistoryData_getMessage(HistoryData* p) => iiw(p);
+    public static char* HistoryData_getBackupSetId(HistoryData* p) => p->m_sClientAutobackupId;
+    public static char* HistoryData__getBackupSettingId(HistoryData* p) => HistoryData_getBackupSetId(p);
+    public static char* HistoryData_getClientRestoreId(HistoryData* p) => p->m_sClientRestoreId;
+    public static char* HistoryData_getMessage(HistoryData* p) => p->m_sMessage;
     public static char* HistoryData_getFromPath(HistoryData* p) => p->m_sFromPath;
-    public static void iiz(HistoryData* p, char* fromPath) => set(ref p->m_sFromPath, fromPath);
-    public static char ijs(HistoryData* p) => p->m_chStatus;
-    public static char HistoryData_getInternalStatus(HistoryData* p) => ijs(p);
-    public static char HistoryData__getStatus(HistoryData* p) => ijs(p);
-    public static void ijr(HistoryData* p, char c) => p->m_chStatus = c;
-    public static void HistoryData_setFileError(HistoryData* p, char c) => ijr(p, c);
-    public static void ijt(HistoryData* p, char c) => p->m_chResult = c;
-    public static void HistoryData_setResultFlg(HistoryData* p, char c) => ijt(p, c);
+    public static void HistoryData_setFromPath(HistoryData* p, char* fromPath) => set(ref p->m_sFromPath, fromPath);
+    public static char HistoryData__getStatus(HistoryData* p) => p->m_chStatus;
+    public static char HistoryData_getInternalStatus(HistoryData* p) => HistoryData__getStatus(p);
+    public static void HistoryData_setFileError(HistoryData* p, char c) => p->m_chStatus = c;
+    public static void HistoryData_setResultFlg(HistoryData* p, char c) => p->m_chResult = c;
     public static char HistoryData__getResult(HistoryData* p) => p->m_chResult;
-    public static char iju(HistoryData* p) => p->m_chCancelFlg;
-    public static char HistoryData_getCancelFlg(HistoryData* p) => iju(p);
+    public static char HistoryData_getCancelFlg(HistoryData* p) => p->m_chCancelFlg;
     public static char HistoryData__getSelectFileList(HistoryData* p) => p->m_chSelectFileList;
     public static int HistoryData__getCount(HistoryData* p) => p->m_iCount;
     public static void HistoryData__copy(HistoryData* dst, HistoryData* src) => copy(dst, src, HistoryData.NS);
 
     //---------------------------- BackupFileData / BackupFileList ----------------------------
-    public static long hzf(BackupFileData* p) => p->m_llFileSize;
-    public static long hzl(BackupFileData* p) => p->m_llModifiedTime;
-    public static void hzs(BackupFileData* p, bool b) => p->m_bTarget = b;
-    public static bool hzt(BackupFileData* p) => p->m_bFolder;
-    public static void hzu(BackupFileData* p, char c) => p->m_chStatus = c;
-    public static char hzv(BackupFileData* p) => p->m_chStatus;
+    public static long BackupFileData__getFileSize(BackupFileData* p) => p->m_llFileSize;
+    public static long BackupFileData__getModifiedTime(BackupFileData* p) => p->m_llModifiedTime;
+    public static void BackupFileData__setTarget(BackupFileData* p, bool b) => p->m_bTarget = b;
+    public static bool BackupFileData__isFolder(BackupFileData* p) => p->m_bFolder;
+    public static void BackupFileData__setStatus(BackupFileData* p, char c) => p->m_chStatus = c;
+    public static char BackupFileData__getStatus(BackupFileData* p) => p->m_chStatus;
     public static void BackupFileList__deleteAll(BackupFileList* p)
     {
         if (p == null || p->m_hList == IntPtr.Zero) return;
@@ -271,5 +263,5 @@ public static unsafe class AutoBackupConnection
 {
     public static bool IsCommunicationError(int rc) => Module1.isCommunicationError(rc);
     /// <summary>Whether the run checks for the file on the server before uploading (the setting).</summary>
-    public static bool CheckServerFileExistence(BackupSettings* p) => p != null && Module1.jzn(p);
+    public static bool CheckServerFileExistence(BackupSettings* p) => p != null && Module1.BackupSettings__isServerFileCheck(p);
 }

@@ -5,7 +5,7 @@ using System.IO;
 public static unsafe class LibWrapper
 {
     /// <summary>Start-up: creates the program's data folder and checks that files can be written there. 0 or ERR_FILE.</summary>
-    public static int kid()
+    public static int initDataFolder()
     {
         try
         {
@@ -18,48 +18,48 @@ public static unsafe class LibWrapper
     }
 
     /// <summary>The program's version, from its assembly.</summary>
-    public static string iuc() => typeof(LibWrapper).Assembly.GetName().Version.ToString();
+    public static string getAppVersion() => typeof(LibWrapper).Assembly.GetName().Version.ToString();
 
-    public static void kbx(bool b) => Module1.kbx(b);
-    public static bool kbw() => Module1.kbw();
-    public static char* kec(int code) => Module1.kec(code);
+    public static void setAutoLogin(bool b) => Module1.setAutoLogin(b);
+    public static bool isAutoLogin() => Module1.isAutoLogin();
+    public static char* getErrorMessage(int code) => Module1.getErrorMessage(code);
     public static void delete(void* p) => Module1.delete(p);
     public static void free(void* p) => Module1.free(p);
 
-    public static void ikt(LoginData* p) => Module1.ikt(p);
-    public static char* ikx(LoginData* p) => Module1.ikx(p);
-    public static void kil(LoginSettings* p) => Module1.kil(p);
-    public static void kfh(FileMoveSettings* p) => Module1.kfh(p);
-    public static void jyh(BackupSettings* p) => Module1.jyh(p);
-    public static bool jzz(BackupSettings* p) => Module1.jzz(p);
-    public static int jzs(BackupSettings* p) => Module1.jzs(p);
-    public static BackupFolderData* jzv(BackupSettings* p, int i) => Module1.jzv(p, i);
-    public static char* ibr(BackupFolderData* p) => Module1.ibr(p);
-    public static char* ibp(BackupFolderData* p) => Module1.ibp(p);
-    public static void kmm(WidgetSettings* p) => Module1.kmm(p);
-    public static void kmn(WidgetSettings* p, bool b) => Module1.kmn(p, b);
-    public static int kmr(WidgetSettings* p) => Module1.kmr(p);
-    public static void kfv(WindowSettings* p) => Module1.kfv(p);
-    public static void kfn(OfficeSettings* p) => Module1.kfn(p);
-    public static void kjd(NoticeSettings* p) => Module1.kjd(p);
-    public static bool kjf(NoticeSettings* p) => Module1.kjf(p);
-    public static void kdc(ConnectSettings* p) => Module1.kdc(p);
-    public static void jpm(ActiveTime* p) => Module1.jpm(p);
-    public static void icv(ClientData* p) => Module1.icv(p);
-    public static void ikg(HistoryList* p) => Module1.ikg(p);
-    public static HistoryData* ikj(HistoryList* p, char kind, char* id) => Module1.ikj(p, kind, id);
-    public static int khb(HistoryList* p, char* accountId) => Module1.khb(p, accountId);
-    public static char ijs(HistoryData* p) => Module1.ijs(p);
-    public static void ijr(HistoryData* p, char c) => Module1.ijr(p, c);
-    public static void iiz(HistoryData* p, char* fromPath) => Module1.iiz(p, fromPath);
-    public static void ipu(NoticeList* p) => Module1.ipu(p);
-    public static int ipv(NoticeList* p) => Module1.ipv(p);
-    public static NoticeData* ipx(NoticeList* p, int i) => Module1.ipx(p, i);
-    public static bool iqc(NoticeList* p, char* id) => Module1.iqc(p, id);
-    public static char* imr(NoticeData* p) => Module1.imr(p);
-    public static char imt(NoticeData* p) => Module1.imt(p);
-    public static int inj(NoticeData* p) => Module1.inj(p);
-    public static void idg(FileData* p) => Module1.idg(p);
-    public static char* idm(FileData* p) => Module1.idm(p);
-    public static void ihs(FileList* p) => Module1.ihs(p);
+    public static void _Clear0LoginData(LoginData* p) => Module1._Clear0LoginData(p);
+    public static char* getAccountId_LoginData(LoginData* p) => Module1.getAccountId_LoginData(p);
+    public static void _Clear0LoginSettings(LoginSettings* p) => Module1._Clear0LoginSettings(p);
+    public static void _Clear0FileMoveSettings(FileMoveSettings* p) => Module1._Clear0FileMoveSettings(p);
+    public static void _Clear0BackupSettings(BackupSettings* p) => Module1._Clear0BackupSettings(p);
+    public static bool BackupSettings__isInitialized(BackupSettings* p) => Module1.BackupSettings__isInitialized(p);
+    public static int BackupSettings_getFolderCount(BackupSettings* p) => Module1.BackupSettings_getFolderCount(p);
+    public static BackupFolderData* BackupSettings_getFolderData(BackupSettings* p, int i) => Module1.BackupSettings_getFolderData(p, i);
+    public static char* BackupFolderData_getClientAutobackupId(BackupFolderData* p) => Module1.BackupFolderData_getClientAutobackupId(p);
+    public static char* BackupFolderData_getFromPath(BackupFolderData* p) => Module1.BackupFolderData_getFromPath(p);
+    public static void _Clear0WidgetSettings(WidgetSettings* p) => Module1._Clear0WidgetSettings(p);
+    public static void setDispWidget_WidgetSettings(WidgetSettings* p, bool b) => Module1.setDispWidget_WidgetSettings(p, b);
+    public static int saveWidgetSettings(WidgetSettings* p) => Module1.saveWidgetSettings(p);
+    public static void _Clear0WindowSettings(WindowSettings* p) => Module1._Clear0WindowSettings(p);
+    public static void _Clear0OfficeSettings(OfficeSettings* p) => Module1._Clear0OfficeSettings(p);
+    public static void _Clear0NoticeSettings(NoticeSettings* p) => Module1._Clear0NoticeSettings(p);
+    public static bool isDispExpiredNotice_NoticeSettings(NoticeSettings* p) => Module1.isDispExpiredNotice_NoticeSettings(p);
+    public static void _Clear0ConnectSettings(ConnectSettings* p) => Module1._Clear0ConnectSettings(p);
+    public static void _Clear0ActiveTime(ActiveTime* p) => Module1._Clear0ActiveTime(p);
+    public static void _Clear0ClientData(ClientData* p) => Module1._Clear0ClientData(p);
+    public static void HistoryList_clear(HistoryList* p) => Module1.HistoryList_clear(p);
+    public static HistoryData* HistoryList_getHistoryData(HistoryList* p, char kind, char* id) => Module1.HistoryList_getHistoryData(p, kind, id);
+    public static int HistoryList_saveBackupHistory(HistoryList* p, char* accountId) => Module1.HistoryList_saveBackupHistory(p, accountId);
+    public static char HistoryData__getStatus(HistoryData* p) => Module1.HistoryData__getStatus(p);
+    public static void HistoryData_setFileError(HistoryData* p, char c) => Module1.HistoryData_setFileError(p, c);
+    public static void HistoryData_setFromPath(HistoryData* p, char* fromPath) => Module1.HistoryData_setFromPath(p, fromPath);
+    public static void destructNoticeList(NoticeList* p) => Module1.destructNoticeList(p);
+    public static int getNoticeCount(NoticeList* p) => Module1.getNoticeCount(p);
+    public static NoticeData* getNotice(NoticeList* p, int i) => Module1.getNotice(p, i);
+    public static bool isNoticeHidden(NoticeList* p, char* id) => Module1.isNoticeHidden(p, id);
+    public static char* getNoticeId(NoticeData* p) => Module1.getNoticeId(p);
+    public static char getNoticeType(NoticeData* p) => Module1.getNoticeType(p);
+    public static int getNoticeRemain(NoticeData* p) => Module1.getNoticeRemain(p);
+    public static void clear_FileData(FileData* p) => Module1.clear_FileData(p);
+    public static char* getFileId_FileData(FileData* p) => Module1.getFileId_FileData(p);
+    public static void _Clear0FileList(FileList* p) => Module1._Clear0FileList(p);
 }

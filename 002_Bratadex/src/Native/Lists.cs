@@ -176,11 +176,9 @@ public static unsafe partial class Module1
     public static int getBinarySize(BinaryData* p) => p->m_iSize;
     public static byte* getBinaryBuffer(BinaryData* p) => p->m_pData;
 
-    public static int irj(PageList* p) => p == null ? 0 : p->m_iCount;
-    public static BinaryData* irl(PageList* p, int i) => i < 0 || i >= irj(p) ? null : &p->m_pPages[i];
-    public static byte* ire(BinaryData* page) => page->m_pData;
-    public static int irf(BinaryData* page) => page->m_iSize;
-    public static void iri(PageList* p)
+    public static int getPageCount(PageList* p) => p == null ? 0 : p->m_iCount;
+    public static BinaryData* getPage(PageList* p, int i) => i < 0 || i >= getPageCount(p) ? null : &p->m_pPages[i];
+    public static void destructPageList(PageList* p)
     {
         if (p == null) return;
         for (int i = 0; i < p->m_iCount; i++) destructBinaryData(&p->m_pPages[i]);
@@ -188,10 +186,10 @@ public static unsafe partial class Module1
         ctor(p);
     }
 
-    public static int ist(TagList* p) => p == null ? 0 : p->m_iCount;
-    public static TagData* isv(TagList* p, int i) => i < 0 || i >= ist(p) ? null : &p->m_pTags[i];
-    public static char* isj(TagData* t) => t->m_sName;
-    public static void iss(TagList* p)
+    public static int getTagCount(TagList* p) => p == null ? 0 : p->m_iCount;
+    public static TagData* getTag(TagList* p, int i) => i < 0 || i >= getTagCount(p) ? null : &p->m_pTags[i];
+    public static char* getTagName(TagData* t) => t->m_sName;
+    public static void destructTagList(TagList* p)
     {
         if (p == null) return;
         for (int i = 0; i < p->m_iCount; i++) delete(p->m_pTags[i].m_sName);
@@ -199,14 +197,14 @@ public static unsafe partial class Module1
         ctor(p);
     }
 
-    public static int ipv(NoticeList* p) => p == null ? 0 : p->m_iCount;
-    public static NoticeData* ipx(NoticeList* p, int i) => i < 0 || i >= ipv(p) ? null : &p->m_pNotices[i];
-    public static char* imr(NoticeData* p) => p->m_sNoticeId;
-    public static char imt(NoticeData* p) => p->m_chType;
-    public static int inj(NoticeData* p) => p->m_iRemain;
+    public static int getNoticeCount(NoticeList* p) => p == null ? 0 : p->m_iCount;
+    public static NoticeData* getNotice(NoticeList* p, int i) => i < 0 || i >= getNoticeCount(p) ? null : &p->m_pNotices[i];
+    public static char* getNoticeId(NoticeData* p) => p->m_sNoticeId;
+    public static char getNoticeType(NoticeData* p) => p->m_chType;
+    public static int getNoticeRemain(NoticeData* p) => p->m_iRemain;
     /// <summary>True when the notice with that ID was set not to be shown again.</summary>
-    public static bool iqc(NoticeList* p, char* id) => id != null && NoticeData.hidden().Contains(new string(id));
-    public static void ipu(NoticeList* p)
+    public static bool isNoticeHidden(NoticeList* p, char* id) => id != null && NoticeData.hidden().Contains(new string(id));
+    public static void destructNoticeList(NoticeList* p)
     {
         if (p == null) return;
         for (int i = 0; i < p->m_iCount; i++) clear(&p->m_pNotices[i], NoticeData.NS);
@@ -222,5 +220,5 @@ public static unsafe partial class Module1
         ctor(p);
     }
     public static void destructImageAuthData(ImageAuthData* p) => clear(p, ImageAuthData.NS);
-    public static void iqt(OfficeUpdateList* p) { if (p != null) ihs(&p->m_cFileList); }
+    public static void destructOfficeUpdateList(OfficeUpdateList* p) { if (p != null) _Clear0FileList(&p->m_cFileList); }
 }

@@ -28,8 +28,8 @@ public static unsafe partial class Module1
         nRC = getSecurityFolderList(strSessionId, null, out lstRoot);
         if (nRC != 0) return nRC;
 
-        if (bManual) ihs(pManualList);
-        if (bAuto) ihs(pAutoList);
+        if (bManual) _Clear0FileList(pManualList);
+        if (bAuto) _Clear0FileList(pAutoList);
         foreach (CSecurityFileFolderListFolder root in lstRoot)
         {
             List<CSecurityFileFolderListFolder> lstChild;
@@ -39,21 +39,21 @@ public static unsafe partial class Module1
             {
                 bool bManualFolder = (folder.FileType == "3");
                 if (bManualFolder ? !bManual : !bAuto) continue;
-                FileData* p = idf(@new((uint)sizeof(FileData)));
+                FileData* p = construct_FileData(@new((uint)sizeof(FileData)));
                 try
                 {
                     setSecurityFolder(p, folder, bManualFolder);
-                    nRC = ihu(bManualFolder ? pManualList : pAutoList, p);
+                    nRC = add_FileList(bManualFolder ? pManualList : pAutoList, p);
                     if (nRC != 0) return nRC;
                     FileData* pOwn = bManualFolder ? pManualData : pAutoData;
                     if (pOwn != null && string.Equals(folder.AccountId, strAccountId, StringComparison.Ordinal))
                     {
-                        ihj(pOwn, p);
+                        copy_FileData(pOwn, p);
                     }
                 }
                 finally
                 {
-                    idg(p);
+                    clear_FileData(p);
                     delete(p);
                 }
             }
@@ -75,7 +75,7 @@ public static unsafe partial class Module1
         req.Kind = Kind.Folder;
         CRequestResult rr = req.SyncRequest();
         if (rr.RequestStatus != RequestStatus.Success) return 9005;
-        if (rr.ResponseStatusCode != 200) return jtr(rr.ResponseHeader);
+        if (rr.ResponseStatusCode != 200) return getErrorCode(rr.ResponseHeader);
         CSecurityFileFolderListRoot xml = rr.XmlData as CSecurityFileFolderListRoot;
         if (xml != null && xml.Folders != null && xml.Folders.Folder != null) lstFolder.AddRange(xml.Folders.Folder);
         return 0;

@@ -7,7 +7,7 @@ public static unsafe partial class Module1
     /// Ends the Office edit session of a closed browser (its m_sBrowserId is the edit session's ID):
     /// the file is no longer held and its edits wait to be written back. 0, or the error number.
     /// </summary>
-    public static int jri(ConnectSettings* p_cConnectSettings, ClientData* p_cClientData, LoginData* p_cLoginData,
+    public static int endOfficeEditSession(ConnectSettings* p_cConnectSettings, ClientData* p_cClientData, LoginData* p_cLoginData,
         BrowserData* p_cBrowserData, object p_cForm)
     {
         try

@@ -15,8 +15,7 @@ using System.Windows.Forms;
 public static unsafe partial class Module1
 {
     /// <summary>The current connect mode, mirrored from ConnectSettings.m_chConnectDivide.</summary>
-    public static char gbq;
-    public static char g_cInternetProtocol { get => gbq; set => gbq = value; }
+    public static char g_cInternetProtocol;
     public static int g_dwSecuritySpaceFolderListThreadId;
 
     /// <summary>Error code returned when a settings or history file cannot be written or read.</summary>
@@ -35,9 +34,7 @@ public static unsafe partial class Module1
         zero(p, n);
         return p;
     }
-    public static void* lwi(uint size) => @new(size);
     public static void delete(void* p) { if (p != null) Marshal.FreeHGlobal((IntPtr)p); }
-    public static void lwh(void* p) => delete(p);
     public static void free(void* p) => delete(p);
 
     internal static void zero(void* p, int n)
@@ -225,7 +222,7 @@ public static unsafe partial class Module1
 
     //============================ messages, flags ============================
     /// <summary>Message text for a code. The project shows hidden messages as their code.</summary>
-    public static char* kec(int code)
+    public static char* getErrorMessage(int code)
     {
         lock (s_cMessages)
         {
@@ -234,12 +231,11 @@ public static unsafe partial class Module1
         }
     }
     static readonly Dictionary<int, IntPtr> s_cMessages = new Dictionary<int, IntPtr>();
-    public static char* getErrorMessage(int code) => kec(code);
 
     static volatile bool s_bAutoLogin;
     /// <summary>Sets the auto-login flag (saved ID and password in use).</summary>
-    public static void kbx(bool b) => s_bAutoLogin = b;
-    public static bool kbw() => s_bAutoLogin;
+    public static void setAutoLogin(bool b) => s_bAutoLogin = b;
+    public static bool isAutoLogin() => s_bAutoLogin;
 
     /// <summary>Error code of a failed connection (server unreachable, timeout), as opposed to a server answer.</summary>
     public const int ERR_COMMUNICATION = 9001;

@@ -88,7 +88,7 @@ public unsafe struct ClientData
     public static ClientData* make(ClientData* p)
     {
         Module1._ctor0ClientData(p);
-        Module1.set(ref p->m_sAppVersion, LibWrapper.iuc());
+        Module1.set(ref p->m_sAppVersion, LibWrapper.getAppVersion());
         Module1.set(ref p->m_sOsVersion, Environment.OSVersion.Version.ToString());
         var r = System.Windows.Forms.Screen.PrimaryScreen.Bounds;
         p->m_iScreenWidth = r.Width;
@@ -128,10 +128,10 @@ public unsafe struct BackupSettings
 
     public static int load(BackupSettings* p)
     {
-        Module1.jyh(p);
+        Module1._Clear0BackupSettings(p);
         var recs = Module1.loadFile(null, "BackupSettings.txt");
         if (recs == null) return Module1.ERR_FILE;
-        if (recs.Count == 0) return Module1.jzx(p);
+        if (recs.Count == 0) return Module1.saveBackupSettings(p);
         Module1.read(recs[0], p);
         p->m_pFolders = null;
         p->m_iFolderCount = 0;
@@ -206,40 +206,33 @@ public static unsafe partial class Module1
 {
     //---------------------------- LoginData ----------------------------
     public static LoginData* _ctor0LoginData(LoginData* p) => ctor(p);
-    public static void ikt(LoginData* p) => clear(p, LoginData.NS);
-    public static void _Clear0LoginData(LoginData* p) => ikt(p);
+    public static void _Clear0LoginData(LoginData* p) => clear(p, LoginData.NS);
     public static void _copyTo(LoginData* dst, LoginData* src) => copy(dst, src, LoginData.NS);
-    public static char* ikx(LoginData* p) => p->m_sAccountId;
-    public static char* ikz(LoginData* p) => p->sLoginId;
-    public static char* ild(LoginData* p) => p->m_sLoginName;
-    public static char* getLoginName(LoginData* p) => ild(p);
-    public static char ilf(LoginData* p) => p->m_chLoginFlag;
-    public static char getLoginFlag(LoginData* p) => ilf(p);
-    public static char ilh(LoginData* p) => p->m_chLoginStatus;
-    public static char getLoginStatus(LoginData* p) => ilh(p);
+    public static char* getAccountId_LoginData(LoginData* p) => p->m_sAccountId;
+    public static char* getLoginId_LoginData(LoginData* p) => p->sLoginId;
+    public static char* getLoginName(LoginData* p) => p->m_sLoginName;
+    public static char getLoginFlag(LoginData* p) => p->m_chLoginFlag;
+    public static char getLoginStatus(LoginData* p) => p->m_chLoginStatus;
     public static char* getNickname_LoginData(LoginData* p) => p->m_sNickname;
     public static char getMypage_LoginData(LoginData* p) => p->m_chMypage;
 
     //---------------------------- LoginSettings ----------------------------
-    public static void kil(LoginSettings* p) => clear(p, LoginSettings.NS);
+    public static void _Clear0LoginSettings(LoginSettings* p) => clear(p, LoginSettings.NS);
 
     //---------------------------- ConnectSettings ----------------------------
     public static ConnectSettings* _ctor0ConnectSettings(ConnectSettings* p) => ctor(p);
-    public static void kdc(ConnectSettings* p) => clear(p, ConnectSettings.NS);
-    public static void _Clear0ConnectSettings(ConnectSettings* p) => kdc(p);
-    public static int kdu(ConnectSettings* p) => saveSettings(p);
-    public static int saveConnectSettings(ConnectSettings* p) => kdu(p);
+    public static void _Clear0ConnectSettings(ConnectSettings* p) => clear(p, ConnectSettings.NS);
+    public static int saveConnectSettings(ConnectSettings* p) => saveSettings(p);
     /// <summary>(Re)loads the settings from the file; a first run writes the defaults.</summary>
-    public static int kdt(ConnectSettings* p) => loadSettings(p, ConnectSettings.NS, ConnectSettings.defaults);
-    public static int loadConnectSettings(ConnectSettings* p) => kdt(p);
+    public static int loadConnectSettings(ConnectSettings* p) => loadSettings(p, ConnectSettings.NS, ConnectSettings.defaults);
     public static char getInternetProtocol(ConnectSettings* p) => p->m_chConnectDivide;
     public static void setInternetProtocol(ConnectSettings* p, char c) => p->m_chConnectDivide = c;
     public static char getConnectType_ConnectSettings(ConnectSettings* p) => p->m_chConnectDivide;
     public static char* getConnectSettingsValue(ConnectSettings* p) => p->m_sPrimaryServerName;
-    public static char kdo(ConnectSettings* p) => p->m_chProtocol;
-    public static char kde(ConnectSettings* p) => p->m_chProxyMode;
-    public static char* kdg(ConnectSettings* p) => p->m_sProxyHostName;
-    public static char* kdi(ConnectSettings* p) => p->m_sProxyPort;
+    public static char getProtocol_ConnectSettings(ConnectSettings* p) => p->m_chProtocol;
+    public static char getProxyMode_ConnectSettings(ConnectSettings* p) => p->m_chProxyMode;
+    public static char* getProxyHostName_ConnectSettings(ConnectSettings* p) => p->m_sProxyHostName;
+    public static char* getProxyPort_ConnectSettings(ConnectSettings* p) => p->m_sProxyPort;
     public static char* geturl(ConnectSettings* p) => p->m_sUrl;
     public static char* getusername(ConnectSettings* p) => p->m_sUserName;
     public static char* getexportkey(ConnectSettings* p) => p->m_sExportKey;
@@ -259,37 +252,33 @@ public static unsafe partial class Module1
 
     //---------------------------- ClientData ----------------------------
     public static ClientData* _ctor0ClientData(ClientData* p) => ctor(p);
-    public static void icv(ClientData* p) => clear(p, ClientData.NS);
-    public static void _Clear0ClientData(ClientData* p) => icv(p);
+    public static void _Clear0ClientData(ClientData* p) => clear(p, ClientData.NS);
     public static void _setSafeValue(ClientData* dst, ClientData* src) => copy(dst, src, ClientData.NS);
-    public static char* icx(ClientData* p) => p->m_sAppVersion;
-    public static char* icz(ClientData* p) => p->m_sOsVersion;
-    public static int idb(ClientData* p) => p->m_iScreenWidth;
-    public static int idd(ClientData* p) => p->m_iScreenHeight;
+    public static char* getAppVersion_ClientData(ClientData* p) => p->m_sAppVersion;
+    public static char* getOsVersion_ClientData(ClientData* p) => p->m_sOsVersion;
+    public static int getScreenWidth_ClientData(ClientData* p) => p->m_iScreenWidth;
+    public static int getScreenHeight_ClientData(ClientData* p) => p->m_iScreenHeight;
 
     //---------------------------- BackupSettings ----------------------------
-    public static void jyh(BackupSettings* p)
+    public static void _Clear0BackupSettings(BackupSettings* p)
     {
         if (p == null) return;
         for (int i = 0; i < p->m_iFolderCount; i++) clear(&p->m_pFolders[i], BackupFolderData.NS);
         delete(p->m_pFolders);
         ctor(p);
     }
-    public static bool jyj(BackupSettings* p) => p->m_bEnabled;
-    public static void jyi(BackupSettings* p, bool b) => p->m_bEnabled = b;
-    public static void BackupSettings__setEnabled(BackupSettings* p, bool b) => jyi(p, b);
-    public static bool jzn(BackupSettings* p) => p->m_bServerFileCheck;
-    public static void jzm(BackupSettings* p, bool b) => p->m_bServerFileCheck = b;
-    public static bool jzp(BackupSettings* p) => p->m_bHiddenFile;
-    public static void jzo(BackupSettings* p, bool b) => p->m_bHiddenFile = b;
-    public static bool jzz(BackupSettings* p) => p->m_bInitialized;
-    public static int jzs(BackupSettings* p) => p == null ? 0 : p->m_iFolderCount;
-    public static int BackupSettings_getFolderCount(BackupSettings* p) => jzs(p);
-    public static BackupFolderData* jzv(BackupSettings* p, int i) => i < 0 || i >= jzs(p) ? null : &p->m_pFolders[i];
-    public static BackupFolderData* BackupSettings_getFolderData(BackupSettings* p, int i) => jzv(p, i);
+    public static bool BackupSettings__isEnabled(BackupSettings* p) => p->m_bEnabled;
+    public static void BackupSettings__setEnabled(BackupSettings* p, bool b) => p->m_bEnabled = b;
+    public static bool BackupSettings__isServerFileCheck(BackupSettings* p) => p->m_bServerFileCheck;
+    public static void BackupSettings__setServerFileCheck(BackupSettings* p, bool b) => p->m_bServerFileCheck = b;
+    public static bool BackupSettings__isHiddenFile(BackupSettings* p) => p->m_bHiddenFile;
+    public static void BackupSettings__setHiddenFile(BackupSettings* p, bool b) => p->m_bHiddenFile = b;
+    public static bool BackupSettings__isInitialized(BackupSettings* p) => p->m_bInitialized;
+    public static int BackupSettings_getFolderCount(BackupSettings* p) => p == null ? 0 : p->m_iFolderCount;
+    public static BackupFolderData* BackupSettings_getFolderData(BackupSettings* p, int i) => i < 0 || i >= BackupSettings_getFolderCount(p) ? null : &p->m_pFolders[i];
 
     /// <summary>Saves the settings and their folder pairs. 0 or ERR_FILE.</summary>
-    public static int jzx(BackupSettings* p)
+    public static int saveBackupSettings(BackupSettings* p)
     {
         if (p == null) return ERR_FILE;
         var sb = new System.Text.StringBuilder();
@@ -297,34 +286,33 @@ public static unsafe partial class Module1
         for (int i = 0; i < p->m_iFolderCount; i++) write(sb, &p->m_pFolders[i]);
         return saveFile(null, "BackupSettings.txt", sb.ToString());
     }
-    public static void BackupSettings__save(BackupSettings* p) => jzx(p);
+    public static void BackupSettings__save(BackupSettings* p) => saveBackupSettings(p);
 
-    public static char* ibr(BackupFolderData* p) => p->m_sClientAutobackupId;
-    public static char* ibp(BackupFolderData* p) => p->m_sFromPath;
-    public static char* BackupFolderData_getFromPath(BackupFolderData* p) => ibp(p);
+    public static char* BackupFolderData_getClientAutobackupId(BackupFolderData* p) => p->m_sClientAutobackupId;
+    public static char* BackupFolderData_getFromPath(BackupFolderData* p) => p->m_sFromPath;
 
     //---------------------------- other settings ----------------------------
-    public static void kmm(WidgetSettings* p) => ctor(p);
-    public static void kmn(WidgetSettings* p, bool b) => p->m_bDispWidget = b;
-    public static void kmo(WidgetSettings* p, char c) => p->m_chIsPopUp = c;
-    public static char kmp(WidgetSettings* p) => p->m_chIsPopUp;
-    public static int kmr(WidgetSettings* p) => saveSettings(p);
+    public static void _Clear0WidgetSettings(WidgetSettings* p) => ctor(p);
+    public static void setDispWidget_WidgetSettings(WidgetSettings* p, bool b) => p->m_bDispWidget = b;
+    public static void setIsPopUp_WidgetSettings(WidgetSettings* p, char c) => p->m_chIsPopUp = c;
+    public static char getIsPopUp_WidgetSettings(WidgetSettings* p) => p->m_chIsPopUp;
+    public static int saveWidgetSettings(WidgetSettings* p) => saveSettings(p);
 
-    public static void kfv(WindowSettings* p) => ctor(p);
-    public static void kfx(WindowSettings* p, int v) => p->m_iWidth = v;
-    public static void kfz(WindowSettings* p, int v) => p->m_iHeight = v;
-    public static void kgb(WindowSettings* p, int v) => p->m_iThumbnailWidth = v;
-    public static void kgf(WindowSettings* p, int v) => p->m_iFileNameWidth = v;
-    public static void kgd(WindowSettings* p, int v) => p->m_iFileName2Width = v;
-    public static void kgh(WindowSettings* p, int v) => p->m_iSettingsInfoWidth = v;
-    public static void kgj(WindowSettings* p, int v) => p->m_iFileSizeWidth = v;
-    public static void kgl(WindowSettings* p, int v) => p->m_iSaveTimeWidth = v;
-    public static int kgq(WindowSettings* p) => saveSettings(p);
+    public static void _Clear0WindowSettings(WindowSettings* p) => ctor(p);
+    public static void setWidth_WindowSettings(WindowSettings* p, int v) => p->m_iWidth = v;
+    public static void setHeight_WindowSettings(WindowSettings* p, int v) => p->m_iHeight = v;
+    public static void setThumbnailWidth_WindowSettings(WindowSettings* p, int v) => p->m_iThumbnailWidth = v;
+    public static void setFileNameWidth_WindowSettings(WindowSettings* p, int v) => p->m_iFileNameWidth = v;
+    public static void setFileName2Width_WindowSettings(WindowSettings* p, int v) => p->m_iFileName2Width = v;
+    public static void setSettingsInfoWidth_WindowSettings(WindowSettings* p, int v) => p->m_iSettingsInfoWidth = v;
+    public static void setFileSizeWidth_WindowSettings(WindowSettings* p, int v) => p->m_iFileSizeWidth = v;
+    public static void setSaveTimeWidth_WindowSettings(WindowSettings* p, int v) => p->m_iSaveTimeWidth = v;
+    public static int saveWindowSettings(WindowSettings* p) => saveSettings(p);
 
-    public static void kfn(OfficeSettings* p) => ctor(p);
-    public static void kjd(NoticeSettings* p) => ctor(p);
-    public static bool kjf(NoticeSettings* p) => p->m_bDispExpiredNotice;
-    public static void kfh(FileMoveSettings* p) => ctor(p);
-    public static char kfl(FileMoveSettings* p) => p->m_chIsConfirmDialogFlag;
-    public static void jpm(ActiveTime* p) => ctor(p);
+    public static void _Clear0OfficeSettings(OfficeSettings* p) => ctor(p);
+    public static void _Clear0NoticeSettings(NoticeSettings* p) => ctor(p);
+    public static bool isDispExpiredNotice_NoticeSettings(NoticeSettings* p) => p->m_bDispExpiredNotice;
+    public static void _Clear0FileMoveSettings(FileMoveSettings* p) => ctor(p);
+    public static char getIsConfirmDialogFlag_FileMoveSettings(FileMoveSettings* p) => p->m_chIsConfirmDialogFlag;
+    public static void _Clear0ActiveTime(ActiveTime* p) => ctor(p);
 }

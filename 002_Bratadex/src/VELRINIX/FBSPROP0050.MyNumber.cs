@@ -117,7 +117,7 @@ namespace VELRINIX
 				this.Hide();
 				if (!new FBSPROP0120().Show2(this.m_strSessionId, this.m_strTerminalAuthId, lstTarget, this))
 				{
-					Module1.jso(VELRINIXMessageCode.MEPCZ903, null);
+					Module1.ShowMessage(VELRINIXMessageCode.MEPCZ903, null);
 				}
 			}
 		}

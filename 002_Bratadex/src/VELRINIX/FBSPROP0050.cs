@@ -258,12 +258,12 @@ namespace VELRINIX
 			{
 			case 109:
 				lst.Add(e.Param);
-				Module1.jso(VELRINIXMessageCode.MEPCP109, lst);
+				Module1.ShowMessage(VELRINIXMessageCode.MEPCP109, lst);
 				break;
 			case 110:
 				lst.Add("終了日");
 				lst.Add("開始日");
-				Module1.jso(VELRINIXMessageCode.MEPCP110, lst);
+				Module1.ShowMessage(VELRINIXMessageCode.MEPCP110, lst);
 				break;
 			}
 		}
@@ -556,21 +556,21 @@ namespace VELRINIX
 					this.Hide();
 					if (!new FBSPROP0060().Show1(this.m_strSessionId, this.m_strTerminalAuthId, employeeId, this))
 					{
-						Module1.jso(VELRINIXMessageCode.MEPCZ903, null);
+						Module1.ShowMessage(VELRINIXMessageCode.MEPCZ903, null);
 					}
 					break;
 				case GridRowCommand.Edit:
 					this.Hide();
 					if (!new FBSPROP0070().Show1(this.m_strSessionId, this.m_strTerminalAuthId, employeeId, this))
 					{
-						Module1.jso(VELRINIXMessageCode.MEPCZ903, null);
+						Module1.ShowMessage(VELRINIXMessageCode.MEPCZ903, null);
 					}
 					break;
 				case GridRowCommand.Delete:
 					this.Hide();
 					if (!new FBSPROP0080().Show1(this.m_strSessionId, this.m_strTerminalAuthId, employeeId, this))
 					{
-						Module1.jso(VELRINIXMessageCode.MEPCZ903, null);
+						Module1.ShowMessage(VELRINIXMessageCode.MEPCZ903, null);
 					}
 					break;
 				}

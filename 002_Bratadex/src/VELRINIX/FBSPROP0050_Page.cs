@@ -131,7 +131,7 @@ namespace VELRINIX
             {
                 // A nonzero result is treated as an error code, shown, and the box is reset to the
                 // current page.
-                int nRet = global::Module1.kct(this.txtCurrPage);
+                int nRet = global::Module1.checkPageNumber(this.txtCurrPage);
                 if (0 != nRet)
                 {
                     VELRINIXCommon.displayError(nRet);

@@ -228,12 +228,12 @@ namespace VELRINIX
                 return false;
             }
             /* 個人番号登録日FROM */
-            if (Module1.jby(this.cmbFromYear, this.cmbFromMonth, this.cmbFromDay) == true)
+            if (Module1.isDateSelected(this.cmbFromYear, this.cmbFromMonth, this.cmbFromDay) == true)
             {
                 return false;
             }
             /* 個人番号登録日TO */
-            if (Module1.jby(this.cmbToYear, this.cmbToMonth, this.cmbToDay) == true)
+            if (Module1.isDateSelected(this.cmbToYear, this.cmbToMonth, this.cmbToDay) == true)
             {
                 return false;
             }

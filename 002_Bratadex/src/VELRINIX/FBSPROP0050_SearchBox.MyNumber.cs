@@ -50,7 +50,7 @@ namespace VELRINIX
         private bool ReadDate(ComboBox cmbYear, ComboBox cmbMonth, ComboBox cmbDay, out string strDate)
         {
             strDate = null;
-            if (!Module1.jby(cmbYear, cmbMonth, cmbDay))
+            if (!Module1.isDateSelected(cmbYear, cmbMonth, cmbDay))
             {
                 return true;
             }

@@ -15,7 +15,7 @@ namespace VELRINIX
 				m_Employee = new Bratadex.Data.CEmployee(e.RequestResult.XmlData as CMyNumberEmployeeRoot);
 				if (!EmployeeInfo.SetEdit(m_Employee))
 				{
-					Module1.jso(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
+					Module1.ShowMessage(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
 				}
 			}
 			hideProcessingScreen();

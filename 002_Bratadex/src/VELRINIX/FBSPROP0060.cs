@@ -158,7 +158,7 @@ namespace VELRINIX
 			// the caller gets false after the error message.
 			if (!EmployeeInfo.SetConnectSettings(strSessionId, strTerminalAuthId))
 			{
-				Module1.jso(ExtLib.VELRINIXMessageCode.MEPCZ903, null);
+				Module1.ShowMessage(ExtLib.VELRINIXMessageCode.MEPCZ903, null);
 				return false;
 			}
 
@@ -223,7 +223,7 @@ namespace VELRINIX
 			//通信設定
 			if (!EmployeeInfo.SetConnectSettings(strSessionId, strTerminalAuthId))
 			{
-				Module1.jso(ExtLib.VELRINIXMessageCode.MEPCZ903, null);
+				Module1.ShowMessage(ExtLib.VELRINIXMessageCode.MEPCZ903, null);
 				return false;
 			}
 
@@ -434,7 +434,7 @@ namespace VELRINIX
 			//HTTPによるデータ取得
 			if (!GetEmployee())
 			{
-				Module1.jso(ExtLib.VELRINIXMessageCode.MEPCZ903, null);
+				Module1.ShowMessage(ExtLib.VELRINIXMessageCode.MEPCZ903, null);
 			}
 		}
 
@@ -491,7 +491,7 @@ namespace VELRINIX
 			FBSPROP0070 frmFBSPROP0070 = new FBSPROP0070();
 			if (!frmFBSPROP0070.Show1(m_strSessionId, m_strTerminalAuthId, m_strEmployeeId, this))
 			{
-				Module1.jso(ExtLib.VELRINIXMessageCode.MEPCZ903, null);
+				Module1.ShowMessage(ExtLib.VELRINIXMessageCode.MEPCZ903, null);
 			}
 		}
 
@@ -512,7 +512,7 @@ namespace VELRINIX
 			FBSPROP0080 frmFBSPROP0080 = new FBSPROP0080();
 			if (!frmFBSPROP0080.Show1(m_strSessionId, m_strTerminalAuthId, m_strEmployeeId, this))
 			{
-				Module1.jso(ExtLib.VELRINIXMessageCode.MEPCZ903, null);
+				Module1.ShowMessage(ExtLib.VELRINIXMessageCode.MEPCZ903, null);
 			}
 		}
 
@@ -531,13 +531,13 @@ namespace VELRINIX
 			s.Add("拒否");
 			// The same confirmation message is used for approve and refuse. Only the inserted
 			// status word differs.
-			if (Module1.jsq(ExtLib.VELRINIXMessageCode.MWPCP117, s))
+			if (Module1.showConfirmMessage(ExtLib.VELRINIXMessageCode.MWPCP117, s))
 			{
 				// Authentication value 2 is sent for the refuse action. The approve button sends
 				// 1.
 				if (!Approve(2))
 				{
-					Module1.jso(ExtLib.VELRINIXMessageCode.MEPCZ903, null);
+					Module1.ShowMessage(ExtLib.VELRINIXMessageCode.MEPCZ903, null);
 				}
 			}
 		}
@@ -559,7 +559,7 @@ namespace VELRINIX
 			FBSPROP0270 frmFBSPROP0270 = new FBSPROP0270();
 			if (!frmFBSPROP0270.Show1(m_strSessionId, m_strTerminalAuthId, m_strEmployeeId, m_strRequestId, m_strRequestTitle, this))
 			{
-				Module1.jso(ExtLib.VELRINIXMessageCode.MEPCZ903, null);
+				Module1.ShowMessage(ExtLib.VELRINIXMessageCode.MEPCZ903, null);
 			}
 		}
 
@@ -576,11 +576,11 @@ namespace VELRINIX
             //確認メッセージ表示
             List<string> s = new List<string>();
             s.Add("承認済み");
-			if (Module1.jsq(ExtLib.VELRINIXMessageCode.MWPCP117, s))
+			if (Module1.showConfirmMessage(ExtLib.VELRINIXMessageCode.MWPCP117, s))
 			{
                 if (!Approve(1))
 				{
-					Module1.jso(ExtLib.VELRINIXMessageCode.MEPCZ903, null);
+					Module1.ShowMessage(ExtLib.VELRINIXMessageCode.MEPCZ903, null);
 				}
 			}
 		}

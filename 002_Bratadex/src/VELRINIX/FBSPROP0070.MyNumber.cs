@@ -20,7 +20,7 @@ namespace VELRINIX
                 }
                 else
                 {
-                    global::Module1.jso(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
+                    global::Module1.ShowMessage(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
                 }
             }
             this.hideProcessingScreen();

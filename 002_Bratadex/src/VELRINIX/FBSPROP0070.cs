@@ -45,7 +45,7 @@ namespace VELRINIX {
             m_strEmployeeId = strEmployeeId;
             if (!EmployeeInfo.SetConnectSettings(strSessionId, strTerminalAuthId))
             {
-                global::Module1.jso(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
+                global::Module1.ShowMessage(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
                 return false;
             }
 
@@ -94,7 +94,7 @@ namespace VELRINIX {
         {
             if (!GetEmployee())
             {
-                global::Module1.jso(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
+                global::Module1.ShowMessage(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
             }
         }
 
@@ -114,21 +114,21 @@ namespace VELRINIX {
             retVal = EmployeeInfo.ValidLength(ref messageParam);
             if (retVal != 0)
             {
-                global::Module1.jso(retVal, messageParam);
+                global::Module1.ShowMessage(retVal, messageParam);
             }
             else
             {
                 retVal = EmployeeInfo.ValidFormat(ref messageParam);
                 if (retVal != 0)
                 {
-                    global::Module1.jso(retVal, messageParam);
+                    global::Module1.ShowMessage(retVal, messageParam);
                 }
                 else
                 {
                     Bratadex.Data.CEmployee Employee = new Bratadex.Data.CEmployee();
                     if (!EmployeeInfo.GetEdit(Employee))
                     {
-                        global::Module1.jso(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
+                        global::Module1.ShowMessage(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
                     }
                     else
                     {
@@ -153,7 +153,7 @@ namespace VELRINIX {
         {
             // The confirmation prompt appears only when an image button raised the command. Other
             // senders skip it. Declining keeps this screen open.
-            if (sender.GetType() == typeof(FBSPROP0050_ImageButton) && !global::Module1.jsp(Bratadex.VELRINIXMessageCode.MWPCP119, null))
+            if (sender.GetType() == typeof(FBSPROP0050_ImageButton) && !global::Module1.showConfirmMessage(Bratadex.VELRINIXMessageCode.MWPCP119, null))
                 return;
 
             VELRINIXExForm frmPrevForm = m_frmBackTo;
@@ -190,12 +190,12 @@ namespace VELRINIX {
             // Names the confirmation email field in the message shown when a paste is attempted
             // there.
             messageParam.Add("確認用のメールアドレス");
-            global::Module1.jso(Bratadex.VELRINIXMessageCode.MEPCP108, messageParam);
+            global::Module1.ShowMessage(Bratadex.VELRINIXMessageCode.MEPCP108, messageParam);
         }
 
         private void EmployeeInfo_OnVELRINIXMessage(object sender, Bratadex.Message.CFBSMessageEventArgs e)
         {
-            global::Module1.jso(e.VELRINIXMessageCode, e.MessageParam);
+            global::Module1.ShowMessage(e.VELRINIXMessageCode, e.MessageParam);
         }
 
         /// <summary>

@@ -39,7 +39,7 @@ namespace VELRINIX
             m_Employee = Employee;
             if (!EmployeeInfo.SetConnectSettings(strSessionId, strTerminalAuthId) || !EmployeeInfo.SetEdit(Employee))
             {
-                Module1.jso(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
+                Module1.ShowMessage(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
                 return false;
             }
             if (frmBackTo != null && !frmBackTo.IsDisposed)
@@ -93,7 +93,7 @@ namespace VELRINIX
             m_MyNumberEditEmployee.FamilyList = lstFamily;
             if (!m_MyNumberEditEmployee.AsyncRequest())
             {
-                Module1.jso(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
+                Module1.ShowMessage(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
                 return;
             }
             btnExecute.Enabled = false;

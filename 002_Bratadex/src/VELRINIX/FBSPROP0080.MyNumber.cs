@@ -20,7 +20,7 @@ namespace VELRINIX
 				}
 				else
 				{
-					Module1.jso(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
+					Module1.ShowMessage(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
 				}
 			}
 			this.hideProcessingScreen();

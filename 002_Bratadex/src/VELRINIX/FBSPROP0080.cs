@@ -268,7 +268,7 @@ namespace VELRINIX
 			// The employee panel gets the same session before the form is shown, so the links it
 			// displays use the same connection as the requests sent here.
 			if (!this.EmployeeInfo.SetConnectSettings(strSessionId, strTerminalAuthId)) {
-				Module1.jso(VELRINIXMessageCode.MEPCZ903, null);
+				Module1.ShowMessage(VELRINIXMessageCode.MEPCZ903, null);
 				return false;
 			}
 
@@ -344,7 +344,7 @@ namespace VELRINIX
 		[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes"), System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId = "1")]
 		private void Form_Load(Object sender, System.EventArgs e) {
 			if (!GetEmployee()) {
-				Module1.jso(VELRINIXMessageCode.MEPCZ903, null);
+				Module1.ShowMessage(VELRINIXMessageCode.MEPCZ903, null);
 			}
 		}
 
@@ -362,7 +362,7 @@ namespace VELRINIX
 			// pressed.
 			m_MyNumberDeleteEmployee.EmployeeId = m_Employee.EmployeeId;
 			if (!m_MyNumberDeleteEmployee.AsyncRequest()) {
-				Module1.jso(VELRINIXMessageCode.MEPCZ903, null);
+				Module1.ShowMessage(VELRINIXMessageCode.MEPCZ903, null);
 				return;
 			}
 

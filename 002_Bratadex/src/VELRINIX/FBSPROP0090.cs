@@ -39,14 +39,14 @@ namespace VELRINIX
         {
             this.Hide();
             if (!new FBSPROP0100().Show1(m_strSessionId, m_strTerminalAuthId, this))
-                Module1.jso(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
+                Module1.ShowMessage(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
         }
 
         private void btnOpen0120_OnCommand(object sender, Bratadex.EventArgs.CButtonCommandEventArgs e)
         {
             this.Hide();
             if (!new FBSPROP0120().Show1(m_strSessionId, m_strTerminalAuthId, this))
-                Module1.jso(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
+                Module1.ShowMessage(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
         }
 
         /// <summary>

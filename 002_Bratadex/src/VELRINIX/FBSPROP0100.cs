@@ -120,7 +120,7 @@ namespace VELRINIX
 			// The not-found message fires only after a search has run at least once, since
 			// m_strSearchedWord is still null at first load.
 			if((null!=m_strSearchedWord)&&(0==lTotal))
-				Module1.jso( VELRINIXMessageCode.MEPCP116, null);
+				Module1.ShowMessage( VELRINIXMessageCode.MEPCP116, null);
 
 			// The word just sent becomes the searched word only once a response is being shown, so
 			// paging later reuses the last word that returned results.

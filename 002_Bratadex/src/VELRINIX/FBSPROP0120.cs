@@ -410,7 +410,7 @@ namespace VELRINIX
 				arrTmpParamList.Add( "タイトル" );
 				arrTmpParamList.Add( ( 50 ).ToString() );
 
-				Module1.jso( VELRINIXMessageCode.MEPCP102, arrTmpParamList );
+				Module1.ShowMessage( VELRINIXMessageCode.MEPCP102, arrTmpParamList );
 				return false;
 			}
 			#endregion
@@ -430,7 +430,7 @@ namespace VELRINIX
 				arrTmpParamList.Add( "利用の目的" );
 				arrTmpParamList.Add( ( 1000 ).ToString() );
 
-				Module1.jso( VELRINIXMessageCode.MEPCP102, arrTmpParamList );
+				Module1.ShowMessage( VELRINIXMessageCode.MEPCP102, arrTmpParamList );
 				return false;
 			}
 			#endregion
@@ -448,7 +448,7 @@ namespace VELRINIX
 			{
 				arrTmpParamList.Add( "開始日" );
 
-				Module1.jso( VELRINIXMessageCode.MEPCP109, arrTmpParamList );
+				Module1.ShowMessage( VELRINIXMessageCode.MEPCP109, arrTmpParamList );
 				return false;
 			}
 			else if ( targetDateStart.CompareTo( todayStart ) < 0 )
@@ -456,7 +456,7 @@ namespace VELRINIX
 				arrTmpParamList.Add( "開始日" );
 				arrTmpParamList.Add( "本日" );
 
-				Module1.jso( VELRINIXMessageCode.MEPCP110, arrTmpParamList );
+				Module1.ShowMessage( VELRINIXMessageCode.MEPCP110, arrTmpParamList );
 				return false;
 			}
 
@@ -471,7 +471,7 @@ namespace VELRINIX
 				int intMonth = 6;
 				arrTmpParamList.Add(intMonth.ToString());
 
-				Module1.jso(VELRINIXMessageCode.MEPCP111, arrTmpParamList);
+				Module1.ShowMessage(VELRINIXMessageCode.MEPCP111, arrTmpParamList);
 				return false;
 			}
 			#endregion
@@ -485,7 +485,7 @@ namespace VELRINIX
 			{
 				arrTmpParamList.Add("終了日");
 
-				Module1.jso(VELRINIXMessageCode.MEPCP109, arrTmpParamList);
+				Module1.ShowMessage(VELRINIXMessageCode.MEPCP109, arrTmpParamList);
 				return false;
 			}
 			else if (targetDateEnd.CompareTo(targetDateStart) < 0)
@@ -493,7 +493,7 @@ namespace VELRINIX
 				arrTmpParamList.Add("終了日");
 				arrTmpParamList.Add("開始日");
 
-				Module1.jso(VELRINIXMessageCode.MEPCP110, arrTmpParamList);
+				Module1.ShowMessage(VELRINIXMessageCode.MEPCP110, arrTmpParamList);
 				return false;
 			}
 
@@ -508,7 +508,7 @@ namespace VELRINIX
 				int intMonth = 1;
 				arrTmpParamList.Add(intMonth.ToString());
 
-				Module1.jso(VELRINIXMessageCode.MEPCP111, arrTmpParamList);
+				Module1.ShowMessage(VELRINIXMessageCode.MEPCP111, arrTmpParamList);
 				return false;
 			}
 
@@ -525,7 +525,7 @@ namespace VELRINIX
 				arrTmpParamList.Add( "コメント" );
 				arrTmpParamList.Add( ( 200 ).ToString() );
 
-				Module1.jso( VELRINIXMessageCode.MEPCP102, arrTmpParamList );
+				Module1.ShowMessage( VELRINIXMessageCode.MEPCP102, arrTmpParamList );
 				return false;
 			}
 			#endregion
@@ -582,7 +582,7 @@ namespace VELRINIX
 		private void btnBack_Click( object sender, EventArgs e )
 		{
 			// Ｑ―０３８⇒ 入力内容を破棄し戻ってよろしいですか？
-			if ( Module1.jsp( VELRINIXMessageCode.MWPCP119, null ) )
+			if ( Module1.showConfirmMessage( VELRINIXMessageCode.MWPCP119, null ) )
 			{
 				// 開いていたウィンドウを閉じる(閉じてから、Showしないと、親ウィンドウが背面に表示される)
 				m_frmBackTo.setLocation( Location );
@@ -818,7 +818,7 @@ namespace VELRINIX
 			if ( Bratadex.Http.RequestStatus.Success != result.RequestStatus )
 			{
 				// Ｅ―９０３⇒ データの通信に失敗しました。通信環境をご確認ください。
-				Module1.jso( VELRINIXMessageCode.MEPCZ903, null );
+				Module1.ShowMessage( VELRINIXMessageCode.MEPCZ903, null );
 			}
 			else
 			{
@@ -827,10 +827,10 @@ namespace VELRINIX
 				if ( 200 != iCode )
 				{
 					// Http通信結果のヘッダ情報表示
-					Module1.jtr( result.ResponseHeader );
+					Module1.getErrorCode( result.ResponseHeader );
 
 					// Ｅ―９０３⇒ データの通信に失敗しました。通信環境をご確認ください。
-					Module1.jso( VELRINIXMessageCode.MEPCZ903, null );
+					Module1.ShowMessage( VELRINIXMessageCode.MEPCZ903, null );
 				}
 				else
 				{

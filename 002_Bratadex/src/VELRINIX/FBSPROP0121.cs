@@ -64,7 +64,7 @@ namespace VELRINIX
             m_MyNumberCreateRequest.EmployeeId = lstEmployeeId;
             if (!m_MyNumberCreateRequest.AsyncRequest())
             {
-                Module1.jso(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
+                Module1.ShowMessage(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
                 return;
             }
             btnExecute.Enabled = false;
@@ -145,7 +145,7 @@ namespace VELRINIX
         {
             if (!new FBSPROP0100().Show1(m_strSessionId, m_strTerminalAuthId, this))
             {
-                Module1.jso(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
+                Module1.ShowMessage(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
             }
         }
 

@@ -270,7 +270,7 @@ namespace VELRINIX
 			if (!flag)
 			{
 				list.Add("開始日");
-				Module1.jso(Bratadex.VELRINIXMessageCode.MEPCP109, list);
+				Module1.ShowMessage(Bratadex.VELRINIXMessageCode.MEPCP109, list);
 				result = false;
 			}
 			else
@@ -284,7 +284,7 @@ namespace VELRINIX
 					{
 						list.Add("開始日");
 						list.Add("本日");
-						Module1.jso(Bratadex.VELRINIXMessageCode.MEPCP110, list);
+						Module1.ShowMessage(Bratadex.VELRINIXMessageCode.MEPCP110, list);
 						result = false;
 						return result;
 					}
@@ -295,7 +295,7 @@ namespace VELRINIX
 						list.Add("現在日");
 						int value = 6;
 						list.Add(value.ToString());
-						Module1.jso(Bratadex.VELRINIXMessageCode.MEPCP111, list);
+						Module1.ShowMessage(Bratadex.VELRINIXMessageCode.MEPCP111, list);
 						result = false;
 						return result;
 					}
@@ -306,7 +306,7 @@ namespace VELRINIX
 				if (!flag2)
 				{
 					list.Add("終了日");
-					Module1.jso(Bratadex.VELRINIXMessageCode.MEPCP109, list);
+					Module1.ShowMessage(Bratadex.VELRINIXMessageCode.MEPCP109, list);
 					result = false;
 				}
 				else
@@ -317,7 +317,7 @@ namespace VELRINIX
 					{
 						list.Add("終了日");
 						list.Add("開始日");
-						Module1.jso(Bratadex.VELRINIXMessageCode.MEPCP110, list);
+						Module1.ShowMessage(Bratadex.VELRINIXMessageCode.MEPCP110, list);
 						result = false;
 					}
 					else
@@ -363,7 +363,7 @@ namespace VELRINIX
 							list.Add("終了日");
 							list.Add(text);
 							list.Add(months.ToString());
-							Module1.jso(Bratadex.VELRINIXMessageCode.MEPCP111, list);
+							Module1.ShowMessage(Bratadex.VELRINIXMessageCode.MEPCP111, list);
 							result = false;
 						}
 						else
@@ -377,7 +377,7 @@ namespace VELRINIX
 							{
 								list.Add("コメント");
 								list.Add("200");
-								Module1.jso(Bratadex.VELRINIXMessageCode.MEPCP102, list);
+								Module1.ShowMessage(Bratadex.VELRINIXMessageCode.MEPCP102, list);
 								result = false;
 							}
 							else
@@ -438,7 +438,7 @@ namespace VELRINIX
 		}
 		private void btnBack_Click(object sender, System.EventArgs e)
 		{
-			if (Module1.jsp(Bratadex.VELRINIXMessageCode.MWPCP119, null))
+			if (Module1.showConfirmMessage(Bratadex.VELRINIXMessageCode.MWPCP119, null))
 			{
 				this.m_frmBackTo.setLocation(this.Location);
 				this.m_frmBackTo.Location = this.Location;

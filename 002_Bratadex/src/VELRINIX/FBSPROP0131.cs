@@ -63,7 +63,7 @@ namespace VELRINIX
             m_MyNumberEditRequest.EmployeeId = lstEmployeeId;
             if (!m_MyNumberEditRequest.AsyncRequest())
             {
-                Module1.jso(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
+                Module1.ShowMessage(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
                 return;
             }
             btnExecute.Enabled = false;
@@ -150,7 +150,7 @@ namespace VELRINIX
         {
             if (!new FBSPROP0100().Show1(m_strSessionId, m_strTerminalAuthId, this))
             {
-                Module1.jso(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
+                Module1.ShowMessage(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
             }
         }
 

@@ -85,7 +85,7 @@ namespace VELRINIX
             m_MyNumberDeleteRequest.RequestId = m_strRequestID;
             if (!m_MyNumberDeleteRequest.AsyncRequest())
             {
-                Module1.jso(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
+                Module1.ShowMessage(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
                 return;
             }
             btnExecute.Enabled = false;
@@ -170,7 +170,7 @@ namespace VELRINIX
         {
             if (!new FBSPROP0100().Show1(m_strSessionId, m_strTerminalAuthId, this))
             {
-                Module1.jso(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
+                Module1.ShowMessage(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
             }
         }
 

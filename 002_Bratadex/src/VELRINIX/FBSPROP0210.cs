@@ -96,7 +96,7 @@ namespace VELRINIX
 		{
 			// The previous screen is shown again only if the user confirms the message; otherwise
 			// this screen stays open.
-			if (Module1.jsp(VELRINIXMessageCode.MWPCP119, null))
+			if (Module1.showConfirmMessage(VELRINIXMessageCode.MWPCP119, null))
 			{
 				Hide();
 
@@ -127,7 +127,7 @@ namespace VELRINIX
 			VELRINIXMessageCode enMessageCode = EmployeeInfo.ValidLength(ref lstArg);
 			if (enMessageCode != VELRINIXMessageCode.NONE)
 			{
-				Module1.jso(enMessageCode, lstArg);
+				Module1.ShowMessage(enMessageCode, lstArg);
 				return;
 			}
 
@@ -135,14 +135,14 @@ namespace VELRINIX
 			enMessageCode = EmployeeInfo.ValidFormat(ref lstArg);
 			if (enMessageCode != VELRINIXMessageCode.NONE)
 			{
-				Module1.jso(enMessageCode, lstArg);
+				Module1.ShowMessage(enMessageCode, lstArg);
 				return;
 			}
 
 			CEmployee objEmployee = new CEmployee();
 			if (EmployeeInfo.GetEdit(objEmployee) == false)
 			{
-				Module1.jso(VELRINIXMessageCode.MEPCZ903, null);
+				Module1.ShowMessage(VELRINIXMessageCode.MEPCZ903, null);
 				return;
 			}
 
@@ -158,7 +158,7 @@ namespace VELRINIX
 				frmFBSPROP0211.Dispose();
 				Show();
 				Activate();
-				Module1.jso(VELRINIXMessageCode.MEPCZ903, null);
+				Module1.ShowMessage(VELRINIXMessageCode.MEPCZ903, null);
 				return;
 			}
 		}
@@ -183,7 +183,7 @@ namespace VELRINIX
 				lstArg.Add("確認用のメールアドレス");
 			}
 
-			Module1.jso(VELRINIXMessageCode.MEPCP108, lstArg);
+			Module1.ShowMessage(VELRINIXMessageCode.MEPCP108, lstArg);
 		}
 
 		#endregion // EmployeeInfo

@@ -246,7 +246,7 @@ namespace VELRINIX
 			string n = Convert.ToString(m_nIndex + 1);
 			List<string> lstMessageParam = new List<string>();
 			lstMessageParam.Add(n);
-			if (Module1.jsp(VELRINIXMessageCode.MWPCP118, lstMessageParam))
+			if (Module1.showConfirmMessage(VELRINIXMessageCode.MWPCP118, lstMessageParam))
 			{
 				raise_Remove(this, new System.EventArgs());	
 			}

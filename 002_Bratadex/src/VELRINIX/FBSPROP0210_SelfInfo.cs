@@ -431,7 +431,7 @@ namespace VELRINIX
 				return VELRINIXMessageCode.MEPCP101;
 			}
 
-			if (Module1.jsm(this.txtEmail.Text, true) == false)
+			if (Module1.IsValidMailAddress(this.txtEmail.Text, true) == false)
 			{
 				lstMessageParam.Add("メールアドレス");
 				return VELRINIXMessageCode.MEPCP106;

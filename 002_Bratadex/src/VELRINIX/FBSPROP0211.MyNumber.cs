@@ -18,7 +18,7 @@ namespace VELRINIX
             this.Hide();
             if (!new FBSPROP0212().Show1(m_strSessionId, m_strTerminalAuthId, this))
             {
-                Module1.jso(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
+                Module1.ShowMessage(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
                 return;
             }
             if (m_frmBackTo is FBSPROP0210 && !m_frmBackTo.IsDisposed)

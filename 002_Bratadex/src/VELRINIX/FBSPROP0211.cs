@@ -49,7 +49,7 @@ namespace VELRINIX
             if (!this.EmployeeInfo.SetEdit(Employee))
             {
                 // 表示に失敗
-                Module1.jso(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
+                Module1.ShowMessage(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
                 return false;
             }
             // The form takes the caller's position only when that form still exists, so the screen

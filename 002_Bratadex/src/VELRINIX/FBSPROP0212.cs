@@ -98,15 +98,15 @@ namespace VELRINIX
         private void btnOpen0040_OnCommand(object sender, Bratadex.EventArgs.CButtonCommandEventArgs e)
         {
             // オープン済みの全ての画面を閉じます
-            Module1.jtc();
-            // The employee list comes from Module1.jtd rather than a new instance, and is shown
+            Module1.closeAllForms();
+            // The employee list comes from Module1.getFormInstance rather than a new instance, and is shown
             // with no back-to form, so it has nothing to return to.
             this.Hide();
             // 従業員・個人事業主情報一覧画面を表示
-            if (((FBSPROP0040)Module1.jtd(typeof(FBSPROP0040))).Show1(m_strSessionId,
+            if (((FBSPROP0040)Module1.getFormInstance(typeof(FBSPROP0040))).Show1(m_strSessionId,
                                                                       m_strTerminalAuthId,
                                                                       null) == false)
-                Module1.jso(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
+                Module1.ShowMessage(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
         }
 
         /// <summary>
@@ -123,7 +123,7 @@ namespace VELRINIX
             if (new FBSPROP0050().Show1(m_strSessionId,
                                         m_strTerminalAuthId,
                                         this) == false)
-                Module1.jso(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
+                Module1.ShowMessage(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
         }
 
         /// <summary>
@@ -134,16 +134,16 @@ namespace VELRINIX
         private void btnOpen0210_OnCommand(object sender, Bratadex.EventArgs.CButtonCommandEventArgs e)
         {
             // オープン済みの全ての画面を閉じます
-            Module1.jtc();
+            Module1.closeAllForms();
             // The file settings screen is given the employee list form as its back-to form, so
             // returning from it lands on the list rather than here.
             this.Hide();
             // ファイル作成設定画面
-            FBSPROP0040 frm = (FBSPROP0040)Module1.jtd(typeof(FBSPROP0040));
+            FBSPROP0040 frm = (FBSPROP0040)Module1.getFormInstance(typeof(FBSPROP0040));
             if (new FBSPROP0210().Show1(m_strSessionId,
                                         m_strTerminalAuthId,
                                         frm) == false)
-                Module1.jso(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
+                Module1.ShowMessage(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
         }
 
         /// <summary>

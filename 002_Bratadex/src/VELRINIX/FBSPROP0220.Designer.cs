@@ -127,17 +127,17 @@ namespace VELRINIX
 			}
 			catch (global::System.IO.FileNotFoundException)
 			{
-				global::Module1.jso(global::Bratadex.VELRINIXMessageCode.MEPCZ217, null);
+				global::Module1.ShowMessage(global::Bratadex.VELRINIXMessageCode.MEPCZ217, null);
 				return;
 			}
 			catch (global::System.IO.IOException)
 			{
-				global::Module1.jso(global::Bratadex.VELRINIXMessageCode.MEPCZ203, null);
+				global::Module1.ShowMessage(global::Bratadex.VELRINIXMessageCode.MEPCZ203, null);
 				return;
 			}
 			if (i == 0)
 			{
-				global::Module1.jso(global::Bratadex.VELRINIXMessageCode.MEPCP112, null);
+				global::Module1.ShowMessage(global::Bratadex.VELRINIXMessageCode.MEPCP112, null);
 			}
 			else
 			{
@@ -146,7 +146,7 @@ namespace VELRINIX
 				global::System.Boolean flag = fBSPROP.Show1(this.m_strSessionId, this.m_strTerminalAuthId, this.txtFile.Text, i, this);
 				if (!flag)
 				{
-					global::Module1.jso(global::Bratadex.VELRINIXMessageCode.MEPCZ903, null);
+					global::Module1.ShowMessage(global::Bratadex.VELRINIXMessageCode.MEPCZ903, null);
 				}
 			}
 		}

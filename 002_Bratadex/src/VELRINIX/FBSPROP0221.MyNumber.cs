@@ -33,7 +33,7 @@ namespace VELRINIX
 			this.Hide();
 			if (!new FBSPROP0222().Show1(m_strSessionId, m_strTerminalAuthId, m_nCsvLines, this))
 			{
-				Module1.jso(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
+				Module1.ShowMessage(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
 				return;
 			}
 			if (m_frmBackTo is FBSPROP0220 && !m_frmBackTo.IsDisposed)

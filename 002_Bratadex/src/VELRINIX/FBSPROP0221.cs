@@ -149,7 +149,7 @@ namespace VELRINIX
 		public string ComposeImportErrorMessage( CMyNumberEmployeeCsvImportError xmlError )
 		{
 			// Builds the parameter list for one import error and formats it into a dialog message
-			// through Module1.jsn. Field kinds or states with no case here, or with an empty case,
+			// through Module1.getMessageString. Field kinds or states with no case here, or with an empty case,
 			// leave the code as VELRINIX_NO_ERROR with no parameters. Example: ErrorKind 1 with
 			// ErrorStatus 3 on line 7 gives MEPCP203 with the parameters "社員・管理番号", "50" and "7".
 			List<string> lstParamString = new List<string>();
@@ -718,7 +718,7 @@ namespace VELRINIX
 					break;
 				}
 			}
-			return Module1.jsn( nVELRINIXMessageCode, lstParamString );
+			return Module1.getMessageString( nVELRINIXMessageCode, lstParamString );
 		}
 		#region イベントハンドラ UI
 
@@ -745,13 +745,13 @@ namespace VELRINIX
 			catch (FileNotFoundException)
 			{
 				// ファイルがないときのエラー
-				Module1.jso( VELRINIXMessageCode.MEPCZ217, null );
+				Module1.ShowMessage( VELRINIXMessageCode.MEPCZ217, null );
 				return;
 			}
 			catch (IOException)
 			{
 				// その他エラーのとき
-				Module1.jso( VELRINIXMessageCode.MEPCZ203, null );
+				Module1.ShowMessage( VELRINIXMessageCode.MEPCZ203, null );
 				return;
 			}
 

@@ -91,7 +91,7 @@ public partial class FBSPROP0230
   /// </summary>
   private int pageJump()
   {
-    int nRet = Module1.kct(this.txtCurrentPage);
+    int nRet = Module1.checkPageNumber(this.txtCurrentPage);
     if (0 != nRet)
     {
       return nRet;

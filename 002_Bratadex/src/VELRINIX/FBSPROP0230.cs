@@ -207,28 +207,28 @@ public partial class FBSPROP0230 : VELRINIXExForm
     NativeDelete(void* pointer) => Module1.delete(pointer);
 
   private static unsafe FileData*
-    ConstructFileData(void* memory) => Module1.idf(memory);
+    ConstructFileData(void* memory) => Module1.construct_FileData(memory);
 
   private static unsafe FileData*
-    AssignFileData(FileData* destination, FileData* source) => Module1.ihj(destination, source);
+    AssignFileData(FileData* destination, FileData* source) => Module1.copy_FileData(destination, source);
 
   private static unsafe FileList*
-    ConstructFileList(void* memory) => Module1.ihr(memory);
+    ConstructFileList(void* memory) => Module1.construct_FileList(memory);
 
   private static unsafe FileList*
-    AssignFileList(FileList* destination, FileList* source) => Module1.iig(destination, source);
+    AssignFileList(FileList* destination, FileList* source) => Module1.copy_FileList(destination, source);
 
   private static unsafe int
-    GetFileListCount(FileList* fileList) => Module1.iht(fileList);
+    GetFileListCount(FileList* fileList) => Module1._get_Size_FileList(fileList);
 
   private static unsafe FileData*
-    GetFileListItem(FileList* fileList, int index) => Module1.ihv(fileList, index);
+    GetFileListItem(FileList* fileList, int index) => Module1.getFileData_FileList(fileList, index);
 
   private static unsafe char*
-    GetLoginDataKey(LoginData* loginData) => Module1.ikx(loginData);
+    GetLoginDataKey(LoginData* loginData) => Module1.getAccountId_LoginData(loginData);
 
   private static unsafe char*
-    GetFileDataKey(FileData* fileData) => Module1.idk(fileData);
+    GetFileDataKey(FileData* fileData) => Module1.getAccountId_FileData(fileData);
 
   private static void
     Sleep(uint dwMilliseconds) => Module1.Sleep(dwMilliseconds);

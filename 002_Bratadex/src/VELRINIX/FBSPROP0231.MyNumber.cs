@@ -63,7 +63,7 @@ namespace VELRINIX
         static Boolean ReadDate(ComboBox cmbYear, ComboBox cmbMonth, ComboBox cmbDay, out String strDate)
         {
             strDate = null;
-            if (!Module1.jby(cmbYear, cmbMonth, cmbDay))
+            if (!Module1.isDateSelected(cmbYear, cmbMonth, cmbDay))
             {
                 return true;
             }
@@ -102,7 +102,7 @@ namespace VELRINIX
         /// <summary>Goes to the page typed in the page box: 0 done, 1142 when it is not a page of the result.</summary>
         Int32 pageJump()
         {
-            Int32 nRet = Module1.kct(txtCurrentPage);
+            Int32 nRet = Module1.checkPageNumber(txtCurrentPage);
             if (0 != nRet)
             {
                 return nRet;

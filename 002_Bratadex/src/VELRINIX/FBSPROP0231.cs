@@ -1555,19 +1555,19 @@ namespace VELRINIX
 
             if (null != CParam.m_p_cMyfolderData)
             {
-                m_strMyFolderFileId = new string(Module1.idm(CParam.m_p_cMyfolderData));
+                m_strMyFolderFileId = new string(Module1.getFileId_FileData(CParam.m_p_cMyfolderData));
             }
             if (null != CParam.m_p_cGroupfolderData)
             {
-                m_strGroupFolderFileId = new string(Module1.idm(CParam.m_p_cGroupfolderData));
+                m_strGroupFolderFileId = new string(Module1.getFileId_FileData(CParam.m_p_cGroupfolderData));
             }
             if (null != CParam.m_p_cSyncfolderData)
             {
-                m_strSyncFolderFileId = new string(Module1.idm(CParam.m_p_cSyncfolderData));
+                m_strSyncFolderFileId = new string(Module1.getFileId_FileData(CParam.m_p_cSyncfolderData));
             }
             if (null != CParam.m_p_cManualbackupfolderData)
             {
-                m_strManualbackupFolderFileId = new string(Module1.idm(CParam.m_p_cManualbackupfolderData));
+                m_strManualbackupFolderFileId = new string(Module1.getFileId_FileData(CParam.m_p_cManualbackupfolderData));
             }
 
             // The shared-folder ID is copied into strContractorFileId inside the condition. The
@@ -2376,7 +2376,7 @@ namespace VELRINIX
                         m_GetManualbakupFolder.SessionId = m_strSessionId;
                         m_GetManualbakupFolder.TerminalAuthId = m_strTerminalAuthId;
                         // Authority is true only when the login data character is '0'.
-                        Byte authLoginData = (Byte)(Module1.ilh(CParam.m_p_cLoginData) == '0' ? 1 : 0);
+                        Byte authLoginData = (Byte)(Module1.getLoginStatus(CParam.m_p_cLoginData) == '0' ? 1 : 0);
 
 
                         m_GetManualbakupFolder.Authority = authLoginData == 0 ? false : true;

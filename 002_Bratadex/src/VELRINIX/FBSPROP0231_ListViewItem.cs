@@ -276,8 +276,8 @@ namespace VELRINIX {
 			if(rr.ResponseStatusCode != 200) {
 				// Any non-200 reply is mapped from its header error code to a message; a result of
 				// 0 means no message, but the call still returns false.
-				int nErrorCode = global::Module1.jtr(rr.ResponseHeader);
-				Bratadex.VELRINIXMessageCode ee = global::Module1.jta(rr.ResponseStatusCode,nErrorCode);
+				int nErrorCode = global::Module1.getErrorCode(rr.ResponseHeader);
+				Bratadex.VELRINIXMessageCode ee = global::Module1.getResponseMessageCode(rr.ResponseStatusCode,nErrorCode);
 				if(ee!=0) {
 					Bratadex.Message.CFBSMessageEventArgs e = new Bratadex.Message.CFBSMessageEventArgs(@"FBSPROP0231_ListViewItem.cpp",212,ee,null);
 					raise_VELRINIXMessage(this,e);

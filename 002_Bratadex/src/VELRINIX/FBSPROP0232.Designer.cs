@@ -431,7 +431,7 @@ namespace VELRINIX
             if (200 != nStatus)
             {
                 // 個別エラー情報取得
-                lErrCode = Module1.jtr(result.ResponseHeader);
+                lErrCode = Module1.getErrorCode(result.ResponseHeader);
 
                 OnResponseError(result.ResponseStatusCode, lErrCode);
 

@@ -63,7 +63,7 @@ namespace VELRINIX
                     this.hideProcessingScreen();
                     this.bReFreshFlg = false;
                 }
-                Module1.jso(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
+                Module1.ShowMessage(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
                 return;
             }
             this.Prop0232Error_Common1(lErrorCode);

@@ -276,7 +276,7 @@ namespace VELRINIX
             list.Add(xmlWarning.ControlNumber);
 
 
-            return Module1.jsn(VELRINIXMessageCode.MIPCP215, list);
+            return Module1.getMessageString(VELRINIXMessageCode.MIPCP215, list);
         }
 
         public string SessionId

@@ -127,7 +127,7 @@ namespace VELRINIX
                 tlstArg.Add("20");
 
                 // エラーメッセージを表示
-                Module1.jso(VELRINIXMessageCode.MEPCP120, tlstArg);
+                Module1.ShowMessage(VELRINIXMessageCode.MEPCP120, tlstArg);
 
                 return false;
             }
@@ -139,7 +139,7 @@ namespace VELRINIX
                 tlstArg.Add("\" \'を除く");
 
                 // エラーメッセージを表示
-                Module1.jso(VELRINIXMessageCode.MEPCP121, tlstArg);
+                Module1.ShowMessage(VELRINIXMessageCode.MEPCP121, tlstArg);
 
                 return false;
             }
@@ -150,7 +150,7 @@ namespace VELRINIX
                 tlstArg.Add("パスワード");
 
                 // エラーメッセージを表示
-                Module1.jso(VELRINIXMessageCode.MEPCP107, tlstArg);
+                Module1.ShowMessage(VELRINIXMessageCode.MEPCP107, tlstArg);
 
                 return false;
             }
@@ -606,7 +606,7 @@ namespace VELRINIX
             tlstArg.Add("確認用のパスワード");
 
             // エラーメッセージを表示
-            Module1.jso(VELRINIXMessageCode.MEPCP108, tlstArg);
+            Module1.ShowMessage(VELRINIXMessageCode.MEPCP108, tlstArg);
         }
 
         private void chkAgree_CheckedChanged(object sender, EventArgs e)

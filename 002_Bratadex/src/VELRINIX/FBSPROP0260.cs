@@ -59,7 +59,7 @@ namespace VELRINIX
             m_MyNumberResetRequestPassword.EmployeeId = m_Target.EmployeeId;
             if (!m_MyNumberResetRequestPassword.AsyncRequest())
             {
-                Module1.jso(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
+                Module1.ShowMessage(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
                 return;
             }
             btnExecute.Enabled = false;
@@ -83,7 +83,7 @@ namespace VELRINIX
             frm0261.FormClosed += new FormClosedEventHandler(frm0261_FormClosed);
             if (!frm0261.Show1(m_strSessionId, m_strTerminalAuthId, this))
             {
-                Module1.jso(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
+                Module1.ShowMessage(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
             }
         }
 
@@ -144,7 +144,7 @@ namespace VELRINIX
         {
             if (!new FBSPROP0100().Show1(m_strSessionId, m_strTerminalAuthId, this))
             {
-                Module1.jso(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
+                Module1.ShowMessage(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
             }
         }
 

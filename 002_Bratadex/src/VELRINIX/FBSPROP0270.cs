@@ -245,7 +245,7 @@ namespace VELRINIX
 		{
 			if( !GetEmployee() )
 			{
-				Module1.jso(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
+				Module1.ShowMessage(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
 				return;
 			}
 		}
@@ -269,7 +269,7 @@ namespace VELRINIX
 		{
 			// Leaves only after confirmation. If the back target is missing or disposed, this form
 			// stays open.
-			if( Module1.jsp(Bratadex.VELRINIXMessageCode.MWPCP119, null) )
+			if( Module1.showConfirmMessage(Bratadex.VELRINIXMessageCode.MWPCP119, null) )
 			{
 				VELRINIXExForm backTo = m_frmBackTo;
 				if( backTo != null && !backTo.IsDisposed )
@@ -298,14 +298,14 @@ namespace VELRINIX
 				astrMessage = new List<string>();
 				astrMessage.Add("差し戻し理由");
 				astrMessage.Add(Convert.ToString(200));
-				Module1.jso(VELRINIXMessageCode.MEPCP102, astrMessage);
+				Module1.ShowMessage(VELRINIXMessageCode.MEPCP102, astrMessage);
 				return;
 			}
 
 			// 差し戻しを実行する
 			if( !Approve(0) )
 			{
-				Module1.jso(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
+				Module1.ShowMessage(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
 				return;
 			}
 		}

@@ -95,7 +95,7 @@ namespace VELRINIX
                 // プレビュー
                 if ( ! PreviewDownload(0) ) {
                     // 表示に失敗した場合はエラーを通知して終了
-                    global::Module1.jso(VELRINIXMessageCode.MEPCZ903, null);
+                    global::Module1.ShowMessage(VELRINIXMessageCode.MEPCZ903, null);
                     return;
                 }
                 break;
@@ -103,7 +103,7 @@ namespace VELRINIX
                 // プレビュー
                 if ( ! MyNumberPreviewDownload(0) ) {
                     // 表示に失敗した場合はエラーを通知して終了
-                    global::Module1.jso(VELRINIXMessageCode.MEPCZ903, null);
+                    global::Module1.ShowMessage(VELRINIXMessageCode.MEPCZ903, null);
                     return;
                 }
                 break;
@@ -228,7 +228,7 @@ namespace VELRINIX
                 if (0 != iRet) {
                     //既存処理に合わせ入力チェックエラーを通知
                     VELRINIXCommon.displayError(iRet);
-                    global::Module1.jsr("FBSPROP0290.cpp", "VELRINIX::FBSPROP0290::txtCurrentPage_KeyDown", 645, iRet);
+                    global::Module1.writeErrorLog("FBSPROP0290.cpp", "VELRINIX::FBSPROP0290::txtCurrentPage_KeyDown", 645, iRet);
                     this.txtCurrentPage.Focus();
                 }
             }
@@ -289,7 +289,7 @@ namespace VELRINIX
                 if (0 != iRet) {
                     //既存処理に合わせ入力チェックエラーを通知
                     VELRINIXCommon.displayError(iRet);
-                    global::Module1.jsr("FBSPROP0290.cpp", "VELRINIX::FBSPROP0290::txtCurrentPage_LostFocus", 679, iRet);
+                    global::Module1.writeErrorLog("FBSPROP0290.cpp", "VELRINIX::FBSPROP0290::txtCurrentPage_LostFocus", 679, iRet);
                     this.txtCurrentPage.Focus();
                 }
             }
@@ -413,7 +413,7 @@ namespace VELRINIX
                 }
                 else {
                     // 画像一覧に追加できない場合はエラー
-                    global::Module1.jso(VELRINIXMessageCode.MEPCZ903, null);
+                    global::Module1.ShowMessage(VELRINIXMessageCode.MEPCZ903, null);
                     return false;
                 }
             }
@@ -468,7 +468,7 @@ namespace VELRINIX
                 }
                 else {
                     // 画像一覧に追加できない場合はエラー
-                    global::Module1.jso(VELRINIXMessageCode.MEPCZ903, null);
+                    global::Module1.ShowMessage(VELRINIXMessageCode.MEPCZ903, null);
                     return false;
                 }
             }

@@ -22,7 +22,7 @@ namespace VELRINIX
             this.lblTitle.Text = GlobalOemDefData.getInst().getDialogTitle();
             this.lblVersion.Location = new Point(40, 60);
             this.lblVersion.Size = new Size(320, 20);
-            this.lblVersion.Text = "バージョン：v" + LibWrapper.iuc();
+            this.lblVersion.Text = "バージョン：v" + LibWrapper.getAppVersion();
             this.btnClose.Location = new Point(150, 100);
             this.btnClose.Size = new Size(100, 28);
             this.btnClose.Text = "OK";

@@ -17,23 +17,23 @@ namespace VELRINIX
                 return;
             }
             long llDue = new DateTimeOffset( dtDue ).ToUnixTimeSeconds();
-            for ( int i = 0; i < LibWrapper.jzs( m_p_cBackupSettings ); i++ )
+            for ( int i = 0; i < LibWrapper.BackupSettings_getFolderCount( m_p_cBackupSettings ); i++ )
             {
-                BackupFolderData* pBackupFolderData = LibWrapper.jzv( m_p_cBackupSettings, i );
-                HistoryData* pHistoryData = LibWrapper.ikj( m_p_cBackupHistoryList, '2', LibWrapper.ibr( pBackupFolderData ) );
+                BackupFolderData* pBackupFolderData = LibWrapper.BackupSettings_getFolderData( m_p_cBackupSettings, i );
+                HistoryData* pHistoryData = LibWrapper.HistoryList_getHistoryData( m_p_cBackupHistoryList, '2', LibWrapper.BackupFolderData_getClientAutobackupId( pBackupFolderData ) );
                 if ( null == pHistoryData )
                 {
                     HistoryData h = default( HistoryData );
-                    Module1.set( ref h.m_sClientAutobackupId, LibWrapper.ibr( pBackupFolderData ) );
-                    Module1.set( ref h.m_sFromPath, LibWrapper.ibp( pBackupFolderData ) );
+                    Module1.set( ref h.m_sClientAutobackupId, LibWrapper.BackupFolderData_getClientAutobackupId( pBackupFolderData ) );
+                    Module1.set( ref h.m_sFromPath, LibWrapper.BackupFolderData_getFromPath( pBackupFolderData ) );
                     h.m_chKind = '2';
                     h.m_chStatus = '1';
                     pHistoryData = HistoryList.add( m_p_cBackupHistoryList, &h );
                     Module1.clear( &h, HistoryData.NS );
                 }
-                if ( '0' != LibWrapper.ijs( pHistoryData ) && pHistoryData->m_llStartTime < llDue )
+                if ( '0' != LibWrapper.HistoryData__getStatus( pHistoryData ) && pHistoryData->m_llStartTime < llDue )
                 {
-                    LibWrapper.ijr( pHistoryData, '4' );
+                    LibWrapper.HistoryData_setFileError( pHistoryData, '4' );
                 }
             }
         }

@@ -150,7 +150,7 @@ namespace VELRINIX
             NoticeList* pList = (NoticeList*)(IntPtr)e.Result;
             if ( null != m_p_cNoticeList )
             {
-                LibWrapper.ipu( m_p_cNoticeList );
+                LibWrapper.destructNoticeList( m_p_cNoticeList );
                 LibWrapper.delete( m_p_cNoticeList );
             }
             m_p_cNoticeList = pList;
@@ -175,12 +175,12 @@ namespace VELRINIX
             bool bUpdate = cForm.getUpdateFlg();
             cForm.Dispose();
 
-            NoticeData* pNoticeData = LibWrapper.ipx( m_p_cNoticeList, m_iDisplayNoticeIdx );
+            NoticeData* pNoticeData = LibWrapper.getNotice( m_p_cNoticeList, m_iDisplayNoticeIdx );
             if ( null == pNoticeData )
             {
                 return;
             }
-            string sNoticeId = Module1.str( LibWrapper.imr( pNoticeData ) );
+            string sNoticeId = Module1.str( LibWrapper.getNoticeId( pNoticeData ) );
             m_cReadNoticeIds.Add( sNoticeId );
             if ( bUpdate )
             {

@@ -259,67 +259,67 @@ namespace VELRINIX
             // 設定・ログイン情報の解放.
             if ( null != m_p_cLoginData )
             {
-                LibWrapper.ikt( m_p_cLoginData );
+                LibWrapper._Clear0LoginData( m_p_cLoginData );
                 LibWrapper.delete( m_p_cLoginData );
                 m_p_cLoginData = null;
             }
             if ( null != m_p_cLoginSettings )
             {
-                LibWrapper.kil( m_p_cLoginSettings );
+                LibWrapper._Clear0LoginSettings( m_p_cLoginSettings );
                 LibWrapper.delete( m_p_cLoginSettings );
                 m_p_cLoginSettings = null;
             }
             if ( null != m_p_cFileMoveSettings )
             {
-                LibWrapper.kfh( m_p_cFileMoveSettings );
+                LibWrapper._Clear0FileMoveSettings( m_p_cFileMoveSettings );
                 LibWrapper.delete( m_p_cFileMoveSettings );
                 m_p_cFileMoveSettings = null;
             }
             if ( null != m_p_cBackupSettings )
             {
-                LibWrapper.jyh( m_p_cBackupSettings );
+                LibWrapper._Clear0BackupSettings( m_p_cBackupSettings );
                 LibWrapper.delete( m_p_cBackupSettings );
                 m_p_cBackupSettings = null;
             }
             if ( null != m_p_cWidgetSettings )
             {
-                LibWrapper.kmm( m_p_cWidgetSettings );
+                LibWrapper._Clear0WidgetSettings( m_p_cWidgetSettings );
                 LibWrapper.delete( m_p_cWidgetSettings );
                 m_p_cWidgetSettings = null;
             }
             if ( null != m_p_cWindowSettings )
             {
-                LibWrapper.kfv( m_p_cWindowSettings );
+                LibWrapper._Clear0WindowSettings( m_p_cWindowSettings );
                 LibWrapper.delete( m_p_cWindowSettings );
                 m_p_cWindowSettings = null;
             }
             if ( null != m_p_cOfficeSettings )
             {
-                LibWrapper.kfn( m_p_cOfficeSettings );
+                LibWrapper._Clear0OfficeSettings( m_p_cOfficeSettings );
                 LibWrapper.delete( m_p_cOfficeSettings );
                 m_p_cOfficeSettings = null;
             }
             if ( null != m_p_cNoticeSettings )
             {
-                LibWrapper.kjd( m_p_cNoticeSettings );
+                LibWrapper._Clear0NoticeSettings( m_p_cNoticeSettings );
                 LibWrapper.delete( m_p_cNoticeSettings );
                 m_p_cNoticeSettings = null;
             }
             if ( null != m_p_cConnectSettings )
             {
-                LibWrapper.kdc( m_p_cConnectSettings );
+                LibWrapper._Clear0ConnectSettings( m_p_cConnectSettings );
                 LibWrapper.delete( m_p_cConnectSettings );
                 m_p_cConnectSettings = null;
             }
             if ( null != m_p_cActiveTime )
             {
-                LibWrapper.jpm( m_p_cActiveTime );
+                LibWrapper._Clear0ActiveTime( m_p_cActiveTime );
                 LibWrapper.delete( m_p_cActiveTime );
                 m_p_cActiveTime = null;
             }
             if ( null != m_p_cClientData )
             {
-                LibWrapper.icv( m_p_cClientData );
+                LibWrapper._Clear0ClientData( m_p_cClientData );
                 LibWrapper.delete( m_p_cClientData );
                 m_p_cClientData = null;
             }
@@ -337,19 +337,19 @@ namespace VELRINIX
             // 履歴の解放.
             if ( null != m_p_cBackupHistoryList )
             {
-                LibWrapper.ikg( m_p_cBackupHistoryList );
+                LibWrapper.HistoryList_clear( m_p_cBackupHistoryList );
                 LibWrapper.delete( m_p_cBackupHistoryList );
                 m_p_cBackupHistoryList = null;
             }
             if ( null != m_p_cRestoreHistoryList )
             {
-                LibWrapper.ikg( m_p_cRestoreHistoryList );
+                LibWrapper.HistoryList_clear( m_p_cRestoreHistoryList );
                 LibWrapper.delete( m_p_cRestoreHistoryList );
                 m_p_cRestoreHistoryList = null;
             }
             if ( null != m_p_cDeleteHistoryList )
             {
-                LibWrapper.ikg( m_p_cDeleteHistoryList );
+                LibWrapper.HistoryList_clear( m_p_cDeleteHistoryList );
                 LibWrapper.delete( m_p_cDeleteHistoryList );
                 m_p_cDeleteHistoryList = null;
             }
@@ -365,7 +365,7 @@ namespace VELRINIX
             }
             if ( null != m_p_cNoticeList )
             {
-                LibWrapper.ipu( m_p_cNoticeList );
+                LibWrapper.destructNoticeList( m_p_cNoticeList );
                 LibWrapper.delete( m_p_cNoticeList );
                 m_p_cNoticeList = null;
             }
@@ -439,43 +439,43 @@ namespace VELRINIX
             // フォルダ情報の解放.
             if ( null != m_p_cMyfolderData )
             {
-                LibWrapper.idg( m_p_cMyfolderData );
+                LibWrapper.clear_FileData( m_p_cMyfolderData );
                 LibWrapper.delete( m_p_cMyfolderData );
                 m_p_cMyfolderData = null;
             }
             if ( null != m_p_cGroupfolderData )
             {
-                LibWrapper.idg( m_p_cGroupfolderData );
+                LibWrapper.clear_FileData( m_p_cGroupfolderData );
                 LibWrapper.delete( m_p_cGroupfolderData );
                 m_p_cGroupfolderData = null;
             }
             if ( null != m_p_cSyncfolderData )
             {
-                LibWrapper.idg( m_p_cSyncfolderData );
+                LibWrapper.clear_FileData( m_p_cSyncfolderData );
                 LibWrapper.delete( m_p_cSyncfolderData );
                 m_p_cSyncfolderData = null;
             }
             if ( null != m_p_cAutobackupfolderData )
             {
-                LibWrapper.idg( m_p_cAutobackupfolderData );
+                LibWrapper.clear_FileData( m_p_cAutobackupfolderData );
                 LibWrapper.delete( m_p_cAutobackupfolderData );
                 m_p_cAutobackupfolderData = null;
             }
             if ( null != m_p_cManualbackupfolderData )
             {
-                LibWrapper.idg( m_p_cManualbackupfolderData );
+                LibWrapper.clear_FileData( m_p_cManualbackupfolderData );
                 LibWrapper.delete( m_p_cManualbackupfolderData );
                 m_p_cManualbackupfolderData = null;
             }
             if ( null != m_p_cAutobackupfolderList )
             {
-                LibWrapper.ihs( m_p_cAutobackupfolderList );
+                LibWrapper._Clear0FileList( m_p_cAutobackupfolderList );
                 LibWrapper.delete( m_p_cAutobackupfolderList );
                 m_p_cAutobackupfolderList = null;
             }
             if ( null != m_p_cManualbackupfolderList )
             {
-                LibWrapper.ihs( m_p_cManualbackupfolderList );
+                LibWrapper._Clear0FileList( m_p_cManualbackupfolderList );
                 LibWrapper.delete( m_p_cManualbackupfolderList );
                 m_p_cManualbackupfolderList = null;
             }
@@ -574,14 +574,14 @@ namespace VELRINIX
         {
             if ( m_p_cBackupManagement != null && m_p_cBackupManagement.checkBackupExec() )
             {
-                if ( !VELRINIXCommon.displayWarningConfirm( new string( LibWrapper.kec( 1057 ) ) ) )
+                if ( !VELRINIXCommon.displayWarningConfirm( new string( LibWrapper.getErrorMessage( 1057 ) ) ) )
                 {
                     return;
                 }
             }
             else if ( m_p_cRestoreManagement != null && m_p_cRestoreManagement.checkRestoreExec() )
             {
-                if ( !VELRINIXCommon.displayWarningConfirm( new string( LibWrapper.kec( 1062 ) ) ) )
+                if ( !VELRINIXCommon.displayWarningConfirm( new string( LibWrapper.getErrorMessage( 1062 ) ) ) )
                 {
                     return;
                 }
@@ -691,7 +691,7 @@ namespace VELRINIX
 
         unsafe public void execute()
         {
-            int iRet = LibWrapper.kid();
+            int iRet = LibWrapper.initDataFolder();
             if ( 0 == iRet )
             {
                 iRet = makeLoginData();
@@ -793,7 +793,7 @@ namespace VELRINIX
             // 
             this.tsmVersion.Name = "tsmVersion";
             this.tsmVersion.Size = new System.Drawing.Size( 172, 22 );
-            this.tsmVersion.Text = "バージョン：v" + LibWrapper.iuc();
+            this.tsmVersion.Text = "バージョン：v" + LibWrapper.getAppVersion();
             this.tsmVersion.Click += new System.EventHandler( this.tsmVersion_Click );
             // 
             // tsmExit
@@ -982,7 +982,7 @@ namespace VELRINIX
 
         unsafe public void openToFolderInputForm()
         {
-            LibWrapper.kbx( false );
+            LibWrapper.setAutoLogin( false );
             if ( null == m_p_cToFolderInputForm )
             {
                 m_p_cToFolderInputForm = new VELRINIXToFolderInputForm();
@@ -1075,7 +1075,7 @@ namespace VELRINIX
                 m_p_cFoldersForm.setAutobackupfolderList( m_p_cAutobackupfolderList );
                 m_p_cFoldersForm.setManualbackupfolderList( m_p_cManualbackupfolderList );
 
-                if ( LibWrapper.kbw() )
+                if ( LibWrapper.isAutoLogin() )
                 {
                     m_p_cFoldersForm.WindowState = FormWindowState.Minimized;
                 }
@@ -1187,7 +1187,7 @@ namespace VELRINIX
 
         unsafe public void openTerminalAuthKeyInputScreen()
         {
-            LibWrapper.kbx( false );
+            LibWrapper.setAutoLogin( false );
             if ( null == m_p_cTerminalAuthKeyInputScreen )
             {
                 m_p_cTerminalAuthKeyInputScreen = new VELRINIXTerminalAuthKeyInputForm();
@@ -1341,7 +1341,7 @@ namespace VELRINIX
 
         unsafe public void openRegistrationForm1()
         {
-            LibWrapper.kbx( false );
+            LibWrapper.setAutoLogin( false );
             closeRegistrationForm1();
             m_p_cRegistrationForm1 = new VELRINIXRegistrationForm1();
             m_p_cRegistrationForm1.FormClosed += closedRegistrationForm1;
@@ -1659,7 +1659,7 @@ namespace VELRINIX
         unsafe public Boolean checkInitializeCompleted()
         {
             if ( (null != m_p_cBackupSettings) &&
-               LibWrapper.jzz( m_p_cBackupSettings ) )
+               LibWrapper.BackupSettings__isInitialized( m_p_cBackupSettings ) )
             {
                 return true;
             }
@@ -1672,8 +1672,8 @@ namespace VELRINIX
         unsafe public Boolean checkFoldersExists()
         {
             if ( null != m_p_cMyfolderData
-                && null != LibWrapper.idm( m_p_cMyfolderData )
-                && 1 <= new string( LibWrapper.idm( m_p_cMyfolderData ) ).Length )
+                && null != LibWrapper.getFileId_FileData( m_p_cMyfolderData )
+                && 1 <= new string( LibWrapper.getFileId_FileData( m_p_cMyfolderData ) ).Length )
             {
                 return true;
             }
@@ -1685,8 +1685,8 @@ namespace VELRINIX
 
         unsafe public void toggleDispWidget( Boolean bWidgetFlg )
         {
-            LibWrapper.kmn( m_p_cWidgetSettings, bWidgetFlg );
-            int iRet = LibWrapper.kmr( m_p_cWidgetSettings );
+            LibWrapper.setDispWidget_WidgetSettings( m_p_cWidgetSettings, bWidgetFlg );
+            int iRet = LibWrapper.saveWidgetSettings( m_p_cWidgetSettings );
             if ( 0 != iRet )
             {
                 VELRINIXCommon.displayError( iRet );
@@ -1709,16 +1709,16 @@ namespace VELRINIX
                 return;
             }
             Boolean bFind = false;
-            while ( m_iDisplayNoticeIdx < LibWrapper.ipv( m_p_cNoticeList ) )
+            while ( m_iDisplayNoticeIdx < LibWrapper.getNoticeCount( m_p_cNoticeList ) )
             {
-                NoticeData* pNoticeData = LibWrapper.ipx( m_p_cNoticeList, m_iDisplayNoticeIdx );
-                if ( LibWrapper.imt( pNoticeData ) == '1' && LibWrapper.inj( pNoticeData ) <= 0 && !LibWrapper.kjf( m_p_cNoticeSettings ) )
+                NoticeData* pNoticeData = LibWrapper.getNotice( m_p_cNoticeList, m_iDisplayNoticeIdx );
+                if ( LibWrapper.getNoticeType( pNoticeData ) == '1' && LibWrapper.getNoticeRemain( pNoticeData ) <= 0 && !LibWrapper.isDispExpiredNotice_NoticeSettings( m_p_cNoticeSettings ) )
                 {
                     m_iDisplayNoticeIdx++;
                 }
                 else
                 {
-                    bFind = LibWrapper.iqc( m_p_cNoticeList, LibWrapper.imr( pNoticeData ) );
+                    bFind = LibWrapper.isNoticeHidden( m_p_cNoticeList, LibWrapper.getNoticeId( pNoticeData ) );
                     if ( !bFind )
                     {
                         break;
@@ -1730,7 +1730,7 @@ namespace VELRINIX
             {
                 return;
             }
-            NoticeData* pOpenNoticeData = LibWrapper.ipx( m_p_cNoticeList, m_iDisplayNoticeIdx );
+            NoticeData* pOpenNoticeData = LibWrapper.getNotice( m_p_cNoticeList, m_iDisplayNoticeIdx );
             if ( null != pOpenNoticeData )
             {
                 openNoticeForm( pOpenNoticeData );
@@ -1750,13 +1750,13 @@ namespace VELRINIX
             {
                 VELRINIXBackupManagement backupManager = m_p_cBackupManagement;
                 int iExecIdx = m_iExecBackupFolderIdx;
-                if ( iExecIdx >= LibWrapper.jzs( m_p_cBackupSettings ) )
+                if ( iExecIdx >= LibWrapper.BackupSettings_getFolderCount( m_p_cBackupSettings ) )
                 {
                     m_iExecBackupFolderIdx = -1;
                     return;
                 }
-                BackupFolderData* pBackupFolderData = LibWrapper.jzv( m_p_cBackupSettings, iExecIdx );
-                char* pchDirPath = LibWrapper.ibr( pBackupFolderData );
+                BackupFolderData* pBackupFolderData = LibWrapper.BackupSettings_getFolderData( m_p_cBackupSettings, iExecIdx );
+                char* pchDirPath = LibWrapper.BackupFolderData_getClientAutobackupId( pBackupFolderData );
                 if ( pchDirPath != null )
                 {
                     char* pchTail = pchDirPath;
@@ -1768,12 +1768,12 @@ namespace VELRINIX
                     {
                         if ( '0' == backupManager.checkExecBackup( pchDirPath ) )
                         {
-                            HistoryData* pHistoryData = LibWrapper.ikj( m_p_cBackupHistoryList, '2', pchDirPath );
-                            if ( pHistoryData != null && '4' == LibWrapper.ijs( pHistoryData ) )
+                            HistoryData* pHistoryData = LibWrapper.HistoryList_getHistoryData( m_p_cBackupHistoryList, '2', pchDirPath );
+                            if ( pHistoryData != null && '4' == LibWrapper.HistoryData__getStatus( pHistoryData ) )
                             {
-                                LibWrapper.iiz( pHistoryData, LibWrapper.ibp( pBackupFolderData ) );
-                                LibWrapper.ijr( pHistoryData, '0' );
-                                int iRet = LibWrapper.khb( m_p_cBackupHistoryList, LibWrapper.ikx( m_p_cLoginData ) );
+                                LibWrapper.HistoryData_setFromPath( pHistoryData, LibWrapper.BackupFolderData_getFromPath( pBackupFolderData ) );
+                                LibWrapper.HistoryData_setFileError( pHistoryData, '0' );
+                                int iRet = LibWrapper.HistoryList_saveBackupHistory( m_p_cBackupHistoryList, LibWrapper.getAccountId_LoginData( m_p_cLoginData ) );
                                 if ( 0 != iRet )
                                 {
                                     VELRINIXCommon.displayError( iRet );

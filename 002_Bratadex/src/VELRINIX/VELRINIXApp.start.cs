@@ -29,8 +29,8 @@ namespace VELRINIX
         unsafe int makeConnectSettings()
         {
             m_p_cConnectSettings = Module1._ctor0ConnectSettings( ( ConnectSettings* )Module1.@new( ( uint )sizeof( ConnectSettings ) ) );
-            int iRet = Module1.kdt( m_p_cConnectSettings );
-            Module1.gbq = m_p_cConnectSettings->m_chConnectDivide;
+            int iRet = Module1.loadConnectSettings( m_p_cConnectSettings );
+            Module1.g_cInternetProtocol = m_p_cConnectSettings->m_chConnectDivide;
             return iRet;
         }
 
@@ -55,19 +55,19 @@ namespace VELRINIX
             if ( null != pClientData )
             {
                 CInterface.UserAgent = string.Format( "azu-pro-client/{0} ({1}; {2} {3}; [{4}x{5}])",
-                    new String( Module1.icx( pClientData ) ), "CALTEVEX east", "Windows",
-                    new String( Module1.icz( pClientData ) ), Module1.idb( pClientData ), Module1.idd( pClientData ) );
+                    new String( Module1.getAppVersion_ClientData( pClientData ) ), "CALTEVEX east", "Windows",
+                    new String( Module1.getOsVersion_ClientData( pClientData ) ), Module1.getScreenWidth_ClientData( pClientData ), Module1.getScreenHeight_ClientData( pClientData ) );
             }
             if ( null != pConnectSettings )
             {
-                CInterface.Protocol = Module1.kdo( pConnectSettings );
-                if ( '2' == Module1.kdo( pConnectSettings ) )
+                CInterface.Protocol = Module1.getProtocol_ConnectSettings( pConnectSettings );
+                if ( '2' == Module1.getProtocol_ConnectSettings( pConnectSettings ) )
                 {
                     CInterface.ProxyName = null;
                 }
-                else if ( '3' == Module1.kde( pConnectSettings ) )
+                else if ( '3' == Module1.getProxyMode_ConnectSettings( pConnectSettings ) )
                 {
-                    CInterface.ProxyName = string.Format( "{0}:{1}", new String( Module1.kdg( pConnectSettings ) ), new String( Module1.kdi( pConnectSettings ) ) );
+                    CInterface.ProxyName = string.Format( "{0}:{1}", new String( Module1.getProxyHostName_ConnectSettings( pConnectSettings ) ), new String( Module1.getProxyPort_ConnectSettings( pConnectSettings ) ) );
                 }
             }
         }
@@ -95,7 +95,7 @@ namespace VELRINIX
 
         unsafe int makeAutobackupfolderData()
         {
-            m_p_cAutobackupfolderData = Module1.idf( Module1.@new( ( uint )sizeof( FileData ) ) );
+            m_p_cAutobackupfolderData = Module1.construct_FileData( Module1.@new( ( uint )sizeof( FileData ) ) );
             return 0;
         }
 
@@ -121,10 +121,10 @@ namespace VELRINIX
                 m_p_cNoticeSettings = ( NoticeSettings* )Module1.@new( ( uint )sizeof( NoticeSettings ) );
                 m_p_cFileMoveSettings = ( FileMoveSettings* )Module1.@new( ( uint )sizeof( FileMoveSettings ) );
                 m_p_cActiveTime = ( ActiveTime* )Module1.@new( ( uint )sizeof( ActiveTime ) );
-                m_p_cMyfolderData = Module1.idf( Module1.@new( ( uint )sizeof( FileData ) ) );
-                m_p_cGroupfolderData = Module1.idf( Module1.@new( ( uint )sizeof( FileData ) ) );
-                m_p_cSyncfolderData = Module1.idf( Module1.@new( ( uint )sizeof( FileData ) ) );
-                m_p_cManualbackupfolderData = Module1.idf( Module1.@new( ( uint )sizeof( FileData ) ) );
+                m_p_cMyfolderData = Module1.construct_FileData( Module1.@new( ( uint )sizeof( FileData ) ) );
+                m_p_cGroupfolderData = Module1.construct_FileData( Module1.@new( ( uint )sizeof( FileData ) ) );
+                m_p_cSyncfolderData = Module1.construct_FileData( Module1.@new( ( uint )sizeof( FileData ) ) );
+                m_p_cManualbackupfolderData = Module1.construct_FileData( Module1.@new( ( uint )sizeof( FileData ) ) );
                 m_p_cManualbackupfolderList = ( FileList* )Module1.@new( ( uint )sizeof( FileList ) );
                 m_p_cBackupHistoryList = ( HistoryList* )Module1.@new( ( uint )sizeof( HistoryList ) );
                 m_p_cRestoreHistoryList = ( HistoryList* )Module1.@new( ( uint )sizeof( HistoryList ) );
@@ -137,7 +137,7 @@ namespace VELRINIX
             if ( 0 == iRet ) iRet = NoticeSettings.load( m_p_cNoticeSettings );
             if ( 0 == iRet ) iRet = FileMoveSettings.load( m_p_cFileMoveSettings );
             if ( 0 == iRet ) iRet = ActiveTime.load( m_p_cActiveTime );
-            char* pchAccountId = Module1.ikx( m_p_cLoginData );
+            char* pchAccountId = Module1.getAccountId_LoginData( m_p_cLoginData );
             if ( 0 == iRet ) iRet = HistoryList.load( m_p_cBackupHistoryList, pchAccountId, HistoryList.BACKUP );
             if ( 0 == iRet ) iRet = HistoryList.load( m_p_cRestoreHistoryList, pchAccountId, HistoryList.RESTORE );
             if ( 0 == iRet ) iRet = HistoryList.load( m_p_cDeleteHistoryList, pchAccountId, HistoryList.DELETE );
@@ -292,10 +292,10 @@ namespace VELRINIX
             closeTermOfService();
             closeLoginMailAddressForm();
             Module1._setjsessionid( m_p_cConnectSettings, null );
-            Module1.kdu( m_p_cConnectSettings );
+            Module1.saveConnectSettings( m_p_cConnectSettings );
             LoginSettings.set( m_p_cLoginSettings, null, null );
             LoginSettings.save( m_p_cLoginSettings );
-            Module1.ikt( m_p_cLoginData );
+            Module1._Clear0LoginData( m_p_cLoginData );
             *m_p_bForceLogout = 0;
         }
 
@@ -407,7 +407,7 @@ namespace VELRINIX
             m_p_cTermOfService = null;
             // Agreed: the mail address next while the account has none; closed by the window's box
             // (not agreed): logged out, back to login.
-            if ( 37 == iOpenFormId || ( bParentClose && 0 == iOpenFormId && string.IsNullOrEmpty( Module1.str( Module1.ild( m_p_cLoginData ) ) ) ) )
+            if ( 37 == iOpenFormId || ( bParentClose && 0 == iOpenFormId && string.IsNullOrEmpty( Module1.str( Module1.getLoginName( m_p_cLoginData ) ) ) ) )
             {
                 openForm( 53 );
             }
@@ -434,7 +434,7 @@ namespace VELRINIX
             m_p_cLoginMailAddressForm = null;
             // Stored (the address in the login data): on as after a login; closed by the window's box:
             // logged out, back to login.
-            if ( 0 == iOpenFormId && string.IsNullOrEmpty( Module1.str( Module1.ild( m_p_cLoginData ) ) ) )
+            if ( 0 == iOpenFormId && string.IsNullOrEmpty( Module1.str( Module1.getLoginName( m_p_cLoginData ) ) ) )
             {
                 asyncLogout();
             }
@@ -596,11 +596,11 @@ namespace VELRINIX
         /// <summary>Every minute: the folders are backed up one after another, starting at the first.</summary>
         unsafe public void tmrBackup_Tick( object sender, EventArgs e )
         {
-            if ( null == m_p_cBackupManagement || null == m_p_cBackupSettings || !Module1.jyj( m_p_cBackupSettings ) )
+            if ( null == m_p_cBackupManagement || null == m_p_cBackupSettings || !Module1.BackupSettings__isEnabled( m_p_cBackupSettings ) )
             {
                 return;
             }
-            if ( m_iExecBackupFolderIdx >= 0 || 0 >= LibWrapper.jzs( m_p_cBackupSettings ) )
+            if ( m_iExecBackupFolderIdx >= 0 || 0 >= LibWrapper.BackupSettings_getFolderCount( m_p_cBackupSettings ) )
             {
                 return;
             }
@@ -617,7 +617,7 @@ namespace VELRINIX
                 return;
             }
             m_iExecBackupFolderIdx++;
-            if ( null == m_p_cBackupSettings || m_iExecBackupFolderIdx >= LibWrapper.jzs( m_p_cBackupSettings ) )
+            if ( null == m_p_cBackupSettings || m_iExecBackupFolderIdx >= LibWrapper.BackupSettings_getFolderCount( m_p_cBackupSettings ) )
             {
                 m_iExecBackupFolderIdx = -1;
                 return;

@@ -12,7 +12,7 @@ namespace VELRINIX
             {
                 return iOpenFormId;
             }
-            Module1.kdt( m_p_cConnectSettings );
+            Module1.loadConnectSettings( m_p_cConnectSettings );
             return string.IsNullOrEmpty( Module1.str( m_p_cConnectSettings->m_sPrimaryServerName ) ) ? 16 : 0;
         }
     }

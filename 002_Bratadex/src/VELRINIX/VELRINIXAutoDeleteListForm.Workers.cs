@@ -38,17 +38,17 @@ namespace VELRINIX
             long.TryParse(Convert.ToString(api.RequestResult.ResponseHeader["X-VELRINIX-Result-All-Count"]), out llAllCount);
             List<XElement> lstRows = new List<XElement>(res.Elements("folders").Elements("folder"));
             lstRows.AddRange(res.Elements("files").Elements("file"));
-            FileList* pList = Module1.ihr(Module1.@new((uint)sizeof(FileList)));
+            FileList* pList = Module1.construct_FileList(Module1.@new((uint)sizeof(FileList)));
             foreach (XElement x in lstRows)
             {
                 FileData* pData = CmdUtil.FileDataFromXml(x);
-                Module1.ihu(pList, pData);
-                Module1.idg(pData);
+                Module1.add_FileList(pList, pData);
+                Module1.clear_FileData(pData);
                 Module1.delete(pData);
             }
             if (bw.CancellationPending)
             {
-                Module1.ihs(pList);
+                Module1._Clear0FileList(pList);
                 Module1.delete(pList);
                 e.Cancel = true;
                 return;
@@ -62,13 +62,13 @@ namespace VELRINIX
             FileList* pList = (FileList*)(IntPtr)result[0];
             if (IsDisposed)
             {
-                Module1.ihs(pList);
+                Module1._Clear0FileList(pList);
                 Module1.delete(pList);
                 return;
             }
             if (null != m_p_cFileList)
             {
-                Module1.ihs(m_p_cFileList);
+                Module1._Clear0FileList(m_p_cFileList);
                 Module1.delete(m_p_cFileList);
             }
             m_p_cFileList = pList;
@@ -80,7 +80,7 @@ namespace VELRINIX
         // 取得した一覧を行パネルに表示する
         private unsafe void dispList()
         {
-            int iCount = Module1.iht(m_p_cFileList);
+            int iCount = Module1._get_Size_FileList(m_p_cFileList);
             pnlHistoryList.SuspendLayout();
             for (int i = 0; i < m_p_cRowList.Count; i++)
             {
@@ -90,11 +90,11 @@ namespace VELRINIX
                     pnlRow.Visible = false;
                     continue;
                 }
-                FileData* pData = Module1.ihv(m_p_cFileList, i);
+                FileData* pData = Module1.getFileData_FileList(m_p_cFileList, i);
                 XElement x = m_lstRowXml[i];
-                bool bFolder = 'd' == Module1.idu(pData);
-                string strName = Module1.str(Module1.idy(pData));
-                string strPath = Module1.str(Module1.ido(pData));
+                bool bFolder = 'd' == Module1.getKind_FileData(pData);
+                string strName = Module1.str(Module1.getFileName_FileData(pData));
+                string strPath = Module1.str(Module1.getFilePath_FileData(pData));
                 pnlRow.SetBounds(0, i * 36, pnlHistoryList.Width - Module1.GetSystemMetrics(2), 36);
                 setCell((Label)m_p_cFileNameList[i], (Control)m_p_cFileNameTextList[i], 0, 160, strName);
                 setCell((Label)m_p_cFilePathList[i], (Control)m_p_cFilePathTextList[i], 159, 140, strPath);
@@ -118,7 +118,7 @@ namespace VELRINIX
                 bool bDrill = bFolder && null == m_p_sFileId && ('0' == m_chAutoDeleteType || '1' == m_chAutoDeleteType);
                 if (bDrill)
                 {
-                    btnFileNameIcon.setParam1(Module1.str(Module1.idm(pData)));
+                    btnFileNameIcon.setParam1(Module1.str(Module1.getFileId_FileData(pData)));
                     btnFileNameIcon.setParam4(strPath);
                     btnFileNameIcon.setParam5(strName);
                     btnFileNameIcon.Click += new EventHandler(btnFileNameIcon_Click);
@@ -179,7 +179,7 @@ namespace VELRINIX
         private unsafe string thumbUrlOf(VELRINIXImageButton btnFileNameIcon)
         {
             int i = m_p_cFileNameIconList.IndexOf(btnFileNameIcon);
-            FileData* pData = Module1.ihv(m_p_cFileList, i);
+            FileData* pData = Module1.getFileData_FileList(m_p_cFileList, i);
             return (null == pData) ? null : Module1.str(pData->m_sThumbUrl);
         }
 
@@ -201,7 +201,7 @@ namespace VELRINIX
         /// </summary>
         private unsafe void autoDelListCSVCmdExecution(SaveFileDialog dlgSave)
         {
-            AutoDelListCsvCmd cmd = new AutoDelListCsvCmd(Module1.str(Module1.idm(m_p_cMyfolderData)), dlgSave.FileName);
+            AutoDelListCsvCmd cmd = new AutoDelListCsvCmd(Module1.str(Module1.getFileId_FileData(m_p_cMyfolderData)), dlgSave.FileName);
             (new SynchronizedExecutor(cmd, new OnAPIProgress(OnAPIProgress), new OnAPIError(OnAPIError))).execute();
         }
 

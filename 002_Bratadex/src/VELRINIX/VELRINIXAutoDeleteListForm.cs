@@ -176,13 +176,13 @@ namespace VELRINIX
 
 		private unsafe void releaseResources()
 		{
-			// The native list is passed to ihs before delete frees it. The pointer is then cleared
+			// The native list is passed to _Clear0FileList before delete frees it. The pointer is then cleared
 			// so that a second Dispose does not free it twice.
 			FileList* ptr = m_p_cFileList;
 			if (null != ptr)
 			{
 				FileList* p_cFileList = ptr;
-				Module1.ihs(p_cFileList);
+				Module1._Clear0FileList(p_cFileList);
 				Module1.delete((void*)p_cFileList);
 				m_p_cFileList = null;
 			}

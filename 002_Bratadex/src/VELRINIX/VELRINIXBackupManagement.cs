@@ -205,7 +205,7 @@ namespace VELRINIX
 		 int intIdx;
 		 char chType;
 			chType='\0';
-			if ('0'==this.checkExecBackup(Module1.iio(p_cHistoryData))) {
+			if ('0'==this.checkExecBackup(Module1.HistoryData_getBackupSetId(p_cHistoryData))) {
 				if ('2'==chExecution) {
 					chType='2';
 				} else if ('1'==chExecution) {
@@ -239,9 +239,9 @@ namespace VELRINIX
 		{
 		 VELRINIXBackupState2Form objForm;
 		 int intIdx;
-			intIdx=searchDispIdx(Module1.iio(p_cHistoryData));
-			if (false==(checkDispBackup(Module1.iio(p_cHistoryData)))) {
-				intIdx=searchDispIdx(Module1.iio(p_cHistoryData));
+			intIdx=searchDispIdx(Module1.HistoryData_getBackupSetId(p_cHistoryData));
+			if (false==(checkDispBackup(Module1.HistoryData_getBackupSetId(p_cHistoryData)))) {
+				intIdx=searchDispIdx(Module1.HistoryData_getBackupSetId(p_cHistoryData));
 				if (0>intIdx) {
 					objForm=new VELRINIXBackupState2Form(p_cHistoryData, '4');
 					objForm.Disposed+=this.disposedBackup;
@@ -412,7 +412,7 @@ namespace VELRINIX
 			VELRINIXBackupState2Form objForm;
 			objForm=(VELRINIXBackupState2Form)sender;
 			if (objForm.getErrorSkipFlg()) {
-				asyncDisplayDialog(1114, new string(Module1.iio(objForm.getHistoryData())));
+				asyncDisplayDialog(1114, new string(Module1.HistoryData_getBackupSetId(objForm.getHistoryData())));
 			}
 		}
 
@@ -450,7 +450,7 @@ namespace VELRINIX
 				objForm.FormClosed+=closedErrorSkipDialogForm;
 				objForm.setType(1);
 				objForm.setButtonType(2);
-				objForm.setMessage(new string(Module1.kec((int)a_objParameters[0])));
+				objForm.setMessage(new string(Module1.getErrorMessage((int)a_objParameters[0])));
 				objForm.setParam1((string)a_objParameters[1]);
 				objForm.setMessageAutoSize(true);
 				objForm.showSelf();

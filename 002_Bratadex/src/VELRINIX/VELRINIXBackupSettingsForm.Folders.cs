@@ -23,7 +23,7 @@ namespace VELRINIX
                 return Module1.ERR_COMMUNICATION;
             if (200 != rr.ResponseStatusCode)
             {
-                int rc = Module1.jtr(rr.ResponseHeader);
+                int rc = Module1.getErrorCode(rr.ResponseHeader);
                 return 0 != rc ? rc : Module1.ERR_COMMUNICATION;
             }
             System.Xml.Linq.XElement x = System.Xml.Linq.XDocument.Parse(rr.XmlString.TrimStart((char)0xFEFF)).Root;
@@ -31,7 +31,7 @@ namespace VELRINIX
             string[] asIds = ((string)xFile.Element("file_id_path") ?? "").Split(new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
             string[] asNames = ((string)xFile.Element("file_path") ?? "").Split(new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
             if (null == p_cFileData)
-                p_cFileData = Module1.idf(Module1.@new((uint)sizeof(FileData)));
+                p_cFileData = Module1.construct_FileData(Module1.@new((uint)sizeof(FileData)));
             Module1.set(ref p_cFileData->fileId, asIds[asIds.Length - 2]);
             Module1.set(ref p_cFileData->m_sName, asNames[asNames.Length - 2]);
             return 0;
@@ -39,9 +39,9 @@ namespace VELRINIX
 
         private unsafe void bwFileDetail_DoWork(object sender, DoWorkEventArgs e)
         {
-            if (0 < Module1.jzs(this.m_p_cBackupSettings))
+            if (0 < Module1.BackupSettings_getFolderCount(this.m_p_cBackupSettings))
             {
-                int rc = loadToFolderFileData(Module1.jzv(this.m_p_cBackupSettings, 0), this.m_p_cConnectSettings, ref this.m_p_cToFolderFileData);
+                int rc = loadToFolderFileData(Module1.BackupSettings_getFolderData(this.m_p_cBackupSettings, 0), this.m_p_cConnectSettings, ref this.m_p_cToFolderFileData);
                 if (0 != rc)
                     throw new Exception(Convert.ToString(rc));
             }
@@ -74,7 +74,7 @@ namespace VELRINIX
                 throw new Exception(Convert.ToString(Module1.ERR_COMMUNICATION));
             if (200 != rr.ResponseStatusCode)
             {
-                int rc = Module1.jtr(rr.ResponseHeader);
+                int rc = Module1.getErrorCode(rr.ResponseHeader);
                 throw new Exception(Convert.ToString(0 != rc ? rc : Module1.ERR_COMMUNICATION));
             }
             this.m_bCheckSecurityFolderAccessCompleted = true;
@@ -86,17 +86,17 @@ namespace VELRINIX
         /// </summary>
         private unsafe int dispScreen()
         {
-            this.m_bAutoBackupFlg = Module1.jyj(this.m_p_cBackupSettings);
-            this.m_bServerFileExistsCheckFlg = Module1.jzn(this.m_p_cBackupSettings);
-            this.m_bHideFileBackupFlg = Module1.jzp(this.m_p_cBackupSettings);
+            this.m_bAutoBackupFlg = Module1.BackupSettings__isEnabled(this.m_p_cBackupSettings);
+            this.m_bServerFileExistsCheckFlg = Module1.BackupSettings__isServerFileCheck(this.m_p_cBackupSettings);
+            this.m_bHideFileBackupFlg = Module1.BackupSettings__isHiddenFile(this.m_p_cBackupSettings);
             this.btnBackupOnOff.Text = this.m_bAutoBackupFlg ? "ON" : "OFF";
             this.btnHideFileBackupYesNo.Text = this.m_bHideFileBackupFlg ? "YES" : "NO";
             int iTime = this.m_p_cBackupSettings->m_iBackupTime;
             this.lblBackupTiming.Text = "毎日 " + iTime / 60 + "時" + (iTime % 60).ToString("00") + "分";
-            int iCount = Module1.jzs(this.m_p_cBackupSettings);
+            int iCount = Module1.BackupSettings_getFolderCount(this.m_p_cBackupSettings);
             if (0 < iCount)
             {
-                BackupFolderData* p_cFirst = Module1.jzv(this.m_p_cBackupSettings, 0);
+                BackupFolderData* p_cFirst = Module1.BackupSettings_getFolderData(this.m_p_cBackupSettings, 0);
                 this.lblToFolderPath.Text = Module1.str(p_cFirst->m_sToFolderPath) ?? Module1.str(p_cFirst->m_sToFolderId) ?? "";
                 this.asyncLoadFileDetail();
             }
@@ -106,7 +106,7 @@ namespace VELRINIX
             this.pnlFromFolderList.Controls.Clear();
             for (int i = 0; i < iCount; i++)
             {
-                BackupFolderData* p = Module1.jzv(this.m_p_cBackupSettings, i);
+                BackupFolderData* p = Module1.BackupSettings_getFolderData(this.m_p_cBackupSettings, i);
                 int y = i * 26;
                 Label lblFrom = new Label();
                 lblFrom.AutoEllipsis = true;
@@ -125,7 +125,7 @@ namespace VELRINIX
                 this.pnlFromFolderList.Controls.Add(lblFrom);
                 this.pnlFromFolderList.Controls.Add(lblState);
                 this.pnlFromFolderList.Controls.Add(btnExec);
-                char chExec = this.m_p_cBackupManagement.checkExecBackup(Module1.ibr(p));
+                char chExec = this.m_p_cBackupManagement.checkExecBackup(Module1.BackupFolderData_getClientAutobackupId(p));
                 if ('1' == chExec || '2' == chExec)
                     this.setButtonStopTextIdx(i);
                 else
@@ -142,25 +142,25 @@ namespace VELRINIX
         private unsafe void btnExec_Click(object sender, EventArgs e)
         {
             int iIdx = (int)((Button)sender).Tag;
-            BackupFolderData* p = Module1.jzv(this.m_p_cBackupSettings, iIdx);
+            BackupFolderData* p = Module1.BackupSettings_getFolderData(this.m_p_cBackupSettings, iIdx);
             if (null == p)
                 return;
-            char chExec = this.m_p_cBackupManagement.checkExecBackup(Module1.ibr(p));
+            char chExec = this.m_p_cBackupManagement.checkExecBackup(Module1.BackupFolderData_getClientAutobackupId(p));
             if ('1' == chExec || '2' == chExec)
             {
-                this.m_p_cBackupManagement.cancelBackup(Module1.ibr(p));
+                this.m_p_cBackupManagement.cancelBackup(Module1.BackupFolderData_getClientAutobackupId(p));
                 this.setButtonExecTextIdx(iIdx);
                 return;
             }
             if ('0' != chExec)
                 return;
             HistoryData* p_cHistoryData = null;
-            string sId = Module1.str(Module1.ibr(p));
-            for (int i = 0; i < Module1.ikh(this.m_p_cBackupHistoryList); i++)
+            string sId = Module1.str(Module1.BackupFolderData_getClientAutobackupId(p));
+            for (int i = 0; i < Module1.HistoryList_getCount(this.m_p_cBackupHistoryList); i++)
             {
-                if (Module1.str(Module1.iio(Module1.ikj(this.m_p_cBackupHistoryList, i))) == sId)
+                if (Module1.str(Module1.HistoryData_getBackupSetId(Module1.HistoryList_getHistoryData(this.m_p_cBackupHistoryList, i))) == sId)
                 {
-                    p_cHistoryData = Module1.ikj(this.m_p_cBackupHistoryList, i);
+                    p_cHistoryData = Module1.HistoryList_getHistoryData(this.m_p_cBackupHistoryList, i);
                     break;
                 }
             }

@@ -107,7 +107,7 @@ namespace VELRINIX {
             // second call does nothing.
             work_p_cToFolderFileData = this.m_p_cToFolderFileData; //FileData型ポインタ　変数=メンバ変数
             if(work_p_cToFolderFileData != null){
-                Module1.idg(work_p_cToFolderFileData);
+                Module1.clear_FileData(work_p_cToFolderFileData);
                 Module1.delete(work_p_cToFolderFileData); //FileData delete
                 this.m_p_cToFolderFileData = null;//FileData型ポインタ　メンバ変数=NULL
             }
@@ -746,7 +746,7 @@ namespace VELRINIX {
             }
             else{
                 // With sources set, the input form moves them to the new destination.
-                this.m_p_cBackupSettings->m_bChangeToFolderMode = 0 < Module1.jzs(this.m_p_cBackupSettings);
+                this.m_p_cBackupSettings->m_bChangeToFolderMode = 0 < Module1.BackupSettings_getFolderCount(this.m_p_cBackupSettings);
                 this.openToFolderInputForm(); // バックアップ先のフォルダ入力フォーム
                 this.hideSelf();
             }
@@ -783,8 +783,8 @@ namespace VELRINIX {
             char* pBackupDatalock;
 
             // 実行中のバックアップを検索
-            for(iSubIdx=0; iSubIdx < Module1.jzs(this.m_p_cBackupSettings); iSubIdx++){
-                pBackupDatalock = Module1.ibr(Module1.jzv(this.m_p_cBackupSettings, iSubIdx));
+            for(iSubIdx=0; iSubIdx < Module1.BackupSettings_getFolderCount(this.m_p_cBackupSettings); iSubIdx++){
+                pBackupDatalock = Module1.BackupFolderData_getClientAutobackupId(Module1.BackupSettings_getFolderData(this.m_p_cBackupSettings, iSubIdx));
 
                 iBackupFolderIdx = this.m_p_cBackupManagement.checkExecBackup(pBackupDatalock);
                 
@@ -887,10 +887,10 @@ namespace VELRINIX {
             // The setting is written and saved only when the value actually changes. If the save
             // fails, the method returns before the button image and the cached flag are updated,
             // so the screen keeps showing the old state.
-            if(Module1.jyj(this.m_p_cBackupSettings) != bAutoBackupFlg){
+            if(Module1.BackupSettings__isEnabled(this.m_p_cBackupSettings) != bAutoBackupFlg){
                 // 新しい値をセット
-                Module1.jyi(this.m_p_cBackupSettings, bAutoBackupFlg);
-                result = Module1.jzx(this.m_p_cBackupSettings);
+                Module1.BackupSettings__setEnabled(this.m_p_cBackupSettings, bAutoBackupFlg);
+                result = Module1.saveBackupSettings(this.m_p_cBackupSettings);
                 if(0 != result){
                     return result;
                 }
@@ -922,9 +922,9 @@ namespace VELRINIX {
 
             // Whatever the argument, the flag is forced off. It is saved only when it is currently
             // on.
-            if(Module1.jzn(this.m_p_cBackupSettings)){
-                Module1.jzm(this.m_p_cBackupSettings, false);
-                result = Module1.jzx(this.m_p_cBackupSettings);
+            if(Module1.BackupSettings__isServerFileCheck(this.m_p_cBackupSettings)){
+                Module1.BackupSettings__setServerFileCheck(this.m_p_cBackupSettings, false);
+                result = Module1.saveBackupSettings(this.m_p_cBackupSettings);
                 if(0 != result){
                     return result;
                 }
@@ -946,10 +946,10 @@ namespace VELRINIX {
 
             // The pattern matches changeBackupFlg: nothing on screen changes unless the save
             // succeeds.
-            if(Module1.jzp(this.m_p_cBackupSettings) != bHideFileBackupFlg){
+            if(Module1.BackupSettings__isHiddenFile(this.m_p_cBackupSettings) != bHideFileBackupFlg){
                 // 新しい値をセット
-                Module1.jzo(this.m_p_cBackupSettings, bHideFileBackupFlg);
-                iRet = Module1.jzx(this.m_p_cBackupSettings);
+                Module1.BackupSettings__setHiddenFile(this.m_p_cBackupSettings, bHideFileBackupFlg);
+                iRet = Module1.saveBackupSettings(this.m_p_cBackupSettings);
                 if(0 != iRet){
                     return iRet;
                 }
@@ -1111,7 +1111,7 @@ namespace VELRINIX {
 
             this.Location = this.m_p_cToFolderInputForm.Location;
             this.m_p_cBackupSettings->m_bChangeToFolderMode = false;
-            Module1.jzx(this.m_p_cBackupSettings);
+            Module1.saveBackupSettings(this.m_p_cBackupSettings);
 
             bShowSelf = true;
             work__VELRINIXToFolderInputForm = this.m_p_cToFolderInputForm;//VELRINIXToFolderInputForm型参照
@@ -1317,8 +1317,8 @@ namespace VELRINIX {
             int  iRet = -1;
 
             // 指定IDとバックアップフォルダ毎のIDとを比較
-            for(iSubIdx=0; iSubIdx < Module1.jzs(this.m_p_cBackupSettings); iSubIdx++){
-                pBackupDataLock = Module1.ibr(Module1.jzv(this.m_p_cBackupSettings, iSubIdx));
+            for(iSubIdx=0; iSubIdx < Module1.BackupSettings_getFolderCount(this.m_p_cBackupSettings); iSubIdx++){
+                pBackupDataLock = Module1.BackupFolderData_getClientAutobackupId(Module1.BackupSettings_getFolderData(this.m_p_cBackupSettings, iSubIdx));
 
                 chBackupChar = *(char*)pa_chClientAutobackupId;
                 chClientChar = *(char*)pBackupDataLock;

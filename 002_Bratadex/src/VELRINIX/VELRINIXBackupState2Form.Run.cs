@@ -24,7 +24,7 @@ namespace VELRINIX
             InitializeComponent();
             this.m_p_cHistoryData = p_cHistoryData;
             this.m_chMode = chMode;
-            this.m_p_sClientAutobackupId = new string(Module1.iio(p_cHistoryData));
+            this.m_p_sClientAutobackupId = new string(Module1.HistoryData_getBackupSetId(p_cHistoryData));
             this.m_pa_chFilteringStatusList = (char*)Module1.@new(16 * sizeof(char));
             this.m_pa_chFilteringErrorStatusList = (char*)Module1.@new(16 * sizeof(char));
             this.m_hConnectSettingsMutex = Module1.CreateMutex("VELRINIXConnectSettings");
@@ -57,10 +57,10 @@ namespace VELRINIX
             worker.ReportProgress(0, new object[] { -3, sFromPath });
             worker.ReportProgress(0, new object[] { -4, Module1.str(p_cFolder->m_sToFolderPath) ?? "" });
 
-            Module1.ijr(this.m_p_cHistoryData, '0');
-            Module1.ijt(this.m_p_cHistoryData, '\0');
+            Module1.HistoryData_setFileError(this.m_p_cHistoryData, '0');
+            Module1.HistoryData_setResultFlg(this.m_p_cHistoryData, '\0');
             Module1.set(ref this.m_p_cHistoryData->m_sMessage, "");
-            Module1.iiz(this.m_p_cHistoryData, p_cFolder->m_sFromPath);
+            Module1.HistoryData_setFromPath(this.m_p_cHistoryData, p_cFolder->m_sFromPath);
 
             string sAccountId = Module1.str(this.m_p_cLoginData->m_sAccountId);
             char* pa_chSessionId = Module1.getjsessionid(this.m_p_cConnectSettings);
@@ -76,7 +76,7 @@ namespace VELRINIX
                 rc = AAutoBackupUploader.GetServerRelativePathSet(Module1.str(p_cFolder->m_sToFolderId), out oServerFiles);
                 if (0 != rc) throw new Exception(Convert.ToString(rc));
             }
-            rc = oManager.BuildTree(sFromPath, sAccountId, this.m_p_sClientAutobackupId, Module1.jzp(this.m_p_cBackupSettings), oServerFiles);
+            rc = oManager.BuildTree(sFromPath, sAccountId, this.m_p_sClientAutobackupId, Module1.BackupSettings__isHiddenFile(this.m_p_cBackupSettings), oServerFiles);
             if (0 != rc) throw new Exception(Convert.ToString(rc));
 
             this.m_lFileCount = oManager.GetTotalCount();
@@ -218,11 +218,11 @@ namespace VELRINIX
             int rc;
             char* pa_chAccountId = this.m_p_cLoginData->m_sAccountId;
             bool bInterrupted = this.m_bAutobackupCancellationPending || 0 != this.m_iAutobackupErrorCode;
-            Module1.ijr(this.m_p_cHistoryData, bInterrupted ? '2' : '1');
+            Module1.HistoryData_setFileError(this.m_p_cHistoryData, bInterrupted ? '2' : '1');
             if (0 != this.m_iAutobackupErrorCode || this.m_bErrorSkipFlg)
-                Module1.ijt(this.m_p_cHistoryData, '9');
+                Module1.HistoryData_setResultFlg(this.m_p_cHistoryData, '9');
             else if (this.m_bAutobackupCancellationPending)
-                Module1.ijt(this.m_p_cHistoryData, (char)FBSRESID.RESULTCODE_CANCEL);
+                Module1.HistoryData_setResultFlg(this.m_p_cHistoryData, (char)FBSRESID.RESULTCODE_CANCEL);
             this.m_p_cHistoryData->m_chCancelFlg = this.m_bAutobackupCancellationPending ? '1' : '\0';
             this.m_p_cHistoryData->m_iCount = this.m_oBackupManager.GetTotalCount();
             this.m_p_cHistoryData->m_llSize = this.m_llFileSize;
@@ -237,7 +237,7 @@ namespace VELRINIX
                 throw new Exception(Convert.ToString(rc));
             if (null != this.m_p_cBackupHistoryList)
             {
-                rc = Module1.khb(this.m_p_cBackupHistoryList, pa_chAccountId);
+                rc = Module1.HistoryList_saveBackupHistory(this.m_p_cBackupHistoryList, pa_chAccountId);
                 if (0 != rc)
                     throw new Exception(Convert.ToString(rc));
             }
@@ -259,7 +259,7 @@ namespace VELRINIX
             this.m_chMode = '0';
             if (this.m_bSettingsFraudToFolder || this.m_bSettingsFraudFromFolder)
             {
-                Module1.ijt(this.m_p_cHistoryData, '1');
+                Module1.HistoryData_setResultFlg(this.m_p_cHistoryData, '1');
                 DisableAutoBackup();
             }
             this.changeIconNormal();
@@ -298,10 +298,10 @@ namespace VELRINIX
         /// <summary>The folder pair of this window's backup ID in the settings, or null.</summary>
         private unsafe BackupFolderData* findFolder()
         {
-            for (int i = 0; i < Module1.jzs(this.m_p_cBackupSettings); i++)
+            for (int i = 0; i < Module1.BackupSettings_getFolderCount(this.m_p_cBackupSettings); i++)
             {
-                if (new string(Module1.ibr(Module1.jzv(this.m_p_cBackupSettings, i))) == this.m_p_sClientAutobackupId)
-                    return Module1.jzv(this.m_p_cBackupSettings, i);
+                if (new string(Module1.BackupFolderData_getClientAutobackupId(Module1.BackupSettings_getFolderData(this.m_p_cBackupSettings, i))) == this.m_p_sClientAutobackupId)
+                    return Module1.BackupSettings_getFolderData(this.m_p_cBackupSettings, i);
             }
             return null;
         }

@@ -15,8 +15,8 @@ namespace VELRINIX
         /// <summary>Reads the destination folder of the backup settings from the backup area.</summary>
         private void bwFileDetail_DoWork (object sender, DoWorkEventArgs e)
         {
-            if (0 < Module1.jzs(this.m_p_cBackupSettings)) {
-                int rc = VELRINIXBackupSettingsForm.loadToFolderFileData(Module1.jzv(this.m_p_cBackupSettings, 0), this.m_p_cConnectSettings, ref this.m_p_cToFolderFileData);
+            if (0 < Module1.BackupSettings_getFolderCount(this.m_p_cBackupSettings)) {
+                int rc = VELRINIXBackupSettingsForm.loadToFolderFileData(Module1.BackupSettings_getFolderData(this.m_p_cBackupSettings, 0), this.m_p_cConnectSettings, ref this.m_p_cToFolderFileData);
                 if (0 != rc) {
                     throw new Exception(Convert.ToString(rc));
                 }
@@ -74,7 +74,7 @@ namespace VELRINIX
                 btnReRun.Size = new Size(60, 22);
                 btnReRun.Text = "再実行";
                 btnReRun.Tag = iIndex;
-                btnReRun.Visible = '0' != this.m_p_chStatusList[iRow] && '0' == this.m_p_cBackupManagement.checkExecBackup(Module1.iio(p));
+                btnReRun.Visible = '0' != this.m_p_chStatusList[iRow] && '0' == this.m_p_cBackupManagement.checkExecBackup(Module1.HistoryData_getBackupSetId(p));
                 btnReRun.Click += new EventHandler(this.btnReRun_Click);
                 this.m_lstReRunButton.Add(btnReRun);
                 this.pnlHistoryList.Controls.Add(lblStart);

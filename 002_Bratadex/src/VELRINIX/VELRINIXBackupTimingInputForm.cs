@@ -55,7 +55,7 @@ namespace VELRINIX
 		private void btnOK_Click(object sender, EventArgs e)
 		{
 			this.m_p_cBackupSettings->m_iBackupTime = (int)this.nudHour.Value * 60 + (int)this.nudMinute.Value;
-			int iRet = Module1.jzx(this.m_p_cBackupSettings);
+			int iRet = Module1.saveBackupSettings(this.m_p_cBackupSettings);
 			if (0 != iRet)
 			{
 				VELRINIXCommon.displayError(iRet);

@@ -57,11 +57,11 @@ namespace VELRINIX
 		{
 			if (null != m_p_cParentFileData)
 			{
-				Module1.idg(m_p_cParentFileData); Module1.delete(m_p_cParentFileData); m_p_cParentFileData = null;
+				Module1.clear_FileData(m_p_cParentFileData); Module1.delete(m_p_cParentFileData); m_p_cParentFileData = null;
 			}
 			if (null != p_cParentFileData)
 			{
-				m_p_cParentFileData = Module1.idf(Module1.@new((uint)sizeof(FileData)));
+				m_p_cParentFileData = Module1.construct_FileData(Module1.@new((uint)sizeof(FileData)));
 				m_p_cParentFileData->setFileData(p_cParentFileData);
 			}
 		}
@@ -109,7 +109,7 @@ namespace VELRINIX
 		{
 			if (disposing && null != m_p_cParentFileData)
 			{
-				Module1.idg(m_p_cParentFileData); Module1.delete(m_p_cParentFileData); m_p_cParentFileData = null;
+				Module1.clear_FileData(m_p_cParentFileData); Module1.delete(m_p_cParentFileData); m_p_cParentFileData = null;
 			}
 			base.Dispose(disposing);
 		}

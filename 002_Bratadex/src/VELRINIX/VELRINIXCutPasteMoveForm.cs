@@ -28,7 +28,7 @@ namespace VELRINIX
 			m_pToFileData = null;
 			if (null != pToFileData)
 			{
-				m_pToFileData = Module1.idf(Module1.@new((uint)sizeof(FileData)));
+				m_pToFileData = Module1.construct_FileData(Module1.@new((uint)sizeof(FileData)));
 				m_pToFileData->setFileData(pToFileData);
 			}
 			m_pFileMoveSettings = pFileMoveSettings;
@@ -107,7 +107,7 @@ namespace VELRINIX
 		{
 			if (disposing && null != m_pToFileData)
 			{
-				Module1.idg(m_pToFileData); Module1.delete(m_pToFileData); m_pToFileData = null;
+				Module1.clear_FileData(m_pToFileData); Module1.delete(m_pToFileData); m_pToFileData = null;
 			}
 			base.Dispose(disposing);
 		}

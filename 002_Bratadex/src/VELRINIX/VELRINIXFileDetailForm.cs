@@ -805,7 +805,7 @@ namespace VELRINIX
                 lblAutoDeleteDateTitle.Visible = true;
             }
             picShareBadge.Visible = (0 != FileDataAccessor.GetShareStatus(p_cFileData));
-            picAutoDeleteBadge.Visible = Module1.ifh(p_cFileData);
+            picAutoDeleteBadge.Visible = Module1.isAutoDelete_FileData(p_cFileData);
             picViewOnlyBadge.Visible = FileDataAccessor.GetViewOnly(p_cFileData);
 
             return 0;
@@ -839,7 +839,7 @@ namespace VELRINIX
             System.Collections.Generic.List<String> lstTags = new System.Collections.Generic.List<String>();
             String sFileId = new String(Module1.getFileId_FileData(p_cFileData));
             String sSessionId = new String(Module1.getjsessionid(m_p_cConnectSettings));
-            if (Module1.ihl(p_cFileData))
+            if (Module1.isSecuritySpace_FileData(p_cFileData))
             {
                 Bratadex.Http.VELRINIX.CInterfaceGetSecuritybackupFileInfo cInfo = new Bratadex.Http.VELRINIX.CInterfaceGetSecuritybackupFileInfo();
                 cInfo.FileId = sFileId;
@@ -878,7 +878,7 @@ namespace VELRINIX
         {
             if (Bratadex.Http.RequestStatus.Success != rr.RequestStatus || 200 != rr.ResponseStatusCode)
             {
-                int iError = Module1.jtr(rr.ResponseHeader);
+                int iError = Module1.getErrorCode(rr.ResponseHeader);
                 throw new Exception(Convert.ToString(0 != iError ? iError : rr.ResponseStatusCode));
             }
         }

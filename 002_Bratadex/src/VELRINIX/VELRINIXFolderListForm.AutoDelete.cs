@@ -43,7 +43,7 @@ namespace VELRINIX
         /// </summary>
         public unsafe void setSyncRightClickMenu(VELRINIXListView listView, S_RIGHT_CLICK_MENU_INFO* pInfo)
         {
-            if (Module1.isNull_FileData(m_p_cFileListFileData) || 'd' != Module1.idu(m_p_cFileListFileData))
+            if (Module1.isNull_FileData(m_p_cFileListFileData) || 'd' != Module1.getKind_FileData(m_p_cFileListFileData))
             {
                 return;
             }
@@ -117,7 +117,7 @@ namespace VELRINIX
         public unsafe void editSyncFolder(VELRINIXListViewItem item, bool bInput)
         {
             FileData* pData = item.getFileData();
-            string strFileId = Module1.str(Module1.idm(pData));
+            string strFileId = Module1.str(Module1.getFileId_FileData(pData));
             string strSessionId = CmdUtil.SessionId();
             XElement file;
             try
@@ -149,7 +149,7 @@ namespace VELRINIX
                 lstAccountId = frm.AccountId;
                 strMessage = frm.Message;
             }
-            EditSyncParam sync = new EditSyncParam(item, Module1.str(Module1.ido(pData)));
+            EditSyncParam sync = new EditSyncParam(item, Module1.str(Module1.getFilePath_FileData(pData)));
             FileDetailCmd cmd = new FileDetailCmd(sid =>
             {
                 CInterfaceSyncEditFolder api = new CInterfaceSyncEditFolder();
@@ -175,14 +175,14 @@ namespace VELRINIX
         public unsafe void deleteSyncFolder(IntPtr pFileData, bool bConfirm)
         {
             FileData* pData = (FileData*)pFileData;
-            string strFileId = Module1.str(Module1.idm(pData));
-            if (bConfirm && !VELRINIXCommon.displayWarningConfirm(Module1.str(Module1.idy(pData))))
+            string strFileId = Module1.str(Module1.getFileId_FileData(pData));
+            if (bConfirm && !VELRINIXCommon.displayWarningConfirm(Module1.str(Module1.getFileName_FileData(pData))))
             {
                 return;
             }
             string strAccountId = Module1.str(CEnvironment.GetAccountId(m_p_cLoginData));
             // 一覧の項目は削除で破棄されるため、削除後に使う情報を複製しておく
-            FileData* pCopy = Module1.ihj(Module1.idf(Module1.@new((uint)sizeof(FileData))), pData);
+            FileData* pCopy = Module1.copy_FileData(Module1.construct_FileData(Module1.@new((uint)sizeof(FileData))), pData);
             IntPtr pTarget = (IntPtr)pCopy;
             FileDetailCmd cmd = new FileDetailCmd(sid =>
             {
@@ -222,7 +222,7 @@ namespace VELRINIX
 
         private unsafe void freeFileData(IntPtr p)
         {
-            Module1.idg((FileData*)p);
+            Module1.clear_FileData((FileData*)p);
             Module1.delete((void*)p);
         }
 
@@ -236,7 +236,7 @@ namespace VELRINIX
             {
                 CInterfaceSyncGetFolderDetail detail = new CInterfaceSyncGetFolderDetail();
                 detail.SessionId = CmdUtil.SessionId();
-                detail.FileId = Module1.str(Module1.idm(item.getFileData()));
+                detail.FileId = Module1.str(Module1.getFileId_FileData(item.getFileData()));
                 file = CmdUtil.Request(detail).Element("file");
                 CInterfaceSyncGetHistoryList list = new CInterfaceSyncGetHistoryList();
                 list.SessionId = detail.SessionId;
@@ -262,7 +262,7 @@ namespace VELRINIX
                 VELRINIXListViewItem item = lvi as VELRINIXListViewItem;
                 if (null != item && null != item.getFileData())
                 {
-                    lstFileId.Add(Module1.str(Module1.idm(item.getFileData())));
+                    lstFileId.Add(Module1.str(Module1.getFileId_FileData(item.getFileData())));
                 }
             }
             if (0 == lstFileId.Count)

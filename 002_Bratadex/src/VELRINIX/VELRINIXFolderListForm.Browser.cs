@@ -53,12 +53,12 @@ namespace VELRINIX
 
         internal static FileData* newFileData()
         {
-            return Module1.idf(Module1.@new((uint)sizeof(FileData)));
+            return Module1.construct_FileData(Module1.@new((uint)sizeof(FileData)));
         }
 
         internal static FileList* newFileList()
         {
-            return Module1.ihr(Module1.@new((uint)sizeof(FileList)));
+            return Module1.construct_FileList(Module1.@new((uint)sizeof(FileList)));
         }
 
         /// <summary>
@@ -81,7 +81,7 @@ namespace VELRINIX
             {
                 if (null != lists[i])
                 {
-                    Module1.ihs(lists[i]);
+                    Module1._Clear0FileList(lists[i]);
                     Module1.delete(lists[i]);
                 }
             }
@@ -235,14 +235,14 @@ namespace VELRINIX
             // 取得済みの印としてバックアップフォルダの写しを持たせる（無ければ作る。無いままだと展開のたびに取得し直す。選択でその中を一覧する）
             if (null == p_cVirtual)
             {
-                p_cVirtual = Module1.idf(Module1.@new((uint)sizeof(FileData)));
-                Module1.ihj(p_cVirtual, (1 == iSelectMode) ? m_p_cManualbackupfolderData : m_p_cAutobackupfolderData);
+                p_cVirtual = Module1.construct_FileData(Module1.@new((uint)sizeof(FileData)));
+                Module1.copy_FileData(p_cVirtual, (1 == iSelectMode) ? m_p_cManualbackupfolderData : m_p_cAutobackupfolderData);
                 if (1 == iSelectMode) { m_p_cVirtualManualbackupfolderData = p_cVirtual; } else { m_p_cVirtualAutobackupfolderData = p_cVirtual; }
             }
             target.setFileData(p_cVirtual);
-            for (int i = 0; i < Module1.iht(p_cList); i++)
+            for (int i = 0; i < Module1._get_Size_FileList(p_cList); i++)
             {
-                FileData* p_cFolder = Module1.ihv(p_cList, i);
+                FileData* p_cFolder = Module1.getFileData_FileList(p_cList, i);
                 VELRINIXTreeNode node = new VELRINIXTreeNode();
                 node.Name = "treeNodeChildChild";
                 node.Text = new string(p_cFolder->m_sName);
@@ -360,7 +360,7 @@ namespace VELRINIX
         {
             int iPage;
             int iLastPage = m_lLastPage;
-            if (2 == m_iFileListApiMode && 'd' == Module1.idu(m_p_cFileListFileData) && null != m_p_cSyncOwnerMemberFolderSearchIdxList)
+            if (2 == m_iFileListApiMode && 'd' == Module1.getKind_FileData(m_p_cFileListFileData) && null != m_p_cSyncOwnerMemberFolderSearchIdxList)
             {
                 iLastPage = m_p_cSyncOwnerMemberFolderSearchIdxList.Count;
             }
@@ -387,19 +387,19 @@ namespace VELRINIX
             S_RIGHT_CLICK_MENU_INFO stInfo = new S_RIGHT_CLICK_MENU_INFO();
             int iSelected = listView.SelectedItems.Count;
             bool bFolderShown = !Module1.isNull_FileData(m_p_cFileListFileData) && !Module1.isDummyItem_FileData(m_p_cFileListFileData);
-            bool bSecurity = bFolderShown && Module1.ihl(m_p_cFileListFileData);
+            bool bSecurity = bFolderShown && Module1.isSecuritySpace_FileData(m_p_cFileListFileData);
             bool bAllFiles = 0 < iSelected;
             bool bOneFile = 1 == iSelected;
             bool bRoot = false;
             for (int i = 0; i < iSelected; i++)
             {
                 FileData* p = ((VELRINIXListViewItem)listView.SelectedItems[i]).getFileData();
-                if ('2' != Module1.idi(p)) { bAllFiles = false; }
-                if ('1' == Module1.idi(p) && '0' != Module1.idu(p) && '\0' != Module1.idu(p)) { bRoot = true; }
+                if ('2' != Module1.getFileType_FileData(p)) { bAllFiles = false; }
+                if ('1' == Module1.getFileType_FileData(p) && '0' != Module1.getKind_FileData(p) && '\0' != Module1.getKind_FileData(p)) { bRoot = true; }
             }
             if (bOneFile)
             {
-                bOneFile = '2' == Module1.idi(((VELRINIXListViewItem)listView.SelectedItems[0]).getFileData());
+                bOneFile = '2' == Module1.getFileType_FileData(((VELRINIXListViewItem)listView.SelectedItems[0]).getFileData());
             }
             bool bPaste = bFolderShown && ((null != m_a_oSourceFileList && 0 < m_a_oSourceFileList.Length) || Clipboard.ContainsFileDropList());
 
@@ -431,7 +431,7 @@ namespace VELRINIX
             ToolStripMenuItem tmiMenuCopy, ToolStripMenuItem tmiMenuCut, ToolStripMenuItem tmiMenuPaste)
         {
             FileData* p_cFileData = (null == treeNode) ? null : treeNode.getFileData();
-            bool bFolder = null != p_cFileData && !Module1.isNull_FileData(p_cFileData) && !Module1.ifx(p_cFileData);
+            bool bFolder = null != p_cFileData && !Module1.isNull_FileData(p_cFileData) && !Module1.isVirtual_FileData(p_cFileData);
             bool bRoot = null == treeNode || null == treeNode.Parent || null == treeNode.Parent.Parent;
             tmiMenuCopy.Enabled = bFolder && !bRoot;
             tmiMenuCut.Enabled = bFolder && !bRoot;
@@ -450,7 +450,7 @@ namespace VELRINIX
         /// </summary>
         public int pasteInFileList(FileData* p_cToFileData)
         {
-            if (null == p_cToFileData || '1' != Module1.idi(p_cToFileData))
+            if (null == p_cToFileData || '1' != Module1.getFileType_FileData(p_cToFileData))
             {
                 p_cToFileData = m_p_cFileListFileData;
             }
@@ -567,14 +567,14 @@ namespace VELRINIX
         {
             if (m_p_cBackupManagement != null && m_p_cBackupManagement.checkBackupExec())
             {
-                if (!VELRINIXCommon.displayWarningConfirm(new string(LibWrapper.kec(1057))))
+                if (!VELRINIXCommon.displayWarningConfirm(new string(LibWrapper.getErrorMessage(1057))))
                 {
                     return;
                 }
             }
             else if (m_p_cRestoreManagement != null && m_p_cRestoreManagement.checkRestoreExec())
             {
-                if (!VELRINIXCommon.displayWarningConfirm(new string(LibWrapper.kec(1062))))
+                if (!VELRINIXCommon.displayWarningConfirm(new string(LibWrapper.getErrorMessage(1062))))
                 {
                     return;
                 }
@@ -677,7 +677,7 @@ namespace VELRINIX
             }
             FileData* p_cFileData = ((VELRINIXListViewItem)lvFileList.SelectedItems[0]).getFileData();
             int iErrorCode;
-            if ('1' == Module1.idi(p_cFileData))
+            if ('1' == Module1.getFileType_FileData(p_cFileData))
             {
                 m_iFileListApiMode = 1;
                 m_lCurrentPage = 1;
@@ -738,7 +738,7 @@ namespace VELRINIX
         {
             VELRINIXTreeNode node = e.Item as VELRINIXTreeNode;
             // ルートフォルダ・仮想ノードはドラッグできない
-            if (null == node || null == node.getFileData() || Module1.ifx(node.getFileData()) ||
+            if (null == node || null == node.getFileData() || Module1.isVirtual_FileData(node.getFileData()) ||
                 null == node.Parent || null == node.Parent.Parent || !(node.Parent is VELRINIXTreeNode))
             {
                 return;
@@ -782,7 +782,7 @@ namespace VELRINIX
             }
             Point pt = lvFileList.PointToClient(new Point(e.X, e.Y));
             ListViewItem item = lvFileList.GetItemAt(pt.X, pt.Y);
-            if (null != item && '1' == Module1.idi(((VELRINIXListViewItem)item).getFileData()))
+            if (null != item && '1' == Module1.getFileType_FileData(((VELRINIXListViewItem)item).getFileData()))
             {
                 if (!item.Selected)
                 {
@@ -805,7 +805,7 @@ namespace VELRINIX
             foreach (object o in m_dropItems)
             {
                 VELRINIXListViewItem lvi = o as VELRINIXListViewItem;
-                if (null != lvi && new string(Module1.idm(lvi.getFileData())) == new string(Module1.idm(((VELRINIXListViewItem)item).getFileData())))
+                if (null != lvi && new string(Module1.getFileId_FileData(lvi.getFileData())) == new string(Module1.getFileId_FileData(((VELRINIXListViewItem)item).getFileData())))
                 {
                     return true;
                 }
@@ -827,7 +827,7 @@ namespace VELRINIX
         {
             Point pt = treeView.PointToClient(new Point(e.X, e.Y));
             VELRINIXTreeNode node = treeView.GetNodeAt(pt) as VELRINIXTreeNode;
-            if (null == node || null == node.getFileData() || Module1.ifx(node.getFileData()))
+            if (null == node || null == node.getFileData() || Module1.isVirtual_FileData(node.getFileData()))
             {
                 e.Effect = DragDropEffects.None;
                 return;

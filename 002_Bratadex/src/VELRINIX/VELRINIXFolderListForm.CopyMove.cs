@@ -162,7 +162,7 @@ namespace VELRINIX
 
             // The pivot key is read before the range check, so p_FileList[bottom] must be readable
             // even when bottom > top.
-            char* wk = Module1.idy(Module1.ihv(p_FileList[bottom], 0));
+            char* wk = Module1.getFileName_FileData(Module1.getFileData_FileList(p_FileList[bottom], 0));
 
             if (bottom <= top)
             {
@@ -175,7 +175,7 @@ namespace VELRINIX
                     {
                         // CompareGchar returns 0 for both "less" and "equal", so such elements
                         // stay on the left while j advances.
-                        if (CompareGchar(Module1.idy(Module1.ihv(p_FileList[j], 0)), wk) == 0)
+                        if (CompareGchar(Module1.getFileName_FileData(Module1.getFileData_FileList(p_FileList[j], 0)), wk) == 0)
                         {
                             if (j < m)
                             {
@@ -189,7 +189,7 @@ namespace VELRINIX
                             {
                                 // Moves m down past elements whose key sorts after the pivot. The
                                 // loop breaks once j passes m, so m never goes below j - 1.
-                                while (CompareGchar(Module1.idy(Module1.ihv(p_FileList[m], 0)), wk) == 1)
+                                while (CompareGchar(Module1.getFileName_FileData(Module1.getFileData_FileList(p_FileList[m], 0)), wk) == 1)
                                 {
                                     m--;
                                     if (j > m)
@@ -306,7 +306,7 @@ namespace VELRINIX
             // Search mode is recognised by API mode 2 together with an entry type 'd'. Only then
             // are the cancel label and button shown, with the picture and label moved up to make
             // room for them.
-            if (2 == m_iFileListApiMode && 'd' == Module1.idu(m_p_cFileListFileData))
+            if (2 == m_iFileListApiMode && 'd' == Module1.getKind_FileData(m_p_cFileListFileData))
             {
                 //picRetrieving,lblRetrievingの位置調整
                 picRetrieving.Top = 10;
@@ -477,8 +477,8 @@ namespace VELRINIX
 
                 // Both paths begin with a short; the loop below reads shorts in step through both
                 // paths, using the address difference, until one is longer or a zero is reached.
-                pToFileDataPath = Module1.idm(pToFileData);
-                pFileListFileDataPath = Module1.idm(m_p_cFileListFileData);
+                pToFileDataPath = Module1.getFileId_FileData(pToFileData);
+                pFileListFileDataPath = Module1.getFileId_FileData(m_p_cFileListFileData);
 
                 nFileListFileDataPathLength = *((short*)pFileListFileDataPath);
                 nToFileDataPathLength = *((short*)pToFileDataPath);
@@ -531,7 +531,7 @@ namespace VELRINIX
 
             // Files under the security space live in a separate tree from online storage, so the
             // node must be looked up in the matching tree.
-            if (Module1.ihl(pToFileData))
+            if (Module1.isSecuritySpace_FileData(pToFileData))
             {
                 cTreeView = trvSecuritySpace;
             }

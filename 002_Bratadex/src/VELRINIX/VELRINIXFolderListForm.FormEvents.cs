@@ -30,8 +30,8 @@ namespace VELRINIX
 		{
 			unsafe {
 				string sTemp;
-				if(null != m_p_cLoginData && null != global::Module1.ikz(m_p_cLoginData)) {
-					sTemp = new string(global::Module1.ikz(m_p_cLoginData));
+				if(null != m_p_cLoginData && null != global::Module1.getLoginId_LoginData(m_p_cLoginData)) {
+					sTemp = new string(global::Module1.getLoginId_LoginData(m_p_cLoginData));
 					//正常にリリースされていれば、ログインIDは空のはず。
 					//空でなければログアウトAPIが失敗したので、クローズイベントをキャンセルし、最小化する。
 					//（「キャンセル」はWidowsイベント由来の場合には無効にする。）
@@ -167,9 +167,9 @@ namespace VELRINIX
 			unsafe {
 				int iErrorCode;
 				if(true == m_bWindowLoaded) {
-					global::Module1.kfx(m_p_cWindowSettings, this.Width);
-					global::Module1.kfz(m_p_cWindowSettings, this.Height);
-					iErrorCode = global::Module1.kgq(m_p_cWindowSettings);
+					global::Module1.setWidth_WindowSettings(m_p_cWindowSettings, this.Width);
+					global::Module1.setHeight_WindowSettings(m_p_cWindowSettings, this.Height);
+					iErrorCode = global::Module1.saveWindowSettings(m_p_cWindowSettings);
 					if(0 != iErrorCode) {
 						// Error 9006 is not shown when a forced logout is already under way, so
 						// the user sees only one message; the form still closes on 9006.
@@ -222,7 +222,7 @@ namespace VELRINIX
 				if(false == Regex.IsMatch(txtSearch.Text, "^[ ]+$") && 0 < txtSearch.Text.Length && 0 != String.Compare("ファイル名またはフォルダ名で検索", txtSearch.Text)) {
 					
 					//検索開始時に、実行時のメモリだけ開放すると、いつまでもフォルダメモリを空けてしまうので、毎回は実行しない。
-					if('d' == global::Module1.idu(m_p_cFileListFileData)) {
+					if('d' == global::Module1.getKind_FileData(m_p_cFileListFileData)) {
 						{ IDisposable _h = m_p_cSyncOwnerMemberFolderIdList as IDisposable; if(null != _h) { _h.Dispose(); } }  //同一所有者内共同利用フォルダのみのリスト
 						// The shared-folder lists are freed only when the list flag is 'd'. The
 						// next search rebuilds them, so stale indexes from the last search are
@@ -379,7 +379,7 @@ namespace VELRINIX
 				// In a search over shared folders (mode 2 with flag 'd') the page count is the
 				// number of entries in the search index list, not m_lLastPage. A null list keeps
 				// the current page.
-				if(2 == m_iFileListApiMode && 'd' == global::Module1.idu(m_p_cFileListFileData)) {
+				if(2 == m_iFileListApiMode && 'd' == global::Module1.getKind_FileData(m_p_cFileListFileData)) {
 					//同一所有者内共同利用フォルダを含む検索時
 					alSyncOwnerMemberFolderSearchIdxList = m_p_cSyncOwnerMemberFolderSearchIdxList;
 					if(null != alSyncOwnerMemberFolderSearchIdxList && m_lCurrentPage < alSyncOwnerMemberFolderSearchIdxList.Count) {
@@ -564,31 +564,31 @@ namespace VELRINIX
 					// The user agent reports app version, OS version and screen size, taken from
 					// the client data.
 					CInterface.UserAgent = string.Format("azu-pro-client/{0} ({1}; {2} {3}; [{4}x{5}])",
-						new String(global::Module1.icx(m_p_cClientData)) //string sAppVer
+						new String(global::Module1.getAppVersion_ClientData(m_p_cClientData)) //string sAppVer
 						, "CALTEVEX east"
 						, "Windows"                                      //string sOSName
-						, new String(global::Module1.icz(m_p_cClientData)) //string sOSVer
-						, global::Module1.idb(m_p_cClientData)          //int iScrnWidth
-						, global::Module1.idd(m_p_cClientData)          //int iScrnHeight
+						, new String(global::Module1.getOsVersion_ClientData(m_p_cClientData)) //string sOSVer
+						, global::Module1.getScreenWidth_ClientData(m_p_cClientData)          //int iScrnWidth
+						, global::Module1.getScreenHeight_ClientData(m_p_cClientData)          //int iScrnHeight
 					);
 				}
 				CInterface.DomainIpv4 = GetTransmissionServerName(true);
 				CInterface.DomainIpv6 = GetTransmissionServerName(false);
 				if(null != m_p_cConnectSettings) {
-					CInterface.Protocol = global::Module1.kdo(m_p_cConnectSettings);
+					CInterface.Protocol = global::Module1.getProtocol_ConnectSettings(m_p_cConnectSettings);
 					// Protocol '2' clears the proxy. Otherwise a proxy setting of '3' sets it as
 					// "address:port", for example "proxy:8080". Any other value leaves ProxyName
 					// as it was.
-					if('2' == global::Module1.kdo(m_p_cConnectSettings)) {
+					if('2' == global::Module1.getProtocol_ConnectSettings(m_p_cConnectSettings)) {
 						CInterface.ProxyName = null;
-					} else if('3' == global::Module1.kde(m_p_cConnectSettings)) {
-						string sProxyAddr = new String(global::Module1.kdg(m_p_cConnectSettings));
-						string sProxyPort = new String(global::Module1.kdi(m_p_cConnectSettings));
+					} else if('3' == global::Module1.getProxyMode_ConnectSettings(m_p_cConnectSettings)) {
+						string sProxyAddr = new String(global::Module1.getProxyHostName_ConnectSettings(m_p_cConnectSettings));
+						string sProxyPort = new String(global::Module1.getProxyPort_ConnectSettings(m_p_cConnectSettings));
 						CInterface.ProxyName = string.Format("{0}:{1}", sProxyAddr, sProxyPort);
 					}
 				}
-				if(null != m_p_cLoginData && null != global::Module1.ikz(m_p_cLoginData)) {
-					CParam.LoginId = new String(global::Module1.ikz(m_p_cLoginData));
+				if(null != m_p_cLoginData && null != global::Module1.getLoginId_LoginData(m_p_cLoginData)) {
+					CParam.LoginId = new String(global::Module1.getLoginId_LoginData(m_p_cLoginData));
 				}
 				// The shared static parameters get the same data pointers this form uses, so the
 				// opened screen works on the same session.
@@ -620,28 +620,28 @@ namespace VELRINIX
 				int iErrorCode;
 				if(null != m_p_cClientData) {
 					CInterface.UserAgent = string.Format("azu-pro-client/{0} ({1}; {2} {3}; [{4}x{5}])",
-						new String(global::Module1.icx(m_p_cClientData)) //string sAppVer
+						new String(global::Module1.getAppVersion_ClientData(m_p_cClientData)) //string sAppVer
 						, "CALTEVEX east"
 						, "Windows"                                      //string sOSName
-						, new String(global::Module1.icz(m_p_cClientData)) //string sOSVer
-						, global::Module1.idb(m_p_cClientData)          //int iScrnWidth
-						, global::Module1.idd(m_p_cClientData)          //int iScrnHeight
+						, new String(global::Module1.getOsVersion_ClientData(m_p_cClientData)) //string sOSVer
+						, global::Module1.getScreenWidth_ClientData(m_p_cClientData)          //int iScrnWidth
+						, global::Module1.getScreenHeight_ClientData(m_p_cClientData)          //int iScrnHeight
 					);
 				}
 				CInterface.DomainIpv4 = GetTransmissionServerName(true);
 				CInterface.DomainIpv6 = GetTransmissionServerName(false);
 				if(null != m_p_cConnectSettings) {
-					CInterface.Protocol = global::Module1.kdo(m_p_cConnectSettings);
+					CInterface.Protocol = global::Module1.getProtocol_ConnectSettings(m_p_cConnectSettings);
 					// Unlike the handler above, protocol '2' leaves ProxyName as it was here
 					// instead of clearing it.
-					if('2' != global::Module1.kdo(m_p_cConnectSettings) && '3' == global::Module1.kde(m_p_cConnectSettings)) {
-						string sProxyAddr = new String(global::Module1.kdg(m_p_cConnectSettings));
-						string sProxyPort = new String(global::Module1.kdi(m_p_cConnectSettings));
+					if('2' != global::Module1.getProtocol_ConnectSettings(m_p_cConnectSettings) && '3' == global::Module1.getProxyMode_ConnectSettings(m_p_cConnectSettings)) {
+						string sProxyAddr = new String(global::Module1.getProxyHostName_ConnectSettings(m_p_cConnectSettings));
+						string sProxyPort = new String(global::Module1.getProxyPort_ConnectSettings(m_p_cConnectSettings));
 						CInterface.ProxyName = string.Format("{0}:{1}", sProxyAddr, sProxyPort);
 					}
 				}
-				if(null != m_p_cLoginData && null != global::Module1.ikz(m_p_cLoginData)) {
-					CParam.LoginId = new String(global::Module1.ikz(m_p_cLoginData));
+				if(null != m_p_cLoginData && null != global::Module1.getLoginId_LoginData(m_p_cLoginData)) {
+					CParam.LoginId = new String(global::Module1.getLoginId_LoginData(m_p_cLoginData));
 				}
 				CParam.m_p_cLoginData = m_p_cLoginData;
 				CParam.m_p_cConnectSettings = m_p_cConnectSettings;
@@ -670,7 +670,7 @@ namespace VELRINIX
 			unsafe {
 				int iErrorCode;
 				int iSelectColumnIndex = e.Column;
-				char cFileListFlg = global::Module1.idu(m_p_cFileListFileData);
+				char cFileListFlg = global::Module1.getKind_FileData(m_p_cFileListFileData);
 				
 				//ソートを行う列かをチェック
 				if(0==iSelectColumnIndex
@@ -762,13 +762,13 @@ namespace VELRINIX
 			unsafe {
 				int iErrorCode;
 				if(true == m_bWindowLoaded) {
-					global::Module1.kgb(m_p_cWindowSettings, clhThumbNail.Width);
-					global::Module1.kgf(m_p_cWindowSettings, clhFileName.Width);
-					global::Module1.kgd(m_p_cWindowSettings, clhFileName2.Width);
-					global::Module1.kgh(m_p_cWindowSettings, clhSettingsInfo.Width);
-					global::Module1.kgj(m_p_cWindowSettings, clhFileSize.Width);
-					global::Module1.kgl(m_p_cWindowSettings, clhSaveTime.Width);
-					iErrorCode = global::Module1.kgq(m_p_cWindowSettings);
+					global::Module1.setThumbnailWidth_WindowSettings(m_p_cWindowSettings, clhThumbNail.Width);
+					global::Module1.setFileNameWidth_WindowSettings(m_p_cWindowSettings, clhFileName.Width);
+					global::Module1.setFileName2Width_WindowSettings(m_p_cWindowSettings, clhFileName2.Width);
+					global::Module1.setSettingsInfoWidth_WindowSettings(m_p_cWindowSettings, clhSettingsInfo.Width);
+					global::Module1.setFileSizeWidth_WindowSettings(m_p_cWindowSettings, clhFileSize.Width);
+					global::Module1.setSaveTimeWidth_WindowSettings(m_p_cWindowSettings, clhSaveTime.Width);
+					iErrorCode = global::Module1.saveWindowSettings(m_p_cWindowSettings);
 					if(0 != iErrorCode) {
 						if(9006 != iErrorCode || 1 != m_p_bForceLogout[0]) {
 							VELRINIXCommon.displayError(iErrorCode);
@@ -830,7 +830,7 @@ namespace VELRINIX
 					sf.LineAlignment = StringAlignment.Center;
 					// The file name is read before any drawing. It is cut to 7 characters plus an
 					// ellipsis, so "abcdefghij" becomes "abcdefg…".
-					sFileName = new String(global::Module1.idy(((VELRINIXListViewItem)e.Item).getFileData()));
+					sFileName = new String(global::Module1.getFileName_FileData(((VELRINIXListViewItem)e.Item).getFileData()));
 					
 					e.DrawDefault = false;
 					
@@ -884,7 +884,7 @@ namespace VELRINIX
 					FileData* fd = ((VELRINIXListViewItem)e.Item).getFileData();
 					
 					//閲覧専用フォルダだったら
-					if(true == global::Module1.iff(fd)) {
+					if(true == global::Module1.isViewOnly_FileData(fd)) {
 						// Each badge bitmap is loaded from the resources every time an item is
 						// drawn, and is disposed right after it is drawn.
 						imgTmp = new System.Drawing.Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("icnViewOnlyBadge.png"));
@@ -894,7 +894,7 @@ namespace VELRINIX
 						imgTmp.Dispose();
 					}
 					//自動削除が設定されていたら
-					if(true == global::Module1.ifh(fd)) {
+					if(true == global::Module1.isAutoDelete_FileData(fd)) {
 						imgTmp = new System.Drawing.Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("icnAutoDeleteBadge.png"));
 						sLocationY = sy - imgTmp.Height / 2 + lvFileList.LargeImageList.ImageSize.Height;
 						e.Graphics.DrawImage(imgTmp, sLocationX, sLocationY);
@@ -902,7 +902,7 @@ namespace VELRINIX
 						imgTmp.Dispose();
 					}
 					//クリップのif
-					if(true == global::Module1.ifd(fd)) {
+					if(true == global::Module1.isClip_FileData(fd)) {
 						imgTmp = new System.Drawing.Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("imgClipBadge.png"));
 						sLocationY = sy - imgTmp.Height / 2 + lvFileList.LargeImageList.ImageSize.Height;
 						e.Graphics.DrawImage(imgTmp, sLocationX, sLocationY);
@@ -910,7 +910,7 @@ namespace VELRINIX
 						imgTmp.Dispose();
 					}
 					//共有だったら
-					if('1'==global::Module1.iem(fd)) {
+					if('1'==global::Module1.getShareStatus_FileData(fd)) {
 						imgTmp = new System.Drawing.Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("icnShareBadge.png"));
 						sLocationY = sy - imgTmp.Height / 2 + lvFileList.LargeImageList.ImageSize.Height;
 						e.Graphics.DrawImage(imgTmp, sLocationX, sLocationY);
@@ -918,7 +918,7 @@ namespace VELRINIX
 						imgTmp.Dispose();
 					}
 					//更新済みだったら
-					if(true == lvFileList.hasUpdated(new string(global::Module1.idm(fd)))) {
+					if(true == lvFileList.hasUpdated(new string(global::Module1.getFileId_FileData(fd)))) {
 						imgTmp = new System.Drawing.Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("icnUpdateBadge.png"));
 						sLocationY = sy - imgTmp.Height / 2 + lvFileList.LargeImageList.ImageSize.Height;
 						e.Graphics.DrawImage(imgTmp, sLocationX, sLocationY);

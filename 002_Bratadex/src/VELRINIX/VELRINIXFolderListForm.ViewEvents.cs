@@ -79,7 +79,7 @@ namespace VELRINIX
 					// Badges are drawn left to right in this fixed order. Each badge's width is
 					// added to i_iFileIconsWidth, so later badges shift right; for example, two 16
 					// pixel badges place a third at X+32.
-					if ('1' == Module1.iem( pFileListItemData ))
+					if ('1' == Module1.getShareStatus_FileData( pFileListItemData ))
 					{
 						// 共有マーク描画
 						Image image = new System.Drawing.Bitmap( System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream( "icnShareBadge.png" ) ) ;
@@ -90,7 +90,7 @@ namespace VELRINIX
 						if( null != image )
 							image.Dispose();
 					}
-					if (Module1.ifd( pFileListItemData ))
+					if (Module1.isClip_FileData( pFileListItemData ))
 					{
 						// クリップマーク描画
 						Image image = new System.Drawing.Bitmap( System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream( "imgClipBadge.png" ) ) ;
@@ -99,7 +99,7 @@ namespace VELRINIX
 						if( null != image )
 							image.Dispose();
 					}
-					if (Module1.ifh( pFileListItemData ))
+					if (Module1.isAutoDelete_FileData( pFileListItemData ))
 					{
 						// 自動削除マーク描画
 						Image image = new System.Drawing.Bitmap( System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream( "icnAutoDeleteBadge.png" ) ) ;
@@ -108,7 +108,7 @@ namespace VELRINIX
 						if( null != image )
 							image.Dispose();
 					}
-					if (Module1.iff( pFileListItemData ))
+					if (Module1.isViewOnly_FileData( pFileListItemData ))
 					{
 						// 閲覧制限マーク描画
 						Image image = new System.Drawing.Bitmap( System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream( "icnViewOnlyBadge.png" ) ) ;
@@ -118,8 +118,8 @@ namespace VELRINIX
 							image.Dispose();
 					}
 					// The update badge uses the list's own update record, looked up by the id from
-					// Module1.idm.
-					if ( lvFileList.hasUpdated( new string(Module1.idm( pFileListItemData ))) )
+					// Module1.getFileId_FileData.
+					if ( lvFileList.hasUpdated( new string(Module1.getFileId_FileData( pFileListItemData ))) )
 					{
 						// 更新マーク描画
 						Image image = new System.Drawing.Bitmap( System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream( "icnUpdateBadge.png" ) ) ;
@@ -276,7 +276,7 @@ namespace VELRINIX
 				string[]	aDropFilePaths	= (string[])e.Data.GetData(DataFormats.FileDrop, false) ;
 
 				// ビューワーを使用する設定であれば
-				if( '1' == Module1.kmp( m_p_cWidgetSettings ) && '5' != Module1.igr( pFileData ) )
+				if( '1' == Module1.getIsPopUp_WidgetSettings( m_p_cWidgetSettings ) && '5' != Module1.getListType_FileData( pFileData ) )
 				{
 					// 表示画面（タグ付け画面）を開く
 				    openTagInputScreen( aDropFilePaths , pFileData , 3 ) ;
@@ -309,7 +309,7 @@ namespace VELRINIX
 				{
 					// With the file move setting at '0', the move starts without a confirmation
 					// screen.
-					if ('0' == Module1.kfl(VELRINIXApp.getFileMoveSettings())){
+					if ('0' == Module1.getIsConfirmDialogFlag_FileMoveSettings(VELRINIXApp.getFileMoveSettings())){
 						// ファイル移動を開始する
 						m_DragDropMove.DelayStart(this, 3) ;
 					}else{
@@ -781,7 +781,7 @@ namespace VELRINIX
 				{
 					if (null != nd.getFileData())
 					{
-						string	selectedNodeKey = new string( Module1.idm( nd.getFileData() ) ) ;
+						string	selectedNodeKey = new string( Module1.getFileId_FileData( nd.getFileData() ) ) ;
 
 						// 同じフォルダが再選択されたら再読込の準備をする
 						if (selectedNodeKey == m_oLastSelectedTreeFileID)
@@ -871,7 +871,7 @@ namespace VELRINIX
 				string[]	loDropFilePaths	= (string[])e.Data.GetData(DataFormats.FileDrop, false) ;
 
 				// ビューワーを使用する設定であれば
-				if( '1' == Module1.kmp( m_p_cWidgetSettings ) && '5' != Module1.igr( ((VELRINIXTreeNode)trv.SelectedNode).getFileData() ) )
+				if( '1' == Module1.getIsPopUp_WidgetSettings( m_p_cWidgetSettings ) && '5' != Module1.getListType_FileData( ((VELRINIXTreeNode)trv.SelectedNode).getFileData() ) )
 				{
 					// 表示画面（タグ付け画面）を開く
 				    openTagInputScreen( loDropFilePaths , ((VELRINIXTreeNode)trv.SelectedNode).getFileData() , 1 ) ;
@@ -895,7 +895,7 @@ namespace VELRINIX
 				ret = CheckConflictionOnUpload() ;
 				if (0 == ret)
 				{
-					if ('0' == Module1.kfl(VELRINIXApp.getFileMoveSettings())){
+					if ('0' == Module1.getIsConfirmDialogFlag_FileMoveSettings(VELRINIXApp.getFileMoveSettings())){
 						// ファイル移動を開始する
 						m_DragDropMove.DelayStart(this, 1) ;
 					}else{
@@ -1018,8 +1018,8 @@ namespace VELRINIX
 			if (   ( null != trv.SelectedNode )
 			    && ( null != ((VELRINIXTreeNode)trv.SelectedNode).getFileData() ) )
 			{
-				char*	loTarget = Module1.idm( m_p_cFileListFileData ) ;
-				char*	loSelectNode = Module1.idm( ((VELRINIXTreeNode)trv.SelectedNode).getFileData()  ) ;
+				char*	loTarget = Module1.getFileId_FileData( m_p_cFileListFileData ) ;
+				char*	loSelectNode = Module1.getFileId_FileData( ((VELRINIXTreeNode)trv.SelectedNode).getFileData()  ) ;
 
 				// 表示中のフォルダと同じIDであれば選択を維持する
 				while ( *loSelectNode == *loTarget )
@@ -1066,7 +1066,7 @@ namespace VELRINIX
 						{
 							// Turns the node's id into a managed string so it can be compared with
 							// m_oLastSelectedTreeFileID, which the online storage tree also uses.
-							string	selectedNodeKey = new string( Module1.idm( nd.getFileData() ) ) ;
+							string	selectedNodeKey = new string( Module1.getFileId_FileData( nd.getFileData() ) ) ;
 
 							// 同じフォルダが再選択されたら再読込の準備をする
 							if (selectedNodeKey == m_oLastSelectedTreeFileID)
@@ -1081,7 +1081,7 @@ namespace VELRINIX
 							// When both checks are false, the node is listed by folder through
 							// asyncFileList. Otherwise the view jumps to its id through
 							// gotoFileId.
-							if ( !Module1.ifx( nd.getFileData() ) && !Module1.ifz( nd.getFileData() ) )
+							if ( !Module1.isVirtual_FileData( nd.getFileData() ) && !Module1.isDummyItem_FileData( nd.getFileData() ) )
 							{
 								// ツリーを退避する
 								trvSecuritySpace.setEvacuationNode( nd ) ;
@@ -1092,9 +1092,9 @@ namespace VELRINIX
 								m_iFileListApiMode = 1 ;
 								m_lCurrentPage     = 1 ;
 
-								// Walks to the terminating zero of the id from Module1.idk. If the
+								// Walks to the terminating zero of the id from Module1.getAccountId_FileData. If the
 								// pointer never moves, the id is empty and no listing is started.
-								char*	loFileId = Module1.idk( nd.getFileData() ) ;
+								char*	loFileId = Module1.getAccountId_FileData( nd.getFileData() ) ;
 								char*	loTrailing = loFileId ;
 								while(0 != *loTrailing)
 								{
@@ -1116,7 +1116,7 @@ namespace VELRINIX
 							}
 							else
 							{
-								ret = gotoFileId( Module1.idm( nd.getFileData() ), true ) ;
+								ret = gotoFileId( Module1.getFileId_FileData( nd.getFileData() ), true ) ;
 							}
 
 							if( 0 != ret ){

@@ -121,15 +121,15 @@ namespace VELRINIX
 
         private static void addOne(FileList* p_cList, FileData* p)
         {
-            Module1.ihu(p_cList, p);
-            Module1.idg(p);
+            Module1.add_FileList(p_cList, p);
+            Module1.clear_FileData(p);
             Module1.delete(p);
         }
 
         private static IntPtr cloneArg(FileData* p)
         {
             FileData* c = newFileData();
-            Module1.ihj(c, p);
+            Module1.copy_FileData(c, p);
             return new IntPtr(c);
         }
 
@@ -137,7 +137,7 @@ namespace VELRINIX
         {
             if (IntPtr.Zero != p)
             {
-                Module1.idg((FileData*)p);
+                Module1.clear_FileData((FileData*)p);
                 Module1.delete((void*)p);
             }
         }
@@ -275,16 +275,16 @@ namespace VELRINIX
                 addItems(rr.XmlData, p_cList, true, true);
                 if (p_cFolder->m_bSecuritySpace)
                 {
-                    for (int i = 0; i < Module1.iht(p_cList); i++)
+                    for (int i = 0; i < Module1._get_Size_FileList(p_cList); i++)
                     {
-                        Module1.ihv(p_cList, i)->m_bSecuritySpace = true;
-                        Module1.ihv(p_cList, i)->m_chListType = '5';
+                        Module1.getFileData_FileList(p_cList, i)->m_bSecuritySpace = true;
+                        Module1.getFileData_FileList(p_cList, i)->m_chListType = '5';
                     }
                 }
                 int iAll;
                 if (!int.TryParse(Convert.ToString(rr.ResponseHeader["X-VELRINIX-Result-All-Count"]), out iAll))
                 {
-                    iAll = Module1.iht(p_cList);
+                    iAll = Module1._get_Size_FileList(p_cList);
                 }
                 if (((BackgroundWorker)sender).CancellationPending || m_bSearchSyncOwnerMemberFolderCancellationPending)
                 {
@@ -301,7 +301,7 @@ namespace VELRINIX
                 freeArg(pFolder);
                 if (null != p_cList)
                 {
-                    Module1.ihs(p_cList);
+                    Module1._Clear0FileList(p_cList);
                     Module1.delete(p_cList);
                 }
             }
@@ -343,9 +343,9 @@ namespace VELRINIX
                     ((VELRINIXListViewItem)item).Dispose();
                 }
                 lvFileList.Items.Clear();
-                for (int i = 0; i < Module1.iht(p_cList); i++)
+                for (int i = 0; i < Module1._get_Size_FileList(p_cList); i++)
                 {
-                    addListViewItem(lvFileList, Module1.ihv(p_cList, i));
+                    addListViewItem(lvFileList, Module1.getFileData_FileList(p_cList, i));
                 }
                 lvFileList.EndUpdate();
                 lblStatus.Text = "";
@@ -361,7 +361,7 @@ namespace VELRINIX
             finally
             {
                 freeArg((IntPtr)state[1]);
-                Module1.ihs(p_cList);
+                Module1._Clear0FileList(p_cList);
                 Module1.delete(p_cList);
             }
         }
@@ -371,7 +371,7 @@ namespace VELRINIX
         {
             VELRINIXListViewItem item = new VELRINIXListViewItem();
             item.setFileData(p_cFileData);
-            bool bFolder = '1' == Module1.idi(p_cFileData);
+            bool bFolder = '1' == Module1.getFileType_FileData(p_cFileData);
             string sName = Module1.str(p_cFileData->m_sName) ?? "";
             item.Name = Module1.str(p_cFileData->fileId);
             item.Text = sName;
@@ -519,16 +519,16 @@ namespace VELRINIX
                         rr = c.SyncRequest();
                     }
                     check(rr);
-                    int iBefore = Module1.iht(p_cList);
+                    int iBefore = Module1._get_Size_FileList(p_cList);
                     addItems(rr.XmlData, p_cList, true, false);
-                    if (Module1.iht(p_cList) - iBefore < FILE_LIST_LIMIT)
+                    if (Module1._get_Size_FileList(p_cList) - iBefore < FILE_LIST_LIMIT)
                     {
                         break;
                     }
                 }
-                for (int i = 0; i < Module1.iht(p_cList); i++)
+                for (int i = 0; i < Module1._get_Size_FileList(p_cList); i++)
                 {
-                    if (bSecurity) { Module1.ihv(p_cList, i)->m_bSecuritySpace = true; Module1.ihv(p_cList, i)->m_chListType = '5'; }
+                    if (bSecurity) { Module1.getFileData_FileList(p_cList, i)->m_bSecuritySpace = true; Module1.getFileData_FileList(p_cList, i)->m_chListType = '5'; }
                 }
                 ((BackgroundWorker)sender).ReportProgress(0, new object[] { arg[0], new IntPtr(p_cList) });
                 p_cList = null;
@@ -537,7 +537,7 @@ namespace VELRINIX
             {
                 if (null != p_cList)
                 {
-                    Module1.ihs(p_cList);
+                    Module1._Clear0FileList(p_cList);
                     Module1.delete(p_cList);
                 }
                 ((BackgroundWorker)sender).ReportProgress(-1, new object[] { arg[0], IntPtr.Zero });
@@ -565,9 +565,9 @@ namespace VELRINIX
                 if (bOnline) { m_bOnlineStorageTreeNoProcessing = true; } else { m_bSecuritySpaceTreeNoProcessing = true; }
                 treeNode.Nodes.Clear();
                 treeNode.setChildDummyFlg(false);
-                for (int i = 0; i < Module1.iht(p_cList); i++)
+                for (int i = 0; i < Module1._get_Size_FileList(p_cList); i++)
                 {
-                    FileData* p = Module1.ihv(p_cList, i);
+                    FileData* p = Module1.getFileData_FileList(p_cList, i);
                     VELRINIXTreeNode node = new VELRINIXTreeNode();
                     node.Name = "addTreeNode1";
                     node.Text = Module1.str(p->m_sName);
@@ -584,7 +584,7 @@ namespace VELRINIX
             }
             finally
             {
-                Module1.ihs(p_cList);
+                Module1._Clear0FileList(p_cList);
                 Module1.delete(p_cList);
             }
         }
@@ -620,40 +620,40 @@ namespace VELRINIX
                 CRequestResult rr = cRoot.SyncRequest();
                 check(rr);
                 addItems(rr.XmlData, p_cRoots, true, false);
-                for (int i = 0; i < Module1.iht(p_cRoots); i++)
+                for (int i = 0; i < Module1._get_Size_FileList(p_cRoots); i++)
                 {
                     FileList* p_cChildren = newFileList();
                     try
                     {
-                        securityFolders(sSessionId, new string(Module1.ihv(p_cRoots, i)->fileId), p_cChildren);
-                        for (int j = 0; j < Module1.iht(p_cChildren); j++)
+                        securityFolders(sSessionId, new string(Module1.getFileData_FileList(p_cRoots, i)->fileId), p_cChildren);
+                        for (int j = 0; j < Module1._get_Size_FileList(p_cChildren); j++)
                         {
-                            FileData* p = Module1.ihv(p_cChildren, j);
+                            FileData* p = Module1.getFileData_FileList(p_cChildren, j);
                             if ('3' == p->m_chKind)
                             {
                                 if (bManual)
                                 {
                                     FileList* p_cUsers = newFileList();
                                     securityFolders(sSessionId, new string(p->fileId), p_cUsers);
-                                    for (int k = 0; k < Module1.iht(p_cUsers); k++)
+                                    for (int k = 0; k < Module1._get_Size_FileList(p_cUsers); k++)
                                     {
-                                        Module1.ihv(p_cUsers, k)->m_bManualBackupUser = true;
-                                        Module1.ihu(p_cFound, Module1.ihv(p_cUsers, k));
+                                        Module1.getFileData_FileList(p_cUsers, k)->m_bManualBackupUser = true;
+                                        Module1.add_FileList(p_cFound, Module1.getFileData_FileList(p_cUsers, k));
                                     }
-                                    Module1.ihs(p_cUsers);
+                                    Module1._Clear0FileList(p_cUsers);
                                     Module1.delete(p_cUsers);
                                 }
                             }
                             else if (!bManual)
                             {
                                 p->m_chKind = '3';
-                                Module1.ihu(p_cFound, p);
+                                Module1.add_FileList(p_cFound, p);
                             }
                         }
                     }
                     finally
                     {
-                        Module1.ihs(p_cChildren);
+                        Module1._Clear0FileList(p_cChildren);
                         Module1.delete(p_cChildren);
                     }
                 }
@@ -666,14 +666,14 @@ namespace VELRINIX
                 {
                     m_p_cAutobackupfolderList = m_p_cOwnAutobackupfolderList = newFileList();
                 }
-                Module1.iig(bManual ? m_p_cManualbackupfolderList : m_p_cAutobackupfolderList, p_cFound);
+                Module1.copy_FileList(bManual ? m_p_cManualbackupfolderList : m_p_cAutobackupfolderList, p_cFound);
                 lSelectMode = bManual ? 1 : 2;
                 bDispMode = true;
             }
             finally
             {
-                Module1.ihs(p_cRoots); Module1.delete(p_cRoots);
-                Module1.ihs(p_cFound); Module1.delete(p_cFound);
+                Module1._Clear0FileList(p_cRoots); Module1.delete(p_cRoots);
+                Module1._Clear0FileList(p_cFound); Module1.delete(p_cFound);
                 for (int i = 3; i < arg.Length; i++)
                 {
                     if (arg[i] is IntPtr && IntPtr.Zero != (IntPtr)arg[i])
@@ -696,10 +696,10 @@ namespace VELRINIX
             CRequestResult rr = c.SyncRequest();
             check(rr);
             addItems(rr.XmlData, p_cList, true, false);
-            for (int i = 0; i < Module1.iht(p_cList); i++)
+            for (int i = 0; i < Module1._get_Size_FileList(p_cList); i++)
             {
-                Module1.ihv(p_cList, i)->m_bSecuritySpace = true;
-                Module1.ihv(p_cList, i)->m_chListType = '5';
+                Module1.getFileData_FileList(p_cList, i)->m_bSecuritySpace = true;
+                Module1.getFileData_FileList(p_cList, i)->m_chListType = '5';
             }
         }
         #endregion
@@ -839,7 +839,7 @@ namespace VELRINIX
         {
             if (!Module1.isNull_FileData(p_cFolder))
             {
-                VELRINIXTreeView treeView = Module1.ihl(p_cFolder) ? trvSecuritySpace : trvOnlineStorage;
+                VELRINIXTreeView treeView = Module1.isSecuritySpace_FileData(p_cFolder) ? trvSecuritySpace : trvOnlineStorage;
                 if (0 < treeView.Nodes.Count)
                 {
                     string sPath = VELRINIXCommon.convertFilePathToClientPath(p_cFolder, m_p_cLoginData, m_p_cAutobackupfolderList, m_p_cManualbackupfolderList)[0];
@@ -940,12 +940,12 @@ namespace VELRINIX
             }
             object[] arg = (object[])e.UserState;
             FileData* p_cFileData = itemFileData(arg[0]);
-            if (null != p_cFileData && '1' == Module1.idi(p_cFileData))
+            if (null != p_cFileData && '1' == Module1.getFileType_FileData(p_cFileData))
             {
                 FileData* p_cParent = NativeFunctions.getParentFileData(p_cFileData);
                 refreshFolderViews(null != p_cParent ? p_cParent : m_p_cFileListFileData);
                 // 名前の変わったフォルダのノードを直す
-                VELRINIXTreeView treeView = Module1.ihl(p_cFileData) ? trvSecuritySpace : trvOnlineStorage;
+                VELRINIXTreeView treeView = Module1.isSecuritySpace_FileData(p_cFileData) ? trvSecuritySpace : trvOnlineStorage;
                 if (0 < treeView.Nodes.Count)
                 {
                     string sPath = VELRINIXCommon.convertFilePathToClientPath(p_cFileData, m_p_cLoginData, m_p_cAutobackupfolderList, m_p_cManualbackupfolderList)[0];
@@ -1182,7 +1182,7 @@ namespace VELRINIX
                 FileData* p = itemFileData(items[i]);
                 if (null == p) { continue; }
                 int iEndFlg = (i == items.Length - 1) ? 1 : 0;
-                iRet = ('1' == Module1.idi(p))
+                iRet = ('1' == Module1.getFileType_FileData(p))
                     ? SubCopyFolder(new object[] { items[i] }, p_cToFileData, i_aFromControl, i_aToControl, iEndFlg, i)
                     : SubCopyFile(new object[] { items[i] }, p_cToFileData, i_aFromControl, i_aToControl, iEndFlg, i);
                 if (VELRINIXCommon.VELRINIX_RC_OK != iRet)
@@ -1265,19 +1265,19 @@ namespace VELRINIX
                 allChildren(sSessionId, (string)arg[0], (bool)arg[2], p_cFrom, true, true);
                 allChildren(sSessionId, (string)arg[1], (bool)arg[3], p_cTo, true, false);
                 // 呼び出し元は取得が終わるまで待っているので、ここで一覧を入れる
-                Module1.ihs(f_LowerCopyFolderList);
-                Module1.ihs(f_LowerCopyFileList);
-                for (int i = 0; i < Module1.iht(p_cFrom); i++)
+                Module1._Clear0FileList(f_LowerCopyFolderList);
+                Module1._Clear0FileList(f_LowerCopyFileList);
+                for (int i = 0; i < Module1._get_Size_FileList(p_cFrom); i++)
                 {
-                    FileData* p = Module1.ihv(p_cFrom, i);
-                    Module1.ihu('1' == p->m_chFileType ? f_LowerCopyFolderList : f_LowerCopyFileList, p);
+                    FileData* p = Module1.getFileData_FileList(p_cFrom, i);
+                    Module1.add_FileList('1' == p->m_chFileType ? f_LowerCopyFolderList : f_LowerCopyFileList, p);
                 }
-                Module1.iig(f_LowerCopytoFolderList, p_cTo);
+                Module1.copy_FileList(f_LowerCopytoFolderList, p_cTo);
             }
             finally
             {
-                Module1.ihs(p_cFrom); Module1.delete(p_cFrom);
-                Module1.ihs(p_cTo); Module1.delete(p_cTo);
+                Module1._Clear0FileList(p_cFrom); Module1.delete(p_cFrom);
+                Module1._Clear0FileList(p_cTo); Module1.delete(p_cTo);
             }
         }
 
@@ -1301,17 +1301,17 @@ namespace VELRINIX
                 check(rr);
                 FileList* p_cPage = newFileList();
                 addItems(rr.XmlData, p_cPage, true, true);
-                int iCount = Module1.iht(p_cPage);
+                int iCount = Module1._get_Size_FileList(p_cPage);
                 for (int i = 0; i < iCount; i++)
                 {
-                    FileData* p = Module1.ihv(p_cPage, i);
+                    FileData* p = Module1.getFileData_FileList(p_cPage, i);
                     p->m_bSecuritySpace = p->m_bSecuritySpace || bSecurity;
                     if (('1' == p->m_chFileType && bFolders) || ('2' == p->m_chFileType && bFiles))
                     {
-                        Module1.ihu(p_cList, p);
+                        Module1.add_FileList(p_cList, p);
                     }
                 }
-                Module1.ihs(p_cPage);
+                Module1._Clear0FileList(p_cPage);
                 Module1.delete(p_cPage);
                 if (iCount < FILE_LIST_LIMIT)
                 {
@@ -1399,9 +1399,9 @@ namespace VELRINIX
                 {
                     allChildren(sSessionId, sFileId, p->m_bSecuritySpace, p_cChildren, true, true);
                     int iFirst = 0;
-                    for (int i = 0; i < Module1.iht(p_cChildren) && !m_bDownloadCancellationPending; i++)
+                    for (int i = 0; i < Module1._get_Size_FileList(p_cChildren) && !m_bDownloadCancellationPending; i++)
                     {
-                        int iCode = downloadOne(sSessionId, Module1.ihv(p_cChildren, i), sDest, null, ref llSucceeded, ref llFailed);
+                        int iCode = downloadOne(sSessionId, Module1.getFileData_FileList(p_cChildren, i), sDest, null, ref llSucceeded, ref llFailed);
                         if (0 != iCode && 0 == iFirst) { iFirst = iCode; }
                     }
                     return iFirst;
@@ -1414,7 +1414,7 @@ namespace VELRINIX
                 }
                 finally
                 {
-                    Module1.ihs(p_cChildren);
+                    Module1._Clear0FileList(p_cChildren);
                     Module1.delete(p_cChildren);
                 }
             }

@@ -96,11 +96,11 @@ namespace VELRINIX
                 object file;
                 List<object[]> lst = generations((string)arg[2], new string(p_cFileData->fileId), p_cFileData->m_bSecuritySpace, out file);
                 p_cRestorePointList = (RestorePointList*)Module1.@new((uint)sizeof(RestorePointList));
-                Module1.ihr(&p_cRestorePointList->m_cFileList);
+                Module1.construct_FileList(&p_cRestorePointList->m_cFileList);
                 foreach (object[] g in lst)
                 {
                     FileData* p = newFileData();
-                    Module1.ihj(p, p_cFileData);
+                    Module1.copy_FileData(p, p_cFileData);
                     Module1.set(ref p->m_sSaveTime, (string)g[0]);
                     p->m_llFileSize = (long)g[2];
                     addOne(&p_cRestorePointList->m_cFileList, p);
@@ -114,7 +114,7 @@ namespace VELRINIX
                 freeArg((IntPtr)arg[0]);
                 if (null != p_cRestorePointList)
                 {
-                    Module1.ihs(&p_cRestorePointList->m_cFileList);
+                    Module1._Clear0FileList(&p_cRestorePointList->m_cFileList);
                     Module1.delete(p_cRestorePointList);
                 }
             }
@@ -408,7 +408,7 @@ namespace VELRINIX
                 throw new Exception(Convert.ToString(iRC));
             }
             // 正常にログアウトした：ログイン情報を解放する（ログインIDが空なら画面を閉じられる）
-            Module1.ikt(m_p_cLoginData);
+            Module1._Clear0LoginData(m_p_cLoginData);
         }
 
         public override void asyncDispError(int iRC)

@@ -69,7 +69,7 @@ namespace VELRINIX
                 // The result code drives the error display and the logout below. Zero means
                 // nothing further is done, and any nonzero code other than the three checked below
                 // only shows an error and keeps the window open.
-                Int32 s32Ret = Module1.jri(m_p_cConnectSettings, m_p_cClientData, m_p_cLoginData, p_cBrowserData, this);
+                Int32 s32Ret = Module1.endOfficeEditSession(m_p_cConnectSettings, m_p_cClientData, m_p_cLoginData, p_cBrowserData, this);
 
                 // エラー処理
                 if (0 != s32Ret)

@@ -1766,8 +1766,8 @@ namespace VELRINIX
 		{
 			int i;
 			int iCount = (null == items) ? 0 : items.Length;
-			bool bViewOnly = (null != p_cParentFolderData) && Module1.iff(p_cParentFolderData);
-			bool bSecuritySpace = (null != p_cParentFolderData) && Module1.ihl(p_cParentFolderData);
+			bool bViewOnly = (null != p_cParentFolderData) && Module1.isViewOnly_FileData(p_cParentFolderData);
+			bool bSecuritySpace = (null != p_cParentFolderData) && Module1.isSecuritySpace_FileData(p_cParentFolderData);
 			bool bAllFiles = true;
 			bool bAnyVirtual = false;
 			bool bHasSource = (null != m_a_oSourceFileList && 0 < m_a_oSourceFileList.Length) || VELRINIXCommonLib.JSCPB_FileExistOnClipboard();
@@ -1781,11 +1781,11 @@ namespace VELRINIX
 				{
 					bAllFiles = false;
 				}
-				if (Module1.ifx(p_cFileData) || Module1.ifz(p_cFileData))
+				if (Module1.isVirtual_FileData(p_cFileData) || Module1.isDummyItem_FileData(p_cFileData))
 				{
 					bAnyVirtual = true;
 				}
-				if (Module1.iff(p_cFileData))
+				if (Module1.isViewOnly_FileData(p_cFileData))
 				{
 					bViewOnly = true;
 				}

@@ -34,7 +34,7 @@ namespace VELRINIX
 			x = getFolders("securitybackup/folder/list");
 			foreach (XElement f in x.Descendants("folder"))
 			{
-				if (CInterfaceAccount.Value(f, "account_id") == Module1.str(Module1.ikx(this.m_p_cLoginData)))
+				if (CInterfaceAccount.Value(f, "account_id") == Module1.str(Module1.getAccountId_LoginData(this.m_p_cLoginData)))
 				{
 					setFolderData(this.m_p_cAutobackupfolderData, f);
 				}
@@ -61,7 +61,7 @@ namespace VELRINIX
 			{
 				return;
 			}
-			Module1.idg(p);
+			Module1.clear_FileData(p);
 			Module1.set(ref p->fileId, CInterfaceAccount.Value(f, "file_id"));
 			Module1.set(ref p->m_sAccountId, CInterfaceAccount.Value(f, "account_id"));
 			Module1.set(ref p->m_sFilePath, CInterfaceAccount.Value(f, "file_path"));

@@ -94,9 +94,9 @@ namespace VELRINIX
 				return 1123;
 			string sToFolderId = this.m_sToFolderId;
 			string sToFolderPath = this.m_sToFolderPath;
-			if (0 < Module1.jzs(this.m_p_cBackupSettings) && string.IsNullOrEmpty(sToFolderId))
+			if (0 < Module1.BackupSettings_getFolderCount(this.m_p_cBackupSettings) && string.IsNullOrEmpty(sToFolderId))
 			{
-				BackupFolderData* p_cFirst = Module1.jzv(this.m_p_cBackupSettings, 0);
+				BackupFolderData* p_cFirst = Module1.BackupSettings_getFolderData(this.m_p_cBackupSettings, 0);
 				FileData* p_cToFolderFileData = null;
 				int iRet = VELRINIXBackupSettingsForm.loadToFolderFileData(p_cFirst, this.m_p_cConnectSettings, ref p_cToFolderFileData);
 				if (0 != iRet)
@@ -104,7 +104,7 @@ namespace VELRINIX
 				if (null != p_cToFolderFileData)
 				{
 					sToFolderId = Module1.str(p_cToFolderFileData->fileId);
-					Module1.idg(p_cToFolderFileData);
+					Module1.clear_FileData(p_cToFolderFileData);
 					Module1.delete(p_cToFolderFileData);
 				}
 				sToFolderPath = Module1.str(p_cFirst->m_sToFolderPath);
@@ -122,7 +122,7 @@ namespace VELRINIX
 			Module1.set(ref f.m_sToFolderPath, sToFolderPath);
 			BackupSettings.addFolder(this.m_p_cBackupSettings, &f);
 			Module1.clear(&f, BackupFolderData.NS);
-			return Module1.jzx(this.m_p_cBackupSettings);
+			return Module1.saveBackupSettings(this.m_p_cBackupSettings);
 		}
 
 		/// <summary>

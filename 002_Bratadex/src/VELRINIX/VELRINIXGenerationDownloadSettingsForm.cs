@@ -97,11 +97,11 @@ namespace VELRINIX
 				return;
 			}
 			FileList* p_cFileList = &p_cRestorePointList->m_cFileList;
-			int iCount = Module1.iht(p_cFileList);
+			int iCount = Module1._get_Size_FileList(p_cFileList);
 			m_a_sTargetDate = new string[iCount];
 			for (int i = 0; i < iCount; i++)
 			{
-				FileData* p_cFileData = Module1.ihv(p_cFileList, i);
+				FileData* p_cFileData = Module1.getFileData_FileList(p_cFileList, i);
 				char* pSaveTime = FileDataAccessor.GetSaveTime(p_cFileData);
 				m_a_sTargetDate[i] = (null == pSaveTime) ? "" : new String(pSaveTime);
 				lstGeneration.Items.Add(m_a_sTargetDate[i]);

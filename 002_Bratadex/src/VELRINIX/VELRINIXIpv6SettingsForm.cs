@@ -49,7 +49,7 @@ namespace VELRINIX
         private unsafe void btnSave_Click(object sender, EventArgs e)
         {
             m_p_cConnectSettings->m_chProtocol = this.chkIpv6.Checked ? '2' : '1';
-            int iRet = Module1.kdu(m_p_cConnectSettings);
+            int iRet = Module1.saveConnectSettings(m_p_cConnectSettings);
             if (0 != iRet)
             {
                 VELRINIXCommon.displayError(iRet);

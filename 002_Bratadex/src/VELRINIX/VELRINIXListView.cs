@@ -76,10 +76,10 @@ namespace VELRINIX
                 // Items without data or without a file ID are skipped.
                 if((null != o_item)
                   &&(!(0 == (Int32)(o_item.getFileData())))
-                  &&(!(0 == (Int32)global::Module1.idm(o_item.getFileData()))))
+                  &&(!(0 == (Int32)global::Module1.getFileId_FileData(o_item.getFileData()))))
                 {
                     Char *pa_chItemId;
-                    pa_chItemId = global::Module1.idm(o_item.getFileData());
+                    pa_chItemId = global::Module1.getFileId_FileData(o_item.getFileData());
 
                     // 空のファイルIDは対象外
                     if(0 == pa_chItemId[0])
@@ -123,11 +123,11 @@ namespace VELRINIX
             // ファイル種別が'd'であるかどうかのフラグ。
             bool bFileDocument;
             // True when the parent's type character is 'd'; only then is a badge request sent.
-            bFileDocument = ('d' == global::Module1.idu(pData));
+            bFileDocument = ('d' == global::Module1.getKind_FileData(pData));
 
             // 親フォルダのファイルIDをStringで取得する。
             string sParentFileID;
-            sParentFileID = new String((Char *)global::Module1.idm(pData));
+            sParentFileID = new String((Char *)global::Module1.getFileId_FileData(pData));
 
             // 親フォルダのファイルIDが取得済みの情報から変更されている場合。
             if (m_oParentFileID != sParentFileID)

@@ -597,7 +597,7 @@ namespace VELRINIX
         }
         private unsafe void VELRINIXLoginForm_Shown(object sender, EventArgs e)
         {
-            Module1.kbx(false);
+            Module1.setAutoLogin(false);
             // Automatic login runs only when both the saved login ID and the saved password are
             // non-null and non-empty. Every other path restores the window that Load minimized, so
             // the user can type credentials.
@@ -611,7 +611,7 @@ namespace VELRINIX
                         {
                             txtLoginId.Text = new string(m_p_cLoginSettings->m_sLoginId);
                             txtLoginPass.Text = new string(m_p_cLoginSettings->m_sPasswd);
-                            Module1.kbx(true);
+                            Module1.setAutoLogin(true);
                             // Modes '2' and '5' check the IPv6 settings before logging in. The
                             // IPv6 check's completion handler starts the login only when the check
                             // ends with no error and no cancel.
@@ -669,7 +669,7 @@ namespace VELRINIX
         }
         private unsafe void btnNext_Click(object sender, EventArgs e)
         {
-            Module1.kbx(false);
+            Module1.setAutoLogin(false);
 
             // With an empty ID or password nothing is started, and no message is shown.
             if (txtLoginId.Text.Length > 0 && txtLoginPass.Text.Length > 0)
@@ -725,11 +725,11 @@ namespace VELRINIX
                     // message.
                     if (3400 == rc)
                     {
-                        if (Module1.ilf(m_p_cLoginData) == '0' && Module1.ilh(m_p_cLoginData) == '0')
+                        if (Module1.getLoginFlag(m_p_cLoginData) == '0' && Module1.getLoginStatus(m_p_cLoginData) == '0')
                         {
                             closeSelf(true, 36);
                         }
-                        else if (new string(Module1.ild(m_p_cLoginData)) == "" && Module1.ilh(m_p_cLoginData) == '0')
+                        else if (new string(Module1.getLoginName(m_p_cLoginData)) == "" && Module1.getLoginStatus(m_p_cLoginData) == '0')
                         {
                             closeSelf(true, 37);
                         }
@@ -775,12 +775,12 @@ namespace VELRINIX
                                     if ('1' == m_p_cConnectSettings->m_chConnectDivide)
                                     {
                                         m_p_cConnectSettings->m_chConnectDivide = '3';
-                                        Module1.kdu(m_p_cConnectSettings);
+                                        Module1.saveConnectSettings(m_p_cConnectSettings);
                                     }
                                     else if ('4' == m_p_cConnectSettings->m_chConnectDivide)
                                     {
                                         m_p_cConnectSettings->m_chConnectDivide = '2';
-                                        Module1.kdu(m_p_cConnectSettings);
+                                        Module1.saveConnectSettings(m_p_cConnectSettings);
                                     }
                                     break;
                                 }
@@ -792,7 +792,7 @@ namespace VELRINIX
                                     // When the account is not contracted, the mode is always
                                     // forced to '2', whatever it was before.
                                     m_p_cConnectSettings->m_chConnectDivide = '2';
-                                    Module1.kdu(m_p_cConnectSettings);
+                                    Module1.saveConnectSettings(m_p_cConnectSettings);
                                     break;
                                 }
 
@@ -845,7 +845,7 @@ namespace VELRINIX
                                 // In modes other than '2' and '5', the connect settings are
                                 // refreshed first. An empty or null primary server name sends the
                                 // user to screen 16 instead of the normal next screen.
-                                Module1.kdt(m_p_cConnectSettings);
+                                Module1.loadConnectSettings(m_p_cConnectSettings);
                                 if (m_p_cConnectSettings->m_sPrimaryServerName != null)
                                 {
                                     if (new string(m_p_cConnectSettings->m_sPrimaryServerName).Length >= 1)
@@ -1112,7 +1112,7 @@ namespace VELRINIX
             }
 
             int iErrorCode;
-            iErrorCode = Module1.kdu(m_p_cConnectSettings);
+            iErrorCode = Module1.saveConnectSettings(m_p_cConnectSettings);
             if (0 != iErrorCode)
             {
                 // The error dialog is skipped only for 9006 while the force-logout flag is 1; the
@@ -1303,8 +1303,8 @@ namespace VELRINIX
             m_p_cConnectSettings->m_chConnectDivide = '1';
             // The global is set before persisting, so it holds the new mode even when the persist
             // call fails.
-            Module1.gbq = m_p_cConnectSettings->m_chConnectDivide;
-            return Module1.kdu(m_p_cConnectSettings);
+            Module1.g_cInternetProtocol = m_p_cConnectSettings->m_chConnectDivide;
+            return Module1.saveConnectSettings(m_p_cConnectSettings);
         }
         unsafe private int sub_changeDisplayBottomAreaLayoutIPv6()
         {
@@ -1332,8 +1332,8 @@ namespace VELRINIX
 
             // 線で上書き
             m_p_cConnectSettings->m_chConnectDivide = '2';
-            Module1.gbq = m_p_cConnectSettings->m_chConnectDivide;
-            return Module1.kdu(m_p_cConnectSettings);
+            Module1.g_cInternetProtocol = m_p_cConnectSettings->m_chConnectDivide;
+            return Module1.saveConnectSettings(m_p_cConnectSettings);
         }
         unsafe private int sub_changeDisplayBottomAreaLayoutAiONW()
         {
@@ -1362,8 +1362,8 @@ namespace VELRINIX
 
             // AIOネットワークで上書き
             m_p_cConnectSettings->m_chConnectDivide = '3';
-            Module1.gbq = m_p_cConnectSettings->m_chConnectDivide;
-            return Module1.kdu(m_p_cConnectSettings);
+            Module1.g_cInternetProtocol = m_p_cConnectSettings->m_chConnectDivide;
+            return Module1.saveConnectSettings(m_p_cConnectSettings);
         }
         unsafe private int sub_changeDisplayBottomAreaLayoutAiOIN()
         {
@@ -1392,8 +1392,8 @@ namespace VELRINIX
 
             // AIOインターネットで上書き
             m_p_cConnectSettings->m_chConnectDivide = '4';
-            Module1.gbq = m_p_cConnectSettings->m_chConnectDivide;
-            return Module1.kdu(m_p_cConnectSettings);
+            Module1.g_cInternetProtocol = m_p_cConnectSettings->m_chConnectDivide;
+            return Module1.saveConnectSettings(m_p_cConnectSettings);
         }
         unsafe private int sub_changeDisplayBottomAreaLayoutWest()
         {
@@ -1424,8 +1424,8 @@ namespace VELRINIX
 
             // 西線で上書き
             m_p_cConnectSettings->m_chConnectDivide = '5';
-            Module1.gbq = m_p_cConnectSettings->m_chConnectDivide;
-            return Module1.kdu(m_p_cConnectSettings);
+            Module1.g_cInternetProtocol = m_p_cConnectSettings->m_chConnectDivide;
+            return Module1.saveConnectSettings(m_p_cConnectSettings);
         }
 
         private void lblMessage_TextChanged(object sender, EventArgs e)

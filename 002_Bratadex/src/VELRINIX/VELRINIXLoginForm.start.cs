@@ -85,7 +85,7 @@ namespace VELRINIX
             }
             XElement x;
             int rc = cLogin.Call(out x);
-            Module1.ikt(pLoginData);
+            Module1._Clear0LoginData(pLoginData);
             if (0 != rc)
             {
                 // The refusal of the own-line authentication (4005) tells an administrator apart.
@@ -93,7 +93,7 @@ namespace VELRINIX
                 return rc;
             }
             Module1.set(ref pConnectSettings->m_sJSessionId, CInterfaceAccount.Value(x, "session_id"));
-            rc = Module1.kdu(pConnectSettings);
+            rc = Module1.saveConnectSettings(pConnectSettings);
             if (0 != rc)
             {
                 return rc;
@@ -111,7 +111,7 @@ namespace VELRINIX
             pLoginData->m_byCanMyNumberHandle = (byte)(CInterfaceAccount.Value(x, "mynumber_auth") == "1" ? '1' : '0');
             pLoginData->m_byOfficeLicense = (byte)(CInterfaceAccount.Value(x, "office_license") == "1" ? '1' : '0');
             pLoginData->m_byConnectUserType = (byte)(pLoginData->Authority == '0' ? '0' : '1');
-            if (!Module1.kbw())
+            if (!Module1.isAutoLogin())
             {
                 LoginSettings.set(pLoginSettings, sLoginId, sPassword);
                 rc = LoginSettings.save(pLoginSettings);

@@ -102,7 +102,7 @@ namespace VELRINIX
             BackgroundWorker bw = (BackgroundWorker)sender;
             CInterfaceNotice cNotice = new CInterfaceNotice();
             cNotice.SessionId = (null == m_p_cConnectSettings) ? null : Module1.str(Module1.getjsessionid(m_p_cConnectSettings));
-            cNotice.Uri = "notice/" + Module1.str(Module1.imr(m_p_cNoticeData)) + "/image";
+            cNotice.Uri = "notice/" + Module1.str(Module1.getNoticeId(m_p_cNoticeData)) + "/image";
             cNotice.Binary = true;
             CRequestResult rr = cNotice.SyncRequest();
             int iRet = cNotice.ErrorCode(rr);

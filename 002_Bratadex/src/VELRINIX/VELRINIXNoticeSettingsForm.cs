@@ -119,7 +119,7 @@ namespace VELRINIX
         //--------------------------------
         private unsafe void VELRINIXNoticeSettingsForm_Load(object sender, EventArgs e)
         {
-            chkDispExpiredNotice.Checked = null != m_p_cNoticeSettings && Module1.kjf(m_p_cNoticeSettings);
+            chkDispExpiredNotice.Checked = null != m_p_cNoticeSettings && Module1.isDispExpiredNotice_NoticeSettings(m_p_cNoticeSettings);
         }
 
         //--------------------------------

@@ -117,7 +117,7 @@ namespace VELRINIX
         {
             XElement res = request(RequestMethod.GET, "office/file/list");
             bool bLockFileExists = false;
-            Module1.ihs(p_cFileList);
+            Module1._Clear0FileList(p_cFileList);
             XElement files = res.Element("files");
             if (null == files)
             {
@@ -127,7 +127,7 @@ namespace VELRINIX
             {
                 FileData cFileData;
                 FileData* p = &cFileData;
-                Module1.idf(p);
+                Module1.construct_FileData(p);
                 p->fileId = Module1.dup((string)f.Element("session_id"));
                 p->m_sName = Module1.dup((string)f.Element("file_name"));
                 p->m_sExtension = Module1.dup((string)f.Element("extension"));
@@ -136,8 +136,8 @@ namespace VELRINIX
                 p->m_bExclusion = "1" == (string)f.Element("edit_status");
                 p->m_chFileType = '9';
                 bLockFileExists |= p->m_bExclusion;
-                Module1.ihu(p_cFileList, p);
-                Module1.idg(p);
+                Module1.add_FileList(p_cFileList, p);
+                Module1.clear_FileData(p);
             }
             return bLockFileExists;
         }
@@ -145,9 +145,9 @@ namespace VELRINIX
         /// <summary>フォルダの下のフォルダを p_cFileList に入れる (保存先フォルダ選択画面のツリー)</summary>
         public void getFolderList(FileData* p_cParentFileData, FileList* p_cFileList)
         {
-            string strParent = Module1.str(Module1.idm(p_cParentFileData));
-            XElement res = request(RequestMethod.GET, (Module1.ihl(p_cParentFileData) ? "securitybackup/" : "") + "folder/" + strParent + "/list");
-            Module1.ihs(p_cFileList);
+            string strParent = Module1.str(Module1.getFileId_FileData(p_cParentFileData));
+            XElement res = request(RequestMethod.GET, (Module1.isSecuritySpace_FileData(p_cParentFileData) ? "securitybackup/" : "") + "folder/" + strParent + "/list");
+            Module1._Clear0FileList(p_cFileList);
             XElement folders = res.Element("folders");
             if (null == folders)
             {
@@ -157,16 +157,16 @@ namespace VELRINIX
             {
                 FileData cFileData;
                 FileData* p = &cFileData;
-                Module1.idf(p);
+                Module1.construct_FileData(p);
                 p->fileId = Module1.dup((string)f.Element("file_id"));
                 p->m_sName = Module1.dup((string)f.Element("folder_name") ?? (string)f.Element("file_name"));
                 p->m_sFilePath = Module1.dup((string)f.Element("file_path"));
                 p->m_sFileIdPath = Module1.dup((string)f.Element("file_id_path"));
                 p->m_chFileType = ((string)f.Element("file_type") ?? "0")[0];
-                p->m_bSecuritySpace = Module1.ihl(p_cParentFileData);
+                p->m_bSecuritySpace = Module1.isSecuritySpace_FileData(p_cParentFileData);
                 p->m_pParent = p_cParentFileData;
-                Module1.ihu(p_cFileList, p);
-                Module1.idg(p);
+                Module1.add_FileList(p_cFileList, p);
+                Module1.clear_FileData(p);
             }
         }
 

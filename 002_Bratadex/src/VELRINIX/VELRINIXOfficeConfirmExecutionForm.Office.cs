@@ -33,18 +33,18 @@ namespace VELRINIX
 			}
 			pnlOfficeFileList.Controls.Clear();
 			FileList* p_cNowList = &this.m_p_cOfficeUpdateList->m_cFileList;
-			for (int i = 0; i < Module1.iht(this.m_p_cFileList); i++)
+			for (int i = 0; i < Module1._get_Size_FileList(this.m_p_cFileList); i++)
 			{
-				FileData* p_cFileData = Module1.ihv(this.m_p_cFileList, i);
-				string sId = new string(Module1.idm(p_cFileData));
+				FileData* p_cFileData = Module1.getFileData_FileList(this.m_p_cFileList, i);
+				string sId = new string(Module1.getFileId_FileData(p_cFileData));
 				bool bLock = false;
-				for (int j = 0; j < Module1.iht(p_cNowList); j++)
+				for (int j = 0; j < Module1._get_Size_FileList(p_cNowList); j++)
 				{
-					FileData* p_cNow = Module1.ihv(p_cNowList, j);
-					bLock |= sId == new string(Module1.idm(p_cNow)) && p_cNow->m_bExclusion;
+					FileData* p_cNow = Module1.getFileData_FileList(p_cNowList, j);
+					bLock |= sId == new string(Module1.getFileId_FileData(p_cNow)) && p_cNow->m_bExclusion;
 				}
 				Label lblRow = new Label();
-				lblRow.Text = (bLock ? "* " : "") + new string(Module1.idy(p_cFileData)) + " → " +
+				lblRow.Text = (bLock ? "* " : "") + new string(Module1.getFileName_FileData(p_cFileData)) + " → " +
 					(null == p_cFileData->m_sFileIdPath ? "削除" : new string(p_cFileData->m_sFilePath));
 				lblRow.Location = new Point(0, i * 22);
 				lblRow.Size = new Size(480, 20);
@@ -57,15 +57,15 @@ namespace VELRINIX
 		unsafe private void bwUpdateOfficeFile_DoWork(object sender, DoWorkEventArgs e)
 		{
 			VELRINIXOffice cOffice = new VELRINIXOffice(m_p_cConnectSettings);
-			for (int i = 0; i < Module1.iht(this.m_p_cFileList); i++)
+			for (int i = 0; i < Module1._get_Size_FileList(this.m_p_cFileList); i++)
 			{
 				if (((BackgroundWorker)sender).CancellationPending)
 				{
 					e.Cancel = true;
 					return;
 				}
-				FileData* p_cFileData = Module1.ihv(this.m_p_cFileList, i);
-				string sEditSessionId = new string(Module1.idm(p_cFileData));
+				FileData* p_cFileData = Module1.getFileData_FileList(this.m_p_cFileList, i);
+				string sEditSessionId = new string(Module1.getFileId_FileData(p_cFileData));
 				if (null == p_cFileData->m_sFileIdPath)
 				{
 					cOffice.deleteFile(sEditSessionId);

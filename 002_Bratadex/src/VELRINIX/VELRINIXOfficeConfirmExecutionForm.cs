@@ -87,7 +87,7 @@ namespace VELRINIX
 				{
 					OfficeUpdateList *p_cOfficeUpdateList;
 					p_cOfficeUpdateList = this.m_p_cOfficeUpdateList;
-					Module1.iqt(p_cOfficeUpdateList);
+					Module1.destructOfficeUpdateList(p_cOfficeUpdateList);
 					Module1.delete((void *)p_cOfficeUpdateList);
 					this.m_p_cOfficeUpdateList = default(global::OfficeUpdateList *);
 				}

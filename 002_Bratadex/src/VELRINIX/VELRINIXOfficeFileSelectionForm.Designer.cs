@@ -53,7 +53,7 @@ namespace VELRINIX
                     {
                         FileList* _this = m_p_cFileList;
 
-                        global::Module1.ihs((FileList*)_this);
+                        global::Module1._Clear0FileList((FileList*)_this);
 
                         global::Module1.delete((void*)_this);
 

@@ -15,7 +15,7 @@ namespace VELRINIX
     {
         private unsafe void VELRINIXOfficeFileSelectionForm_Load(object sender, EventArgs e)
         {
-            this.m_p_cFileList = global::Module1.ihr(global::Module1.@new((uint)sizeof(FileList)));
+            this.m_p_cFileList = global::Module1.construct_FileList(global::Module1.@new((uint)sizeof(FileList)));
             this.m_pa_htSwitchList = new Hashtable();
             this.btnNext.Enabled = false;
 
@@ -26,7 +26,7 @@ namespace VELRINIX
         private unsafe void bwGetOfficeFileList_DoWork(object sender, DoWorkEventArgs e)
         {
             this.m_bLockFileExists = new VELRINIXOffice(m_p_cConnectSettings).getEditedFileList(this.m_p_cFileList);
-            if (0 == global::Module1.iht(this.m_p_cFileList))
+            if (0 == global::Module1._get_Size_FileList(this.m_p_cFileList))
             {
                 throw new Exception("1183");
             }
@@ -42,15 +42,15 @@ namespace VELRINIX
             }
             this.pnlOfficeFileList.Controls.Clear();
             this.m_pa_htSwitchList.Clear();
-            for (int i = 0; i < global::Module1.iht(this.m_p_cFileList); i++)
+            for (int i = 0; i < global::Module1._get_Size_FileList(this.m_p_cFileList); i++)
             {
-                FileData* p_cFileData = global::Module1.ihv(this.m_p_cFileList, i);
+                FileData* p_cFileData = global::Module1.getFileData_FileList(this.m_p_cFileList, i);
                 Panel pnlRow = new Panel();
                 pnlRow.Location = new Point(0, i * 24);
                 pnlRow.Size = new Size(480, 24);
                 pnlRow.ForeColor = SystemColors.WindowText;
                 Label lblName = new Label();
-                lblName.Text = (p_cFileData->m_bExclusion ? "* " : "") + new string(global::Module1.idy(p_cFileData));
+                lblName.Text = (p_cFileData->m_bExclusion ? "* " : "") + new string(global::Module1.getFileName_FileData(p_cFileData));
                 lblName.Location = new Point(0, 4);
                 lblName.Size = new Size(300, 18);
                 RadioButton rdoSave = new RadioButton();
@@ -75,9 +75,9 @@ namespace VELRINIX
         private unsafe void proceed(bool? bSaveAll)
         {
             bool bSaveExists = false;
-            for (int i = 0; i < global::Module1.iht(this.m_p_cFileList); i++)
+            for (int i = 0; i < global::Module1._get_Size_FileList(this.m_p_cFileList); i++)
             {
-                FileData* p_cFileData = global::Module1.ihv(this.m_p_cFileList, i);
+                FileData* p_cFileData = global::Module1.getFileData_FileList(this.m_p_cFileList, i);
                 bool bSave = bSaveAll ?? ((RadioButton)this.m_pa_htSwitchList[i]).Checked;
                 global::Module1.set(ref p_cFileData->m_sFileIdPath, bSave ? "" : null);
                 global::Module1.set(ref p_cFileData->m_sFilePath, (string)null);

@@ -589,9 +589,9 @@ namespace VELRINIX
                     else if (1183 == errorCode)
                     {
                         // Code 1183 is treated as information rather than an error. The text comes
-                        // from Module1.kec for the same code, and the screen closes without naming
+                        // from Module1.getErrorMessage for the same code, and the screen closes without naming
                         // a follow-up form.
-                        VELRINIXCommon.displayInfo(new string(global::Module1.kec(1183)));
+                        VELRINIXCommon.displayInfo(new string(global::Module1.getErrorMessage(1183)));
 
                         this.closeSelf(true);
                     }

@@ -36,7 +36,7 @@ namespace VELRINIX
 				}
 				if (200 != rr.ResponseStatusCode)
 				{
-					errorExitProcess(Module1.jtr(rr.ResponseHeader));
+					errorExitProcess(Module1.getErrorCode(rr.ResponseHeader));
 					return;
 				}
 			}
@@ -48,14 +48,14 @@ namespace VELRINIX
 		private unsafe void bwFolderList_DoWork(object sender, DoWorkEventArgs e)
 		{
 			VELRINIXTreeNode p_cCallerNode = (VELRINIXTreeNode)e.Argument;
-			FileList* p_cFileList = Module1.ihr(Module1.@new((uint)sizeof(FileList)));
+			FileList* p_cFileList = Module1.construct_FileList(Module1.@new((uint)sizeof(FileList)));
 			try
 			{
 				new VELRINIXOffice(m_p_cConnectSettings).getFolderList(p_cCallerNode.getFileData(), p_cFileList);
 			}
 			catch
 			{
-				Module1.ihs(p_cFileList);
+				Module1._Clear0FileList(p_cFileList);
 				Module1.delete(p_cFileList);
 				((BackgroundWorker)sender).ReportProgress(0, new object[] { -2, p_cCallerNode });
 				throw;
@@ -92,11 +92,11 @@ namespace VELRINIX
 			if (false == this.IsDisposed && false == m_bFolderListCancellationPending)
 			{
 				p_cCallerNode.Nodes.Clear();
-				for (int i = 0; i < Module1.iht(p_cFileList); i++)
+				for (int i = 0; i < Module1._get_Size_FileList(p_cFileList); i++)
 				{
-					FileData* p_cFileData = Module1.ihv(p_cFileList, i);
+					FileData* p_cFileData = Module1.getFileData_FileList(p_cFileList, i);
 					VELRINIXTreeNode newNode = new VELRINIXTreeNode();
-					newNode.Text = new string(Module1.idy(p_cFileData));
+					newNode.Text = new string(Module1.getFileName_FileData(p_cFileData));
 					newNode.ToolTipText = newNode.Text;
 					newNode.ImageKey = "dir";
 					newNode.SelectedImageKey = newNode.ImageKey;
@@ -108,7 +108,7 @@ namespace VELRINIX
 				p_cCallerNode.setChildDummyFlg(false);
 				p_cCallerNode.Expand();
 			}
-			Module1.ihs(p_cFileList);
+			Module1._Clear0FileList(p_cFileList);
 			Module1.delete(p_cFileList);
 		}
 
@@ -122,8 +122,8 @@ namespace VELRINIX
 			}
 			else if (null == m_p_cVirtualManualbackupfolderData)
 			{
-				m_p_cVirtualManualbackupfolderData = Module1.idf(Module1.@new((uint)sizeof(FileData)));
-				Module1.ihj(m_p_cVirtualManualbackupfolderData, m_p_cManualbackupfolderData);
+				m_p_cVirtualManualbackupfolderData = Module1.construct_FileData(Module1.@new((uint)sizeof(FileData)));
+				Module1.copy_FileData(m_p_cVirtualManualbackupfolderData, m_p_cManualbackupfolderData);
 			}
 			bw.ReportProgress(0, new object[] { -2, e.Argument });
 		}

@@ -123,12 +123,12 @@ namespace VELRINIX
 			{
 				m_p_sSaveDestFilePath = null;
 			}
-  			// The native folder data is released with idg and then delete, and the field is set to
+  			// The native folder data is released with clear_FileData and then delete, and the field is set to
   			// null so a second Dispose skips it.
   			if (null != m_p_cVirtualManualbackupfolderData)
 			{
 				FileData* p_cVirtualManualbackupfolderData = m_p_cVirtualManualbackupfolderData;
-                Module1.idg(p_cVirtualManualbackupfolderData);
+                Module1.clear_FileData(p_cVirtualManualbackupfolderData);
 				Module1.delete(p_cVirtualManualbackupfolderData);
                 m_p_cVirtualManualbackupfolderData = null;
 			}
@@ -345,7 +345,7 @@ namespace VELRINIX
 		private unsafe void trvFolderList_AfterSelect(object sender, TreeViewEventArgs e)
 		{
 			// The save button stays disabled unless the selected node has file data, passes the
-			// ifx/ifz checks and passes isAllowedFolder; the top nodes "オンラインストレージ" and
+			// isVirtual_FileData/isDummyItem_FileData checks and passes isAllowedFolder; the top nodes "オンラインストレージ" and
 			// "セキュリティ領域（フォルダ）" have no file data and can never be chosen.
 			if (null == trvFolderList.SelectedNode)
 			{
@@ -360,7 +360,7 @@ namespace VELRINIX
 			else
 			{
 				FileData* p_cWKFileData = ((VELRINIXTreeNode)trvFolderList.SelectedNode).getFileData();
-				if (true == Module1.ifx(p_cWKFileData) || true == Module1.ifz(p_cWKFileData))
+				if (true == Module1.isVirtual_FileData(p_cWKFileData) || true == Module1.isDummyItem_FileData(p_cWKFileData))
 				{
 					btnSpecDest.Enabled = false;
 				}
@@ -377,7 +377,7 @@ namespace VELRINIX
 						// rejected selection getSaveDestFileId and getSaveDestFilePath still hold
 						// the last allowed folder. Only element 0 of the converted path is used.
 						string[] p_sFilePath = VELRINIXCommon.convertFilePathToClientPath(p_cWKFileData, m_p_cLoginData, m_p_cAutobackupfolderList, m_p_cManualbackupfolderList);
-						m_p_sSaveDestFileId = new string(Module1.idm(p_cWKFileData));
+						m_p_sSaveDestFileId = new string(Module1.getFileId_FileData(p_cWKFileData));
 						m_p_sSaveDestFilePath = p_sFilePath[0];
 						btnSpecDest.Enabled = true;
 					}
@@ -561,29 +561,29 @@ namespace VELRINIX
             newNodeBefore.Nodes.Clear();
 
             {
-                // The node is added only when ifx is false for the virtual data; otherwise the
+                // The node is added only when isVirtual_FileData is false for the virtual data; otherwise the
                 // manual-backup node is left with no children.
-                if (false == Module1.ifx(m_p_cVirtualManualbackupfolderData))
+                if (false == Module1.isVirtual_FileData(m_p_cVirtualManualbackupfolderData))
                 {
                     VELRINIXTreeNode newNode = new VELRINIXTreeNode();
                     newNode.Name = "treeNodeChildChildChild";
-                    newNode.Text = new string(Module1.idy(m_p_cVirtualManualbackupfolderData));
-                    newNode.ToolTipText = new string(Module1.idy(m_p_cVirtualManualbackupfolderData));
-                    // Icon priority: ift gives ManualUserFolder, then an idu code of '3' gives
-                    // AutoUserFolder, then an idi code of '1' gives dir, otherwise file.
-                    if (true == Module1.ift(m_p_cVirtualManualbackupfolderData))
+                    newNode.Text = new string(Module1.getFileName_FileData(m_p_cVirtualManualbackupfolderData));
+                    newNode.ToolTipText = new string(Module1.getFileName_FileData(m_p_cVirtualManualbackupfolderData));
+                    // Icon priority: isManualBackupUser_FileData gives ManualUserFolder, then an getKind_FileData code of '3' gives
+                    // AutoUserFolder, then an getFileType_FileData code of '1' gives dir, otherwise file.
+                    if (true == Module1.isManualBackupUser_FileData(m_p_cVirtualManualbackupfolderData))
                     {
                         newNode.ImageKey = "ManualUserFolder";
                     }
                     else
                     {
-                        if ('3' == Module1.idu(m_p_cVirtualManualbackupfolderData))
+                        if ('3' == Module1.getKind_FileData(m_p_cVirtualManualbackupfolderData))
                         {
                             newNode.ImageKey = "AutoUserFolder";
                         }
                         else
                         {
-                            if ('1' == Module1.idi(m_p_cVirtualManualbackupfolderData))
+                            if ('1' == Module1.getFileType_FileData(m_p_cVirtualManualbackupfolderData))
                             {
                                 newNode.ImageKey = "dir";
                             }
@@ -761,7 +761,7 @@ namespace VELRINIX
 		/// </summary>
 		private unsafe bool isAllowedFolder(FileData* p_cFileData)
 		{
-			string p_sFileName = new string(Module1.ido(p_cFileData));
+			string p_sFileName = new string(Module1.getFilePath_FileData(p_cFileData));
 			// IndexOf == 0 rejects the folder and everything under it, while string.Compare
 			// rejects only that exact folder. Example: "//マイフォルダ/FTPアップロードフォルダ/x" is allowed, but
 			// anything under スマートフォンフォルダ is not.
@@ -810,7 +810,7 @@ namespace VELRINIX
 			{
 				return false;
 			}
-			if (Module1.iff(p_cFileData))
+			if (Module1.isViewOnly_FileData(p_cFileData))
 			{//ごみ箱の場合
 				return false;
 			}

@@ -17,16 +17,16 @@ namespace VELRINIX
 			m_pa_htSaveDestList = new Hashtable();
 			pnlOfficeFileList.Controls.Clear();
 			int iRow = 0;
-			for (int i = 0; i < Module1.iht(m_p_cFileList); i++)
+			for (int i = 0; i < Module1._get_Size_FileList(m_p_cFileList); i++)
 			{
-				FileData* p_cFileData = Module1.ihv(m_p_cFileList, i);
+				FileData* p_cFileData = Module1.getFileData_FileList(m_p_cFileList, i);
 				if (null == p_cFileData->m_sFileIdPath)
 				{
 					continue;
 				}
-				string sUniqueId = new string(Module1.idm(p_cFileData));
+				string sUniqueId = new string(Module1.getFileId_FileData(p_cFileData));
 				Label lblName = new Label();
-				lblName.Text = new string(Module1.idy(p_cFileData));
+				lblName.Text = new string(Module1.getFileName_FileData(p_cFileData));
 				lblName.Location = new Point(0, iRow * 48 + 4);
 				lblName.Size = new Size(340, 18);
 				lblName.ForeColor = SystemColors.WindowText;
@@ -54,10 +54,10 @@ namespace VELRINIX
 		unsafe private void dispSaveDest()
 		{
 			bool bAllSpecified = true;
-			for (int i = 0; i < Module1.iht(m_p_cFileList); i++)
+			for (int i = 0; i < Module1._get_Size_FileList(m_p_cFileList); i++)
 			{
-				FileData* p_cFileData = Module1.ihv(m_p_cFileList, i);
-				Label lblDest = (Label)m_pa_htSaveDestList[new string(Module1.idm(p_cFileData))];
+				FileData* p_cFileData = Module1.getFileData_FileList(m_p_cFileList, i);
+				Label lblDest = (Label)m_pa_htSaveDestList[new string(Module1.getFileId_FileData(p_cFileData))];
 				if (null == lblDest)
 				{
 					continue;
@@ -96,10 +96,10 @@ namespace VELRINIX
 				if (cScreen.getSaveDestSpecFlg())
 				{
 					string sUniqueId = cScreen.getUniqueId();
-					for (int i = 0; i < Module1.iht(m_p_cFileList); i++)
+					for (int i = 0; i < Module1._get_Size_FileList(m_p_cFileList); i++)
 					{
-						FileData* p_cFileData = Module1.ihv(m_p_cFileList, i);
-						if (null != p_cFileData->m_sFileIdPath && (null == sUniqueId || sUniqueId == new string(Module1.idm(p_cFileData))))
+						FileData* p_cFileData = Module1.getFileData_FileList(m_p_cFileList, i);
+						if (null != p_cFileData->m_sFileIdPath && (null == sUniqueId || sUniqueId == new string(Module1.getFileId_FileData(p_cFileData))))
 						{
 							Module1.set(ref p_cFileData->m_sFileIdPath, cScreen.getSaveDestFileId());
 							Module1.set(ref p_cFileData->m_sFilePath, cScreen.getSaveDestFilePath());

@@ -78,9 +78,9 @@ namespace VELRINIX
                 {
                     FileData* p_cToFolderFileData = m_p_cToFolderFileData;
 
-                    // Module1.idg runs before Module1.delete, while the pointer still refers to
+                    // Module1.clear_FileData runs before Module1.delete, while the pointer still refers to
                     // live data.
-                    Module1.idg(p_cToFolderFileData);
+                    Module1.clear_FileData(p_cToFolderFileData);
 
                     Module1.delete(p_cToFolderFileData);
                     // Nulling the field makes a second subTerm call skip the delete instead of
@@ -404,10 +404,10 @@ namespace VELRINIX
         {
             int iRet;
 
-            // The value is handed to kmo before kmr is called, and kmr's result decides success.
-            Module1.kmo(m_p_cWidgetSettings, chUploadSetting);
-            iRet = Module1.kmr(m_p_cWidgetSettings);
-            // The radio state and m_chUploadSetting change only when kmr returns 0. On failure,
+            // The value is handed to setIsPopUp_WidgetSettings before saveWidgetSettings is called, and saveWidgetSettings's result decides success.
+            Module1.setIsPopUp_WidgetSettings(m_p_cWidgetSettings, chUploadSetting);
+            iRet = Module1.saveWidgetSettings(m_p_cWidgetSettings);
+            // The radio state and m_chUploadSetting change only when saveWidgetSettings returns 0. On failure,
             // the previous value stays in the field.
             if (0 == iRet)
             {
@@ -439,7 +439,7 @@ namespace VELRINIX
 
             // The stored value is read and pushed back through the same save path, so load errors
             // use the same codes as user changes.
-            chUploadSetting = Module1.kmp(m_p_cWidgetSettings);
+            chUploadSetting = Module1.getIsPopUp_WidgetSettings(m_p_cWidgetSettings);
             iRet = changeUploadSetting(chUploadSetting);
 
             return iRet;

@@ -74,7 +74,7 @@ namespace VELRINIX
             if (null != m_p_cPageList)
 			{
                 p_cPageList = m_p_cPageList;
-                global::Module1.iri(p_cPageList);
+                global::Module1.destructPageList(p_cPageList);
                 global::Module1.delete(p_cPageList);
                 m_p_cPageList = null;
 			}
@@ -326,7 +326,7 @@ namespace VELRINIX
 			// stays at 1.
 			if (1 >= ii_iWork1)
 			{
-                ii_iWork3 = global::Module1.irj(m_p_cPageList);
+                ii_iWork3 = global::Module1.getPageCount(m_p_cPageList);
 
 				m_iCurrentPage = ii_iWork3;
 				if (1 > ii_iWork3)
@@ -348,7 +348,7 @@ namespace VELRINIX
 			}
 			else
 			{
-                ii_iWork2 = global::Module1.irj(m_p_cPageList);
+                ii_iWork2 = global::Module1.getPageCount(m_p_cPageList);
 			}
 
 			ii_iResult = this.dispPage(ii_iWork2);
@@ -396,7 +396,7 @@ namespace VELRINIX
 			int ii_iWork1;
 
 			ii_iWork1 = this.m_iCurrentPage;
-            ii_iWork2 = global::Module1.irj(m_p_cPageList);
+            ii_iWork2 = global::Module1.getPageCount(m_p_cPageList);
 			// Stepping forward from the last page, or from beyond it, wraps to page 1.
 			if (ii_iWork2 <= ii_iWork1)
 			{
@@ -414,7 +414,7 @@ namespace VELRINIX
 			}
 			else
 			{
-                ii_iResult = global::Module1.irj(m_p_cPageList);
+                ii_iResult = global::Module1.getPageCount(m_p_cPageList);
 			}
 
 			ii_iResult = this.dispPage(ii_iResult);
@@ -499,18 +499,18 @@ namespace VELRINIX
 			}
 
 			ii_iCurrentPage = m_iCurrentPage;
-            ii_iLen = global::Module1.irj(p_cPageList);
-			// m_iCurrentPage is 1-based but irl takes a 0-based index. Page 3 of 5 reads entry 2,
-			// and a page past irj's count is not drawn.
+            ii_iLen = global::Module1.getPageCount(p_cPageList);
+			// m_iCurrentPage is 1-based but getPage takes a 0-based index. Page 3 of 5 reads entry 2,
+			// and a page past getPageCount's count is not drawn.
 			if (ii_iLen < ii_iCurrentPage)
 			{
 				return;
 			}
 
-            // The buffer is irf + 2 bytes long, but only irf bytes are copied. The last two bytes
+            // The buffer is getBinarySize + 2 bytes long, but only getBinarySize bytes are copied. The last two bytes
             // stay zero.
-            ia_bPage = new byte[(global::Module1.irf(global::Module1.irl(m_p_cPageList, ii_iCurrentPage - 1)) + 2)];
-            System.Runtime.InteropServices.Marshal.Copy((IntPtr)(global::Module1.ire(global::Module1.irl(this.m_p_cPageList, this.m_iCurrentPage - 1))), ia_bPage, 0, (int)global::Module1.irf(global::Module1.irl(this.m_p_cPageList, this.m_iCurrentPage - 1)));
+            ia_bPage = new byte[(global::Module1.getBinarySize(global::Module1.getPage(m_p_cPageList, ii_iCurrentPage - 1)) + 2)];
+            System.Runtime.InteropServices.Marshal.Copy((IntPtr)(global::Module1.getBinaryBuffer(global::Module1.getPage(this.m_p_cPageList, this.m_iCurrentPage - 1))), ia_bPage, 0, (int)global::Module1.getBinarySize(global::Module1.getPage(this.m_p_cPageList, this.m_iCurrentPage - 1)));
 
             ia_cImageConvert = new ImageConverter();
 			// The page bytes must be in an image format ImageConverter can read, or ConvertFrom
@@ -593,7 +593,7 @@ namespace VELRINIX
 					return;
 				}
 
-                ii_iResult = dispPage(global::Module1.irj(m_p_cPageList));
+                ii_iResult = dispPage(global::Module1.getPageCount(m_p_cPageList));
 				if (0 == ii_iResult)
 				{
 					if (pnlPreviewThumbnailList.RebuildMemImage() != 0)
@@ -627,7 +627,7 @@ namespace VELRINIX
 			p_cPageList = m_p_cPageList;
 			// Codes 1143, 1135 and 1005 close the form only when no page was loaded. With at least
 			// one page, the user keeps the preview.
-			if ((null == p_cPageList) || (1 > global::Module1.irj(p_cPageList)))
+			if ((null == p_cPageList) || (1 > global::Module1.getPageCount(p_cPageList)))
 			{
 				if (1143 == ii_iResult)
 				{
@@ -637,7 +637,7 @@ namespace VELRINIX
 			}
 
 			p_cPageList = m_p_cPageList;
-			if ((null == p_cPageList) || (1 > global::Module1.irj(p_cPageList)))
+			if ((null == p_cPageList) || (1 > global::Module1.getPageCount(p_cPageList)))
 			{
 				if (1135 == ii_iResult)
 				{
@@ -647,7 +647,7 @@ namespace VELRINIX
 			}
 
 			p_cPageList = m_p_cPageList;
-			if ((null != p_cPageList) && (1 <= global::Module1.irj(p_cPageList)))
+			if ((null != p_cPageList) && (1 <= global::Module1.getPageCount(p_cPageList)))
 			{
 				return;
 			}
@@ -724,7 +724,7 @@ namespace VELRINIX
 				Bratadex.Http.CRequestResult rr = cPreview.SyncRequest();
 				if ((Bratadex.Http.RequestStatus.Success != rr.RequestStatus) || (200 != rr.ResponseStatusCode))
 				{
-					int ii_iError = global::Module1.jtr(rr.ResponseHeader);
+					int ii_iError = global::Module1.getErrorCode(rr.ResponseHeader);
 					throw new Exception(Convert.ToString(0 != ii_iError ? ii_iError : rr.ResponseStatusCode));
 				}
 				Bratadex.Http.ResponseData.CPreviewDownloadRoot xmlData = (Bratadex.Http.ResponseData.CPreviewDownloadRoot)rr.XmlData;
@@ -783,7 +783,7 @@ namespace VELRINIX
 		private unsafe void jumpToEnteredPage ()
 		{
 			int ii_iPage;
-			int ii_iLen = global::Module1.irj(m_p_cPageList);
+			int ii_iLen = global::Module1.getPageCount(m_p_cPageList);
 
 			if ((false == int.TryParse(txtCurrentPage.Text, out ii_iPage)) || (1 > ii_iPage) || (ii_iLen < ii_iPage))
 			{
@@ -836,7 +836,7 @@ namespace VELRINIX
 			int ii_iLen;
 			int ii_iLast;
 
-			ii_iLen = global::Module1.irj(m_p_cPageList);
+			ii_iLen = global::Module1.getPageCount(m_p_cPageList);
 
 			ii_iLast = ii_cPreviewThumbnailArgs.GetSelectedImage() + 1;
 			// A selection outside 1..irj falls back to page 1. With an empty list, that is every
@@ -854,7 +854,7 @@ namespace VELRINIX
 			}
 			else
 			{
-                ii_iLast = global::Module1.irj(m_p_cPageList);
+                ii_iLast = global::Module1.getPageCount(m_p_cPageList);
 			}
 			ii_iResult = dispPage(ii_iLast);
 			if (ii_iResult != 0)

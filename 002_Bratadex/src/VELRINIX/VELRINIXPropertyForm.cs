@@ -635,7 +635,7 @@ namespace VELRINIX
                             Bratadex.Http.CRequestResult rr = cList.SyncRequest();
                             if (Bratadex.Http.RequestStatus.Success != rr.RequestStatus || 200 != rr.ResponseStatusCode)
                             {
-                                int iError = Module1.jtr(rr.ResponseHeader);
+                                int iError = Module1.getErrorCode(rr.ResponseHeader);
                                 throw new Exception(System.Convert.ToString(0 != iError ? iError : rr.ResponseStatusCode));
                             }
                             Bratadex.Http.ResponseData.CFileFolderListRoot xmlData = (Bratadex.Http.ResponseData.CFileFolderListRoot)rr.XmlData;

@@ -314,7 +314,7 @@ namespace VELRINIX
             {
                 // The mail address is prefilled from the login data. Setting Text raises
                 // TextChanged, so the Next state is recomputed here too.
-                this.txtMailAddress.Text = new string(Module1.ild(pLoginData));
+                this.txtMailAddress.Text = new string(Module1.getLoginName(pLoginData));
                 // The question list is fetched in the background. OnQuestionListComposed fills the
                 // combo boxes when it completes.
                 this.m_GetQuestionsThread.AsyncDo(m_p_cConnectSettings, m_p_cClientData, m_p_cLoginData);
@@ -351,7 +351,7 @@ namespace VELRINIX
                 // and keeps the window open when the user closed it (closeSelf hides it first).
                 if (ZipThread.IsBusy() == true)
                 {
-                    if (VELRINIXCommon.displayWarningConfirm(new string(Module1.kec(3103))) != true)
+                    if (VELRINIXCommon.displayWarningConfirm(new string(Module1.getErrorMessage(3103))) != true)
                     {
                         e.Cancel = Visible;
                         return;

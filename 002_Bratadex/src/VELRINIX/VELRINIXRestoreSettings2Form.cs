@@ -37,9 +37,9 @@ namespace VELRINIX
 			// The restore points are the save dates of the item's generations; the first is the latest.
 			if (null != p_cRestorePointList)
 			{
-				for (int i = 0; i < Module1.iht(&p_cRestorePointList->m_cFileList); i++)
+				for (int i = 0; i < Module1._get_Size_FileList(&p_cRestorePointList->m_cFileList); i++)
 				{
-					this.cmbRestorePoint.Items.Add(Module1.str(Module1.ihv(&p_cRestorePointList->m_cFileList, i)->m_sSaveTime) ?? "");
+					this.cmbRestorePoint.Items.Add(Module1.str(Module1.getFileData_FileList(&p_cRestorePointList->m_cFileList, i)->m_sSaveTime) ?? "");
 				}
 			}
 			if (0 < this.cmbRestorePoint.Items.Count)
@@ -105,7 +105,7 @@ namespace VELRINIX
 			h.m_chStatus = '4';
 			HistoryData* p_cHistoryData = HistoryList.add(this.m_p_cRestoreHistoryList, &h);
 			Module1.clear(&h, HistoryData.NS);
-			Module1.khd(this.m_p_cRestoreHistoryList, this.m_p_cLoginData->m_sAccountId);
+			Module1.HistoryList_saveRestoreHistory(this.m_p_cRestoreHistoryList, this.m_p_cLoginData->m_sAccountId);
 			this.m_p_cRestoreManagement.execRestore(p_cHistoryData, '2', null);
 			this.closeSelf(false);
 		}

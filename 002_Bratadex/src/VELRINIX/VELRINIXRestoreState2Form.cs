@@ -133,10 +133,10 @@ namespace VELRINIX
 		{
 			BackgroundWorker worker = (BackgroundWorker)sender;
 			string sFileId = Module1.str(this.m_p_cHistoryData->m_sClientAutobackupId);
-			string sTargetDate = Module1.str(Module1.iiw(this.m_p_cHistoryData));
+			string sTargetDate = Module1.str(Module1.HistoryData_getMessage(this.m_p_cHistoryData));
 			string sToPath = Module1.str(Module1.HistoryData_getFromPath(this.m_p_cHistoryData));
 			string sSessionId = Module1.str(Module1.getjsessionid(this.m_p_cConnectSettings));
-			Module1.ijr(this.m_p_cHistoryData, '0');
+			Module1.HistoryData_setFileError(this.m_p_cHistoryData, '0');
 			this.m_p_cHistoryData->m_llStartTime = Module1._time64(null);
 			if (string.IsNullOrEmpty(sToPath) || !Directory.Exists(sToPath))
 				throw new Exception("1123");
@@ -246,15 +246,15 @@ namespace VELRINIX
 					this.m_iErrorCode = 9003;
 			}
 			bool bInterrupted = this.m_bCancellationPending || 0 != this.m_iErrorCode;
-			Module1.ijr(this.m_p_cHistoryData, bInterrupted ? '2' : '1');
+			Module1.HistoryData_setFileError(this.m_p_cHistoryData, bInterrupted ? '2' : '1');
 			if (0 != this.m_iErrorCode || this.m_bErrorSkipFlg)
-				Module1.ijt(this.m_p_cHistoryData, '9');
+				Module1.HistoryData_setResultFlg(this.m_p_cHistoryData, '9');
 			this.m_p_cHistoryData->m_chCancelFlg = bInterrupted ? '1' : '\0';
 			this.m_p_cHistoryData->m_llEndTime = Module1._time64(null);
-			if (!bInterrupted && '\0' == *Module1.iiw(this.m_p_cHistoryData))
+			if (!bInterrupted && '\0' == *Module1.HistoryData_getMessage(this.m_p_cHistoryData))
 				Module1.set(ref this.m_p_cHistoryData->m_sMessage, VELRINIXBackupStateForm.dateText(this.m_p_cHistoryData->m_llEndTime, "yyyy/MM/dd HH:mm:ss"));
 			if (null != this.m_p_cRestoreHistoryList)
-				Module1.khd(this.m_p_cRestoreHistoryList, this.m_p_cLoginData->m_sAccountId);
+				Module1.HistoryList_saveRestoreHistory(this.m_p_cRestoreHistoryList, this.m_p_cLoginData->m_sAccountId);
 			this.m_chMode = '0';
 			this.changeIconNormal();
 			this.dispHistory();

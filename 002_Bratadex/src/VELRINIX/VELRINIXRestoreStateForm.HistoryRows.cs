@@ -17,13 +17,13 @@ namespace VELRINIX
         /// </summary>
         private unsafe int dispScreen2(int iOffset)
         {
-            int iCount = Module1.ikh(this.m_p_cRestoreHistoryList);
+            int iCount = Module1.HistoryList_getCount(this.m_p_cRestoreHistoryList);
             this.m_p_chStatusList = new char[ROW_MAX];
             this.pnlHistoryList.SuspendLayout();
             this.pnlHistoryList.Controls.Clear();
             for (int iRow = 0; iRow < ROW_MAX && iOffset * ROW_MAX + iRow < iCount; iRow++)
             {
-                HistoryData* p = Module1.ikj(this.m_p_cRestoreHistoryList, iOffset * ROW_MAX + iRow);
+                HistoryData* p = Module1.HistoryList_getHistoryData(this.m_p_cRestoreHistoryList, iOffset * ROW_MAX + iRow);
                 this.m_p_chStatusList[iRow] = Module1.HistoryData__getStatus(p);
                 int y = iRow * 24;
                 Label lblStart = new Label();

@@ -507,7 +507,7 @@ namespace VELRINIX
             iPosition = (iPageOffset * ROW_MAX) + iSelect;
             // iSelect is the row number stored in the button's Tag, so it is relative to the page
             // on screen and must be combined with iPageOffset.
-            openRestoreState2Form(Module1.ikj(m_p_cRestoreHistoryList, iPosition));
+            openRestoreState2Form(Module1.HistoryList_getHistoryData(m_p_cRestoreHistoryList, iPosition));
             // The list hides rather than closes; closedRestoreState2Form or
             // visibleChangedRestoreState2Form shows it again or closes it depending on the detail
             // form.
@@ -537,7 +537,7 @@ namespace VELRINIX
             //--------
             if (null != m_p_chStatusList)
             {
-                iHistoryListMax = Module1.ikh(m_p_cRestoreHistoryList);
+                iHistoryListMax = Module1.HistoryList_getCount(m_p_cRestoreHistoryList);
 
                 // A change in the total count means rows shifted, so page-relative positions in
                 // m_p_chStatusList no longer match; the list is rebuilt from the first page
@@ -573,27 +573,27 @@ namespace VELRINIX
                             // on-screen row, so it must cover all ROW_MAX slots of the current
                             // page.
                             iJob = (iPageOffset * ROW_MAX) + iPosition;
-                            p_chRestoreExecState = Module1.iiq(Module1.ikj(m_p_cRestoreHistoryList, iJob));
+                            p_chRestoreExecState = Module1.HistoryData_getClientRestoreId(Module1.HistoryList_getHistoryData(m_p_cRestoreHistoryList, iJob));
                             if ('0' == m_p_cRestoreManagement.checkExecRestore(p_chRestoreExecState))
                             {
-                                p_chRestorePath = Module1.iiw(Module1.ikj(m_p_cRestoreHistoryList, iJob));
+                                p_chRestorePath = Module1.HistoryData_getMessage(Module1.HistoryList_getHistoryData(m_p_cRestoreHistoryList, iJob));
                                 //  取得パスが空ではない　かつ　取得途切れ未発生
                                 if ('\0' != *p_chRestorePath &&
-                                    '\0' == Module1.iju(Module1.ikj(m_p_cRestoreHistoryList, iJob)))
+                                    '\0' == Module1.HistoryData_getCancelFlg(Module1.HistoryList_getHistoryData(m_p_cRestoreHistoryList, iJob)))
                                 {
                                     //■取得途切れ未発生のため、1を退避
-                                    Module1.ijr(Module1.ikj(m_p_cRestoreHistoryList, iJob), '1');
+                                    Module1.HistoryData_setFileError(Module1.HistoryList_getHistoryData(m_p_cRestoreHistoryList, iJob), '1');
                                 }
                                 else
                                 {
                                     //■取得途切れ発生済みのため、2を退避
-                                    Module1.ijr(Module1.ikj(m_p_cRestoreHistoryList, iJob), '2');
+                                    Module1.HistoryData_setFileError(Module1.HistoryList_getHistoryData(m_p_cRestoreHistoryList, iJob), '2');
                                     // A job that ended with no path and no interruption value is
-                                    // given '9' through ijt, the same value the full scan stores
+                                    // given '9' through HistoryData_setResultFlg, the same value the full scan stores
                                     // when it marks a job as interrupted.
-                                    if ('\0' == Module1.iju(Module1.ikj(m_p_cRestoreHistoryList, iJob)))
+                                    if ('\0' == Module1.HistoryData_getCancelFlg(Module1.HistoryList_getHistoryData(m_p_cRestoreHistoryList, iJob)))
                                     {
-                                        Module1.ijt(Module1.ikj(m_p_cRestoreHistoryList, iJob), '9');
+                                        Module1.HistoryData_setResultFlg(Module1.HistoryList_getHistoryData(m_p_cRestoreHistoryList, iJob), '9');
                                     }
                                 }
                                 //再表示要求
@@ -665,29 +665,29 @@ namespace VELRINIX
             iPosition = 0;
             // On an empty list the do-while would still run once with index 0, so this guard keeps
             // it from reading past the end.
-            if (iPosition < Module1.ikh(m_p_cRestoreHistoryList))
+            if (iPosition < Module1.HistoryList_getCount(m_p_cRestoreHistoryList))
             {
                 do
                 {
                     //処理中ステータスの場合、復元が実行中かチェック
-                    if ('0' == Module1.ijs(Module1.ikj(m_p_cRestoreHistoryList, iPosition)) &&
-                        '0' == m_p_cRestoreManagement.checkExecRestore(Module1.iiq(Module1.ikj(m_p_cRestoreHistoryList, iPosition))))
+                    if ('0' == Module1.HistoryData__getStatus(Module1.HistoryList_getHistoryData(m_p_cRestoreHistoryList, iPosition)) &&
+                        '0' == m_p_cRestoreManagement.checkExecRestore(Module1.HistoryData_getClientRestoreId(Module1.HistoryList_getHistoryData(m_p_cRestoreHistoryList, iPosition))))
                     {
                         //DBのステータスを取得途切れとする
-                        Module1.ijr(Module1.ikj(m_p_cRestoreHistoryList, iPosition), '2');
-                        Module1.ijt(Module1.ikj(m_p_cRestoreHistoryList, iPosition), '9');
+                        Module1.HistoryData_setFileError(Module1.HistoryList_getHistoryData(m_p_cRestoreHistoryList, iPosition), '2');
+                        Module1.HistoryData_setResultFlg(Module1.HistoryList_getHistoryData(m_p_cRestoreHistoryList, iPosition), '9');
                         //DB更新フラグを立てる
                         bWriteDBFlg = true;
                     }
                     iPosition++;
                 }
-                while (iPosition < Module1.ikh(m_p_cRestoreHistoryList));
+                while (iPosition < Module1.HistoryList_getCount(m_p_cRestoreHistoryList));
                 //更新があれば、DBに保存する
                 if (true == bWriteDBFlg)
                 {
                     // The list is saved only when at least one row changed, to avoid a write on
                     // every display.
-                    iJob = Module1.khd(m_p_cRestoreHistoryList, Module1.ikx(m_p_cLoginData));
+                    iJob = Module1.HistoryList_saveRestoreHistory(m_p_cRestoreHistoryList, Module1.getAccountId_LoginData(m_p_cLoginData));
                     if (0 != iJob)
                     {
                         //エラーをワーカースレッドからメインスレッドに報告する
@@ -801,7 +801,7 @@ namespace VELRINIX
             if (null != p_cList)
             {
                 //復元履歴データ数
-                iRestoreHistoryCount = Module1.ikh(p_cList);
+                iRestoreHistoryCount = Module1.HistoryList_getCount(p_cList);
                 // The first display after a reset or at startup begins at page 0.
                 if (NONE_DATA_POSITION == iPageOffset)
                 {
@@ -971,7 +971,7 @@ namespace VELRINIX
             // Paging is allowed only when there are at least ROW_MAX entries; with fewer
             // everything fits on one page.
             if (null != p_cList &&
-                ROW_MAX <= Module1.ikh(p_cList))
+                ROW_MAX <= Module1.HistoryList_getCount(p_cList))
             {
                 //offset増減
                 iPageOffset = iPageOffset - 1;
@@ -994,7 +994,7 @@ namespace VELRINIX
             //--------
             p_cList = m_p_cRestoreHistoryList;
             if (null != p_cList &&
-                ROW_MAX <= Module1.ikh(p_cList))
+                ROW_MAX <= Module1.HistoryList_getCount(p_cList))
             {
                 //offset増減
                 iPageOffset = iPageOffset + 1;

@@ -95,7 +95,7 @@ namespace VELRINIX
 
             if (null != this.m_p_cFileData)
             {
-                Module1.idg(this.m_p_cFileData); Module1.delete(this.m_p_cFileData); this.m_p_cFileData = null;
+                Module1.clear_FileData(this.m_p_cFileData); Module1.delete(this.m_p_cFileData); this.m_p_cFileData = null;
             }
 
             if (null != this.m_items)
@@ -253,12 +253,12 @@ namespace VELRINIX
             // never held; a null argument clears the field.
             if (null != this.m_p_cFileData)
             {
-                Module1.idg(this.m_p_cFileData); Module1.delete(this.m_p_cFileData); this.m_p_cFileData = null;
+                Module1.clear_FileData(this.m_p_cFileData); Module1.delete(this.m_p_cFileData); this.m_p_cFileData = null;
             }
 
             if (null != p_cFileData)
             {
-                FileData* M_p_cFileData = Module1.idf(Module1.@new((uint)sizeof(FileData)));
+                FileData* M_p_cFileData = Module1.construct_FileData(Module1.@new((uint)sizeof(FileData)));
                 this.m_p_cFileData = M_p_cFileData;
                 if (null != M_p_cFileData)
                 {
@@ -632,8 +632,8 @@ namespace VELRINIX
             this.m_sTags = this.txtTag.Text;
             if (VELRINIXTagInputForm.MODE_TAGEDIT != this.m_iMode)
             {
-                Module1.kmo(this.m_p_cWidgetSettings, this.chkNoDialog.Checked ? '2' : '1');
-                Module1.kmr(this.m_p_cWidgetSettings);
+                Module1.setIsPopUp_WidgetSettings(this.m_p_cWidgetSettings, this.chkNoDialog.Checked ? '2' : '1');
+                Module1.saveWidgetSettings(this.m_p_cWidgetSettings);
             }
             this.m_bExecFlg = true;
             this.closeSelf(false);

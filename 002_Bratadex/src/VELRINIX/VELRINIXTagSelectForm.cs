@@ -106,13 +106,13 @@ namespace VELRINIX
             // the form takes ownership of that pointer. The caller must not free it again.
             if ( null != m_p_cTagList )
             {
-                Module1.iss( m_p_cTagList );
+                Module1.destructTagList( m_p_cTagList );
                 Module1.delete( m_p_cTagList );
                 m_p_cTagList=null;
             }
             if ( null != selectedTagList )
             {
-                Module1.iss( selectedTagList );
+                Module1.destructTagList( selectedTagList );
                 Module1.delete( selectedTagList );
                 selectedTagList=null;
             }
@@ -333,7 +333,7 @@ namespace VELRINIX
             }
             if ( Bratadex.Http.RequestStatus.Success != rr.RequestStatus || 200 != rr.ResponseStatusCode )
             {
-                Int32 error = Module1.jtr( rr.ResponseHeader );
+                Int32 error = Module1.getErrorCode( rr.ResponseHeader );
                 throw new Exception( Convert.ToString( 0 != error ? error : rr.ResponseStatusCode ) );
             }
             m_p_cTagList = (TagList*)Module1.@new( (UInt32)sizeof( TagList ) );
@@ -470,13 +470,13 @@ namespace VELRINIX
     
             count = 0;
             Int32 nPosY = 8;
-            if ( Module1.ist(m_p_cTagList) > a_chkSelectList.Length )
+            if ( Module1.getTagCount(m_p_cTagList) > a_chkSelectList.Length )
             {
-                Array.Resize( ref a_chkSelectList, Module1.ist(m_p_cTagList) );
+                Array.Resize( ref a_chkSelectList, Module1.getTagCount(m_p_cTagList) );
             }
             // The count is read again on every pass. With a null or empty list no checkbox is
             // created, and the result is still 0.
-            for ( ;count<Module1.ist(m_p_cTagList);count++) {
+            for ( ;count<Module1.getTagCount(m_p_cTagList);count++) {
                 a_chkSelectList[count]=new CheckBox();
                 a_chkSelectList[count].AutoSize=true;
                 a_chkSelectList[count].Font=new Font("MS UI Gothic", 14F, FontStyle.Regular, GraphicsUnit.Pixel, ((Byte)(128)));
@@ -484,7 +484,7 @@ namespace VELRINIX
                 a_chkSelectList[count].Name="chkSelect"+count;
                 a_chkSelectList[count].TabIndex=0;
                 a_chkSelectList[count].UseMnemonic=false;
-                a_chkSelectList[count].Text=new String(Module1.isj(Module1.isv(m_p_cTagList,count)));
+                a_chkSelectList[count].Text=new String(Module1.getTagName(Module1.getTag(m_p_cTagList,count)));
                 a_chkSelectList[count].UseVisualStyleBackColor = true;
                 this.pnlTagList.Controls.Add(a_chkSelectList[count]);
 
@@ -492,10 +492,10 @@ namespace VELRINIX
                 found = false;
                 // The loop stops at the first match. Duplicates in the selected list make no
                 // difference.
-                for ( i=0; !found && i<Module1.ist(selectedTagList); i++ )
+                for ( i=0; !found && i<Module1.getTagCount(selectedTagList); i++ )
                 {
-                    pTargetStr = Module1.isj(Module1.isv(selectedTagList,i));
-                    pStr = Module1.isj(Module1.isv(m_p_cTagList,count));
+                    pTargetStr = Module1.getTagName(Module1.getTag(selectedTagList,i));
+                    pStr = Module1.getTagName(Module1.getTag(m_p_cTagList,count));
                     // 文字列が一致するかを比較
                     while ( *pStr == *pTargetStr ) {
                         if ( 0 == *pStr ) {

@@ -85,7 +85,7 @@ namespace VELRINIX
             }
             Module1.set(ref pConnectSettings->m_sSequeceId, CInterfaceAccount.Value(x, "terminal_auth_id"));
             Module1.set(ref pConnectSettings->m_sPrimaryServerName, CInterfaceAccount.Value(x, "server_name"));
-            return Module1.kdu(pConnectSettings);
+            return Module1.saveConnectSettings(pConnectSettings);
         }
 
         private unsafe void bwTerminalAuth_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)

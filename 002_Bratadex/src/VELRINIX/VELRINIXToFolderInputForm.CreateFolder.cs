@@ -12,9 +12,9 @@ namespace VELRINIX
 		private unsafe void bwFileDetail_DoWork(object sender, DoWorkEventArgs e)
 		{
 			BackupSettings* p_cBackupSettings = this.m_p_cBackupSettings;
-			if (null != p_cBackupSettings && BackupSettings.isChangeToFolderMode(p_cBackupSettings) && 0 < Module1.jzs(p_cBackupSettings))
+			if (null != p_cBackupSettings && BackupSettings.isChangeToFolderMode(p_cBackupSettings) && 0 < Module1.BackupSettings_getFolderCount(p_cBackupSettings))
 			{
-				int rc = VELRINIXBackupSettingsForm.loadToFolderFileData(Module1.jzv(p_cBackupSettings, 0), this.m_p_cConnectSettings, ref this.m_p_cToFolderFileData);
+				int rc = VELRINIXBackupSettingsForm.loadToFolderFileData(Module1.BackupSettings_getFolderData(p_cBackupSettings, 0), this.m_p_cConnectSettings, ref this.m_p_cToFolderFileData);
 				if (0 != rc)
 					throw new Exception(Convert.ToString(rc));
 				return;
@@ -51,9 +51,9 @@ namespace VELRINIX
 			BackupSettings* p_cBackupSettings = this.m_p_cBackupSettings;
 			if (null != p_cBackupSettings && BackupSettings.isChangeToFolderMode(p_cBackupSettings))
 			{
-				for (int i = 0; i < Module1.jzs(p_cBackupSettings); i++)
+				for (int i = 0; i < Module1.BackupSettings_getFolderCount(p_cBackupSettings); i++)
 				{
-					BackupFolderData* p = Module1.jzv(p_cBackupSettings, i);
+					BackupFolderData* p = Module1.BackupSettings_getFolderData(p_cBackupSettings, i);
 					string sFolderId;
 					rc = VELRINIXFromFolderInputForm.createToFolder(this.m_p_sToFolderId, Module1.str(p->m_sFromPath), this.m_p_cConnectSettings, out sFolderId);
 					if (0 != rc)
@@ -63,7 +63,7 @@ namespace VELRINIX
 					// The previous run's detail describes the old destination: the next run uploads every file anew.
 					Module1.saveFile(Module1.str(this.m_p_cLoginData->m_sAccountId), "BackupDetail_" + Module1.str(p->m_sClientAutobackupId) + ".txt", "");
 				}
-				rc = Module1.jzx(p_cBackupSettings);
+				rc = Module1.saveBackupSettings(p_cBackupSettings);
 				if (0 != rc)
 					throw new Exception(Convert.ToString(rc));
 			}

@@ -56,10 +56,10 @@ namespace VELRINIX
 				if (0 != (int)p_cFileData)
 				{
 					// デストラクタ呼び出し
-					global::Module1.idg((FileData *)p_cFileData);
+					global::Module1.clear_FileData((FileData *)p_cFileData);
 					
 					// 本体解放
-					global::Module1.lwh((void *)p_cFileData);
+					global::Module1.delete((void *)p_cFileData);
 					
 					m_p_cFileData = (FileData *)0;
 				}
@@ -72,10 +72,10 @@ namespace VELRINIX
 				if (0 != (int)p_cOldFileData)
 				{
 					// デストラクタ呼び出し
-					global::Module1.idg((FileData *)p_cOldFileData);
+					global::Module1.clear_FileData((FileData *)p_cOldFileData);
 					
 					// 本体解放
-					global::Module1.lwh((void *)p_cOldFileData);
+					global::Module1.delete((void *)p_cOldFileData);
 					
 					m_p_cOldFileData = (FileData *)0;
 				}
@@ -88,10 +88,10 @@ namespace VELRINIX
 				if (0 != (int)p_cFileList)
 				{
 					// デストラクタ呼び出し
-					global::Module1.ihs((FileList *)p_cFileList);
+					global::Module1._Clear0FileList((FileList *)p_cFileList);
 					
 					// 本体解放
-					global::Module1.lwh((void *)p_cFileList);
+					global::Module1.delete((void *)p_cFileList);
 					
 					m_p_cFileList = (FileList *)0;
 				}
@@ -131,14 +131,14 @@ namespace VELRINIX
 				FileData *p_cMem;
 				FileData *p_cNew;
 				
-				p_cMem = (FileData *)global::Module1.lwi(200u);
+				p_cMem = (FileData *)global::Module1.@new(200u);
 				bool success = false;
 				try
 				{
 					if(null != p_cMem)
 					{
 						// コンストラクタ呼び出し
-						p_cNew = global::Module1.idf(p_cMem);
+						p_cNew = global::Module1.construct_FileData(p_cMem);
 						success = true;
 					}
 					else
@@ -151,7 +151,7 @@ namespace VELRINIX
 				{
 					if(!success)
 					{
-						global::Module1.lwh((void *)p_cMem);
+						global::Module1.delete((void *)p_cMem);
 					}
 				}
 				m_p_cFileData = p_cNew;
@@ -165,9 +165,9 @@ namespace VELRINIX
 			else
 			{
 				// An existing buffer is cleared and reused rather than reallocated.
-				global::Module1.ihk((FileData *)m_p_cFileData);						// バッファ内を削除
+				global::Module1.clear_FileData((FileData *)m_p_cFileData);						// バッファ内を削除
 			}
-			global::Module1.ihj((FileData *)m_p_cFileData,(FileData *)p_cFileData);		//全データコピー
+			global::Module1.copy_FileData((FileData *)m_p_cFileData,(FileData *)p_cFileData);		//全データコピー
 		}
 		unsafe public FileData *getFileData()
 		{
@@ -184,14 +184,14 @@ namespace VELRINIX
 				FileData *p_cMem;
 				FileData *p_cNew;
 				
-				p_cMem = (FileData *)global::Module1.lwi(200u);
+				p_cMem = (FileData *)global::Module1.@new(200u);
 				bool success = false;
 				try
 				{
 					if(null != p_cMem)
 					{
 						// コンストラクタ呼び出し
-						p_cNew = global::Module1.idf(p_cMem);
+						p_cNew = global::Module1.construct_FileData(p_cMem);
 						success = true;
 					}
 					else
@@ -204,7 +204,7 @@ namespace VELRINIX
 				{
 					if(!success)
 					{
-						global::Module1.lwh((void *)p_cMem);
+						global::Module1.delete((void *)p_cMem);
 					}
 				}
 				m_p_cOldFileData = p_cNew;
@@ -216,9 +216,9 @@ namespace VELRINIX
 			}
 			else
 			{
-				global::Module1.ihk((FileData *)m_p_cOldFileData);						// バッファ内を削除
+				global::Module1.clear_FileData((FileData *)m_p_cOldFileData);						// バッファ内を削除
 			}
-			global::Module1.ihj((FileData *)m_p_cOldFileData,(FileData *)p_cOldFileData);		//全データコピー
+			global::Module1.copy_FileData((FileData *)m_p_cOldFileData,(FileData *)p_cOldFileData);		//全データコピー
 		}
 		unsafe public FileData *getOldFileData()
 		{
@@ -240,10 +240,10 @@ namespace VELRINIX
 				if (0 != (int)p_cFileList2)
 				{
 					// デストラクタ呼び出し
-					global::Module1.ihs((FileList *)p_cFileList2);
+					global::Module1._Clear0FileList((FileList *)p_cFileList2);
 					
 					// 本体解放
-					global::Module1.lwh((void *)p_cFileList2);
+					global::Module1.delete((void *)p_cFileList2);
 					
 					m_p_cFileList = (FileList *)0;
 				}
@@ -253,14 +253,14 @@ namespace VELRINIX
             {
                 FileList* p_cMem;
                 FileList* p_cNew;
-                p_cMem = (FileList*)global::Module1.lwi(48u);
+                p_cMem = (FileList*)global::Module1.@new(48u);
                 bool success = false;
                 try
                 {
                     if (null != p_cMem)
                     {
                         // コンストラクタ呼び出し
-                        p_cNew = global::Module1.ihr(p_cMem);
+                        p_cNew = global::Module1.construct_FileList(p_cMem);
                         success = true;
                     }
                     else
@@ -273,7 +273,7 @@ namespace VELRINIX
                 {
                     if (!success)
                     {
-                        global::Module1.lwh((void*)p_cMem);
+                        global::Module1.delete((void*)p_cMem);
                     }
                 }
                 m_p_cFileList = p_cNew;
@@ -282,7 +282,7 @@ namespace VELRINIX
                 if (0 != (int)p_cNew)
                 {
                     // データをコピー
-                    global::Module1.iig((FileList*)m_p_cFileList, (FileList*)p_cFileList);		//全データコピー
+                    global::Module1.copy_FileList((FileList*)m_p_cFileList, (FileList*)p_cFileList);		//全データコピー
                 }
             }
 		}
@@ -305,10 +305,10 @@ namespace VELRINIX
 				if (0 != (int)p_cFileList)
 				{
 					// デストラクタ呼び出し
-					global::Module1.ihs((FileList *)p_cFileList);
+					global::Module1._Clear0FileList((FileList *)p_cFileList);
 					
 					// 本体解放
-					global::Module1.lwh((void *)p_cFileList);
+					global::Module1.delete((void *)p_cFileList);
 					
 					m_p_cFileList = (FileList *)0;
 				}
@@ -328,11 +328,11 @@ namespace VELRINIX
 			{
 				// 既存データに追加
 				int i;
-				for(i = 0; i < global::Module1.iht(p_cFileList); i++)
+				for(i = 0; i < global::Module1._get_Size_FileList(p_cFileList); i++)
 				{
 					// 0以外が返された場合は中断する。
-					if(0 != global::Module1.ihu(getFileList(), 
-						global::Module1.ihv(p_cFileList, i)))
+					if(0 != global::Module1.add_FileList(getFileList(), 
+						global::Module1.getFileData_FileList(p_cFileList, i)))
 					{
 						break;
 					}

@@ -411,7 +411,7 @@ namespace Bratadex.FolderFileListData
                 // Native flags are reduced to 0 or 1; any non-zero value becomes 1.
                 m_nExclusion = Convert.ToBoolean(FileDataAccessor.GetExclusion(pFileData)) ? 1 : 0;
                 m_lViewOnly = Convert.ToBoolean(FileDataAccessor.GetViewOnly(pFileData)) ? 1 : 0;
-                m_strAutoDelete = Module1.ifh(pFileData) ? "1" : "0";
+                m_strAutoDelete = Module1.isAutoDelete_FileData(pFileData) ? "1" : "0";
                 // Read as a single character, unlike the other native strings, so an auto-delete
                 // state longer than one char is truncated to its first char.
                 m_strAutoDeleteState = new string(FileDataAccessor.GetAutoDeleteState(pFileData), 1);

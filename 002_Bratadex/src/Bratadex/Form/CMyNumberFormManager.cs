@@ -4,14 +4,14 @@ using System.Windows.Forms;
 namespace Bratadex.Form
 {
     /// <summary>
-    /// Closes every MyNumber (FBSPROP) screen at once: those kept one per type (Module1.jtd) and
+    /// Closes every MyNumber (FBSPROP) screen at once: those kept one per type (Module1.getFormInstance) and
     /// every other one still open.
     /// </summary>
     public class CMyNumberFormManager
     {
         public void CloseAll()
         {
-            Module1.jtc();
+            Module1.closeAllForms();
 
             List<System.Windows.Forms.Form> lstForm = new List<System.Windows.Forms.Form>();
             foreach (System.Windows.Forms.Form frm in Application.OpenForms)

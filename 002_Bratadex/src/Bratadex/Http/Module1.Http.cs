@@ -10,7 +10,7 @@ using Bratadex.Http;
 using Bratadex.Http.VELRINIX;
 
 /// <summary>
-/// <para>HTTP通信 (DoThread と同じ関数の別名 jtl、エラーコード取得 jtr)</para>
+/// <para>HTTP通信 (DoThread、エラーコード取得 getErrorCode)</para>
 /// </summary>
 public static unsafe partial class Module1
 {
@@ -87,7 +87,7 @@ public static unsafe partial class Module1
             // 9006 (fee unpaid) on any call sets the application's forced-logout flag
             unsafe
             {
-                if (9006 == jtr(rr.ResponseHeader) && null != Bratadex.Http.VELRINIX.CInterfaceAccount.ForceLogout)
+                if (9006 == getErrorCode(rr.ResponseHeader) && null != Bratadex.Http.VELRINIX.CInterfaceAccount.ForceLogout)
                 {
                     *Bratadex.Http.VELRINIX.CInterfaceAccount.ForceLogout = 1;
                 }
@@ -111,18 +111,10 @@ public static unsafe partial class Module1
     }
 
     /// <summary>
-    /// <para>リクエストを送信してレスポンスを受信する (DoThread)</para>
-    /// </summary>
-    public static CRequestResult jtl(CRequestParam rp)
-    {
-        return DoThread(rp);
-    }
-
-    /// <summary>
     /// <para>レスポンスヘッダのエラーコード (X-VELRINIX-Error-Code) を取得する。無い場合は0</para>
     /// </summary>
     /// <param name="htResponseHeader">レスポンス用ヘッダ</param>
-    public static int jtr(Hashtable htResponseHeader)
+    public static int getErrorCode(Hashtable htResponseHeader)
     {
         int nErrorCode = 0;
         if (null != htResponseHeader)

@@ -72,7 +72,7 @@ namespace Bratadex.Http.VELRINIX
 				return Module1.ERR_COMMUNICATION;
 			}
 			// A 9006 reply has already set the forced-logout flag (Module1.DoThread).
-			int nRC = Module1.jtr(rr.ResponseHeader);
+			int nRC = Module1.getErrorCode(rr.ResponseHeader);
 			if (nRC == 0 && rr.ResponseStatusCode != 200)
 			{
 				nRC = Module1.ERR_COMMUNICATION;

@@ -122,7 +122,7 @@ namespace Bratadex.Http.VELRINIX {
 								return m_RequestResult;
 							}
 							// リクエスト送信
-							CRequestResult rr = Module1.jtl(m_RequestParam);
+							CRequestResult rr = Module1.DoThread(m_RequestParam);
 							m_RequestResult = rr;
 							// リクエスト結果取得
 							OnRequestResultRetrieved(rr);
@@ -143,7 +143,7 @@ namespace Bratadex.Http.VELRINIX {
 							break;
 						}
 						// リクエスト送信
-						CRequestResult rr = Module1.jtl(m_RequestParam);
+						CRequestResult rr = Module1.DoThread(m_RequestParam);
 						m_RequestResult = rr;
 						// リクエスト結果取得
 						OnRequestResultRetrieved(rr);

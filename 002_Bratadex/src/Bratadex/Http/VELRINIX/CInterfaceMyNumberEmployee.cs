@@ -1042,7 +1042,7 @@ namespace Bratadex.Http.VELRINIX
 					{
 						break;
 					}
-					CRequestResult result = Module1.jtl(m_RequestParam);
+					CRequestResult result = Module1.DoThread(m_RequestParam);
 					m_RequestResult = result;
 					OnRequestResultRetrieved(result);
 					// The file stream is closed before the retry decision so that File.Delete

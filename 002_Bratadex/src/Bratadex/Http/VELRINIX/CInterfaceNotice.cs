@@ -75,7 +75,7 @@ namespace Bratadex.Http.VELRINIX {
 			if (200 == rr.ResponseStatusCode) {
 				return 0;
 			}
-			int nCode = Module1.jtr(rr.ResponseHeader);
+			int nCode = Module1.getErrorCode(rr.ResponseHeader);
 			return (0 != nCode) ? nCode : Module1.ERR_COMMUNICATION;
 		}
 	}

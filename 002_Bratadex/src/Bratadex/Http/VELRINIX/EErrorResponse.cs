@@ -8,11 +8,11 @@ namespace Bratadex.Http.VELRINIX
     public static class EErrorResponse
     {
         /// <summary>
-        /// <para>レスポンスヘッダのエラーコードを取得する (Module1.jtr)</para>
+        /// <para>レスポンスヘッダのエラーコードを取得する (Module1.getErrorCode)</para>
         /// </summary>
         public static int GetVELRINIXErrorCode(Hashtable htResponseHeader)
         {
-            return Module1.jtr(htResponseHeader);
+            return Module1.getErrorCode(htResponseHeader);
         }
     }
 }

@@ -586,16 +586,16 @@ partial class CBratadexPreviewThumbnail : Panel
     pntStart = pntStart_First = m_memDC.GetImageManger().GetStartPosition();
     if (nSlideCX != 0)
     {
-      int nSte;
+      int nStep;
 
       // The slide runs in 8 animation frames. Integer division can drop a remainder, and the last
       // frame makes up for it. For nSlideCX = -100 each step is -12, so after 7 frames X has moved
       // -84, and frame 8 sets it to the exact target of -100.
-      nSte = nSlideCX / 8;
+      nStep = nSlideCX / 8;
 
       for (int i = 0; i < 8; i++)
       {
-        pntStart.X += nSte;
+        pntStart.X += nStep;
 
         // On the last frame the position is set from the starting point plus the full distance
         // rather than by adding a step, so the remainder lost by the division is not carried into
@@ -692,15 +692,15 @@ partial class CBratadexPreviewThumbnail : Panel
     pntStart = pntStart_First = m_memDC.GetImageManger().GetStartPosition();
     if (nSlideCX != 0)
     {
-      int nSte;
+      int nStep;
 
       // This uses the same 8-frame scheme as the left slide. The step and the total are expected
       // to be negative here, since moving toward the last image shifts the start leftwards.
-      nSte = nSlideCX / 8;
+      nStep = nSlideCX / 8;
 
       for (int i = 0; i < 8; i++)
       {
-        pntStart.X += nSte;
+        pntStart.X += nStep;
 
         if (i == (8 - 1))
         {
@@ -1077,11 +1077,11 @@ partial class CBratadexPreviewThumbnail : Panel
     {
       // This uses 8 frames with the step rounded toward zero. The final frame snaps to the exact
       // distance, so for nSlideCX = 50 the frames move by 6 each and the last one lands on +50.
-      int nSte = nSlideCX / 8;
+      int nStep = nSlideCX / 8;
 
       for (int i = 0; i < 8; i++)
       {
-        pntStart.X += nSte;
+        pntStart.X += nStep;
 
         if (i == (8 - 1))
         {
@@ -1190,11 +1190,11 @@ partial class CBratadexPreviewThumbnail : Panel
     pntStart = pntStart_First = m_memDC.GetImageManger().GetStartPosition();
     if (nSlideCX != 0)
     {
-      int nSte = nSlideCX / 8;
+      int nStep = nSlideCX / 8;
 
       for (int i = 0; i < 8; i++)
       {
-        pntStart.X += nSte;
+        pntStart.X += nStep;
 
         if (i == (8 - 1))
         {

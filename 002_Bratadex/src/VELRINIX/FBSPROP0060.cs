@@ -640,13 +640,13 @@ namespace VELRINIX
         }
 		#endregion
 
-		#region "lrd メソッド"
+		#region "DisposeComponents メソッド"
 
 		/// <summary>
 		/// 終了時にコンポーネントをクリーンアップします。
 		/// </summary>
 		/// <remarks></remarks>
-		private void lrd()
+		private void DisposeComponents()
 		{
 			if (components != null)
 			{
@@ -877,13 +877,13 @@ namespace VELRINIX
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
 		protected override void Dispose(bool disposing)
 		{
-			// lrd runs first, and base disposal sits in finally, so the base form is disposed even
+			// DisposeComponents runs first, and base disposal sits in finally, so the base form is disposed even
 			// if releasing components throws.
 			if (disposing)
 			{
 				try
 				{
-					lrd();
+					DisposeComponents();
 				}
 				finally
 				{

@@ -635,7 +635,7 @@ namespace VELRINIX
         /// <summary>
         /// 動的に破棄
         /// </summary>
-        void lug()
+        void releaseResources()
         {
             if (null != m_lstRootList)
             {
@@ -2488,13 +2488,13 @@ namespace VELRINIX
         [HandleProcessCorruptedStateExceptions]
         protected override void Dispose(Boolean A_0)
         {
-            // Managed cleanup, lug(), runs only on an explicit Dispose. The base class is disposed
-            // even if lug throws.
+            // Managed cleanup, releaseResources(), runs only on an explicit Dispose. The base class is disposed
+            // even if releaseResources throws.
             if (A_0)
             {
                 try
                 {
-                    lug();
+                    releaseResources();
                 }
                 finally
                 {

@@ -64,7 +64,7 @@ namespace VELRINIX
         /// <summary>
         /// 後処理（Disposeから呼ばれる）：デザイナのコンポーネントと下位フォルダ一覧を解放する
         /// </summary>
-        public void lno()
+        public void releaseResources()
         {
             if (null != components)
             {

@@ -797,11 +797,11 @@ namespace VELRINIX
         {
             if (disposing)
             {
-                // lno runs inside try so that base disposal always happens, even when cleanup
+                // releaseResources runs inside try so that base disposal always happens, even when cleanup
                 // throws.
                 try
                 {
-                    lno();
+                    releaseResources();
                 }
                 finally
                 {

@@ -63,7 +63,7 @@ namespace VELRINIX
         /// <param name="p_cNoticeData">お知らせデータ</param>
         public unsafe void setNoticeData(NoticeData* p_cNoticeData)
         {
-            // Only the pointer is kept. The notice data has to outlive this form, and lnp drops
+            // Only the pointer is kept. The notice data has to outlive this form, and releaseResources drops
             // the reference without freeing it.
             m_p_cNoticeData = p_cNoticeData;
         }
@@ -80,7 +80,7 @@ namespace VELRINIX
 
         #region メソッド
 
-        private unsafe void lnp()
+        private unsafe void releaseResources()
         {
             // The notice data is only dropped, not freed, but the binary image buffer is destroyed
             // and freed here because this form holds it.
@@ -120,7 +120,7 @@ namespace VELRINIX
             {
                 try
                 {
-                    lnp();
+                    releaseResources();
                 }
                 finally
                 {
@@ -405,7 +405,7 @@ namespace VELRINIX
                     //PictureBoxにイメージをセット
                     if (null != m_picImage)
                     {
-                        // The image is set only if the picture box still exists, since lnp may
+                        // The image is set only if the picture box still exists, since releaseResources may
                         // already have cleared it.
                         m_picImage.Image = (Image)pdrawin.ConvertFrom(imageBytes);
                     }

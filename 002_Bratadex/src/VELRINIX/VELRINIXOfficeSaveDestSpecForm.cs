@@ -90,7 +90,7 @@ namespace VELRINIX
 		/// フォームを破棄するロジック
 		/// （コンストラクタで生成したオブジェクトを破棄）
 		/// </summary>
-		unsafe private void llm()
+		unsafe private void releaseResources()
 		{
 			// === クリア不要な変数
 			m_p_cFileList							= null;			// 対象ファイルリスト
@@ -591,7 +591,7 @@ namespace VELRINIX
 			{
 				try
 				{
-					llm();
+					releaseResources();
 				}
 				finally
 				{

@@ -64,7 +64,7 @@ namespace VELRINIX
 			}
 		}
 
-		private unsafe void lly()
+		private unsafe void releaseResources()
 		{
             IContainer ia_cContainer;
             global::PageList* p_cPageList;
@@ -839,7 +839,7 @@ namespace VELRINIX
 			ii_iLen = global::Module1.getPageCount(m_p_cPageList);
 
 			ii_iLast = ii_cPreviewThumbnailArgs.GetSelectedImage() + 1;
-			// A selection outside 1..irj falls back to page 1. With an empty list, that is every
+			// A selection outside 1..ii_iLen falls back to page 1. With an empty list, that is every
 			// selection.
 			if ((ii_iLast < 1) || (ii_iLast > ii_iLen))
 			{
@@ -887,7 +887,7 @@ namespace VELRINIX
 			{
 				try
 				{
-					lly();
+					releaseResources();
 				}
 				finally
 				{

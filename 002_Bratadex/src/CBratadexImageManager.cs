@@ -382,16 +382,16 @@ public class CBratadexImageManager : System.IDisposable
             return CalcSlideCXToFirst(rctMemDC, nImage);
         }
 
-        var firstImage = GetImage(iImage);
-        if (firstImage == null)
+        var lastImage = GetImage(iImage);
+        if (lastImage == null)
         {
             return 0;
         }
 
         var imageRect = image.GetDstRect();
-        int l = imageRect.Right;
-        var firstRect = firstImage.GetDstRect();
-        return firstRect.Right - l;
+        int r = imageRect.Right;
+        var lastRect = lastImage.GetDstRect();
+        return lastRect.Right - r;
     }
 
     /// <summary>

@@ -141,7 +141,7 @@ namespace Tests.Core
                 Assert.Equal('4', LibWrapper.HistoryData__getStatus(h));
                 Assert.True(LibWrapper.HistoryList_getHistoryData(list, '2', c) == null);
                 Assert.True(LibWrapper.HistoryList_getHistoryData(list, '3', a) == null);
-                LibWrapper.HistoryData_setFileError(h, '0');
+                LibWrapper.HistoryData_setStatus(h, '0');
                 Assert.Equal(0, LibWrapper.HistoryList_saveBackupHistory(list, acc1));
                 LibWrapper.HistoryList_clear(list);
                 Assert.Equal(0, Module1.HistoryList_getCount(list));

@@ -234,7 +234,7 @@ public static unsafe partial class Module1
     public static void HistoryData_setFromPath(HistoryData* p, char* fromPath) => set(ref p->m_sFromPath, fromPath);
     public static char HistoryData__getStatus(HistoryData* p) => p->m_chStatus;
     public static char HistoryData_getInternalStatus(HistoryData* p) => HistoryData__getStatus(p);
-    public static void HistoryData_setFileError(HistoryData* p, char c) => p->m_chStatus = c;
+    public static void HistoryData_setStatus(HistoryData* p, char c) => p->m_chStatus = c;
     public static void HistoryData_setResultFlg(HistoryData* p, char c) => p->m_chResult = c;
     public static char HistoryData__getResult(HistoryData* p) => p->m_chResult;
     public static char HistoryData_getCancelFlg(HistoryData* p) => p->m_chCancelFlg;

@@ -50,7 +50,7 @@ public static unsafe class LibWrapper
     public static HistoryData* HistoryList_getHistoryData(HistoryList* p, char kind, char* id) => Module1.HistoryList_getHistoryData(p, kind, id);
     public static int HistoryList_saveBackupHistory(HistoryList* p, char* accountId) => Module1.HistoryList_saveBackupHistory(p, accountId);
     public static char HistoryData__getStatus(HistoryData* p) => Module1.HistoryData__getStatus(p);
-    public static void HistoryData_setFileError(HistoryData* p, char c) => Module1.HistoryData_setFileError(p, c);
+    public static void HistoryData_setStatus(HistoryData* p, char c) => Module1.HistoryData_setStatus(p, c);
     public static void HistoryData_setFromPath(HistoryData* p, char* fromPath) => Module1.HistoryData_setFromPath(p, fromPath);
     public static void destructNoticeList(NoticeList* p) => Module1.destructNoticeList(p);
     public static int getNoticeCount(NoticeList* p) => Module1.getNoticeCount(p);

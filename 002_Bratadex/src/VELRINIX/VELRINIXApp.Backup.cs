@@ -33,7 +33,7 @@ namespace VELRINIX
                 }
                 if ( '0' != LibWrapper.HistoryData__getStatus( pHistoryData ) && pHistoryData->m_llStartTime < llDue )
                 {
-                    LibWrapper.HistoryData_setFileError( pHistoryData, '4' );
+                    LibWrapper.HistoryData_setStatus( pHistoryData, '4' );
                 }
             }
         }

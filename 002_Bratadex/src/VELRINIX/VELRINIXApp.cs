@@ -1772,7 +1772,7 @@ namespace VELRINIX
                             if ( pHistoryData != null && '4' == LibWrapper.HistoryData__getStatus( pHistoryData ) )
                             {
                                 LibWrapper.HistoryData_setFromPath( pHistoryData, LibWrapper.BackupFolderData_getFromPath( pBackupFolderData ) );
-                                LibWrapper.HistoryData_setFileError( pHistoryData, '0' );
+                                LibWrapper.HistoryData_setStatus( pHistoryData, '0' );
                                 int iRet = LibWrapper.HistoryList_saveBackupHistory( m_p_cBackupHistoryList, LibWrapper.getAccountId_LoginData( m_p_cLoginData ) );
                                 if ( 0 != iRet )
                                 {

@@ -57,7 +57,7 @@ namespace VELRINIX
             worker.ReportProgress(0, new object[] { -3, sFromPath });
             worker.ReportProgress(0, new object[] { -4, Module1.str(p_cFolder->m_sToFolderPath) ?? "" });
 
-            Module1.HistoryData_setFileError(this.m_p_cHistoryData, '0');
+            Module1.HistoryData_setStatus(this.m_p_cHistoryData, '0');
             Module1.HistoryData_setResultFlg(this.m_p_cHistoryData, '\0');
             Module1.set(ref this.m_p_cHistoryData->m_sMessage, "");
             Module1.HistoryData_setFromPath(this.m_p_cHistoryData, p_cFolder->m_sFromPath);
@@ -218,7 +218,7 @@ namespace VELRINIX
             int rc;
             char* pa_chAccountId = this.m_p_cLoginData->m_sAccountId;
             bool bInterrupted = this.m_bAutobackupCancellationPending || 0 != this.m_iAutobackupErrorCode;
-            Module1.HistoryData_setFileError(this.m_p_cHistoryData, bInterrupted ? '2' : '1');
+            Module1.HistoryData_setStatus(this.m_p_cHistoryData, bInterrupted ? '2' : '1');
             if (0 != this.m_iAutobackupErrorCode || this.m_bErrorSkipFlg)
                 Module1.HistoryData_setResultFlg(this.m_p_cHistoryData, '9');
             else if (this.m_bAutobackupCancellationPending)

@@ -457,10 +457,10 @@ namespace VELRINIX
                                 // is set to '9' only when the cancel flag is '\0', so a cancelled
                                 // run keeps its result.
                                 if ((0 < messageLength) && (('\0') == (global::Module1.HistoryData_getCancelFlg((global::Module1.HistoryList_getHistoryData((this).m_p_cBackupHistoryList, struct1_index)))))) {
-                                    global::Module1.HistoryData_setFileError((global::Module1.HistoryList_getHistoryData((this).m_p_cBackupHistoryList, struct1_index)), ('1'));
+                                    global::Module1.HistoryData_setStatus((global::Module1.HistoryList_getHistoryData((this).m_p_cBackupHistoryList, struct1_index)), ('1'));
                                 }
                                 else {
-                                    global::Module1.HistoryData_setFileError((global::Module1.HistoryList_getHistoryData((this).m_p_cBackupHistoryList, struct1_index)), ('2'));
+                                    global::Module1.HistoryData_setStatus((global::Module1.HistoryList_getHistoryData((this).m_p_cBackupHistoryList, struct1_index)), ('2'));
                                     if ((('\0') == (global::Module1.HistoryData_getCancelFlg((global::Module1.HistoryList_getHistoryData((this).m_p_cBackupHistoryList, struct1_index)))))) {
                                         global::Module1.HistoryData_setResultFlg((global::Module1.HistoryList_getHistoryData((this).m_p_cBackupHistoryList, struct1_index)), ('9'));
                                     }
@@ -511,7 +511,7 @@ namespace VELRINIX
                     // checkExecBackup reports as '0' is marked as failed: file error '2' and
                     // result '9'.
                     if ((('0') == (global::Module1.HistoryData_getInternalStatus((global::Module1.HistoryList_getHistoryData((this).m_p_cBackupHistoryList, i))))) && (('0') == ((this).m_p_cBackupManagement.checkExecBackup(global::Module1.HistoryData_getBackupSetId((global::Module1.HistoryList_getHistoryData((this).m_p_cBackupHistoryList, i))))))) {
-                        global::Module1.HistoryData_setFileError((global::Module1.HistoryList_getHistoryData((this).m_p_cBackupHistoryList, i)), ('2'));
+                        global::Module1.HistoryData_setStatus((global::Module1.HistoryList_getHistoryData((this).m_p_cBackupHistoryList, i)), ('2'));
                         global::Module1.HistoryData_setResultFlg((global::Module1.HistoryList_getHistoryData((this).m_p_cBackupHistoryList, i)), ('9'));
                     }
                 }

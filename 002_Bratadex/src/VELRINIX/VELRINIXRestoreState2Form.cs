@@ -136,7 +136,7 @@ namespace VELRINIX
 			string sTargetDate = Module1.str(Module1.HistoryData_getMessage(this.m_p_cHistoryData));
 			string sToPath = Module1.str(Module1.HistoryData_getFromPath(this.m_p_cHistoryData));
 			string sSessionId = Module1.str(Module1.getjsessionid(this.m_p_cConnectSettings));
-			Module1.HistoryData_setFileError(this.m_p_cHistoryData, '0');
+			Module1.HistoryData_setStatus(this.m_p_cHistoryData, '0');
 			this.m_p_cHistoryData->m_llStartTime = Module1._time64(null);
 			if (string.IsNullOrEmpty(sToPath) || !Directory.Exists(sToPath))
 				throw new Exception("1123");
@@ -246,7 +246,7 @@ namespace VELRINIX
 					this.m_iErrorCode = 9003;
 			}
 			bool bInterrupted = this.m_bCancellationPending || 0 != this.m_iErrorCode;
-			Module1.HistoryData_setFileError(this.m_p_cHistoryData, bInterrupted ? '2' : '1');
+			Module1.HistoryData_setStatus(this.m_p_cHistoryData, bInterrupted ? '2' : '1');
 			if (0 != this.m_iErrorCode || this.m_bErrorSkipFlg)
 				Module1.HistoryData_setResultFlg(this.m_p_cHistoryData, '9');
 			this.m_p_cHistoryData->m_chCancelFlg = bInterrupted ? '1' : '\0';

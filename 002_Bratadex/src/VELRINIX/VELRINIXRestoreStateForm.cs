@@ -582,12 +582,12 @@ namespace VELRINIX
                                     '\0' == Module1.HistoryData_getCancelFlg(Module1.HistoryList_getHistoryData(m_p_cRestoreHistoryList, iJob)))
                                 {
                                     //■取得途切れ未発生のため、1を退避
-                                    Module1.HistoryData_setFileError(Module1.HistoryList_getHistoryData(m_p_cRestoreHistoryList, iJob), '1');
+                                    Module1.HistoryData_setStatus(Module1.HistoryList_getHistoryData(m_p_cRestoreHistoryList, iJob), '1');
                                 }
                                 else
                                 {
                                     //■取得途切れ発生済みのため、2を退避
-                                    Module1.HistoryData_setFileError(Module1.HistoryList_getHistoryData(m_p_cRestoreHistoryList, iJob), '2');
+                                    Module1.HistoryData_setStatus(Module1.HistoryList_getHistoryData(m_p_cRestoreHistoryList, iJob), '2');
                                     // A job that ended with no path and no interruption value is
                                     // given '9' through HistoryData_setResultFlg, the same value the full scan stores
                                     // when it marks a job as interrupted.
@@ -674,7 +674,7 @@ namespace VELRINIX
                         '0' == m_p_cRestoreManagement.checkExecRestore(Module1.HistoryData_getClientRestoreId(Module1.HistoryList_getHistoryData(m_p_cRestoreHistoryList, iPosition))))
                     {
                         //DBのステータスを取得途切れとする
-                        Module1.HistoryData_setFileError(Module1.HistoryList_getHistoryData(m_p_cRestoreHistoryList, iPosition), '2');
+                        Module1.HistoryData_setStatus(Module1.HistoryList_getHistoryData(m_p_cRestoreHistoryList, iPosition), '2');
                         Module1.HistoryData_setResultFlg(Module1.HistoryList_getHistoryData(m_p_cRestoreHistoryList, iPosition), '9');
                         //DB更新フラグを立てる
                         bWriteDBFlg = true;

@@ -10,19 +10,19 @@ namespace VELRINIX
     /// </summary>
     public class VELRINIXImageToolStripButton : ToolStripButton
     {
-        private Bitmap m_bp_magick_ImageNormal;
-        private Bitmap m_bp_magick_ImageHover;
-        private Bitmap m_bp_magick_ImageInvalid;
+        private Bitmap m_bmpImageNormal;
+        private Bitmap m_bmpImageHover;
+        private Bitmap m_bmpImageInvalid;
 
         public Bitmap ImageNormal
         {
             get
             {
-                return m_bp_magick_ImageNormal;
+                return m_bmpImageNormal;
             }
             set
             {
-                m_bp_magick_ImageNormal = value;
+                m_bmpImageNormal = value;
             }
         }
 
@@ -30,11 +30,11 @@ namespace VELRINIX
         {
             get
             {
-                return m_bp_magick_ImageHover;
+                return m_bmpImageHover;
             }
             set
             {
-                m_bp_magick_ImageHover = value;
+                m_bmpImageHover = value;
             }
         }
 
@@ -42,11 +42,11 @@ namespace VELRINIX
         {
             get
             {
-                return m_bp_magick_ImageInvalid;
+                return m_bmpImageInvalid;
             }
             set
             {
-                m_bp_magick_ImageInvalid = value;
+                m_bmpImageInvalid = value;
             }
         }
 
@@ -73,7 +73,7 @@ namespace VELRINIX
 
 
 
-        private void m_pp_magick_Dispose()
+        private void releaseImages()
         {
             if(this.ImageNormal != null)
                 this.ImageNormal.Dispose();
@@ -117,7 +117,7 @@ namespace VELRINIX
                 try {
                     // The finally block makes sure the base item is disposed even if disposing a
                     // bitmap throws.
-                    m_pp_magick_Dispose();
+                    releaseImages();
 
                 }
                 finally {

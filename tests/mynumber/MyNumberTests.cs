@@ -113,7 +113,7 @@ namespace Tests.MyNumber
         private int Employees(string strPrefix) => ((CMyNumberEmployeeListRoot)new CInterfaceMyNumberGetEmployeeList { SessionId = m_server.SessionId }.SyncRequest().XmlData)
             .Employees.Employee.Count(x => x.ControlNumber.StartsWith(strPrefix));
 
-        // Issue 34, 1: a file whose row 10 has a wrong check digit registers none of its rows (the
+        // A file whose row 10 has a wrong check digit registers none of its rows (the
         // import screen shows it refused whole); the file without that fault registers all ten.
         [Fact]
         public void CsvImportWithAnErrorRowRegistersNothing()
@@ -131,7 +131,7 @@ namespace Tests.MyNumber
             File.Delete(strFile);
         }
 
-        // Issue 34, 2: the 達人 export's first request (FBSPROP0240) warns of the items the screen
+        // The 達人 export's first request (FBSPROP0240) warns of the items the screen
         // names: a name longer than 17, a kana longer than 17, an address longer than 41.
         [Fact]
         public void TatsuzinExportWarnsOfTheItemsTheScreenNames()
@@ -228,7 +228,7 @@ namespace Tests.MyNumber
             }
         }
 
-        // Issue 22, 1: the employee list is not left under its processing panel once the CSV
+        // The employee list is not left under its processing panel once the CSV
         // export it opened is closed.
         [Fact]
         public void EmployeeListIsUsableAfterTheCsvExport()
@@ -240,7 +240,7 @@ namespace Tests.MyNumber
             frmList.Dispose();
         }
 
-        // Issue 28, 1: the CSV export of the ticked employees holds those employees only.
+        // The CSV export of the ticked employees holds those employees only.
         [Fact]
         public void CsvExportOfTheTickedEmployeesHoldsOnlyThem()
         {
@@ -289,7 +289,7 @@ namespace Tests.MyNumber
             frmList.Dispose();
         }
 
-        // Issue 28, 2: the permission screen (FBSPROP0010) stays closed once closed, and the menu
+        // The permission screen (FBSPROP0010) stays closed once closed, and the menu
         // opens it again.
         [Fact]
         public void PermissionScreenStaysClosed()
@@ -424,7 +424,7 @@ namespace Tests.MyNumber
             }
         }
 
-        // Issue 22, 2: the folder list opens the MyNumber menu again after the menu was left for
+        // The folder list opens the MyNumber menu again after the menu was left for
         // the employee list and its CSV export.
         [Fact]
         public void MenuOpensAgainAfterTheCsvExport()

@@ -40,7 +40,7 @@ namespace DalbeNo {
                     }
                     string selectedPath = fbDlg.SelectedPath;
                     // … and start the work.
-                    this.m_bw.RunWorkerAsync((object) new object[] { selectedPath });
+                    this.m_bw.RunWorkerAsync(new object[] { selectedPath });
                 }
                 else {
                     return false;

@@ -21,7 +21,7 @@ namespace VELRINIX
       if (lstFamily == null)
         return false;
       int count = lstFamily.Count;
-      this.lblFamilyCountValue.Text = string.Format("{0}人", (object) count);
+      this.lblFamilyCountValue.Text = string.Format("{0}人", count);
       for (int i = this.Controls.Count - 1; i >= 0; --i)
       {
         if (this.Controls[i] is FBSPROP0211_FamilyMemberInfo)
@@ -36,7 +36,7 @@ namespace VELRINIX
       {
         CEmployeeFamily fam = lstFamily[index];
         FBSPROP0211_FamilyMemberInfo propInfo = new FBSPROP0211_FamilyMemberInfo();
-        propInfo.Title = string.Format("家族情報{0}", (object) (index + 1));
+        propInfo.Title = string.Format("家族情報{0}", index + 1);
         propInfo.SetEdit(fam);
         this.Controls.Add((Control) propInfo);
         propInfo.Location = new Point(0, top);

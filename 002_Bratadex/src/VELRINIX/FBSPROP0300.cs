@@ -254,7 +254,7 @@ namespace VELRINIX
 			if (string.IsNullOrEmpty(strBase64Encoded))
 				return null;
 			byte[] byImageData = System.Convert.FromBase64String(strBase64Encoded);
-			return (Image)new ImageConverter().ConvertFrom((object)byImageData);
+			return (Image)new ImageConverter().ConvertFrom(byImageData);
 		}
 
 		public Image CreateImage(List<byte> lstByte)
@@ -264,7 +264,7 @@ namespace VELRINIX
 			if (lstByte.Count == 0)
 				return null;
 			byte[] byImageData = lstByte.ToArray();
-			return (Image)new ImageConverter().ConvertFrom((object)byImageData);
+			return (Image)new ImageConverter().ConvertFrom(byImageData);
 		}
 
 		/// <summary>
@@ -338,30 +338,30 @@ namespace VELRINIX
 			int nORG_SIZE_GB = 1073741824;
 			long nORG_SIZE_TB = 1099511627776;
 			string strSize;
-			decimal nTorg_size = (decimal)nORG_SIZE_TB;
-			decimal nGorg_size = (decimal)nORG_SIZE_GB;
-			decimal nMorg_size = (decimal)nORG_SIZE_MB;
-			decimal nKorg_size = (decimal)nORG_SIZE_KB;
-			decimal nORG_SIZE_MINIMUM_16 = (decimal)nSizeMinimum;
+			decimal nTorg_size = nORG_SIZE_TB;
+			decimal nGorg_size = nORG_SIZE_GB;
+			decimal nMorg_size = nORG_SIZE_MB;
+			decimal nKorg_size = nORG_SIZE_KB;
+			decimal nORG_SIZE_MINIMUM_16 = nSizeMinimum;
 			if (nSize < nORG_SIZE_MINIMUM_16)
 				return null;
 			if (nSize < nKorg_size) {
-				strSize = string.Format("{0}B", (object)nSize);
+				strSize = string.Format("{0}B", nSize);
 				return strSize;
 			}
 			if (nSize < nMorg_size) {
-				strSize = string.Format("{0:f1}KB", (object)((double)nSize * 0.0009765625));
+				strSize = string.Format("{0:f1}KB", (double)nSize * 0.0009765625);
 				return strSize;
 			}
 			if (nSize < nGorg_size) {
-				strSize = string.Format("{0:f1}MB", (object)((double)nSize * 0.0009765625 * 0.0009765625));
+				strSize = string.Format("{0:f1}MB", (double)nSize * 0.0009765625 * 0.0009765625);
 				return strSize;
 			}
 			if (nSize < nTorg_size) {
-				strSize = string.Format("{0:f1}GB", (object)((double)nSize * 0.0009765625 * 0.0009765625 * 0.0009765625));
+				strSize = string.Format("{0:f1}GB", (double)nSize * 0.0009765625 * 0.0009765625 * 0.0009765625);
 				return strSize;
 			}
-			strSize = string.Format("{0:f1}TB", (object)((double)nSize * 0.0009765625 * 0.0009765625 * 0.0009765625 * 0.0009765625));
+			strSize = string.Format("{0:f1}TB", (double)nSize * 0.0009765625 * 0.0009765625 * 0.0009765625 * 0.0009765625);
 			return strSize;
 		}
 

@@ -1067,14 +1067,14 @@ namespace VELRINIX
 					sFromFileId = new String(Module1.getFileIdPath_FileData(((VELRINIXTreeNode)items[i]).getFileData()));
 					// chFromKind is read from getKind_FileData and chFromArea from
 					// getAreaType_FileData.
-					chFromKind = (char)Module1.getKind_FileData(((VELRINIXTreeNode)items[i]).getFileData());
+					chFromKind = Module1.getKind_FileData(((VELRINIXTreeNode)items[i]).getFileData());
 					chFromArea = Module1.getAreaType_FileData(((VELRINIXTreeNode)items[i]).getFileData());
 				}
 				// listViewItemからFileDataを取得
 				else if (typeof(VELRINIXListViewItem) == items[i].GetType())
 				{
 					sFromFileId = new String(Module1.getFileIdPath_FileData(((VELRINIXListViewItem)items[i]).getFileData()));
-					chFromKind = (char)Module1.getKind_FileData(((VELRINIXListViewItem)items[i]).getFileData());
+					chFromKind = Module1.getKind_FileData(((VELRINIXListViewItem)items[i]).getFileData());
 					chFromArea = Module1.getAreaType_FileData(((VELRINIXListViewItem)items[i]).getFileData());
 				}
 

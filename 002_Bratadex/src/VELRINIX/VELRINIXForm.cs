@@ -1125,24 +1125,24 @@ namespace VELRINIX
                 // field is skipped without an error.
                 if ( null != m_p_sIeId1 && null != m_p_sIeValue1 )
                 {
-                    param = new object[1] { (object) m_p_sIeId1 };
+                    param = new object[1] { m_p_sIeId1 };
                     element = ieDocClass.InvokeMember("getElementById", BindingFlags.InvokeMethod, null, mshtmlDoc, param);
 
                     if ( null != element )
                     {
-                        paramValue = new object[1] { (object) m_p_sIeValue1 };
+                        paramValue = new object[1] { m_p_sIeValue1 };
                         ieDocClass.InvokeMember("value", BindingFlags.SetProperty, null, element, paramValue);
                     }
                 }
 
                 if ( null != m_p_sIeId2 && null != m_p_sIeValue2 )
                 {
-                    param = new object[1] { (object) m_p_sIeId2 };
+                    param = new object[1] { m_p_sIeId2 };
                     elementValue = ieDocClass.InvokeMember("getElementById", BindingFlags.InvokeMethod, null, mshtmlDoc, param);
 
                     if ( null != elementValue )
                     {
-                        paramValue = new object[1] { (object) m_p_sIeValue2 };
+                        paramValue = new object[1] { m_p_sIeValue2 };
                         ieDocClass.InvokeMember("value", BindingFlags.SetProperty, null, elementValue, paramValue);
                     }
                 }

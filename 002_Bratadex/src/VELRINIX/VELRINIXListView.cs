@@ -127,7 +127,7 @@ namespace VELRINIX
 
             // 親フォルダのファイルIDをStringで取得する。
             string sParentFileID;
-            sParentFileID = new String((Char *)global::Module1.getFileId_FileData(pData));
+            sParentFileID = new String(global::Module1.getFileId_FileData(pData));
 
             // 親フォルダのファイルIDが取得済みの情報から変更されている場合。
             if (m_oParentFileID != sParentFileID)

@@ -41,10 +41,10 @@ namespace VELRINIX
 				if (0 != (int)p_cFileData)
 				{
 					// デストラクタ呼び出し
-					global::Module1.clear_FileData((FileData *)p_cFileData);
+					global::Module1.clear_FileData(p_cFileData);
 					
 					// 本体解放
-					global::Module1.delete((void *)p_cFileData);
+					global::Module1.delete(p_cFileData);
 					
 					m_p_cFileData = (FileData *)0;
 				}
@@ -57,10 +57,10 @@ namespace VELRINIX
 				if (0 != (int)p_cOldFileData)
 				{
 					// デストラクタ呼び出し
-					global::Module1.clear_FileData((FileData *)p_cOldFileData);
+					global::Module1.clear_FileData(p_cOldFileData);
 					
 					// 本体解放
-					global::Module1.delete((void *)p_cOldFileData);
+					global::Module1.delete(p_cOldFileData);
 					
 					m_p_cOldFileData = (FileData *)0;
 				}
@@ -82,10 +82,10 @@ namespace VELRINIX
 				if (0 != (int)p_cDelete)
 				{
 					// デストラクタ呼び出し
-					global::Module1.clear_FileData((FileData *)p_cDelete);
+					global::Module1.clear_FileData(p_cDelete);
 					
 					// 本体解放
-					global::Module1.delete((void *)p_cDelete);
+					global::Module1.delete(p_cDelete);
 					
 					m_p_cFileData = (FileData *)0;
 				}
@@ -121,7 +121,7 @@ namespace VELRINIX
 						// Frees the raw block only if construction threw before completing.
 						if(!success)
 						{
-							global::Module1.delete((void *)p_cMem);
+							global::Module1.delete(p_cMem);
 						}
 					}
 					m_p_cFileData = p_cNew;
@@ -130,7 +130,7 @@ namespace VELRINIX
 					if(0 != (int)p_cNew)
 					{
 						// データをコピー
-						global::Module1.copy_FileData((FileData *)m_p_cFileData,(FileData *)p_cFileData);		//全データコピー
+						global::Module1.copy_FileData(m_p_cFileData,p_cFileData);		//全データコピー
 					}
 				}
 			}
@@ -173,7 +173,7 @@ namespace VELRINIX
 				{
 					if(!success)
 					{
-						global::Module1.delete((void *)p_cMem);
+						global::Module1.delete(p_cMem);
 					}
 				}
 				m_p_cOldFileData = p_cNew;
@@ -187,9 +187,9 @@ namespace VELRINIX
 			}
 			else
 			{
-				global::Module1.clear_FileData((FileData *)m_p_cOldFileData);						// バッファ内を削除
+				global::Module1.clear_FileData(m_p_cOldFileData);						// バッファ内を削除
 			}
-			global::Module1.copy_FileData((FileData *)m_p_cOldFileData,(FileData *)p_cOldFileData);		//全データコピー
+			global::Module1.copy_FileData(m_p_cOldFileData,p_cOldFileData);		//全データコピー
 		}
 		unsafe public FileData *getOldFileData()
 		{

@@ -510,7 +510,7 @@ namespace VELRINIX
             // The buffer is getBinarySize + 2 bytes long, but only getBinarySize bytes are copied. The last two bytes
             // stay zero.
             ia_bPage = new byte[(global::Module1.getBinarySize(global::Module1.getPage(m_p_cPageList, ii_iCurrentPage - 1)) + 2)];
-            System.Runtime.InteropServices.Marshal.Copy((IntPtr)(global::Module1.getBinaryBuffer(global::Module1.getPage(this.m_p_cPageList, this.m_iCurrentPage - 1))), ia_bPage, 0, (int)global::Module1.getBinarySize(global::Module1.getPage(this.m_p_cPageList, this.m_iCurrentPage - 1)));
+            System.Runtime.InteropServices.Marshal.Copy((IntPtr)(global::Module1.getBinaryBuffer(global::Module1.getPage(this.m_p_cPageList, this.m_iCurrentPage - 1))), ia_bPage, 0, global::Module1.getBinarySize(global::Module1.getPage(this.m_p_cPageList, this.m_iCurrentPage - 1)));
 
             ia_cImageConvert = new ImageConverter();
 			// The page bytes must be in an image format ImageConverter can read, or ConvertFrom

@@ -56,10 +56,10 @@ namespace VELRINIX
 				if (0 != (int)p_cFileData)
 				{
 					// デストラクタ呼び出し
-					global::Module1.clear_FileData((FileData *)p_cFileData);
+					global::Module1.clear_FileData(p_cFileData);
 					
 					// 本体解放
-					global::Module1.delete((void *)p_cFileData);
+					global::Module1.delete(p_cFileData);
 					
 					m_p_cFileData = (FileData *)0;
 				}
@@ -72,10 +72,10 @@ namespace VELRINIX
 				if (0 != (int)p_cOldFileData)
 				{
 					// デストラクタ呼び出し
-					global::Module1.clear_FileData((FileData *)p_cOldFileData);
+					global::Module1.clear_FileData(p_cOldFileData);
 					
 					// 本体解放
-					global::Module1.delete((void *)p_cOldFileData);
+					global::Module1.delete(p_cOldFileData);
 					
 					m_p_cOldFileData = (FileData *)0;
 				}
@@ -88,10 +88,10 @@ namespace VELRINIX
 				if (0 != (int)p_cFileList)
 				{
 					// デストラクタ呼び出し
-					global::Module1._Clear0FileList((FileList *)p_cFileList);
+					global::Module1._Clear0FileList(p_cFileList);
 					
 					// 本体解放
-					global::Module1.delete((void *)p_cFileList);
+					global::Module1.delete(p_cFileList);
 					
 					m_p_cFileList = (FileList *)0;
 				}
@@ -151,7 +151,7 @@ namespace VELRINIX
 				{
 					if(!success)
 					{
-						global::Module1.delete((void *)p_cMem);
+						global::Module1.delete(p_cMem);
 					}
 				}
 				m_p_cFileData = p_cNew;
@@ -165,9 +165,9 @@ namespace VELRINIX
 			else
 			{
 				// An existing buffer is cleared and reused rather than reallocated.
-				global::Module1.clear_FileData((FileData *)m_p_cFileData);						// バッファ内を削除
+				global::Module1.clear_FileData(m_p_cFileData);						// バッファ内を削除
 			}
-			global::Module1.copy_FileData((FileData *)m_p_cFileData,(FileData *)p_cFileData);		//全データコピー
+			global::Module1.copy_FileData(m_p_cFileData,p_cFileData);		//全データコピー
 		}
 		unsafe public FileData *getFileData()
 		{
@@ -204,7 +204,7 @@ namespace VELRINIX
 				{
 					if(!success)
 					{
-						global::Module1.delete((void *)p_cMem);
+						global::Module1.delete(p_cMem);
 					}
 				}
 				m_p_cOldFileData = p_cNew;
@@ -216,9 +216,9 @@ namespace VELRINIX
 			}
 			else
 			{
-				global::Module1.clear_FileData((FileData *)m_p_cOldFileData);						// バッファ内を削除
+				global::Module1.clear_FileData(m_p_cOldFileData);						// バッファ内を削除
 			}
-			global::Module1.copy_FileData((FileData *)m_p_cOldFileData,(FileData *)p_cOldFileData);		//全データコピー
+			global::Module1.copy_FileData(m_p_cOldFileData,p_cOldFileData);		//全データコピー
 		}
 		unsafe public FileData *getOldFileData()
 		{
@@ -240,10 +240,10 @@ namespace VELRINIX
 				if (0 != (int)p_cFileList2)
 				{
 					// デストラクタ呼び出し
-					global::Module1._Clear0FileList((FileList *)p_cFileList2);
+					global::Module1._Clear0FileList(p_cFileList2);
 					
 					// 本体解放
-					global::Module1.delete((void *)p_cFileList2);
+					global::Module1.delete(p_cFileList2);
 					
 					m_p_cFileList = (FileList *)0;
 				}
@@ -273,7 +273,7 @@ namespace VELRINIX
                 {
                     if (!success)
                     {
-                        global::Module1.delete((void*)p_cMem);
+                        global::Module1.delete(p_cMem);
                     }
                 }
                 m_p_cFileList = p_cNew;
@@ -282,7 +282,7 @@ namespace VELRINIX
                 if (0 != (int)p_cNew)
                 {
                     // データをコピー
-                    global::Module1.copy_FileList((FileList*)m_p_cFileList, (FileList*)p_cFileList);		//全データコピー
+                    global::Module1.copy_FileList(m_p_cFileList, p_cFileList);		//全データコピー
                 }
             }
 		}
@@ -305,10 +305,10 @@ namespace VELRINIX
 				if (0 != (int)p_cFileList)
 				{
 					// デストラクタ呼び出し
-					global::Module1._Clear0FileList((FileList *)p_cFileList);
+					global::Module1._Clear0FileList(p_cFileList);
 					
 					// 本体解放
-					global::Module1.delete((void *)p_cFileList);
+					global::Module1.delete(p_cFileList);
 					
 					m_p_cFileList = (FileList *)0;
 				}

@@ -1118,8 +1118,8 @@ namespace Bratadex.Http.VELRINIX
 			{
 				// Header values are only logged here; the downloaded body itself is not checked
 				// against X-VELRINIX-File-Size.
-				Debug.WriteLine("content-type: {0}", (object)rr.ResponseHeader["content-type"]);
-				Debug.WriteLine("X-VELRINIX-File-Size: {0}", (object)rr.ResponseHeader["X-VELRINIX-File-Size"]);
+				Debug.WriteLine("content-type: {0}", rr.ResponseHeader["content-type"]);
+				Debug.WriteLine("X-VELRINIX-File-Size: {0}", rr.ResponseHeader["X-VELRINIX-File-Size"]);
 			}
 			return true;
 		}

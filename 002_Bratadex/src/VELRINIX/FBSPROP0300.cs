@@ -337,7 +337,6 @@ namespace VELRINIX
 			int nORG_SIZE_MB = 1048576;
 			int nORG_SIZE_GB = 1073741824;
 			long nORG_SIZE_TB = 1099511627776;
-			string strSize;
 			decimal nTorg_size = nORG_SIZE_TB;
 			decimal nGorg_size = nORG_SIZE_GB;
 			decimal nMorg_size = nORG_SIZE_MB;
@@ -346,23 +345,18 @@ namespace VELRINIX
 			if (nSize < nORG_SIZE_MINIMUM_16)
 				return null;
 			if (nSize < nKorg_size) {
-				strSize = string.Format("{0}B", nSize);
-				return strSize;
+				return string.Format("{0}B", nSize);
 			}
 			if (nSize < nMorg_size) {
-				strSize = string.Format("{0:f1}KB", (double)nSize * 0.0009765625);
-				return strSize;
+				return string.Format("{0:f1}KB", (double)nSize * 0.0009765625);
 			}
 			if (nSize < nGorg_size) {
-				strSize = string.Format("{0:f1}MB", (double)nSize * 0.0009765625 * 0.0009765625);
-				return strSize;
+				return string.Format("{0:f1}MB", (double)nSize * 0.0009765625 * 0.0009765625);
 			}
 			if (nSize < nTorg_size) {
-				strSize = string.Format("{0:f1}GB", (double)nSize * 0.0009765625 * 0.0009765625 * 0.0009765625);
-				return strSize;
+				return string.Format("{0:f1}GB", (double)nSize * 0.0009765625 * 0.0009765625 * 0.0009765625);
 			}
-			strSize = string.Format("{0:f1}TB", (double)nSize * 0.0009765625 * 0.0009765625 * 0.0009765625 * 0.0009765625);
-			return strSize;
+			return string.Format("{0:f1}TB", (double)nSize * 0.0009765625 * 0.0009765625 * 0.0009765625 * 0.0009765625);
 		}
 
 		/// <summary>

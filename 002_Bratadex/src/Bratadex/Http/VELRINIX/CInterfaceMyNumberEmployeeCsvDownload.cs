@@ -41,11 +41,9 @@ namespace Bratadex.Http.VELRINIX
 
 		public override String ToString()
 		{
-			string str;
 			// Example: Id "A1" with IdType 2 gives "A1,2"; a null Id gives ",2", which is not
 			// empty and so is still posted.
-			str = string.Format("{0},{1}", m_strId, m_nIdType);
-			return str;
+			return string.Format("{0},{1}", m_strId, m_nIdType);
 		}
 	};
 

@@ -1292,7 +1292,7 @@ namespace VELRINIX {
             // match the button array in length.
             if(null != this.m_p_btnExecList && this.m_p_btnExecList.Length > iIdx){
                 // 実行中アイコン表示
-                this.m_p_lblStatusList[iIdx].setStatus(1);
+                this.m_p_lblStatusList[iIdx].setStatus(FBSRESID.LBLSTATUS_RUNNING);
 
                 // 中断するボタンテキスト設定
                 Color col = Color.FromArgb(221, 40, 127);

@@ -226,10 +226,10 @@ namespace VELRINIX
                 dispProcessingScreen("処理中", true);
 
                 m_iPage = m_iPage - 1;
-                if ((this.m_iOffset - 100) < 0)
+                if ((this.m_iOffset - PAGE_ROWS) < 0)
                     m_iOffset = 0;
                 else
-                    m_iOffset = this.m_iOffset - 100;
+                    m_iOffset = this.m_iOffset - PAGE_ROWS;
 
                 if (this.m_chMode == '4')
                 {
@@ -247,12 +247,12 @@ namespace VELRINIX
         private unsafe void btnListNext_Click(object sender, EventArgs e)
         {
             // Moves forward only if rows exist past the current page.
-            if (Module1.HistoryData__getCount(this.m_p_cHistoryData) > this.m_iOffset + 100)
+            if (Module1.HistoryData__getCount(this.m_p_cHistoryData) > this.m_iOffset + PAGE_ROWS)
             {
                 dispProcessingScreen("処理中", true);
 
                 m_iPage = m_iPage + 1;
-                this.m_iOffset = this.m_iOffset + 100;
+                this.m_iOffset = this.m_iOffset + PAGE_ROWS;
 
                 if (this.m_chMode == '4')
                 {
@@ -792,7 +792,7 @@ namespace VELRINIX
                     // li_disp_ind at int.MaxValue, which fails the Length checks below, so only
                     // the per-index arrays are updated. Example: offset 200, index 234 gives
                     // display row 34.
-                    if ((li_offset <= li_ind) && ((li_offset + 100) > li_ind))
+                    if ((li_offset <= li_ind) && ((li_offset + PAGE_ROWS) > li_ind))
                     {
                         // 開始番号の100で割った数を差っ引いている
                         li_disp_ind = li_ind - ((int)(li_ind / 100) * 100);
@@ -944,7 +944,7 @@ namespace VELRINIX
             char chErrStatus = pNext.GetErrorStatus();
             // Status 5 is reported together with the uploader's own error status, and the summary
             // flag is set from iErrCode.
-            pWorkerThread.ReportProgress(0, new ProgressStatus(5, chErrStatus, pNext.GetIndexInList()));
+            pWorkerThread.ReportProgress(0, new ProgressStatus(FBSRESID.LBLSTATUS_UNFINISHED, chErrStatus, pNext.GetIndexInList()));
             SetMemberErrFlg(iErrCode);
         }
         

@@ -598,7 +598,7 @@ namespace VELRINIX
 				CParam.m_p_cFileListFileData = m_p_cFileListFileData;
 				//過去に表示していた位置は使用しない。
 				m_pointLocation = new Point(0, 0);
-				iErrorCode = openFormA(45);
+				iErrorCode = openFormA((int)VELRINIXCommon.ScreenID.SCREEN_ID_PROP0045);
 				if(0 != iErrorCode) {
 					if(9006 != iErrorCode || 1 != m_p_bForceLogout[0]) {
 						VELRINIXCommon.displayError(iErrorCode);

@@ -2623,7 +2623,7 @@ namespace VELRINIX
 					goto Pt001;
 				}
 			}
-			else if (45 == iFormId)
+			else if ((int)VELRINIXCommon.ScreenID.SCREEN_ID_PROP0045 == iFormId)
 			{
 				iRetCode = openMyNumberProp0010Screen();
 				if (0 != iRetCode)

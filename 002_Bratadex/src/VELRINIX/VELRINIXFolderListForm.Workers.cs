@@ -657,7 +657,7 @@ namespace VELRINIX
                         Module1.delete(p_cChildren);
                     }
                 }
-                // 一覧を持っていなければ作る（lnoで解放する）
+                // 一覧を持っていなければ作る（releaseResourcesで解放する）
                 if (bManual && null == m_p_cManualbackupfolderList)
                 {
                     m_p_cManualbackupfolderList = m_p_cOwnManualbackupfolderList = newFileList();

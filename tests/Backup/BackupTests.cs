@@ -131,6 +131,17 @@ namespace Tests.Backup
             return m;
         }
 
+        private VELRINIXRestoreManagement RestoreManagement(HistoryList* restoreList)
+        {
+            var m = new VELRINIXRestoreManagement();
+            m.setLoginData(m_pLogin);
+            m.setConnectSettings(m_pConnect);
+            m.setRestoreHistoryList(restoreList);
+            m.setForceLogout(m_pForceLogout);
+            m.setNotifyIcon(new NotifyIcon());
+            return m;
+        }
+
         // The sources srcA (a1.txt) and srcB (b1.txt) (or those named) in place of the fixture's: the first
         // added as after the destination is created, the second as from the settings window. Their backup IDs.
         private string[] AddSources(params string[] asNames)
@@ -288,11 +299,7 @@ namespace Tests.Backup
             h.m_chStatus = '4';
             var restoreList = (HistoryList*)Module1.@new((uint)sizeof(HistoryList));
             HistoryData* p = HistoryList.add(restoreList, &h);
-            var management = new VELRINIXRestoreManagement();
-            management.setLoginData(m_pLogin);
-            management.setConnectSettings(m_pConnect);
-            management.setRestoreHistoryList(restoreList);
-            management.setForceLogout(m_pForceLogout);
+            var management = RestoreManagement(restoreList);
             VELRINIXRestoreState2Form form = management.dispRestore(p, new System.Drawing.Point(0, 0), null, null);
             Assert.True(form.Visible);
             Assert.Same(form, management.dispRestore(p, new System.Drawing.Point(0, 0), null, null));
@@ -395,12 +402,7 @@ namespace Tests.Backup
             h.m_sFromPath = S(sTo);
             h.m_chStatus = '4';
             HistoryData* p = HistoryList.add(restoreList, &h);
-            var management = new VELRINIXRestoreManagement();
-            management.setLoginData(m_pLogin);
-            management.setConnectSettings(m_pConnect);
-            management.setRestoreHistoryList(restoreList);
-            management.setForceLogout(m_pForceLogout);
-            management.setNotifyIcon(new NotifyIcon());
+            var management = RestoreManagement(restoreList);
             var done = new ManualResetEvent(false);
             management.execRestore(p, '2', delegate { done.Set(); });
             Assert.True(Wait(() => '0' == Module1.HistoryData__getStatus(p)));

@@ -339,7 +339,7 @@ namespace VELRINIX
                             //展開先が配下にダミーノードを持つフォルダの場合にフォルダデータを再取得する
 
                             // A load already running for this node is left to finish; no second one starts.
-                            if(null != velrinixTreeNode_expand.getTimer() && velrinixTreeNode_expand.getTimer().Enabled) return;
+                            if(velrinixTreeNode_expand.isLoading()) return;
                             dispLoadingTreeIcon(velrinixTreeNode_expand, new EventHandler(tmrDispLoadingTreeIcon_Tick));
                             this.asyncSecuritySpaceFolderList(velrinixTreeNode_expand);
                         } else if(false == bStartFlg) {

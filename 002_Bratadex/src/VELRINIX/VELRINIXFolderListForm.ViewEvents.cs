@@ -983,7 +983,7 @@ namespace VELRINIX
 				// Only a node that still holds a dummy child, and whose load is not already
 				// running, starts a load. The loading icon is shown before the asynchronous folder
 				// request is made.
-				if (true == loNode.getChildDummyFlg() && !(null != loNode.getTimer() && loNode.getTimer().Enabled))
+				if (true == loNode.getChildDummyFlg() && !loNode.isLoading())
 				{	// ダミーノードを保有していれば、フォルダ一覧を読み込む
 					dispLoadingTreeIcon( loNode, this.tmrDispLoadingTreeIcon_Tick ) ;
 					asyncOnlineStorageFolderList( loNode ) ;

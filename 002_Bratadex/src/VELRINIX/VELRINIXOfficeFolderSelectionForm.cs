@@ -321,7 +321,7 @@ namespace VELRINIX
                 if (null != p_cVELRINIXTreeNode.getFileData() && p_cVELRINIXTreeNode.getChildDummyFlg())
 				{
 					// A load already running for this node is left to finish; no second one starts.
-					if (null != p_cVELRINIXTreeNode.getTimer() && p_cVELRINIXTreeNode.getTimer().Enabled)
+					if (p_cVELRINIXTreeNode.isLoading())
 					{
 						return;
 					}

@@ -392,6 +392,11 @@ namespace VELRINIX
 		{
 			return m_tmrTimer;
 		}
+		/// <summary>True while the node's loading icon timer runs, i.e. its folder load has not ended.</summary>
+		public bool isLoading()
+		{
+			return null != m_tmrTimer && m_tmrTimer.Enabled;
+		}
 		
 		#region Dispose メソッドは破棄可能なリソースを破棄するために
 		protected virtual void Dispose(

@@ -241,7 +241,6 @@ namespace VELRINIX
 		 int intIdx;
 			intIdx=searchDispIdx(Module1.HistoryData_getBackupSetId(p_cHistoryData));
 			if (false==(checkDispBackup(Module1.HistoryData_getBackupSetId(p_cHistoryData)))) {
-				intIdx=searchDispIdx(Module1.HistoryData_getBackupSetId(p_cHistoryData));
 				if (0>intIdx) {
 					objForm=new VELRINIXBackupState2Form(p_cHistoryData, '4');
 					objForm.Disposed+=this.disposedBackup;

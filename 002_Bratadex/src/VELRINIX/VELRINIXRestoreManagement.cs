@@ -333,7 +333,6 @@ namespace VELRINIX
 			if (!this.checkDispRestore(p_cHistoryData->getClientRestoreId()))
 			{
 				// 登録済みウィンドウがあるか確認する
-				iProgramIdx = this.searchDispIdx(p_cHistoryData->getClientRestoreId());
 				// A negative index means no window is registered for this id, so a display-only
 				// window is created with mode '4'. Otherwise the existing, hidden window is
 				// reused.

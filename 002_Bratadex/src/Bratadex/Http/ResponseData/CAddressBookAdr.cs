@@ -141,8 +141,8 @@ namespace Bratadex.Http.ResponseData
             strResult += string.Format("<furigana>{0}</furigana>\n", m_strFurigana);
             // Emails and Groups that are not set are skipped. A contact whose XML had no emails
             // or groups element leaves these null.
-            if (m_Emails != null) strResult += m_Emails.ToString();
-            if (m_Groups != null) strResult += m_Groups.ToString();
+            strResult += m_Emails;
+            strResult += m_Groups;
             strResult += "</adr>\n";
             return strResult;
         }

@@ -55,10 +55,7 @@ namespace Bratadex.Http.ResponseData
 
             // Warnings stays null when the reply has no warnings element, so it is then
             // omitted.
-            if (m_Warnings != null)
-            {
-                strResult += m_Warnings.ToString();
-            }
+            strResult += m_Warnings;
 
             return strResult;
         }

@@ -142,7 +142,7 @@ namespace Bratadex.Http.ResponseData
             // The employees element may be missing, in which case nothing is printed below the header.
             // That element may also hold no employee children, leaving the nested list null.
             // The nested block ends with its own newline, so none is added here.
-            strRet += string.Format("employees:\n{0}", m_Employees != null ? m_Employees.ToString() : "");
+            strRet += string.Format("employees:\n{0}", m_Employees);
             strRet += string.Format("cancel: {0}\n", m_nCancel);
             strRet += string.Format("cancel_propriety: {0}\n", m_nCancelPropriety);
 

@@ -94,7 +94,7 @@ namespace Bratadex.Http.ResponseData
             strRet += string.Format("request_end: {0}\n", m_strRequestEnd);
             strRet += string.Format("comment: {0}\n", m_strComment);
             // Employees may be null when the reply has no employees element.
-            strRet += string.Format("employees:\n{0}", m_Employees != null ? m_Employees.ToString() : null);
+            strRet += string.Format("employees:\n{0}", m_Employees);
 
             return strRet;
         }

@@ -104,8 +104,8 @@ public partial class CBratadexMemDC : System.IDisposable
     }
 
     /// <summary>
-    /// Returns 0 if contents already exist, so it cannot replace a loaded manager; the manager is
-    /// kept even if loading fails.
+    /// Returns 0 if contents already exist, so it cannot replace a loaded manager until
+    /// DestroyContents has dropped it; the manager is kept even if loading fails.
     /// </summary>
     public int CreateContents(string strImageDir)
     {
@@ -133,6 +133,7 @@ public partial class CBratadexMemDC : System.IDisposable
         if (m_ImageManager != null)
         {
             m_ImageManager.Destroy();
+            m_ImageManager = null;
         }
     }
 

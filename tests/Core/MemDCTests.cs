@@ -45,6 +45,29 @@ namespace Tests.Core
             dc.Dispose();
         }
 
+        /// <summary>Contents loaded from a folder can be destroyed and loaded again from another folder.</summary>
+        [Fact]
+        public void DestroyedContentsLoadAgainFromAFolder()
+        {
+            string dir1 = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "memdc-" + Guid.NewGuid().ToString("N"));
+            string dir2 = dir1 + "-2";
+            System.IO.Directory.CreateDirectory(dir1);
+            System.IO.Directory.CreateDirectory(dir2);
+            new Bitmap(60, 60).Save(System.IO.Path.Combine(dir1, "a.jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
+            new Bitmap(60, 60).Save(System.IO.Path.Combine(dir2, "a.jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
+            new Bitmap(60, 60).Save(System.IO.Path.Combine(dir2, "b.jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
+            var dc = new CBratadexMemDC();
+            dc.CreateDCW(new Size(300, 95));
+            Assert.Equal(1, dc.CreateContents(dir1));
+            dc.DestroyContents();
+            Assert.Equal(1, dc.CreateContents(dir2));
+            Assert.Equal(2, dc.GetImageManger().GetImageList().Count);
+            Assert.Equal(1, dc.DrawContents());
+            dc.Dispose();
+            System.IO.Directory.Delete(dir1, true);
+            System.IO.Directory.Delete(dir2, true);
+        }
+
         /// <summary>The preview screen's strip builds its buffer when laid out and scrolls with its right button.</summary>
         [Fact]
         public void ThumbnailViewScrollsWithItsRightButton()

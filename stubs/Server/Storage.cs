@@ -82,7 +82,7 @@ namespace VelrinixServer
             On("GET", "tag", q =>
             {
                 var tags = Store.D.Tags.Where(t => t.Owner == q.A.Id);
-                var l = Page(q, q.P("sort_by") == "use_time" ? Sort(q, tags, t => t.Used, true) : Sort(q, tags, t => t.Name, true));
+                var l = Page(q, q.P("sort_by") == "use_time" ? Sort(q, tags, t => t.Used) : Sort(q, tags, t => t.Name));
                 return Response(XList("tags", l.Select(t => X("tag", X("tag_name", t.Name), X("use_time", t.Used)))));
             });
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Bratadex.Http;
@@ -62,6 +63,25 @@ namespace Tests.Http
             rr = call.SyncRequest();
             Assert.Equal(401, rr.ResponseStatusCode);
             Assert.Equal(1005, Module1.getErrorCode(rr.ResponseHeader));
+        }
+
+        [Fact]
+        public void TagListAskedDescendingComesInReverseNameOrder()
+        {
+            string myFolder = List(null).Folders.Folder.Single(f => f.FileType == "1").FileId;
+            string src = Path.GetTempFileName();
+            try
+            {
+                File.WriteAllBytes(src, new byte[1]);
+                string fileId = Assert.IsType<CUploadFile>(new CInterfaceUploadFile { SessionId = m_server.SessionId, ParentFileId = myFolder, FilePath = src }.SyncRequest().XmlData).FileId;
+                Assert.Equal(200, new CInterfaceFileOperation { SessionId = m_server.SessionId, FileId = fileId, Operation = "tag", TagList = new List<string> { "b", "c", "a" } }.SyncRequest().ResponseStatusCode);
+            }
+            finally
+            {
+                File.Delete(src);
+            }
+            var tags = (CTagRoot)new CInterfaceGetTag { SessionId = m_server.SessionId, OrderBy = OrderBy.Desc }.SyncRequest().XmlData;
+            Assert.Equal(new[] { "c", "b", "a" }, tags.Tags.Tag.Select(t => t.TagId));
         }
 
         [Fact]

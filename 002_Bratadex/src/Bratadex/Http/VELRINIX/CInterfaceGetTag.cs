@@ -49,9 +49,8 @@ namespace Bratadex.Http.VELRINIX
 			m_RequestParam.RequestMethod				= RequestMethod.GET;
 			m_RequestParam.ResponseDataType				= typeof(Bratadex.Http.ResponseData.CTagRoot);
 			string	strSortBy							= null;
-			// Only "asc" is ever put in the query. Desc sends no order_by at all.
-			if(m_enumOrderBy != OrderBy.Desc)
-				m_RequestParam.AddQuery("order_by",		 "asc"		);
+			// Desc sends order_by=desc; every other value sends "asc".
+			m_RequestParam.AddQuery("order_by",		m_enumOrderBy == OrderBy.Desc ? "desc" : "asc"	);
 			// Sort values other than Name and UseTime leave sort_by out of the query.
 			switch(m_enumSortBy)
 			{

@@ -291,6 +291,40 @@ namespace Tests.Browser
         }
 
         [Fact]
+        public unsafe void AnUploadWithAFileHeldOpenElsewhereSendsTheOtherAndEnds()
+        {
+            string root = NewFolder(MyFolder(), "held");
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string held = Path.Combine(dir, "held.txt"), free = Path.Combine(dir, "free.txt");
+            File.WriteAllBytes(held, new byte[] { 1 });
+            File.WriteAllBytes(free, new byte[] { 2 });
+            var p = Module1.construct_FileData(Module1.@new((uint)sizeof(FileData)));
+            Module1.set(ref p->fileId, root);
+            Exception thrown = null;
+            System.Threading.ThreadExceptionEventHandler onThrow = (s, e) => thrown = e.Exception;
+            Application.ThreadException += onThrow;
+            try
+            {
+                // the first file is open without sharing, as another program may hold it
+                using (new FileStream(held, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                using (var form = AnsweringForm(Connect()))
+                {
+                    form.asyncUpload(new[] { held, free }, p, null, 0);
+                    for (int i = 0; i < 200 && form.bwUpload.IsBusy; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                    Assert.Null(thrown);
+                    Assert.False(form.bwUpload.IsBusy);
+                }
+                Assert.Equal(new[] { "free.txt" }, List(root).Files.File.Select(f => f.FileName));
+            }
+            finally
+            {
+                Application.ThreadException -= onThrow;
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
         public unsafe void AFolderExpandedAgainWhileItLoadsGetsItsIconBack()
         {
             string top = NewFolder(MyFolder(), "tree");

@@ -823,9 +823,9 @@ namespace VELRINIX
 		{
 			if(!this.IsDisposed) {
 				if(null!=e.Error) {
-					// Errors are passed back as a numeric string in the exception message.
-					// Convert.ToInt32 throws if the message is not a number.
-					Int32 iRetValue= Convert.ToInt32(e.Error.Message);
+					// Errors are passed back as a numeric string in the exception message; any
+					// other message (a file another program holds open) is read without throwing.
+					Int32.TryParse(e.Error.Message, out Int32 iRetValue);
 				}
 				// The count goes up whether or not the upload failed, so the count means finished
 				// uploads, not successful ones.

@@ -611,7 +611,11 @@ namespace VELRINIX
         {
             if ( e.Error != null )
             {
-                int iRet = System.Convert.ToInt32( e.Error.Message );
+                int iRet;
+                if ( !int.TryParse( e.Error.Message, out iRet ) )
+                {
+                    iRet = e.Error.HResult;
+                }
                 if ( 9006 != iRet || 0 == *m_p_bForceLogout )
                 {
                     VELRINIXCommon.displayError( iRet );

@@ -916,9 +916,13 @@ namespace VELRINIX
 			}
 			if (null != e.Error)
 			{
-				// The worker must report failures as an exception whose Message is a decimal error
-				// code, because Convert.ToInt32 throws on any other text.
-				int num = Convert.ToInt32(e.Error.Message);
+				// The worker reports failures as an exception whose Message is a decimal error
+				// code; any other text (a reply that is not the list's XML) gives its HResult.
+				int num;
+				if (!int.TryParse(e.Error.Message, out num))
+				{
+					num = e.Error.HResult;
+				}
 				// A 9006 error is shown only when the force-logout flag byte is not 1; every other
 				// code is always shown.
 				if (9006 != num || 1 != *(byte*)m_p_bForceLogout)
@@ -955,7 +959,7 @@ namespace VELRINIX
 			{
 				if (null != e.Error)
 				{
-					Convert.ToInt32(e.Error.Message);
+					int.TryParse(e.Error.Message, out int num);
 				}
 			}
 		}

@@ -53,7 +53,9 @@ namespace VELRINIX
                 return;
             if (null != e.Error)
             {
-                int iStatus = Convert.ToInt32(e.Error.Message);
+                int iStatus;
+                if (!int.TryParse(e.Error.Message, out iStatus))
+                    iStatus = e.Error.HResult;
                 if (!((9006 == iStatus) && (1 == this.m_p_bForceLogout[0])))
                     VELRINIXCommon.displayError(iStatus);
                 if (9006 == iStatus || 1132 == iStatus || 1133 == iStatus)

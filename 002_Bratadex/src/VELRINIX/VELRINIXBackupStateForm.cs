@@ -592,7 +592,9 @@ namespace VELRINIX
             }
             if (( (e).Error != null )) {
                 int retCode;
-                retCode = (global::System.Convert.ToInt32 ((e).Error.Message));
+                if (!(int.TryParse ((e).Error.Message, out retCode))) {
+                    retCode = (e).Error.HResult;
+                }
                 // Errors from the file-detail worker follow the same suppression and close rules
                 // as the history and display workers.
                 if ((((9006)) != retCode) || ((1) != *((byte*)m_p_bForceLogout))) {

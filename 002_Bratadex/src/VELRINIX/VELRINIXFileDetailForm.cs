@@ -696,7 +696,11 @@ namespace VELRINIX
             {
                 if (null != e.Error)
                 {
-                    int eRet = Convert.ToInt32(e.Error.Message);
+                    int eRet;
+                    if (!int.TryParse(e.Error.Message, out eRet))
+                    {
+                        eRet = e.Error.HResult;
+                    }
 
                     if (9006 == eRet && VELRINIXCommon.TRUE == VELRINIXCommon.m_p_bForceLogout)
                     {
@@ -744,7 +748,11 @@ namespace VELRINIX
             {
                 if (null != e.Error)
                 {
-                    int eRet = Convert.ToInt32(e.Error.Message);
+                    int eRet;
+                    if (!int.TryParse(e.Error.Message, out eRet))
+                    {
+                        eRet = e.Error.HResult;
+                    }
 
                     if (9006 == eRet && VELRINIXCommon.TRUE == VELRINIXCommon.m_p_bForceLogout)
                     {

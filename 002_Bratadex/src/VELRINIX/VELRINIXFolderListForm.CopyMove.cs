@@ -59,9 +59,13 @@ namespace VELRINIX
             {
                 if (null != e.Error)
                 {
-                    // The worker reports its failure code as the exception message, so the message
-                    // must be a plain integer or Convert.ToInt32 throws here.
-                    int iResultCode = Convert.ToInt32(e.Error.Message);
+                    // The worker reports its failure code as the exception message; a message that
+                    // is not a plain integer (a reply that is not the expected XML) gives its HResult.
+                    int iResultCode;
+                    if (!int.TryParse(e.Error.Message, out iResultCode))
+                    {
+                        iResultCode = e.Error.HResult;
+                    }
 
                     // No dialog is shown for 9006 while a forced logout is in progress (flag byte
                     // 1), or for 1199, which opens its own screen below.

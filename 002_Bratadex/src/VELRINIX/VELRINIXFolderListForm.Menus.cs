@@ -1053,7 +1053,11 @@ namespace VELRINIX
             // 途中でエラーが起きたのか
             if (null != e.Error)
             {
-                int sRet = Convert.ToInt32(e.Error.Message);
+                int sRet;
+                if (!int.TryParse(e.Error.Message, out sRet))
+                {
+                    sRet = e.Error.HResult;
+                }
                 // FinalBackupSystemコマンド側で認証情報がクリアされ、セッション情報無しと判定されたエラーは認証解除扱いにする
                 if (9006 == sRet && 1 == m_p_bForceLogout[0])
                 {
@@ -1379,9 +1383,9 @@ namespace VELRINIX
             if (null != e.Error)
             {
                 // The converted value is discarded, so a failed single thumbnail shows no message
-                // and does not log out. If the message is not numeric, Convert.ToInt32 throws
-                // here.
-                Convert.ToInt32(e.Error.Message);
+                // and does not log out. A message that is not numeric (a reply that is not an
+                // image) is read without throwing.
+                int.TryParse(e.Error.Message, out int sRet);
             }
         }
 
@@ -1450,9 +1454,9 @@ namespace VELRINIX
             if (null != e.Error)
             {
                 // The converted value is discarded, so a failed single tree thumbnail shows no
-                // message and does not log out. If the message is not numeric, Convert.ToInt32
-                // throws here.
-                Convert.ToInt32(e.Error.Message);
+                // message and does not log out. A message that is not numeric (a reply that is
+                // not an image) is read without throwing.
+                int.TryParse(e.Error.Message, out int sRet);
             }
         }
 

@@ -545,7 +545,11 @@ namespace VELRINIX
 				if( null != e.Error )
 				{
 					// エラー表示
-					int	errCode = Convert.ToInt32( e.Error.Message ) ;
+					int	errCode ;
+					if( !int.TryParse( e.Error.Message, out errCode ) )
+					{
+						errCode = e.Error.HResult ;
+					}
 					if( 9006 != errCode || 1 != *(byte*)m_p_bForceLogout )
 					{
 						VELRINIXCommon.displayError( errCode ) ;

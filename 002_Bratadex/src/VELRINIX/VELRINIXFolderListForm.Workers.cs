@@ -819,7 +819,12 @@ namespace VELRINIX
             }
             if (null != e.Error)
             {
-                handleErrorCode(Convert.ToInt32(e.Error.Message));
+                int iRet;
+                if (!int.TryParse(e.Error.Message, out iRet))
+                {
+                    iRet = e.Error.HResult;
+                }
+                handleErrorCode(iRet);
             }
             object[] arg = (null == e.Error && !e.Cancelled) ? (object[])e.Result : null;
             if (null != arg)

@@ -100,7 +100,11 @@ namespace VELRINIX
 			{
 				if (null != e.Error)
 				{
-                    int num = Convert.ToInt32(e.Error.Message);
+					int num;
+					if (!int.TryParse(e.Error.Message, out num))
+					{
+						num = e.Error.HResult;
+					}
 					if (9006 != num || 1 != *(sbyte*)this.m_p_bForceLogout)
 					{
 						VELRINIXCommon.displayError(num);

@@ -773,8 +773,12 @@ namespace VELRINIX
 				if (null != e.Error)
 				{
 					// The worker reports failures by throwing with the numeric error code as the
-					// exception message. A non-numeric message would make ToInt32 throw here.
-					int num = System.Convert.ToInt32(e.Error.Message);
+					// exception message. A non-numeric message gives the exception's HResult.
+					int num;
+					if (!int.TryParse(e.Error.Message, out num))
+					{
+						num = e.Error.HResult;
+					}
 					if (9006 != num || 0 == *m_p_bForceLogout)
 					{
 						VELRINIXCommon.displayError(num);

@@ -608,8 +608,12 @@ namespace VELRINIX
 				if (null != e.Error)
 				{
 					// The worker reports failures as an exception whose Message is the numeric
-					// error code; a message that is not a number makes Convert.ToInt32 throw here.
-					int num2 = Convert.ToInt32(e.Error.Message);
+					// error code; a message that is not a number gives the exception's HResult.
+					int num2;
+					if (!int.TryParse(e.Error.Message, out num2))
+					{
+						num2 = e.Error.HResult;
+					}
 					// The byte behind m_p_bForceLogout is read as a flag where only the value 1
 					// means forced logout; any other value counts as not logged out.
 					bool bForceLogout = 1 == *(byte*)(this.m_p_bForceLogout);
@@ -672,7 +676,10 @@ namespace VELRINIX
 				{
 					// Same error-code convention as the file-list worker; num2 stays nonzero on
 					// failure so the completion screen is not opened below.
-					num2 = Convert.ToInt32(e.Error.Message);
+					if (!int.TryParse(e.Error.Message, out num2))
+					{
+						num2 = e.Error.HResult;
+					}
 					bool bForceLogout = 1 == *(byte*)(this.m_p_bForceLogout);
 					if (9006 != num2 || !bForceLogout)
 					{

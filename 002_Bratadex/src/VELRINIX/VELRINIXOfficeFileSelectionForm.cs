@@ -560,12 +560,15 @@ namespace VELRINIX
             if (!this.IsDisposed)
             {
                 // Any failure of the background file-list load arrives here with its message
-                // holding a numeric error code. Convert.ToInt32 throws if the message is not a
-                // plain integer, and that exception would escape this handler before the
-                // processing screen is hidden.
+                // holding a numeric error code, or, when the message is not a plain integer, with
+                // the exception's HResult as the code.
                 if (null != e.Error)
                 {
-                    int errorCode = global::System.Convert.ToInt32(e.Error.Message);
+                    int errorCode;
+                    if (!int.TryParse(e.Error.Message, out errorCode))
+                    {
+                        errorCode = e.Error.HResult;
+                    }
 
                     // Code 9006 always closes this screen with form id 5. The error dialog is
                     // shown only when the shared force-logout flag is not already set, so a forced

@@ -82,7 +82,12 @@ namespace VELRINIX
 			{
 				if (false == this.IsDisposed)
 				{
-					errorExitProcess(Convert.ToInt32(e.Error.Message));
+					int iRet;
+					if (!int.TryParse(e.Error.Message, out iRet))
+					{
+						iRet = e.Error.HResult;
+					}
+					errorExitProcess(iRet);
 				}
 				return;
 			}

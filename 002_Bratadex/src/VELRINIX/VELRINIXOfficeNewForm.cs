@@ -207,8 +207,8 @@ namespace VELRINIX
         #region bwOfficeFileNew_RunWorkerCompleted
 
         /// <summary>
-        /// Runs on the UI thread. A worker failure must carry a decimal error number as its
-        /// exception message, because Convert.ToInt32 on any other text throws here. A cancelled
+        /// Runs on the UI thread. A worker failure carries a decimal error number as its
+        /// exception message; any other text gives the exception's HResult. A cancelled
         /// run leaves the dialog open, and the processing screen is hidden on every path that gets
         /// past the disposed check.
         /// </summary>
@@ -223,7 +223,11 @@ namespace VELRINIX
 
             if (null != e.Error)
             {
-                int errNo = Convert.ToInt32(e.Error.Message);
+                int errNo;
+                if (!int.TryParse(e.Error.Message, out errNo))
+                {
+                    errNo = e.Error.HResult;
+                }
 
                 // Error 9006 with the shared force-logout flag set to 1 closes with code 5 and no
                 // message box. The pointer must stay valid for the life of the form.

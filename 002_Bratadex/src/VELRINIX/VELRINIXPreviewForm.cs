@@ -581,9 +581,12 @@ namespace VELRINIX
 
 			if (null != e.Error)
 			{
-				// A worker failure carries its numeric result code as the exception message.
-				// Convert.ToInt32 throws if the message is not an integer.
-				ii_iResult = Convert.ToInt32(e.Error.Message);
+				// A worker failure carries its numeric result code as the exception message; a
+				// message that is not an integer gives the exception's HResult.
+				if (!int.TryParse(e.Error.Message, out ii_iResult))
+				{
+					ii_iResult = e.Error.HResult;
+				}
 			}
 			else
 			{

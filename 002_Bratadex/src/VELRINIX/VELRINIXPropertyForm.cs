@@ -493,8 +493,11 @@ namespace VELRINIX
             if (null != e.Error)
             {
                 // A worker failure carries its error code as the exception message. A message that
-                // is not an integer makes this conversion throw inside the completion handler.
-                iRet = System.Convert.ToInt32(e.Error.Message);
+                // is not an integer (a reply that is not the list's XML) gives its HResult.
+                if (!int.TryParse(e.Error.Message, out iRet))
+                {
+                    iRet = e.Error.HResult;
+                }
             }
             else
             {

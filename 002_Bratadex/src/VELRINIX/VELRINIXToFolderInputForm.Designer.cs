@@ -317,7 +317,11 @@ namespace VELRINIX
 			{
 				if (null != e.Error)
 				{
-                    int num = Convert.ToInt32(e.Error.Message);
+					int num;
+					if (!int.TryParse(e.Error.Message, out num))
+					{
+						num = e.Error.HResult;
+					}
 					if (9006 != num || 1 != *(sbyte*)this.m_p_bForceLogout)
 					{
 						VELRINIXCommon.displayError(num);
@@ -367,7 +371,11 @@ namespace VELRINIX
 			{
 				if (null != e.Error)
 				{
-                    int num = Convert.ToInt32(e.Error.Message);
+					int num;
+					if (!int.TryParse(e.Error.Message, out num))
+					{
+						num = e.Error.HResult;
+					}
 					if (9006 != num || 1 != *(sbyte*)this.m_p_bForceLogout)
 					{
 						VELRINIXCommon.displayError(num);

@@ -167,6 +167,53 @@ namespace Tests.Start
             }
         }
 
+        [Fact]
+        public void AQuestionListAnsweredWithAPageThatIsNotXmlShowsAnError()
+        {
+            // a network that answers every address with its own sign-in page
+            var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            var page = new System.Net.HttpListener();
+            page.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            page.Start();
+            new System.Threading.Thread(() =>
+            {
+                var c = page.GetContext();
+                byte[] b = System.Text.Encoding.UTF8.GetBytes("<!DOCTYPE html><html><head><meta charset=\"utf-8\"></head><body>Sign in to the network</body></html>");
+                c.Response.ContentType = "text/html";
+                c.Response.OutputStream.Write(b, 0, b.Length);
+                c.Response.Close();
+            }) { IsBackground = true }.Start();
+            string sV4 = CInterface.DomainIpv4, sV6 = CInterface.DomainIpv6;
+            CInterface.DomainIpv4 = CInterface.DomainIpv6 = "http://127.0.0.1:" + port;
+            bool bShown = false;
+            try
+            {
+                using (var form = new VELRINIXRegistrationForm2())
+                using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+                {
+                    timer.Tick += (s, e) => System.Windows.Forms.Application.OpenForms.OfType<System.Windows.Forms.Form>()
+                        .Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).Take(1).ToList().ForEach(f => { bShown = true; f.DialogResult = System.Windows.Forms.DialogResult.OK; });
+                    timer.Start();
+                    form.setConnectSettings(m_cs);
+                    form.setClientData(m_cd);
+                    form.setLoginData(m_ld);
+                    form.Show();
+                    for (int i = 0; i < 100 && !bShown; i++) { System.Windows.Forms.Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                    form.m_bAppExit = false;
+                }
+                Assert.True(bShown);
+            }
+            finally
+            {
+                CInterface.DomainIpv4 = sV4;
+                CInterface.DomainIpv6 = sV6;
+                page.Close();
+            }
+        }
+
         // An App whose screens' workers (the image code) call the test's server, ended after the body. Its start reads the
         // address from its ServerBaseAddress setting, as the program's does: its login window may log in before the start returns.
         static void WithApp(Action<VELRINIXApp> body)

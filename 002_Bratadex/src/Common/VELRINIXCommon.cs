@@ -57,6 +57,15 @@ namespace VELRINIX
         }
 
         /// <summary>
+        /// <para>ワーカーが例外で返したエラーコード (メッセージが数値でなければ例外の HResult)</para>
+        /// </summary>
+        public static int getErrorCode(Exception e)
+        {
+            int nCode;
+            return int.TryParse(e.Message, out nCode) ? nCode : e.HResult;
+        }
+
+        /// <summary>
         /// <para>確認メッセージを表示する (はい: true)</para>
         /// </summary>
         public static bool displayConfirm(string strMessage)

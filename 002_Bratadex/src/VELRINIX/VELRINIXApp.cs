@@ -611,11 +611,7 @@ namespace VELRINIX
         {
             if ( e.Error != null )
             {
-                int iRet;
-                if ( !int.TryParse( e.Error.Message, out iRet ) )
-                {
-                    iRet = e.Error.HResult;
-                }
+                int iRet = VELRINIXCommon.getErrorCode(e.Error);
                 if ( 9006 != iRet || 0 == *m_p_bForceLogout )
                 {
                     VELRINIXCommon.displayError( iRet );

@@ -918,11 +918,7 @@ namespace VELRINIX
 			{
 				// The worker reports failures as an exception whose Message is a decimal error
 				// code; any other text (a reply that is not the list's XML) gives its HResult.
-				int num;
-				if (!int.TryParse(e.Error.Message, out num))
-				{
-					num = e.Error.HResult;
-				}
+				int num = VELRINIXCommon.getErrorCode(e.Error);
 				// A 9006 error is shown only when the force-logout flag byte is not 1; every other
 				// code is always shown.
 				if (9006 != num || 1 != *(byte*)m_p_bForceLogout)
@@ -959,7 +955,7 @@ namespace VELRINIX
 			{
 				if (null != e.Error)
 				{
-					int.TryParse(e.Error.Message, out int num);
+					VELRINIXCommon.getErrorCode(e.Error);
 				}
 			}
 		}

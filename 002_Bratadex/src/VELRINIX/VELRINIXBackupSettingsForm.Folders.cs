@@ -53,9 +53,7 @@ namespace VELRINIX
                 return;
             if (null != e.Error)
             {
-                int iStatus;
-                if (!int.TryParse(e.Error.Message, out iStatus))
-                    iStatus = e.Error.HResult;
+                int iStatus = VELRINIXCommon.getErrorCode(e.Error);
                 if (!((9006 == iStatus) && (1 == this.m_p_bForceLogout[0])))
                     VELRINIXCommon.displayError(iStatus);
                 if (9006 == iStatus || 1132 == iStatus || 1133 == iStatus)

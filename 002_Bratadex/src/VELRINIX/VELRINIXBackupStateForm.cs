@@ -592,9 +592,7 @@ namespace VELRINIX
             }
             if (( (e).Error != null )) {
                 int retCode;
-                if (!(int.TryParse ((e).Error.Message, out retCode))) {
-                    retCode = (e).Error.HResult;
-                }
+                retCode = VELRINIXCommon.getErrorCode(e.Error);
                 // Errors from the file-detail worker follow the same suppression and close rules
                 // as the history and display workers.
                 if ((((9006)) != retCode) || ((1) != *((byte*)m_p_bForceLogout))) {

@@ -696,11 +696,7 @@ namespace VELRINIX
             {
                 if (null != e.Error)
                 {
-                    int eRet;
-                    if (!int.TryParse(e.Error.Message, out eRet))
-                    {
-                        eRet = e.Error.HResult;
-                    }
+                    int eRet = VELRINIXCommon.getErrorCode(e.Error);
 
                     if (9006 == eRet && VELRINIXCommon.TRUE == VELRINIXCommon.m_p_bForceLogout)
                     {
@@ -748,11 +744,7 @@ namespace VELRINIX
             {
                 if (null != e.Error)
                 {
-                    int eRet;
-                    if (!int.TryParse(e.Error.Message, out eRet))
-                    {
-                        eRet = e.Error.HResult;
-                    }
+                    int eRet = VELRINIXCommon.getErrorCode(e.Error);
 
                     if (9006 == eRet && VELRINIXCommon.TRUE == VELRINIXCommon.m_p_bForceLogout)
                     {

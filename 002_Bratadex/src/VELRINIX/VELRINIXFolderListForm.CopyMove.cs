@@ -61,11 +61,7 @@ namespace VELRINIX
                 {
                     // The worker reports its failure code as the exception message; a message that
                     // is not a plain integer (a reply that is not the expected XML) gives its HResult.
-                    int iResultCode;
-                    if (!int.TryParse(e.Error.Message, out iResultCode))
-                    {
-                        iResultCode = e.Error.HResult;
-                    }
+                    int iResultCode = VELRINIXCommon.getErrorCode(e.Error);
 
                     // No dialog is shown for 9006 while a forced logout is in progress (flag byte
                     // 1), or for 1199, which opens its own screen below.

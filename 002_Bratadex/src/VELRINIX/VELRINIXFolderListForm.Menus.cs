@@ -1053,11 +1053,7 @@ namespace VELRINIX
             // 途中でエラーが起きたのか
             if (null != e.Error)
             {
-                int sRet;
-                if (!int.TryParse(e.Error.Message, out sRet))
-                {
-                    sRet = e.Error.HResult;
-                }
+                int sRet = VELRINIXCommon.getErrorCode(e.Error);
                 // FinalBackupSystemコマンド側で認証情報がクリアされ、セッション情報無しと判定されたエラーは認証解除扱いにする
                 if (9006 == sRet && 1 == m_p_bForceLogout[0])
                 {
@@ -1385,7 +1381,7 @@ namespace VELRINIX
                 // The converted value is discarded, so a failed single thumbnail shows no message
                 // and does not log out. A message that is not numeric (a reply that is not an
                 // image) is read without throwing.
-                int.TryParse(e.Error.Message, out int sRet);
+                VELRINIXCommon.getErrorCode(e.Error);
             }
         }
 
@@ -1456,7 +1452,7 @@ namespace VELRINIX
                 // The converted value is discarded, so a failed single tree thumbnail shows no
                 // message and does not log out. A message that is not numeric (a reply that is
                 // not an image) is read without throwing.
-                int.TryParse(e.Error.Message, out int sRet);
+                VELRINIXCommon.getErrorCode(e.Error);
             }
         }
 

@@ -825,7 +825,7 @@ namespace VELRINIX
 				if(null!=e.Error) {
 					// Errors are passed back as a numeric string in the exception message; any
 					// other message (a file another program holds open) is read without throwing.
-					Int32.TryParse(e.Error.Message, out Int32 iRetValue);
+					Int32 iRetValue= VELRINIXCommon.getErrorCode(e.Error);
 				}
 				// The count goes up whether or not the upload failed, so the count means finished
 				// uploads, not successful ones.

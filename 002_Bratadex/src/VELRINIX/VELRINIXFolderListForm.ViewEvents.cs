@@ -545,11 +545,7 @@ namespace VELRINIX
 				if( null != e.Error )
 				{
 					// エラー表示
-					int	errCode ;
-					if( !int.TryParse( e.Error.Message, out errCode ) )
-					{
-						errCode = e.Error.HResult ;
-					}
+					int	errCode = VELRINIXCommon.getErrorCode(e.Error);
 					if( 9006 != errCode || 1 != *(byte*)m_p_bForceLogout )
 					{
 						VELRINIXCommon.displayError( errCode ) ;

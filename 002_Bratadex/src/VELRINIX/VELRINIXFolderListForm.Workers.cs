@@ -819,12 +819,7 @@ namespace VELRINIX
             }
             if (null != e.Error)
             {
-                int iRet;
-                if (!int.TryParse(e.Error.Message, out iRet))
-                {
-                    iRet = e.Error.HResult;
-                }
-                handleErrorCode(iRet);
+                handleErrorCode(VELRINIXCommon.getErrorCode(e.Error));
             }
             object[] arg = (null == e.Error && !e.Cancelled) ? (object[])e.Result : null;
             if (null != arg)

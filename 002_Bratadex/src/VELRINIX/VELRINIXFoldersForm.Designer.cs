@@ -100,11 +100,7 @@ namespace VELRINIX
 			{
 				if (null != e.Error)
 				{
-					int num;
-					if (!int.TryParse(e.Error.Message, out num))
-					{
-						num = e.Error.HResult;
-					}
+                    int num = VELRINIXCommon.getErrorCode(e.Error);
 					if (9006 != num || 1 != *(sbyte*)this.m_p_bForceLogout)
 					{
 						VELRINIXCommon.displayError(num);

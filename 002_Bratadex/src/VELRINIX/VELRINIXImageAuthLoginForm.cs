@@ -774,11 +774,7 @@ namespace VELRINIX
 				{
 					// The worker reports failures by throwing with the numeric error code as the
 					// exception message. A non-numeric message gives the exception's HResult.
-					int num;
-					if (!int.TryParse(e.Error.Message, out num))
-					{
-						num = e.Error.HResult;
-					}
+					int num = VELRINIXCommon.getErrorCode(e.Error);
 					if (9006 != num || 0 == *m_p_bForceLogout)
 					{
 						VELRINIXCommon.displayError(num);

@@ -298,9 +298,7 @@ namespace VELRINIX
 			{
 				// The worker passes its error code as the exception message; a message that is not
 				// an integer (a reply that is not XML) gives the exception's HResult.
-				int result;
-				if (!int.TryParse(e.Error.Message, out result))
-					result = e.Error.HResult;
+				int result = VELRINIXCommon.getErrorCode(e.Error);
 				// Error 9006 is not shown when the byte at m_p_bForceLogout equals 1; 9006, 1132
 				// and 1133 all close the dialog with code 5, while any other error leaves it open.
 				if (9006 != result || *(byte*)this.m_p_bForceLogout != 1)

@@ -609,11 +609,7 @@ namespace VELRINIX
 				{
 					// The worker reports failures as an exception whose Message is the numeric
 					// error code; a message that is not a number gives the exception's HResult.
-					int num2;
-					if (!int.TryParse(e.Error.Message, out num2))
-					{
-						num2 = e.Error.HResult;
-					}
+					int num2 = VELRINIXCommon.getErrorCode(e.Error);
 					// The byte behind m_p_bForceLogout is read as a flag where only the value 1
 					// means forced logout; any other value counts as not logged out.
 					bool bForceLogout = 1 == *(byte*)(this.m_p_bForceLogout);
@@ -676,10 +672,7 @@ namespace VELRINIX
 				{
 					// Same error-code convention as the file-list worker; num2 stays nonzero on
 					// failure so the completion screen is not opened below.
-					if (!int.TryParse(e.Error.Message, out num2))
-					{
-						num2 = e.Error.HResult;
-					}
+					num2 = VELRINIXCommon.getErrorCode(e.Error);
 					bool bForceLogout = 1 == *(byte*)(this.m_p_bForceLogout);
 					if (9006 != num2 || !bForceLogout)
 					{

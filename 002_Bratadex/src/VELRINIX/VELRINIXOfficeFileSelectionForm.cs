@@ -564,11 +564,7 @@ namespace VELRINIX
                 // the exception's HResult as the code.
                 if (null != e.Error)
                 {
-                    int errorCode;
-                    if (!int.TryParse(e.Error.Message, out errorCode))
-                    {
-                        errorCode = e.Error.HResult;
-                    }
+                    int errorCode = VELRINIXCommon.getErrorCode(e.Error);
 
                     // Code 9006 always closes this screen with form id 5. The error dialog is
                     // shown only when the shared force-logout flag is not already set, so a forced

@@ -82,12 +82,7 @@ namespace VELRINIX
 			{
 				if (false == this.IsDisposed)
 				{
-					int iRet;
-					if (!int.TryParse(e.Error.Message, out iRet))
-					{
-						iRet = e.Error.HResult;
-					}
-					errorExitProcess(iRet);
+					errorExitProcess(VELRINIXCommon.getErrorCode(e.Error));
 				}
 				return;
 			}

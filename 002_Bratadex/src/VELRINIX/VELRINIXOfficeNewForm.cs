@@ -223,11 +223,7 @@ namespace VELRINIX
 
             if (null != e.Error)
             {
-                int errNo;
-                if (!int.TryParse(e.Error.Message, out errNo))
-                {
-                    errNo = e.Error.HResult;
-                }
+                int errNo = VELRINIXCommon.getErrorCode(e.Error);
 
                 // Error 9006 with the shared force-logout flag set to 1 closes with code 5 and no
                 // message box. The pointer must stay valid for the life of the form.

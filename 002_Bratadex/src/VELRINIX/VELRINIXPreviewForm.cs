@@ -583,10 +583,7 @@ namespace VELRINIX
 			{
 				// A worker failure carries its numeric result code as the exception message; a
 				// message that is not an integer gives the exception's HResult.
-				if (!int.TryParse(e.Error.Message, out ii_iResult))
-				{
-					ii_iResult = e.Error.HResult;
-				}
+				ii_iResult = VELRINIXCommon.getErrorCode(e.Error);
 			}
 			else
 			{

@@ -494,10 +494,7 @@ namespace VELRINIX
             {
                 // A worker failure carries its error code as the exception message. A message that
                 // is not an integer (a reply that is not the list's XML) gives its HResult.
-                if (!int.TryParse(e.Error.Message, out iRet))
-                {
-                    iRet = e.Error.HResult;
-                }
+                iRet = VELRINIXCommon.getErrorCode(e.Error);
             }
             else
             {

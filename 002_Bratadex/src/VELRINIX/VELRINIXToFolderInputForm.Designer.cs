@@ -317,11 +317,7 @@ namespace VELRINIX
 			{
 				if (null != e.Error)
 				{
-					int num;
-					if (!int.TryParse(e.Error.Message, out num))
-					{
-						num = e.Error.HResult;
-					}
+                    int num = VELRINIXCommon.getErrorCode(e.Error);
 					if (9006 != num || 1 != *(sbyte*)this.m_p_bForceLogout)
 					{
 						VELRINIXCommon.displayError(num);
@@ -371,11 +367,7 @@ namespace VELRINIX
 			{
 				if (null != e.Error)
 				{
-					int num;
-					if (!int.TryParse(e.Error.Message, out num))
-					{
-						num = e.Error.HResult;
-					}
+                    int num = VELRINIXCommon.getErrorCode(e.Error);
 					if (9006 != num || 1 != *(sbyte*)this.m_p_bForceLogout)
 					{
 						VELRINIXCommon.displayError(num);

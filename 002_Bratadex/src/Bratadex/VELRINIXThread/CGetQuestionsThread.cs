@@ -150,9 +150,7 @@ namespace Bratadex.VELRINIXThread {
         public void bwRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
             int nRC = 0;
             if (e.Error != null) {
-                if (!int.TryParse(e.Error.Message, out nRC)) {
-                    nRC = e.Error.HResult;
-                }
+                nRC = global::VELRINIX.VELRINIXCommon.getErrorCode(e.Error);
             } else {
                 if (e.Cancelled == true) {
 
